@@ -1,0 +1,861 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using System.IO;
+using Stec.Common.Utility;
+using Stec.Common.Message;
+using Stec.Common.Exception;
+using DrawingManagement.Form;
+using DrawingManagementCommon.FormControl;
+using DrawingManagementCommon.CustomEventArgs;
+using DrawingManagementCommon.Validation;
+using DrawingManagementCommon;
+using DrawingManagementCommon.Const;
+using DrawingManagementCommon.Lang;
+using Common = DrawingManagementParking.Common.ShijishoCommonFunc;
+using Const = DrawingManagementParking.Const;
+using DrawingManagementParking.Common;
+using FarPoint.Win.Spread;
+using Form = System.Windows.Forms.Form;
+using Stec.Common;
+using FarPoint.Win.Spread.CellType;
+
+namespace DrawingManagementParking.Window
+{
+    /// <summary>
+    /// GP0002A_指示書
+    /// </summary>
+    public partial class GP0002A_Shijisho : DmsBaseForm
+    {
+        /// <summary>
+        /// ヘッダー情報データ取得
+        /// </summary>
+        /// <returns></returns>
+        private Dictionary<string, string> GetHeaderData()
+        {
+            // Each key may be added only once, because Dictionary.Add throws on a duplicate.
+            // Adding a new field under a key that is already used fails when this method runs.
+            Dictionary<string, string> dic = new Dictionary<string, string>();
+
+            //識別子
+            dic.Add(Const.TBW_SHIJISHO_HEADER.RECORD_ID.ToString(), this.recordIdShijishoHeader);
+            //改訂No
+            dic.Add(Const.TBW_SHIJISHO_HEADER.KAITEI_NO.ToString(), this.kaiteiNo);
+            //指示書No
+            dic.Add(Const.TBW_SHIJISHO_HEADER.SHIJISHONO.ToString(), Lbl_ShijishoNo.Text);
+            //登録状態区分設定
+            dic.Add(Const.TBW_SHIJISHO_HEADER.TOUROKU_KBN.ToString(), tourokuStatusCD);
+            //形式
+            dic.Add(Const.TBW_SHIJISHO_HEADER.KATASHIKI.ToString(), Txt_Katashiki.Text);
+            //納入先
+            dic.Add(Const.TBW_SHIJISHO_HEADER.NONYUSAKI.ToString(), Txt_Nonyusaki.Text);
+            //索番
+            dic.Add(Const.TBW_SHIJISHO_HEADER.SAKUBAN.ToString(), Txt_Sakuban.Text);
+            //MA品番（MAGOBAN）
+            dic.Add(Const.TBW_SHIJISHO_HEADER.MAGOBAN.ToString(), Txt_Magoban.Text);
+            //製品区分
+            dic.Add(Const.TBW_SHIJISHO_HEADER.SEIHIN_KBN.ToString(), (string)Cmb_SeihinKbn.SelectedValue);
+            //製品区分名称
+            dic.Add(Common.ShijishoCommonFunc.SHIJISHO_HEADER.SEIHIN_KBN_NAME.ToString(), Cmb_SeihinKbn.Text);
+            //文書コード
+            dic.Add(Const.TBW_SHIJISHO_HEADER.BUNSHO_CODE.ToString(), (string)Cmb_Bunsho.SelectedValue);
+            //文書種類名称
+            dic.Add(Common.ShijishoCommonFunc.SHIJISHO_HEADER.BUNSHO_SHURUI_NAME.ToString(), Cmb_Bunsho.Text);
+            //発行日付
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HAKKO_DATE.ToString(), null);
+            //発行者名
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HAKKO_NAME.ToString(), Txt_HakkoName.Text);
+            //発行理由
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HAKKO_RIYU.ToString(), Txt_HakkoRiyu.Text);
+            //関連指示書No.1
+            dic.Add(Const.TBW_SHIJISHO_HEADER.KANREN_SHIJISHONO_1.ToString(), Txt_KanrenShijishoNo1.Text);
+            //関連指示書No.2
+            dic.Add(Const.TBW_SHIJISHO_HEADER.KANREN_SHIJISHONO_2.ToString(), Txt_KanrenShijishoNo2.Text);
+            //関連指示書No.3
+            dic.Add(Const.TBW_SHIJISHO_HEADER.KANREN_SHIJISHONO_3.ToString(), Txt_KanrenShijishoNo3.Text);
+            //実施事項
+            dic.Add(Const.TBW_SHIJISHO_HEADER.JISSHI.ToString(), Txt_Jisshi.Text);
+            //BAD Code
+            dic.Add(Const.TBW_SHIJISHO_HEADER.BAD_CODE.ToString(), Cmb_BadCode.Text);
+            //部品表No
+            dic.Add(Const.TBW_SHIJISHO_HEADER.BUHINHYO_NO.ToString(), Txt_BuhinhyoNo.Text);
+            //原図訂正済
+            dic.Add(Const.TBW_SHIJISHO_HEADER.GENZU_TEISEI_SUMI.ToString(), Stec.Common.Utility.ConvertUtility.ToInt(Chk_GenzuTeiseiSumi.Checked, 0).ToString());
+            //原図訂正未
+            dic.Add(Const.TBW_SHIJISHO_HEADER.GENZU_TEISEI_MI.ToString(), Stec.Common.Utility.ConvertUtility.ToInt(Chk_GenzuTeiseiMi.Checked, 0).ToString());
+            //原図訂正不要
+            dic.Add(Const.TBW_SHIJISHO_HEADER.GENZU_TEISEI_FUYO.ToString(), Stec.Common.Utility.ConvertUtility.ToInt(Chk_GenzuTeiseiFuyo.Checked, 0).ToString());
+            //原図訂正控済
+            dic.Add(Const.TBW_SHIJISHO_HEADER.GENZU_TEISEI_HIKAESUMI.ToString(), Stec.Common.Utility.ConvertUtility.ToInt(Chk_GenzuTeiseiHikaeSumi.Checked, 0).ToString());
+            //手配SEQNo
+            dic.Add(Const.TBW_SHIJISHO_HEADER.TEHAISEQNO.ToString(), Txt_Tehaiseqno.Text);
+            //備考
+            dic.Add(Const.TBW_SHIJISHO_HEADER.BIKO.ToString(), Txt_Biko.Text);
+            //D代数
+            dic.Add(Const.TBW_SHIJISHO_HEADER.DAISU_D.ToString(), Txt_DaisuD.Text);
+            //C代数
+            dic.Add(Const.TBW_SHIJISHO_HEADER.DAISU_C.ToString(), Txt_DaisuC.Text);
+            //B代数
+            dic.Add(Const.TBW_SHIJISHO_HEADER.DAISU_B.ToString(), Txt_DaisuB.Text);
+            //A代数
+            dic.Add(Const.TBW_SHIJISHO_HEADER.DAISU_A.ToString(), Txt_DaisuA.Text);
+            //メール配信グループID
+            dic.Add(Const.TBW_SHIJISHO_HEADER.MAIL_GROUP_ID.ToString(), (string)Cmb_MailHaishinGroup.SelectedValue);
+            //メール配信グループ名
+            dic.Add(Common.ShijishoCommonFunc.SHIJISHO_HEADER.MAILE_HAISHIN_GROUP_NAME.ToString(), Cmb_MailHaishinGroup.Text);
+            //特記事項
+            dic.Add(Const.TBW_SHIJISHO_HEADER.TOKKIJIKO.ToString(), Txt_Tokki.Text);
+            //手配指示メール配信フラグ
+            dic.Add(Const.TBW_SHIJISHO_HEADER.TEHAI_SHIJIMAIL_FLG.ToString(), Stec.Common.Utility.ConvertUtility.ToInt(Chk_MaileHaishin.Checked, 0).ToString());
+            //希望納期
+            dic.Add(Const.TBW_SHIJISHO_HEADER.KIBO_NOKI.ToString(), Date_KiboNoki.Text);
+            //配布控
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HAIFU_HIKAE.ToString(), Txt_HaifuHikae.Text);
+            //配布名2
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HAIFU_2_NAME.ToString(), Txt_Haifu2Name.Text);
+            //配布2
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HAIFU_2.ToString(), Txt_Haifu2.Text);
+            //配布名3
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HAIFU_3_NAME.ToString(), Txt_Haifu3Name.Text);
+            //配布3
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HAIFU_3.ToString(), Txt_Haifu3.Text);
+            //配布名4
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HAIFU_4_NAME.ToString(), Txt_Haifu4Name.Text);
+            //配布4
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HAIFU_4.ToString(), Txt_Haifu4.Text);
+            //配布名5
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HAIFU_5_NAME.ToString(), Txt_Haifu5Name.Text);
+            //配布5
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HAIFU_5.ToString(), Txt_Haifu5.Text);
+            //配布名6
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HAIFU_6_NAME.ToString(), Txt_Haifu6Name.Text);
+            //配布6
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HAIFU_6.ToString(), Txt_Haifu6.Text);
+            //配布名7
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HAIFU_7_NAME.ToString(), Txt_Haifu7Name.Text);
+            //配布7
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HAIFU_7.ToString(), Txt_Haifu7.Text);
+            //配布名8
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HAIFU_8_NAME.ToString(), string.Empty);
+            //配布8
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HAIFU_8.ToString(), string.Empty);
+            //配布名9
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HAIFU_9_NAME.ToString(), string.Empty);
+            //配布9
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HAIFU_9.ToString(), string.Empty);
+            //ローカルファイルパス1
+            dic.Add(Common.ShijishoCommonFunc.SHIJISHO_HEADER.LOCAL_FILE_PATH1.ToString(), string.Empty);
+            //ローカルファイルパス2
+            dic.Add(Common.ShijishoCommonFunc.SHIJISHO_HEADER.LOCAL_FILE_PATH2.ToString(), string.Empty);
+            //ローカルファイルパス3
+            dic.Add(Common.ShijishoCommonFunc.SHIJISHO_HEADER.LOCAL_FILE_PATH3.ToString(), string.Empty);
+            //ローカルファイルパス4
+            dic.Add(Common.ShijishoCommonFunc.SHIJISHO_HEADER.LOCAL_FILE_PATH4.ToString(), string.Empty);
+            //ローカルファイルパス5
+            dic.Add(Common.ShijishoCommonFunc.SHIJISHO_HEADER.LOCAL_FILE_PATH5.ToString(), string.Empty);
+            //手配発行区分
+            dic.Add(Const.TBW_SHIJISHO_HEADER.TEHAI_HAKKO_KBN.ToString(), "1");
+            //補修FLG
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HOSYU_FLG.ToString(), "0");
+            //末付FLG
+            dic.Add(Const.TBW_SHIJISHO_HEADER.SUETSUKE_FLG.ToString(), "0");
+            //管理コード
+            dic.Add(Const.TBW_SHIJISHO_HEADER.KANRI_CODE.ToString(), string.Empty);
+            //表面処理
+            dic.Add(Const.TBW_SHIJISHO_HEADER.HYOMEN_SYORI.ToString(), string.Empty);
+            //ASSYコード
+            dic.Add(Const.TBW_SHIJISHO_HEADER.ASSY_CODE.ToString(), string.Empty);
+            //現品処理
+            dic.Add(Const.TBW_SHIJISHO_HEADER.GENPIN_SYORI.ToString(), string.Empty);
+            //FREE項目A
+            dic.Add(Const.TBW_SHIJISHO_HEADER.FREE_A.ToString(), string.Empty);
+            //索番A
+            dic.Add(Const.TBW_SHIJISHO_HEADER.SAKUBAN_A.ToString(), string.Empty);
+            //管理能番
+            dic.Add(Const.TBW_SHIJISHO_HEADER.KANRI_NO_A.ToString(), string.Empty);
+            //FREE項目B
+            dic.Add(Const.TBW_SHIJISHO_HEADER.FREE_B.ToString(), string.Empty);
+            //索番B
+            dic.Add(Const.TBW_SHIJISHO_HEADER.SAKUBAN_B.ToString(), string.Empty);
+            //管理能番
+            dic.Add(Const.TBW_SHIJISHO_HEADER.KANRI_NO_B.ToString(), string.Empty);
+            //FREE項目C
+            dic.Add(Const.TBW_SHIJISHO_HEADER.FREE_C.ToString(), string.Empty);
+            //索番C
+            dic.Add(Const.TBW_SHIJISHO_HEADER.SAKUBAN_C.ToString(), string.Empty);
+            //管理能番
+            dic.Add(Const.TBW_SHIJISHO_HEADER.KANRI_NO_C.ToString(), string.Empty);
+            //FREE項目D
+            dic.Add(Const.TBW_SHIJISHO_HEADER.FREE_D.ToString(), string.Empty);
+            //索番D
+            dic.Add(Const.TBW_SHIJISHO_HEADER.SAKUBAN_D.ToString(), string.Empty);
+
+            // The issue date is always null here, the check boxes are stored as integer strings,
+            // and the last entries are fixed values: TEHAI_HAKKO_KBN "1", HOSYU_FLG "0",
+            // SUETSUKE_FLG "0", and "" for the fields this screen does not edit.
+            return dic;
+        }
+
+        /// <summary>
+        /// 指示書呼出しが入力されているか
+        /// </summary>
+        private void ValidateShijishoYobidashi()
+        {
+            //指示書呼出し
+            DrawingManagementCommon.Validation.Validator.ValidateRequired(DrawingManagementCommon.Lang.DmsLanguage.GetText(DrawingManagementCommon.Lang.LabelId.shijishoYobidashi), Txt_ShijishoNoYobidashi);
+        }
+
+        /// <summary>
+        /// 索番入力チェック
+        /// </summary>
+        private void ValidateSaiban()
+        {
+            //製品区分入力チェック
+            DrawingManagementCommon.Validation.Validator.ValidateRequiredSelected(DrawingManagementCommon.Lang.DmsLanguage.GetText(DrawingManagementCommon.Lang.LabelId.seihinKbn), Cmb_SeihinKbn);
+
+            //文書種類入力チェック
+            DrawingManagementCommon.Validation.Validator.ValidateRequiredSelected(DrawingManagementCommon.Lang.DmsLanguage.GetText(DrawingManagementCommon.Lang.LabelId.bunshoShurui), Cmb_Bunsho);
+            //索番の存在チェック
+            DrawingManagementCommon.Validation.Validator.ValidateRequired(DrawingManagementCommon.Lang.DmsLanguage.GetText(DrawingManagementCommon.Lang.LabelId.sakuban), Txt_Sakuban);
+            //索番半角英数記号チェック
+            ValidateHalfsizeAlphanumericSymbol(DrawingManagementCommon.Lang.DmsLanguage.GetText(DrawingManagementCommon.Lang.LabelId.sakuban), Txt_Sakuban);
+            //索番バイト数チェック
+            DrawingManagementCommon.Validation.Validator.ValidateLength(DrawingManagementCommon.Lang.DmsLanguage.GetText(DrawingManagementCommon.Lang.LabelId.sakuban), Txt_Sakuban, 10);
+            //MA品番
+            DrawingManagementCommon.Validation.Validator.ValidateRequired(DrawingManagementCommon.Lang.DmsLanguage.GetText(DrawingManagementCommon.Lang.LabelId.magoban), Txt_Magoban);
+            //MA品番
+            DrawingManagementCommon.Validation.Validator.ValidateInteger(DrawingManagementCommon.Lang.DmsLanguage.GetText(DrawingManagementCommon.Lang.LabelId.magoban), Txt_Magoban);
+            //MA品番
+            DrawingManagementCommon.Validation.Validator.ValidateLength(DrawingManagementCommon.Lang.DmsLanguage.GetText(DrawingManagementCommon.Lang.LabelId.magoban), Txt_Magoban, 6);
+        }
+        /// <summary>
+        /// 明細の入力チェック
+        /// </summary>
+        private void ValidateSonaetsuke()
+        {
+            //明細の存在チェック
+            if (Spr_ShijishoMeisai.ActiveSheet.RowCount == 0)
+            {
+                // Saving without any detail rows is rejected as a whole before the row checks run.
+                throw new Stec.Common.Exception.LogicException(
+                    "E0001",
+                    new string[] {DrawingManagementCommon.Lang.DmsLanguage.GetText(DrawingManagementCommon.Lang.LabelId.datashiryou)});
+            }
+
+            //明細行の入力チェック
+            for (int i = 0; i < Spr_ShijishoMeisai.ActiveSheet.RowCount; i++)
+            {
+                //図番
+                this.ValidateRequired(this.Spr_ShijishoMeisai, i, meisaiColumnIndex.ZUBAN, DrawingManagementCommon.Lang.DmsLanguage.GetText(DrawingManagementCommon.Lang.LabelId.zuban));
+                // Each detail row needs a drawing number of at most 256, checked row by row in
+                // grid order.
+                this.ValidateLength(this.Spr_ShijishoMeisai, i, meisaiColumnIndex.ZUBAN, 256, DrawingManagementCommon.Lang.DmsLanguage.GetText(DrawingManagementCommon.Lang.LabelId.zuban), true);
+            }
+        }
+
+        /// <summary>
+        /// 数量加算
+        /// </summary>
+        /// <param name="dataTable"></param>
+        /// <param name="columnName"></param>
+        /// <param name="criteriaValue"></param>
+        private void IncrementTargetIntValue(DataTable dataTable, string columnName, int criteriaValue)
+        {
+            // Every row with a value at or above criteriaValue moves up by one to make room at
+            // that position. For example, 1, 2, 3 with criteriaValue 2 becomes 1, 3, 4. Rows below
+            // criteriaValue keep their value.
+            for (int i = 0; i < dataTable.Rows.Count; i++)
+            {
+                DataRow row = dataTable.Rows[i];
+                // A value that cannot be read as an integer counts as 0, so it is also shifted
+                // when criteriaValue is 0 or less.
+                int value = Stec.Common.Utility.ConvertUtility.ToInt(row[columnName], 0);
+                //指定した値以上の場合
+                if (value >= criteriaValue)
+                {
+                    row[columnName] = value + 1;
+                }
+            }
+        }
+
+        /// <summary>
+        /// 一致行取得
+        /// </summary>
+        /// <param name="dataTable"></param>
+        /// <param name="group"></param>
+        /// <param name="columnName"></param>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        private int GetMatchRowIndex(DataTable dataTable, string group, string columnName, string value)
+        {
+            for (int i = 0; i < dataTable.Rows.Count; i++)
+            {
+                DataRow row = dataTable.Rows[i];
+                // A null group searches every row. Any other group, including "", matches only
+                // rows whose grouping text is equal to it, with a null grouping read as "".
+                if (group == null || string.Equals(Stec.Common.Utility.ConvertUtility.ToString(row[Common.ShijishoCommonFunc.SHIJISHO_MEISAI.GROUPING.ToString()], ""), group))
+                {
+                    if (string.Equals(Stec.Common.Utility.ConvertUtility.ToString(row[columnName], ""), value))
+                    {
+                        return i;
+                    }
+                }
+            }
+            // Only the first matching row is returned. When no row matches, the result is -1.
+            return -1;
+        }
+
+        /// <summary>
+        /// 最大値(整数値)
+        /// </summary>
+        /// <param name="dataTable"></param>
+        /// <param name="group"></param>
+        /// <param name="columnName"></param>
+        /// <returns></returns>
+        private int GetMaxValue(DataTable dataTable, string group, string columnName)
+        {
+            // The maximum starts at 0, so an empty table, a group with no rows, or only negative
+            // or unreadable values all give 0. For example, values 3, x and 5 give 5.
+            int max = 0;
+            for (int i = 0; i < dataTable.Rows.Count; i++)
+            {
+                DataRow row = dataTable.Rows[i];
+                if (group == null || string.Equals(Stec.Common.Utility.ConvertUtility.ToString(row[Common.ShijishoCommonFunc.SHIJISHO_MEISAI.GROUPING.ToString()], ""), group))
+                {
+                    int value = Stec.Common.Utility.ConvertUtility.ToInt(row[columnName], 0);
+                    if (value > max)
+                    {
+                        max = value;
+                    }
+                }
+            }
+            return max;
+        }
+
+        /// <summary>
+        /// フォームクローズイベント
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void GP0002A_Shijisho_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            try
+            {
+                // In the designer there are no files or folders to handle, so the close logic is
+                // skipped.
+                if (base.DesignMode) return;
+
+                DataTable dtFiles = Con_AddedFiles.AllRows;
+
+                if(dtFiles.Rows.Count > 0)
+                {
+                    string pathLocal = Common.ShijishoCommonFunc.COLUMNS.LOCAL_PATH.ToString();
+                    // Only rows with a non-empty local path count as not yet uploaded. In a
+                    // DataTable filter, a null path never satisfies <> '', so those rows are not
+                    // counted either.
+                    int localFileCount = dtFiles.Select($"{pathLocal} <> ''").Length;
+
+                    //ローカルファイルが存在する場合
+                    if (localFileCount > 0)
+                    {
+                        DialogResult confirm = DrawingManagementCommon.DMSMessageBox.ShowMessage("QP0008");　//アップロードしていないファイルが存在しています。\n画面を閉じますか？
+
+                        //確認画面でNoを押した場合
+                        if (confirm != DialogResult.Yes)
+                        {
+                            e.Cancel = true;
+                            return;
+                        }
+                    }
+                }
+                //更新フラグ
+                if (isUpdated == true)
+                {
+                    //前画面のフォームオブジェクトを取得し、画面リフレッシュ
+                    DmsBaseForm owner = (DmsBaseForm)this.Owner ?? OwnerForm;
+                    if (owner != null)
+                    {
+                        if (owner is G0002P_Main)
+                        {
+                            ((G0002P_Main)owner).Refresh(DrawingManagementCommon.Const.DmsCommonConstValue.FOLDER_TYPE.FOLDER_TYPE_SHIJISHO);
+                        }
+                    }
+                }
+                #region 作業用フォルダの削除
+                // Only the contents of the work folder are deleted; the folder itself stays for
+                // the next use. Subfolders are deleted recursively.
+                var folderPath = fnc.GetPdfConvertRoot();
+                if (System.IO.Directory.Exists(folderPath))
+                {
+                    var folder = new System.IO.DirectoryInfo(folderPath);
+                    // 配下全てのファイル
+                    System.IO.FileInfo[] fis = folder.GetFiles();
+                    foreach (System.IO.FileInfo fi in fis)
+                    {
+                        fi.Delete();
+                    }
+
+                    // 配下の全てのフォルダ
+                    System.IO.DirectoryInfo[] dis = folder.GetDirectories();
+                    foreach (System.IO.DirectoryInfo di in dis)
+                    {
+                        di.Delete(true);
+                    }
+                }
+                #endregion
+                base.Dispose();
+            }
+            catch (Exception ex)
+            {
+                // An exception here is shown to the user and does not set Cancel, so the form
+                // still closes.
+                ShowException(ex);
+            }
+        }
+
+        /// <summary>
+        /// 添付ファイル表示クリックアクション
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private async void OnToggleDispImageClick(object sender, EventArgs e)
+        {
+            if ((ToggleButton)sender != null)
+            {
+                if (((ToggleButton)sender).Checked)
+                {
+
+                    // テキストの表示位置
+                    int widthSpr = ((FarPoint.Win.Spread.FpSpread)Con_AddedFiles.Controls["Spr_AddedFiles"]).Width;
+                    int maxWidthText = 220;
+
+                    var i = 1;
+                    // The loop finds how many thumbnail columns fit beside a text area at least
+                    // 220 pixels wide. Each column takes THUMBNAIL_HEIGHT + 3 pixels, with 2
+                    // pixels kept back. i stops at the first count that leaves less than 220, so
+                    // it is one more than the number of columns that leave room for the text. For
+                    // example, with a width of 800 and a thumbnail height of 100, the remainders
+                    // for i = 1 to 6 are 695, 592, 489, 386, 283 and 180, so i ends at 6. i is
+                    // always at least 1, even when the grid is narrower than the text width.
+                    while ((widthSpr - (DrawingManagementCommon.Const.DmsCommonConstValue.THUMBNAIL_HEIGHT + 3) * i - 2) >= maxWidthText)
+                    {
+                        i++;
+                    }
+
+
+                    ((FarPoint.Win.Spread.FpSpread)Con_AddedFiles.Controls["Spr_AddedFiles"]).ActiveSheet.ColumnCount = i;
+
+                    ((FarPoint.Win.Spread.FpSpread)Con_AddedFiles.Controls["Spr_AddedFiles"]).ActiveSheet.DataSource = Con_AddedFiles.RowFilter;
+                    // Images load only when the toggle is on. When it is off, only the data source
+                    // is rebound, through the line after this block.
+                    await Con_AddedFiles.LoadImage();
+                    return;
+                }
+            }
+            ((FarPoint.Win.Spread.FpSpread)Con_AddedFiles.Controls["Spr_AddedFiles"]).ActiveSheet.DataSource = Con_AddedFiles.RowFilter;
+        }
+        /// <summary>
+        /// BADコード入力短縮チェック
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private async void Cmb_BadCode_Leave(object sender, EventArgs e)
+        {
+            //未入力もしくはBADコードの2文字のみの場合スキップ
+            if (string.IsNullOrWhiteSpace(Cmb_BadCode.Text) || Cmb_BadCode.Text.Length == 2)
+            {
+                return;
+            }
+            //先頭2文字の整合チェック
+            string badCodeFirst2 = Cmb_BadCode.Text.Substring(0, 2);
+            DataTable dt = (DataTable)Cmb_BadCode.DataSource;
+            // The first two characters must equal an ITEM_DATA value of the bound master table.
+            // Longer input is accepted as long as this prefix matches.
+            if (Array.Exists(dt.AsEnumerable().Select(r => r.Field<string>("ITEM_DATA")).ToArray(), s => s == badCodeFirst2))
+            {
+                // Setting SelectedValue also replaces the combo text, so the full typed text is
+                // saved first and put back afterwards. For example, typing "AB123" selects the
+                // "AB" entry while the box still shows "AB123".
+                string badCodeAll = Cmb_BadCode.Text;
+                Cmb_BadCode.SelectedValue = badCodeFirst2;
+                Cmb_BadCode.Text = badCodeAll;
+                return;
+            }
+            else
+            {
+                   //指定したBADコードがマスタに存在しません。
+                    await DrawingManagementCommon.DMSMessageBox.ShowErrorAsync("E0016");
+                    // An unknown prefix clears both the value and the text, and focus goes back so
+                    // the user has to enter the code again.
+                    Cmb_BadCode.SelectedValue = null;
+                    Cmb_BadCode.Text = null;
+                    Cmb_BadCode.Focus();
+                    return;
+            }
+        }
+
+        /// <summary>
+        /// 形式TextChanged
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void Txt_Katashiki_TextChanged(object sender, EventArgs e)
+        {
+            // The two format boxes mirror each other. This does not loop, because setting Text to
+            // the value it already has raises no further TextChanged.
+            this.Txt_View_Katashiki.Text = this.Txt_Katashiki.Text;
+        }
+
+        /// <summary>
+        /// 形式TextChanged
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void Txt_View_Katashiki_TextChanged(object sender, EventArgs e)
+        {
+            // This is the reverse half of the mirror with Txt_Katashiki.
+            this.Txt_Katashiki.Text = this.Txt_View_Katashiki.Text;
+        }
+
+        /// <summary>
+        /// 行追加Click
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private async void Btn_AddRow_Click(object sender, EventArgs e)
+        {
+            int activeRow = Spr_ShijishoMeisai.ActiveSheet.ActiveRowIndex;
+            int rowCount = 1;
+
+            // 行を挿入
+            Stec.Common.FpSpreadUtility.InsertRow(Spr_ShijishoMeisai, activeRow + 1, rowCount);
+
+            // The new row goes directly below the active row and takes over that row's grouping
+            // value.
+            int newRow = activeRow + 1;
+            #region 行の項目設定
+            //グルーピングの取得前の行を取得
+            string activeGrouping = Stec.Common.Utility.ConvertUtility.ToString(Spr_ShijishoMeisai.ActiveSheet.Cells[activeRow, meisaiColumnIndex.GROUPING].Value, string.Empty);
+
+            //グルーピング染色
+            string GroupColorHex = _workHash[DrawingManagementParking.Const.TBZ_WORK.MEISAI_GROUP_COLOR.ToString()].ToString();
+            // The group colour is read from the work settings as an HTML colour string. Only rows
+            // that have a grouping value are coloured.
+            var groupingColor = System.Drawing.ColorTranslator.FromHtml(GroupColorHex);
+
+            //行を挿入した後に行をセット
+            Spr_ShijishoMeisai.ActiveSheet.Cells[newRow, meisaiColumnIndex.GROUPING].Value = activeGrouping;
+            if (string.IsNullOrWhiteSpace(activeGrouping) == false)
+            {
+                Spr_ShijishoMeisai.ActiveSheet.Cells[newRow, meisaiColumnIndex.GROUPING].BackColor = groupingColor;
+            }
+
+            #endregion
+
+            // Moving the cursor to the new row and scrolling it to the centre keeps the inserted
+            // row visible in a long list.
+            Spr_ShijishoMeisai.ActiveSheet.SetActiveCell(newRow, 0);
+            Spr_ShijishoMeisai.ShowActiveRow(DrawingManagementCommon.Const.DmsCommonConstValue.SPREAD_VERTICAL_POSITION.Center, DrawingManagementCommon.Const.DmsCommonConstValue.SPREAD_HORIZONTAL_POSITION.Nearest);
+
+            // The spread is saved after every row change, so the grid and its bound data stay in
+            // step before the delete button state is worked out again.
+            await Stec.Common.FpSpreadUtility.Save(this.Spr_ShijishoMeisai);
+
+            //*最終行削除ボタン活性化
+            EnableJudgeBtn_DelLastRow();
+
+        }
+
+        /// <summary>
+        /// 最終行削除Click
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private async void Btn_DelLastRow_Click(object sender, EventArgs e)
+        {
+            //最終行を削除
+            int delRow = Spr_ShijishoMeisai.ActiveSheet.RowCount - 1;
+            // This relies on the button being disabled when there are no rows.
+            // EnableJudgeBtn_DelLastRow keeps it enabled only while RowCount is greater than 0.
+            Spr_ShijishoMeisai.ActiveSheet.RemoveRows(delRow, 1);
+
+            // The save follows the delete, as it does for the add, before the button state is
+            // worked out again.
+            await Stec.Common.FpSpreadUtility.Save(this.Spr_ShijishoMeisai);
+
+            //*最終行削除ボタン活性化
+            EnableJudgeBtn_DelLastRow();
+        }
+        /// <summary>
+        /// *最終行削除ボタン活性化
+        /// </summary>
+        private void EnableJudgeBtn_DelLastRow()
+        {
+            // The button is enabled only while at least one detail row exists, so deleting the
+            // last row leaves it disabled.
+            int currentRow = Spr_ShijishoMeisai.ActiveSheet.RowCount;
+            if (currentRow > 0)
+            {
+                Btn_DelLastRow.Enabled = true;
+            }
+            else
+            {
+                Btn_DelLastRow.Enabled = false;
+            }
+        }
+        /// <summary>
+        /// 指示書呼出しLeave
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private async void Txt_ShijishoNoYobidashi_Leave(object sender, EventArgs e)
+        {
+            // A blank number does nothing, which lets the user leave the field empty without an
+            // error.
+            if (string.IsNullOrWhiteSpace(this.Txt_ShijishoNoYobidashi.Text))
+            {
+                return;
+            }
+            fnc.CommonLoggerMessage = "指示書呼出し" + this.Txt_ShijishoNoYobidashi.Text;
+            //指示書ヘッダー情報を取得する   
+            DataTable dttbw_shijish_h = await fnc.SelectTbwShijishoHeader(this.Txt_ShijishoNoYobidashi.Text, this.recordIdShijishoHeader);
+            // The same message E0073 is used for three cases: no header found, the header is the
+            // instruction already on screen, and the copy flag is "0".
+            if (dttbw_shijish_h.Rows.Count == 0)
+            {
+                fnc.CommonLoggerMessage = "SelectTbwShijishoHeader:0";
+                //呼出し指示書データがありません。
+                await DrawingManagementCommon.DMSMessageBox.ShowErrorAsync("E0073");
+                Txt_ShijishoNoYobidashi.Focus();
+                return;
+            }
+            //指示書呼出し取得
+            string shijishonoYobidashi = Stec.Common.Utility.ConvertUtility.ToString(dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.SHIJISHONO.ToString()], "");
+            //指示書No＝＝画面.指示書Noの場合
+            if (string.Equals(shijishonoYobidashi, this.Lbl_ShijishoNo.Text))
+            {
+                // Copying an instruction onto itself is refused, judged by comparing its number
+                // with the number on screen.
+                fnc.CommonLoggerMessage = "SelectTbwShijishoHeader:1";
+                //呼出し指示書データがありません。
+                await DrawingManagementCommon.DMSMessageBox.ShowErrorAsync("E0073");
+                Txt_ShijishoNoYobidashi.Focus();
+                return;
+            }
+
+            //指示書呼出しフラグを取得
+            string shijishoYobidahashiFlg = Stec.Common.Utility.ConvertUtility.ToString(dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.SHIJISHONOYOBIDASHI_FLG.ToString()], "");
+            // A copy flag of "0" marks an instruction that may not be copied. Any other value,
+            // including an empty one, is allowed.
+            if (string.Equals(shijishoYobidahashiFlg, "0"))
+            {
+                fnc.CommonLoggerMessage = "指示書呼出しフラグ:0";
+                //呼出し指示書データがありません。
+                await DrawingManagementCommon.DMSMessageBox.ShowErrorAsync("E0073");
+                Txt_ShijishoNoYobidashi.Focus();
+                return;
+            }
+            //指示書ヘッダー情報を呼出し指示書情報でセットする。
+            this.Cmb_SeihinKbn.SelectedValue = dttbw_shijish_h.Rows[0][Const.TBZ_COMMON_PARAMETER.PARAMTER_CODE.ToString()].ToString();
+            this.Cmb_SeihinKbn.Text = dttbw_shijish_h.Rows[0][Common.ShijishoCommonFunc.SHIJISHO_HEADER.SEIHIN_KBN_NAME.ToString()].ToString();
+            this.Cmb_Bunsho.SelectedValue = dttbw_shijish_h.Rows[0][Const.TBZ_COMMON_PARAMETER.PARAMTER_CODE.ToString()].ToString();
+            this.Cmb_Bunsho.Text = dttbw_shijish_h.Rows[0][Common.ShijishoCommonFunc.SHIJISHO_HEADER.BUNSHO_SHURUI_NAME.ToString()].ToString();
+            this.Txt_Sakuban.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.MEISAI_SAKUBAN.ToString()].ToString();
+            this.Txt_Magoban.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.MAGOBAN.ToString()].ToString();
+            this.Txt_DaisuD.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.DAISU_D.ToString()].ToString();
+            this.Txt_DaisuC.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.DAISU_C.ToString()].ToString();
+            this.Txt_DaisuB.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.DAISU_B.ToString()].ToString();
+            this.Txt_DaisuA.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.DAISU_A.ToString()].ToString();
+            this.Cmb_MailHaishinGroup.SelectedValue = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.MAIL_GROUP_ID.ToString()].ToString();
+            this.Cmb_MailHaishinGroup.Text = dttbw_shijish_h.Rows[0][Common.ShijishoCommonFunc.SHIJISHO_HEADER.MAILE_HAISHIN_GROUP_NAME.ToString()].ToString();
+            this.Date_KiboNoki.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.KIBO_NOKI.ToString()].ToString();
+            this.Txt_HaifuHikae.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.HAIFU_HIKAE.ToString()].ToString();
+            this.Txt_Haifu2.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.HAIFU_2.ToString()].ToString();
+            this.Txt_Haifu2Name.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.HAIFU_2_NAME.ToString()].ToString();
+            this.Txt_Haifu3.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.HAIFU_3.ToString()].ToString();
+            this.Txt_Haifu3Name.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.HAIFU_3_NAME.ToString()].ToString();
+            this.Txt_Haifu4.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.HAIFU_4.ToString()].ToString();
+            this.Txt_Haifu4Name.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.HAIFU_4_NAME.ToString()].ToString();
+            this.Txt_Haifu5.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.HAIFU_5.ToString()].ToString();
+            this.Txt_Haifu5Name.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.HAIFU_5_NAME.ToString()].ToString();
+            this.Txt_Haifu6.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.HAIFU_6.ToString()].ToString();
+            this.Txt_Haifu6Name.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.HAIFU_6_NAME.ToString()].ToString();
+            this.Txt_Haifu7.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.HAIFU_7.ToString()].ToString();
+            this.Txt_Haifu7Name.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.HAIFU_7_NAME.ToString()].ToString();
+            this.Txt_Katashiki.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.KATASHIKI.ToString()].ToString();
+            this.Txt_View_Katashiki.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.KATASHIKI.ToString()].ToString();
+            this.Txt_Nonyusaki.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.NONYUSAKI.ToString()].ToString();
+            this.Txt_Tokki.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.TOKKIJIKO.ToString()].ToString();
+            // Only the exact text "0" leaves the mail check box unchecked. Any other stored value,
+            // including an empty one, checks it.
+            this.Chk_MaileHaishin.Checked = !((dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.TEHAI_SHIJIMAIL_FLG.ToString()].ToString() ?? "0") == "0");
+            this.Txt_Biko.Text = dttbw_shijish_h.Rows[0][Const.TBW_SHIJISHO_HEADER.BIKO.ToString()].ToString();
+            this.Cmb_BadCode.SelectedValue = dttbw_shijish_h.Rows[0][Const.TBZ_COMMON_PARAMETER.PARAMTER_CODE.ToString()].ToString();
+            this.Cmb_BadCode.Text = dttbw_shijish_h.Rows[0][Const.TBZ_COMMON_PARAMETER.PARAMTER_DATA.ToString()].ToString();
+
+            //指示書明細情報を取得する
+            DataTable dttbw_shijisho_meisai = await fnc.SelectTbwShijishoMeisai(Txt_ShijishoNoYobidashi.Text);
+            // The header fields above have already been overwritten by the time this check runs.
+            // When the copied instruction has no detail rows, the header stays copied and the grid
+            // is left as it was.
+            if (dttbw_shijisho_meisai.Rows.Count == 0)
+            {
+                fnc.CommonLoggerMessage = "SelectTbwShijishoMeisai:0";
+                await DrawingManagementCommon.DMSMessageBox.ShowErrorAsync("E0073");
+                Txt_ShijishoNoYobidashi.Focus();
+                return;
+            }
+            //指示書明細を呼出し指示書情報でセットする。
+            editUchisu(dttbw_shijisho_meisai);
+            //スプレッド用DataTable作成Set
+            var data_meisai = new DataTable();
+            // The new table gets the spread's own column layout. The extra column below holds the
+            // composition value, which has no column of its own in that layout.
+            Stec.Common.FpSpreadUtility.CreateDataTable(Spr_ShijishoMeisai, data_meisai);
+
+            //列の追加
+            data_meisai.Columns.Add(Const.TBZ_COMMON_PARAMETER.PARAMTER_DATA.ToString(), typeof(System.String));   //構成
+
+            for (int i = 0; i < dttbw_shijisho_meisai.Rows.Count; i++)
+            {
+                //スプレッドのレイアウトに追加する新しい行を作成する。
+                DataRow dr = data_meisai.NewRow();
+                //変更フラグ
+                dr[DrawingManagementCommon.Const.DmsCommonConstValue.ROW_CHANGE_FLG.ToString()] = DrawingManagementCommon.Const.DmsCommonConstValue.ROW_CHANGE_COPY_INSERT;
+                //コンカラー配色
+                dr.SetField(Common.ShijishoCommonFunc.COLUMNS.MEISAI_CONCOLOR.ToString(), "");
+
+                //Copyの処理
+                dr[Common.ShijishoCommonFunc.SHIJISHO_MEISAI.GROUPING.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.GROUPING.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.ZUBAN.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.ZUBAN.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.ASSY_KOMUKU.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.ASSY_KOMUKU.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.D.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.D.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.C.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.C.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.B.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.B.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.A.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.A.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.ZENTAI_SURYO_G.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.ZENTAI_SURYO_G.ToString()];
+
+                dr[Const.TBW_SHIJISHO_MEISAI.GAISORYO.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.GAISORYO.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.ZUBAN_RENMEI.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.ZUBAN_RENMEI.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.G.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.G.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.KANRI_GOKI.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.KANRI_GOKI.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.CON_SAKUBAN.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.CON_SAKUBAN.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.CON_MAGOBAN.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.CON_MAGOBAN.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.PRO1_SAKUBAN.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.PRO1_SAKUBAN.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.PRO1_MA_SAKUBAN.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.PRO1_MA_SAKUBAN.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.PRO2_SAKUBAN.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.PRO2_SAKUBAN.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.PRO2_MA_SAKUBAN.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.PRO2_MA_SAKUBAN.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.STEEL_CODE.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.STEEL_CODE.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.CMM.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.CMM.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.VALVE_CODE.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.VALVE_CODE.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.SF_GAS.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.SF_GAS.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.FREE_1.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.FREE_1.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.FREE_2.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.FREE_2.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.FREE_3.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.FREE_3.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.FREE_4.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.FREE_4.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.BRAVITRO.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.BRAVITRO.ToString()];
+                dr[Const.TBW_SHIJISHO_MEISAI.PRO_SAKUBAN.ToString()] = dttbw_shijisho_meisai.Rows[i][Const.TBW_SHIJISHO_MEISAI.PRO_SAKUBAN.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_ZUBAN_RENMEI.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_ZUBAN_RENMEI.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_GROUPING.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_GROUPING.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_GStK.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_GStK.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_DA.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_DA.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_DB.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_DB.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_DC.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_DC.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_CD.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_CD.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_BD.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_BD.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_AD.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_AD.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_AC.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_AC.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_CB.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_CB.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_BA.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_BA.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_DCR.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_DCR.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_CBR.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_CBR.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_BAR.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_BAR.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_CDR.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_CDR.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_BDR.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_BDR.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_ADR.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_ADR.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_ACR.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_ACR.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_U_FLG_D.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_U_FLG_D.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_U_FLG_C.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_U_FLG_C.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_U_FLG_B.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_U_FLG_B.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_U_FLG_A.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_U_FLG_A.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_SUEUKE.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_SUEUKE.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_REMARKS.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_REMARKS.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_PRINT.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_PRINT.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_COMMENT.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_COMMENT.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_REV_HISTORY.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_REV_HISTORY.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_DISTINGUISHED_SAI.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_DISTINGUISHED_SAI.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_CONSTID.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_CONSTID.ToString()];
+                dr[Common.ShijishoCommonFunc.COLUMNS.MEISAI_GENBAN_KBN.ToString()] = dttbw_shijisho_meisai.Rows[i][Common.ShijishoCommonFunc.COLUMNS.MEISAI_GENBAN_KBN.ToString()];
+
+                // The composition value from the source query is stored under the PARAMTER_DATA
+                // column added above.
+                dr[$"{Const.TBZ_COMMON_PARAMETER.PARAMTER_DATA.ToString()}"] = dttbw_shijisho_meisai.Rows[i][$"{Common.ShijishoCommonFunc.EXCEL_HYOUJI_ITEM.KOUSEI.ToString()}"];
+
+                data_meisai.Rows.Add(dr);
+            }
+
+            // The source table is no longer needed, because the values have already been copied
+            // into the new rows.
+            dttbw_shijisho_meisai.Dispose();
+            Spr_ShijishoMeisai.DataSource = data_meisai;
+            // SetSpread runs after DataSource is assigned, so the spread settings apply to the
+            // copied rows.
+            Stec.Common.FpSpreadUtility.SetSpread(Spr_ShijishoMeisai);
+        }
+
+        /// <summary>
+        /// 数値変換
+        /// </summary>
+        /// <param name="shijishoMeisai"></param>
+        private void editUchisu(DataTable shijishoMeisai)
+        {
+            for (int i = 0; i < shijishoMeisai.Rows.Count; i++)
+            {
+                DataRow row = shijishoMeisai.Rows[i];
+
+                // Each of D, C, B and A gets its own flag, "1" or "0". The value itself is
+                // reformatted only when it is recognised by IsUchisuu.
+                if (IsUchisuu(row[Const.TBW_SHIJISHO_MEISAI.D.ToString()].ToString()))
+                {
+                    row[Const.TBW_SHIJISHO_MEISAI.UCHISU_D_FLG.ToString()] = "1";
+                    row[Const.TBW_SHIJISHO_MEISAI.D.ToString()] = InspectionNumberFormat(row[Const.TBW_SHIJISHO_MEISAI.D.ToString()].ToString(), true);
+                }
+                else
+                {
+                    row[Const.TBW_SHIJISHO_MEISAI.UCHISU_D_FLG.ToString()] = "0";
+                }
+
+                if (IsUchisuu(row[Const.TBW_SHIJISHO_MEISAI.C.ToString()].ToString()))
+                {
+                    row[Const.TBW_SHIJISHO_MEISAI.UCHISU_C_FLG.ToString()] = "1";
+                    row[Const.TBW_SHIJISHO_MEISAI.C.ToString()] = InspectionNumberFormat(row[Const.TBW_SHIJISHO_MEISAI.C.ToString()].ToString(), true);
+                }
+                else
+                {
+                    row[Const.TBW_SHIJISHO_MEISAI.UCHISU_C_FLG.ToString()] = "0";
+                }
+                if (IsUchisuu(row[Const.TBW_SHIJISHO_MEISAI.B.ToString()].ToString()))
+                {
+                    row[Const.TBW_SHIJISHO_MEISAI.UCHISU_B_FLG.ToString()] = "1";
+                    row[Const.TBW_SHIJISHO_MEISAI.B.ToString()] = InspectionNumberFormat(row[Const.TBW_SHIJISHO_MEISAI.B.ToString()].ToString(), true);
+                }
+                else
+                {
+                    row[Const.TBW_SHIJISHO_MEISAI.UCHISU_B_FLG.ToString()] = "0";
+                }
+                if (IsUchisuu(row[Const.TBW_SHIJISHO_MEISAI.A.ToString()].ToString()))
+                {
+                    row[Const.TBW_SHIJISHO_MEISAI.UCHISU_A_FLG.ToString()] = "1";
+                    row[Const.TBW_SHIJISHO_MEISAI.A.ToString()] = InspectionNumberFormat(row[Const.TBW_SHIJISHO_MEISAI.A.ToString()].ToString(), true);
+                }
+                else
+                {
+                    row[Const.TBW_SHIJISHO_MEISAI.UCHISU_A_FLG.ToString()] = "0";
+                }
+            }
+        }
+    }
+}
