@@ -1,5 +1,3 @@
-using DrawingManagementParking.Models;
-using StecCommon;
 using System;
 using System.Net.NetworkInformation;
 
