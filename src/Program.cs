@@ -1,5 +1,4 @@
 using DrawingManagement.Common;
-using DrawingManagement.InfClass;
 using DrawingManagement.Properties;
 using DrawingManagement.Window;
 using DrawingManagementCommon.Common;

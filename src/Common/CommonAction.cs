@@ -3,7 +3,6 @@ using DrawingManagementCommon;
 using DrawingManagementCommon.Common;
 using DrawingManagementCommon.Data;
 using DrawingManagementCommon.Const;
-using DrawingManagementCommon.MasterMaintenance;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Files;
 using DrawingManagementCommon.FormControl;

@@ -12,7 +12,6 @@ using DrawingManagementParking.Properties;
 using DrawingManagementParking.Window;
 using FarPoint.Win.Spread;
 using Newtonsoft.Json.Linq;
-using Velmeren.Common.Exception;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -13,7 +13,6 @@ using System.IO;
 using System.Threading.Tasks;
 
 using DrawingManagementCommon.Files;
-using DrawingManagementCommon.Record;
 using DrawingManagementCommon.Util;
 using DrawingManagementCommon;
 

@@ -13,7 +13,6 @@ using System.Runtime.CompilerServices;
 using DrawingManagement.Common;
 using DrawingManagementCommon.Data;
 using System.IO;
-using Stec.Common.Security;
 using System.Data;
 using DrawingManagementParking.Window;
 using Stec.Common;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using DrawingManagementCommon.Node;
 
 using System.Data;
-using static Stec.Common.Logging.STECLog;
 
 namespace DrawingManagementParking.Files
 {

@@ -168,6 +168,16 @@ namespace DrawingManagementParking.Properties {
         }
         
         /// <summary>
+        ///  (アイコン) に類似しているローカライズされたリソースを検索します。
+        /// </summary>
+        internal static System.Drawing.Icon Favi {
+            get {
+                object obj = ResourceManager.GetObject("Favi", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap filter {
@@ -208,11 +218,31 @@ namespace DrawingManagementParking.Properties {
         }
         
         /// <summary>
+        ///  (アイコン) に類似しているローカライズされたリソースを検索します。
+        /// </summary>
+        internal static System.Drawing.Icon Icon {
+            get {
+                object obj = ResourceManager.GetObject("Icon", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap iconfinder_gtk_apply_48086 {
             get {
                 object obj = ResourceManager.GetObject("iconfinder_gtk_apply_48086", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///  (ビットマップ) に類似しているローカライズされたリソースを検索します。
+        /// </summary>
+        internal static System.Drawing.Bitmap image {
+            get {
+                object obj = ResourceManager.GetObject("image", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

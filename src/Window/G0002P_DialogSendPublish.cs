@@ -12,7 +12,6 @@ using DrawingManagementCommon.Data;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Node;
-using DrawingManagementCommon.ParentCommon;
 using DrawingManagementCommon.Trans;
 using DrawingManagementCommon.Util;
 using DrawingManagementParking.Common;

@@ -4,7 +4,6 @@ using DrawingManagementParking.Common;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using DrawingManagementCommon.Window;
 using DrawingManagement.Window;
 using DrawingManagementParking.Window;
 using DrawingManagementCommon.Util;

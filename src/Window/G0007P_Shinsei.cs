@@ -11,7 +11,6 @@ using FarPoint.Win.Spread.CellType;
 
 using Stec.Common.Exception;
 using Stec.Common.Log;
-using Stec.Common.UI;
 using Stec.Common.Utility;
 
 using DrawingManagementCommon;
@@ -20,16 +19,13 @@ using DrawingManagementCommon.Files;
 using DrawingManagementCommon.Trans;
 using DrawingManagementCommon.Data;
 using DrawingManagementCommon.Const;
-using DrawingManagementCommon.Window;
 using DrawingManagementCommon.Common;
 
 using DrawingManagementParking.Popup;
-using DrawingManagementParking.Dto;
 using DrawingManagementParking.Common;
 using DrawingManagementParking.Const;
 using DrawingManagement.Common;
 using DrawingManagementCommon.FormControl;
-using DrawingManagementCommon.Const.Custom;
 using DrawingManagementCommon.Validation;
 
 namespace DrawingManagementParking.Window

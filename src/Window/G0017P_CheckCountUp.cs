@@ -1,5 +1,4 @@
 using DrawingManagement.Common;
-using DrawingManagement.Popup;
 using DrawingManagement.Window;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.Data;

@@ -9,16 +9,13 @@ using DrawingManagementCommon.Error;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Log;
 using DrawingManagementParking.Common;
-using DrawingManagementParking.DBAccess;
 
 using FarPoint.Win.Spread.CellType;
-using FarPoint.Win.Spread.SheetViewActions;
 
 using Newtonsoft.Json;
 
 using NPOI.Util;
 
-using Stec.Common.Pdf;
 
 namespace DrawingManagementParking.Window 
 {

@@ -460,7 +460,7 @@ namespace DrawingManagementParking.Window
             this.Pnl_SimpleInfo.Controls.Add(this.Pnl_SettingInfo, 0, 0);
             this.Pnl_SimpleInfo.Controls.Add(this.Pnl_PrintBusu, 0, 1);
             this.Pnl_SimpleInfo.Controls.Add(this.Btn_Print, 0, 2);
-            this.Pnl_SimpleInfo.Controls.Add(this.Pnl_BrainTech, 0, 3);
+            this.Pnl_SimpleInfo.Controls.Add(this.Pnl_TalraBex, 0, 3);
             this.Pnl_SimpleInfo.Controls.Add(this.Lbl_GenzukoMenu, 0, 5);
             this.Pnl_SimpleInfo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Pnl_SimpleInfo.Location = new System.Drawing.Point(1032, 150);

@@ -17,10 +17,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using static DrawingManagementParking.Common.CopyRequestCommonFunc;
-using DrawingManagementCommon.Excel;
-using DrawingManagementCommon.Clf;
 using FarPoint.Win.Spread.CellType;
-using DrawingManagementParking.Dms;
 using FarPoint.Win;
 
 namespace DrawingManagementParking.Window
@@ -70,8 +67,6 @@ namespace DrawingManagementParking.Window
         /// </summary>
         private new CopyRequestCommonFunc.MODE gamenMode = CopyRequestCommonFunc.MODE.READ_ONLY;
 
-        private string coUserId = "";
-
         /// <summary>
         /// 画面での再編集実施フラグ
         /// </summary>
@@ -110,31 +105,6 @@ namespace DrawingManagementParking.Window
                                                                     {"A4枚数",                                   COLUMNS_MEISAI_INFO.PAGECOUNT_A4.ToString() , "50",  "1", "0", "" },
                                                                     {"合計枚数",                                 COLUMNS_MEISAI_INFO.PAGECOUNT_TOTAL.ToString() , "50",  "1", "0", "" }
     };
-
-        /// <summary>
-        /// 前回製品区分値
-        /// </summary>
-        private string zenkaitiKbn;
-
-        /// <summary>
-        /// 前回配布/Tel値
-        /// </summary>
-        private string zenkaitiHaifu;
-
-        /// <summary>
-        /// ｺｰﾄﾞﾀｲﾌﾟ区分マスタ_製品区分リスト
-        /// </summary>
-        private DataTable productKbnList;
-
-        /// <summary>
-        /// 明細ステータスリスト
-        /// </summary>
-        private DataTable statusKbnList;
-
-        /// <summary>
-        /// 負担者コードリスト
-        /// </summary>
-        private DataTable futanCodeList;
         #endregion
 
 

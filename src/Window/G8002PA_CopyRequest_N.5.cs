@@ -14,22 +14,16 @@ using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Lock;
 using DrawingManagementCommon.Trans;
 using DrawingManagementCommon.Files;
-using DrawingManagementCommon.PDF;
 using DrawingManagementParking.Common;
 using DrawingManagementParking.Window;
 using System.IO;
 using System.Net.Http;
-using DrawingManagementParking.Common.IECommon;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
 using System.Web;
 using DrawingManagementParking.Data;
-using DrawingManagementParking.Window.DrawingSearch;
-using Stec.Spread.CellRenderer;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
-using FarPoint.Win.Spread.CellRenderer;
-using Stec.Common.Spread.CellRenderer;
 using NPOI.XSSF.UserModel;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
@@ -39,7 +33,6 @@ using PdfSharp;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using PdfSharp.Internal;
-using DrawingManagementCommon.Logging;
 
 namespace DrawingManagementParking.Window
 {

@@ -6,14 +6,10 @@ using System.Windows.Forms;
 using Stec.Common.Exception;
 
 using DrawingManagementCommon;
-using DrawingManagementCommon.Logging.LogUtility;
 using DrawingManagementCommon.FormControl;
-using Stec.FormControl;
 using DrawingManagementParking.Window;
-using DrawingManagementParking.Dao;
 using DrawingManagementParking.Data;
 using DrawingManagementParking.Common;
-using DrawingManagementCommon.Communication;
 using DrawingManagementCommon.Lang;
 using FarPoint.Win.Spread;
 

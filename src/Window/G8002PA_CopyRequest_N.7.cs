@@ -7,7 +7,6 @@ using DrawingManagementCommon.Log;
 using DrawingManagementParking;
 using DrawingManagementParking.Common;
 using DrawingManagementParking.Data;
-using DrawingManagementParking.Data.Param;
 using FarPoint.Win.Spread.Model;
 using Newtonsoft.Json;
 using System;
@@ -20,8 +19,6 @@ using System.Windows.Forms;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon;
 using DrawingManagementCommon.Trans;
-using DrawingManagementCommon.Files.Text;
-using GP0003_CopyRequest;
 using static DrawingManagementParking.Common.CopyRequestCommonFunc;
 
 namespace DrawingManagementParking.Window

@@ -9,16 +9,12 @@ namespace DrawingManagementParking.Window
     using FarPoint.Win.Spread;
     using FarPoint.Win.Spread.CellType;
     using FarPoint.Win.Spread.Model;
-    using DrawingManagementCommon.XMLPath;
     using DrawingManagementCommon;
     using DrawingManagementCommon.Data;
     using DrawingManagementCommon.Lock;
     using DrawingManagementCommon.Lang;
-    using DrawingManagementCommon.Exception;
     using DrawingManagementParking.Common;
     using DrawingManagementParking.Data;
-    using DrawingManagementParking.Dao;
-    using Stec.Common.PDFLib;
     using NPOI.HSSF.UserModel;
 
     public partial class G8002PA_CopyRequest_N : DmsBaseForm

@@ -4,37 +4,23 @@ using System.Data;
 using System.Deployment.Application;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using DrawingManagementCommon.FormControl.DmsSpread.Event;
-using DrawingManagementCommon.Master;
 using DrawingManagementCommon.FormControl;
-using DrawingManagementCommon.FormControl.DmsMessageBox;
-using DrawingManagementCommon.BatchFunc;
 using DrawingManagementCommon;
-using DrawingManagementCommon.MasterFunc;
-using DrawingManagementCommon.BarcodeScan;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using DrawingManagementCommon.Data;
-using stec.ComparisonFunctionsPackage.Print;
-using stec.DocumentManagement.Library;
-using DrawingManagementCommon.XibanFunc;
 using DrawingManagementParking.Data;
-using DrawingManagementParking.Library;
 using DrawingManagementParking.Common;
 using DrawingManagementParking.Properties;
-using static DrawingManagementCommon.Data.UpdateHistoryInfo;
 using DrawingManagementCommon.Common;
 using System.ComponentModel;
 using static DrawingManagementParking.Data.CopyRequestHeaderInfo;
-using DrawingManagementParking.BaseWindow;
-using DrawingManagementCommon.Data.ClassExtention;
 using System.Data.OleDb;
 
 namespace DrawingManagementParking.Window
 {
     public partial class G8002PA_CopyRequest_N : DmsBaseForm
     {
-        private readonly string[,] listConfAry;
         private readonly List<string> sonae = new List<string>();
         private bool isBtnCompBookBindingEnabled = false;
         private string _recordId_CopyRequest;
@@ -49,27 +35,15 @@ namespace DrawingManagementParking.Window
         private DrawingManagementParking.Data.CopyRequestHeaderInfo _ryuyoHeader = new DrawingManagementParking.Data.CopyRequestHeaderInfo();
         private BindingList<DrawingManagementParking.Data.CopyRequestMeisaiInfo> _ryuyoMeisai = new BindingList<DrawingManagementParking.Data.CopyRequestMeisaiInfo>();
         private bool ryuyoFlg = false;
-        private bool isShow = false;
         private DataTable productKbnList = new DataTable();
         private DataTable statusKbnList = new DataTable();
         private DataTable futanCodeList = new DataTable();
         private string zenkaitiKbn = "";
         private string zenkaitiHaifu = "";
-        private DrawingManagementParking.Data.CopyRequestHeaderInfo header = new DrawingManagementParking.Data.CopyRequestHeaderInfo();
-        private BindingList<DrawingManagementParking.Data.CopyRequestMeisaiInfo> meisai = new BindingList<DrawingManagementParking.Data.CopyRequestMeisaiInfo>();
         private CopyRequestCommonFunc fnc = new CopyRequestCommonFunc();
-        private DmsToolStripMenuItem itemTenkai;
-        private DmsToolStripMenuItem itemSort;
-        private string _kaiteiNo;
-        private string kiboNoki;
-        public Dictionary<string, int> colIdxList = new Dictionary<string, int>();
-        private bool isGenzukoUser;
         private bool isBraintechPC;
-        private bool isReadOnlyMode;
         protected ContextMenuStrip context;
-        private CopyRequestCommonFunc.MODE gamenMode;
         private string coUserId = UserInfo.GetInstance().UserCode;
-        private bool isUpdated = false;
         private IContainer components = null;
         private TableLayoutPanel Pnl_Display;
         private FlowLayoutPanel Pnl_Title;
@@ -248,7 +222,7 @@ namespace DrawingManagementParking.Window
         private DmsLabel Lbl_InfoStampValue;
         private FlowLayoutPanel Pnl_PrintBusu;
         public DmsTextBox Txt_PrintBusu;
-        private FlowLayoutPanel Pnl_BrainTech;
+        private FlowLayoutPanel Pnl_TalraBex;
         private DmsButton Btn_Output1;
         private DmsButton Btn_Output2;
         private DmsButton Btn_Print;

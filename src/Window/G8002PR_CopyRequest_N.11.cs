@@ -1,14 +1,6 @@
 using DrawingManagementCommon;
-using DrawingManagementCommon.DataAccess;
-using DrawingManagementCommon.ExcelConvert;
 using DrawingManagementCommon.FormControl;
-using DrawingManagementCommon.Model;
 using DrawingManagementCommon.Utility;
-using DrawingManagementCommon.WorkLogic;
-using DrawingManagementParking.DataAccess.PR;
-using DrawingManagementParking.Model;
-using DrawingManagementParking.WorkLogic;
-using DrawingManagementParking.WorkLogic.PR;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using Newtonsoft.Json;
@@ -257,7 +249,7 @@ public partial class G8002PR_CopyRequest_N : DmsBaseForm
 		this.Pnl_PrintBusu = new System.Windows.Forms.FlowLayoutPanel();
 		this.Lbl_PrintBusu = new DrawingManagementCommon.FormControl.DmsLabel();
 		this.Txt_PrintBusu = new DrawingManagementCommon.FormControl.DmsTextBox();
-		this.Pnl_TalraBex = new System.Windows.Forms.FlowLayoutPanel();
+		this.Pnl_BrainTech = new System.Windows.Forms.FlowLayoutPanel();
 		this.Btn_Output1 = new DrawingManagementCommon.FormControl.DmsButton();
 		this.Btn_Output2 = new DrawingManagementCommon.FormControl.DmsButton();
 		this.Btn_Print = new DrawingManagementCommon.FormControl.DmsButton();
@@ -338,7 +330,7 @@ public partial class G8002PR_CopyRequest_N : DmsBaseForm
 		this.Pnl_BasicInfoTitle.SuspendLayout();
 		this.Pnl_SimpleInfo.SuspendLayout();
 		this.Pnl_PrintBusu.SuspendLayout();
-		this.Pnl_TalraBex.SuspendLayout();
+		this.Pnl_BrainTech.SuspendLayout();
 		this.Pnl_SettingInfo.SuspendLayout();
 		this.Pnl_RowControl.SuspendLayout();
 		this.Pnl_Btn.SuspendLayout();

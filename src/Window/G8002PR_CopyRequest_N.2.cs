@@ -2,16 +2,13 @@ namespace DrawingManagementParking.Window;
 
 #region "using"
 using DrawingManagementCommon.Common;
-using DrawingManagementCommon.Config;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
 using DrawingManagementParking.Common;
 using DrawingManagementParking.Data;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using Models;
 using System.Windows.Forms;
-using static DrawingManagementCommon.Common.CommonFunc;
 #endregion
 
 /// <summary>

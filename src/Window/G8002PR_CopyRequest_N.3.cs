@@ -16,7 +16,6 @@ using DrawingManagementParking.Data;
 using System.Windows.Forms;
 using FarPoint.Win;
 using FarPoint.Win.Spread.CellType;
-using DrawingManagementParking.Common.Control;
 using static DrawingManagementParking.Common.CopyRequestCommonFunc;
 using System.ComponentModel.Design;
 namespace DrawingManagementParking.Window

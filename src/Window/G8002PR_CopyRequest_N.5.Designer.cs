@@ -291,7 +291,7 @@ namespace DrawingManagementParking.Window {
             Pnl_SimpleInfo.PerformLayout();
             Pnl_PrintBusu.ResumeLayout(false);
             Pnl_PrintBusu.PerformLayout();
-            Pnl_TalraBex.ResumeLayout(false);
+            Pnl_BrainTech.ResumeLayout(false);
             Pnl_SettingInfo.ResumeLayout(false);
             Pnl_SettingInfo.PerformLayout();
             Pnl_RowControl.ResumeLayout(false);

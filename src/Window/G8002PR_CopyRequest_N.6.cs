@@ -4,26 +4,16 @@ using System.Linq;
 using Stec.Common.Exception;
 using System.Windows.Forms;
 
-using NAZCA5EDM;
 using DrawingManagementCommon;
 using DrawingManagementCommon.Const;
-using DrawingManagementCommon.ContainerManager;
-using DrawingManagementCommon.DB;
-using DrawingManagementCommon.FnService;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
-using DrawingManagementCommon.Logger;
-using DrawingManagementCommon.Wrapper;
-using DrawingManagementCommon.Utils;
-using DrawingManagementParking.Bll;
 using DrawingManagementParking.Common;
 using DrawingManagementParking.Services;
-using DrawingManagementParking.Wrapper;
 using DrawingManagementParking.Data;
 using Newtonsoft.Json.Linq;
 using FarPoint.Win.Spread;
 using NPOI.SS.Formula.Functions;
-using GrapeCity.Spreadsheet.Shapes;
 
 
 

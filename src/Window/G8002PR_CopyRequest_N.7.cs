@@ -1,6 +1,5 @@
 using DrawingManagementCommon.FormControl;
 using DmsWindow = DrawingManagementCommon.FormControl.DmsBaseForm;
-using DrawingManagementCommon.Language;
 using System;
 using DmsLbl = DrawingManagementCommon.Lang.LabelId;
 using DmsLang = DrawingManagementCommon.Lang.DmsLanguage;
@@ -13,14 +12,11 @@ using FarPoint.Win.Spread;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Linq;
-using DrawingManagementParking.Function;
 using DrawingManagementParking.Common;
 using DrawingManagementParking.Data;
 using System.Data;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win;
-using DmsSpreadBase = DrawingManagementCommon.FormControl.DrawingManagementSpreadBase;
-using DrawingManagementCommon.Spread;
 using static DrawingManagementParking.Common.CopyRequestCommonFunc;
 
 

@@ -5,14 +5,10 @@ using System.Linq;
 using System.Windows.Forms;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.FormControl;
-using DrawingManagementCommon.Value;
 using DrawingManagementParking.Common;
 using DrawingManagementParking.Data;
 using FarPoint.Win.Spread;
 using FpSpread = FarPoint.Win.Spread.FpSpread;
-using DrawingManagementCommon.DB.DataAccess;
-using DrawingManagementCommon.DB.UserClass;
-using DrawingManagementCommon.DB;
 using System.Web.UI.WebControls;
 
 namespace DrawingManagementParking.Window

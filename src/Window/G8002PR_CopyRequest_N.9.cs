@@ -3,29 +3,17 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DrawingManagementCommon.Data;
-using DrawingManagementCommon.Data.Query;
-using DrawingManagementCommon.DataAccess;
-using DrawingManagementCommon.DataAccess.Broker;
-using DrawingManagementCommon.DataAccess.Query;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
-using DrawingManagementCommon.Service.Base;
-using DrawingManagementCommon.SubWindow;
 using DrawingManagementParking.Data;
 using DrawingManagementParking.Window;
 using DrawingManagementCommon;
 using System.Data.SqlClient;
-using DrawingManagementParking.Data.Query;
-using DrawingManagementCommon.Logic;
 using DrawingManagementParking.Common;
 using FarPoint.Win.Spread.CellType;
 using Newtonsoft.Json.Linq;
-using DrawingManagementParking.Common.CopyRequest;
-using DrawingManagementParking.Service;
 using DrawingManagementCommon.Lock;
-using DrawingManagementParking.Data.Enum;
 using FarPoint.Win.Spread;
-using DrawingManagementParking.Data.Table;
 
 namespace DrawingManagementParking.Window
 {

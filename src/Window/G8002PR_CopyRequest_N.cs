@@ -6,20 +6,16 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread.CellType;
 using DrawingManagementParking.Common;
 using DrawingManagementParking.Data;
-using NazcaDataDao;
 using DrawingManagementCommon;
-using NazcaDataStatic;
 using System.ComponentModel;
 using System.Net.Http;
 using Newtonsoft.Json;
-using SpreadPrinting;
 using FarPoint.Win;
 using global::Stec.Common;
 using NPOI.POIFS.Properties;
 using FarPoint.Win.Spread.Model;
 using static System.Net.WebRequestMethods;
 using static DrawingManagementParking.Common.CopyRequestCommonFunc;
-using static NazcaDataDao.NazcaDao;
 using NPOI.Util;
 
 namespace DrawingManagementParking.Window
@@ -375,7 +371,7 @@ namespace DrawingManagementParking.Window
         private DmsLabel Lbl_InfoStampValue;
         private FlowLayoutPanel Pnl_PrintBusu;
         public DmsTextBox Txt_PrintBusu;
-        private FlowLayoutPanel Pnl_TalraBex;
+        private FlowLayoutPanel Pnl_BrainTech;
         private DmsButton Btn_Output1;
         private DmsButton Btn_Output2;
         private DmsButton Btn_Print;

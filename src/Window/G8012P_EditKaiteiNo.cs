@@ -5,7 +5,6 @@ using DrawingManagementCommon.Data;
 using DrawingManagementCommon.Error;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
-using DrawingManagementCommon.Properties;
 using DrawingManagementCommon.Trans;
 using DrawingManagementCommon.Validation;
 using DrawingManagementCommon;

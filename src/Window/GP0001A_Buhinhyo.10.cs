@@ -450,25 +450,6 @@ namespace DrawingManagementParking.Window
             }
         }
 
-        /// <summary>
-        /// サイズ変更時
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private async void GP0001A_Buhinhyo_Resize(object sender, EventArgs e)
-        {
-            try
-            {
-                // Recomputes the detail area height so it fills the resized form.
-                adjustMeisaiHeight();
-            }
-            catch (Exception ex)
-            {
-                // エラー送信(UI)
-                await DmsSendException.doAsync(ex, DrawingManagementCommon.Data.UserInfo.GetInstance().UserId, this.Name);
-            }
-        }
-
         #endregion イベント
 
         /// <summary>

@@ -15,16 +15,12 @@ using DrawingManagementCommon.Error;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Message;
-using DrawingManagementCommon.SpreadEnum;
 using DrawingManagementCommon.Trans;
 
 using DrawingManagementParking.Const;
-using DrawingManagementCommon.StaticValue.ParkingConst;
 
 using FarPoint.Win.Spread;
 
-using Stec.CommonEnum;
-using Stec.CommonEnum.VehicleExpCommon;
 
 using DrawingManagementParking.Window;
 

@@ -14,30 +14,19 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
-using Excel = GrapeCity.Spreadsheet;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using FarPoint.Win.Spread.SheetViewActions;
-using FarPoint.Win.Spread.UpdateModel;
 using NPOI.HSSF.UserModel;
 
 using DrawingManagement;
 using DrawingManagement.Common;
-using DrawingManagement.Dao;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.Error;
 
-using DrawingManagement.Info;
-using DrawingManagement.Query;
-using DrawingManagement.Table;
 
-using DrawingManagementCommon.C1FlexGridUtils;
-using DrawingManagementCommon.Class;
 using DrawingManagementCommon.Common;
-using DrawingManagementCommon.Control;
 using DrawingManagementCommon.Data;
 using DrawingManagementCommon.Files;
-using DrawingManagementCommon.Funcs;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
 

@@ -7,15 +7,11 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using DrawingManagementCommon;
-using DrawingManagementCommon.CommonController.Array;
 using DrawingManagementCommon.Data;
-using DrawingManagementCommon.Common.AutoComplete;
 using DrawingManagementCommon.Error;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Validation;
 using DrawingManagementCommon.FormControl;
-using DrawingManagementCommon.FormControl.Spread;
-using DrawingManagementCommon.Data.MultiLanguage;
 using DrawingManagement.Common;
 using System.Security.Cryptography;
 using System.Net.Http;
@@ -23,18 +19,14 @@ using Stec.FormControl.Spread;
 using System.Deployment;
 
 
-using DrawingManagementCommon.FormControl.Interface;
 using DrawingManagementCommon.Common;
 using static DrawingManagementCommon.Common.HashKeyUtil;
-using DrawingManagement.Version;
 using static DrawingManagementCommon.Data.DmsConstValue;
 using System.Diagnostics;
 using System.Net.Http.Headers;
-using DrawingManagementCommon.FormControl.SpreadMeisai;
 using DrawingManagementParking.Common;
 using System.CodeDom;
 using Microsoft.Win32;
-using DrawingManagementParking.Class;
 using FarPoint.Win;
 
 namespace DrawingManagementParking.Window

@@ -11,7 +11,6 @@ using DrawingManagementCommon.Trans;
 using DrawingManagementCommon.Util;
 using FarPoint.Win.Spread.CellType;
 using System.IO.MemoryMappedFiles;
-using DrawingManagement.Utility.Control;
 using DrawingManagement.Window;
 using ExcelDataReader;
 using DrawingManagementCommon.Data;

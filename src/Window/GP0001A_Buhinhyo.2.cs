@@ -7,13 +7,9 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DrawingManagementCommon;
 using DrawingManagementCommon.Const;
-using DrawingManagementCommon.Function;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
 using static DrawingManagementCommon.Const.RegistrationConst;
-using DrawingManagementCommon.Select;
-using DrawingManagementCommon.Update;
-using NAZCA5EDM.DBDataContext;
 using DrawingManagementParking.Const;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;
@@ -28,102 +24,6 @@ namespace DrawingManagementParking.Window
     /// </summary>
     public partial class GP0001A_Buhinhyo : DmsBaseForm
     {
-        /// <summary>
-        /// These are the detail status codes that count as deleted. A row with one of them is drawn
-        /// in DEL_BACK_COLOR and DEL_FORE_COLOR.
-        /// </summary>
-        private List<String> SakuzyoStatus = new List<String>() { "2", "4" };
-        /// <summary>
-        /// These are the detail status codes that count as corrected, kept apart from the deleted
-        /// codes above.
-        /// </summary>
-        private List<String> TeiseiStatus = new List<String>() { "1", "3" };
-        #region --メンバ宣言
-        /// <summary>
-        /// Every column index starts at -1 until the form load looks it up by column name. Using
-        /// one before the load would address no valid column.
-        /// </summary>
-        private int colIdx_KUMIZU = -1; //組図 列Index
-        private int colIdx_KOBAN = -1; //工番 列Index
-        private int colIdx_KAITEI_KIGO = -1; //改訂記号 列Index
-        private int colIdx_KOJI_KBN = -1; //工事区分 列Index
-        private int colIdx_D = -1; //Ｄ数量 列Index
-        private int colIdx_C = -1; //Ｃ数量 列Index
-        private int colIdx_B = -1; //Ｂ数量 列Index
-        private int colIdx_A = -1; //Ａ数量 列Index
-        private int colIdx_Zu = -1; //図面 列Index
-        private int colIdx_Zuban = -1; //図番 列Index
-        private int colIdx_SAGYO = -1; //作業 列Index
-        private int colIdx_BUHIN = -1; //部品名 列Index
-        private int colIdx_ZAISHITSU = -1; //材質 列Index
-        private int colIdx_SOZAI_SUNPOU = -1; //素材寸法 列Index
-        private int colIdx_BIKOU = -1; //備考 列Index
-        private int colIdx_MEISAI_ID = -1; //部品表明細ID
-        private int colIdx_MEISAI_STATUS = -1; //明細ステータス
-        private int colIdx_RECORD_ID = -1; //レコードID
-        private int colIdx_KAITEI_NO = -1; //改定NO
-        private int colIdx_FILE_FLG = -1; //ファイルフラグ
-        private int colIdx_SECURITY = -1; //セキュリティ
-        private int colIdx_DOCTYPE = -1; //帳票種別
-        private int colIdx_COPY_ORIGIN = -1; //起源元メニューの部品表明細ID
-
-        private int colIdx_Kaitei_No = -1; //改訂No 列Index
-        private int colIdx_Kaitei_Meisai_ID = -1; //部品表明細ID
-        private int colIdx_Kaitei_kaitei_Kigou = -1; //改定記号        
-        private int colIdx_Kaitei_Raireki = -1; //来歴        
-        private int colIdx_Kaitei_Shijisho = -1; //指示書番号        
-        private int colIdx_Kaitei_Jisshi = -1; //実施号機        
-        private int colIdx_Kaitei_Date = -1; //訂正日        
-        private int colIdx_Kaitei_Name = -1; //ユーザ名        
-        private int colIdx_Kaitei_Status = -1; //審査状況コメント 
-
-        /// <summary>
-        /// These hold the hand-over numbers chosen in drawing number registration for the parts
-        /// list.
-        /// </summary>
-        DataTable recordList = new DataTable();  //図面番号登録(部品表)で指定された受渡番号
-        /// <summary>
-        /// These hold the hand-over numbers chosen for the parts list revision.
-        /// </summary>
-        DataTable recordListKaitei = new DataTable();  //部品表改訂で指定された受渡番号
-
-        bool isReadOnly = true;  //権限チェックによるスプレッドの編集/読取専用切替
-
-        /// <summary>
-        /// This holds the parts list detail ID of the source menu, passed in from the menu creation
-        /// tab. A value of -1 means no source menu is set.
-        /// </summary>
-        int copyOriginalMeisaiId = -1;   //起源元となるメニューの部品表明細　※メニュー作成タブから引き継がれてくる
-
-        public Color DEL_BACK_COLOR = Color.Gray;//削除済みレコードの背景色
-        public Color DEL_FORE_COLOR = Color.White;//削除済みレコードの文字色
-        public Color CHANGE_BACK_COLOR = Color.Aquamarine; //編集された背景色
-        #endregion --メンバ宣言
-        #region --Excelエクスポート用メンバ宣言
-
-        /// <summary>
-        /// The work letters A to D. Each one has a matching quantity column, SURYO_A to SURYO_D.
-        /// </summary>
-        List<string> workList = new List<string> { "A", "B", "C", "D" }.ToList();
-
-        // 部品表Excel印刷用変数
-        // 有効な作業一気読み出しデータ
-        int currentRowIdx = 0;
-        /// <summary>
-        /// This flag is changed by sorting, so that header information from one sort order is not
-        /// carried over into the next output.
-        /// </summary>
-        string migrationHeaderFlg = "0";//並替えにより値を変化させる ヘッダ情報が引き継がれない様にする。
-
-        Bitmap ImgPlus = Resources.expand;
-        Bitmap ImgMinus = Resources.collapse;
-        bool isShow = false;//トグル内容
-        /// <summary>
-        /// The Goki field is editable only when the form type is reuse, and setGokiFieldEditable
-        /// checks this flag.
-        /// </summary>
-        bool isRyuyo = false;//「帳票タイプ」は「流用」か
-        #endregion --Excelエクスポート用メンバ宣言
         
         #region --コンストラクタ
         /// <summary>
@@ -146,71 +46,6 @@ namespace DrawingManagementParking.Window
             InitializeComponent();
         }
         #endregion --コンストラクタ
-
-        /// <summary>
-        /// This is set when the screen changes data, so that closing the form can tell whether
-        /// anything was updated.
-        /// </summary>
-        bool isUpdated = false; // 当画面内容更新したかどうか
-        string previewPath = "";// 画像プレビュー時のパス
-        /// <summary>
-        /// This stays null until the user picks files to upload.
-        /// </summary>
-        string[] uploadFiles = null; // アップロードファイル
-
-
-        /// <summary>
-        /// カラム設定リスト
-        /// </summary>
-        string[,] listConfAry = new string[,]
-        {
-            // 隠し列
-            //{Items名, フィールド名,幅, ソート有無（0 or 1）, シーク対象有無（0 or 1）}
-            {DrawingManagementParking.Const.TBW_E_BOM_MEISAI.KUMIZU.ToString(),DrawingManagementParking.Const.TBW_E_BOM_MEISAI.KUMIZU.ToString(),"10","0","0"}
-            ,{DrawingManagementParking.Const.TBW_E_BOM_MEISAI.MEISAI_ID.ToString(),DrawingManagementParking.Const.TBW_E_BOM_MEISAI.MEISAI_ID.ToString(),"99","0","0"}
-            // 表示する列
-            ,{LabelId.BOM_KOUTEI_NO.ToString(),DrawingManagementParking.Const.TBW_E_BOM_MEISAI.KOBAN.ToString(),"40","1","0"}
-            ,{LabelId.BOM_CHANGE_SIGN.ToString(),DrawingManagementParking.Const.TBW_E_BOM_MEISAI.KAITEI_KIGO.ToString(),"80","1","0"}
-            ,{LabelId.BOM_QUANTITY_D.ToString(),DrawingManagementParking.Const.TBW_E_BOM_MEISAI.SURYO_D.ToString(),"30","1","0"}
-            ,{LabelId.BOM_QUANTITY_C.ToString(),DrawingManagementParking.Const.TBW_E_BOM_MEISAI.SURYO_C.ToString(),"30","1","0"}
-            ,{LabelId.BOM_QUANTITY_B.ToString(),DrawingManagementParking.Const.TBW_E_BOM_MEISAI.SURYO_B.ToString(),"30","1","0"}
-            ,{LabelId.BOM_QUANTITY_A.ToString(),DrawingManagementParking.Const.TBW_E_BOM_MEISAI.SURYO_A.ToString(),"30","1","0"}
-            ,{LabelId.BOM_CONSTRUCTION_DIV.ToString(),DrawingManagementParking.Const.TBW_E_BOM_MEISAI.KOJI_KBN.ToString(),"80","1","0"}
-            ,{LabelId.BOM_THUMBNAIL.ToString(),CON_COLUMN_IMAGE,"20","1","0"}
-            ,{LabelId.BOM_DRAWING_NO.ToString(),DrawingManagementParking.Const.TBW_E_BOM_MEISAI.ZUBAN.ToString(),"120","1","0"}
-            ,{LabelId.BOM_WORK_CLASSIFICATION.ToString(),DrawingManagementParking.Const.TBW_E_BOM_MEISAI.SAGYOU.ToString(),"40","1","0"}
-            ,{LabelId.BOM_PART_NAME.ToString(),DrawingManagementParking.Const.TBW_E_BOM_MEISAI.HINMEI.ToString(),"120","1","1"}
-            ,{LabelId.BOM_MATERIAL.ToString(),DrawingManagementParking.Const.TBW_E_BOM_MEISAI.ZAISHITSU.ToString(),"80","1","1"}
-            ,{LabelId.BOM_RAW_MATERIAL_SIZE.ToString(),DrawingManagementParking.Const.TBW_E_BOM_MEISAI.SUNPOU.ToString(),"150","1","1"}
-            ,{LabelId.BOM_REMARKS.ToString(),DrawingManagementParking.Const.TBW_E_BOM_MEISAI.BIKOU.ToString(),"200","1","1"}
-            // 隠し列
-            ,{DrawingManagementParking.Const.TBW_E_BOM_MEISAI.MEISAI_STATUS.ToString(),DrawingManagementParking.Const.TBW_E_BOM_MEISAI.MEISAI_STATUS.ToString(),"99","0","0"}
-            ,{TBW_RECORD.RECORD_ID.ToString(),TBW_RECORD.RECORD_ID.ToString(),"99","0","0"}
-            ,{TBW_RECORD.VERSION.ToString(),TBW_RECORD.VERSION.ToString(),"99","0","0"}
-            ,{CON_COLUMN_SECURITY,CON_COLUMN_SECURITY,"99","0","0"}
-            ,{TBW_RECORD.RECORD_STATUS.ToString(),TBW_RECORD.RECORD_STATUS.ToString(),"99","0","0"}
-            ,{CON_COLUMN_DOC_TYPE,CON_COLUMN_DOC_TYPE,"99","0","0"}
-            ,{CON_COLUMN_COPY_ORIGIN,CON_COLUMN_COPY_ORIGIN,"99","0","0"}
-        };
-
-        /// <summary>
-        /// カラム設定リスト_改訂タブ
-        /// </summary>
-        string[,] listKaiteiAry = new string[,]
-        {
-            // 隠し列
-            //{Items名, フィールド名,幅, ソート有無（0 or 1）, シーク対象有無（0 or 1）}
-            {DrawingManagementParking.Const.TBW_E_BOM_KAITEI.KAITEI_NO.ToString(),DrawingManagementParking.Const.TBW_E_BOM_KAITEI.KAITEI_NO.ToString(),"99","0","0"}
-            ,{DrawingManagementParking.Const.TBW_E_BOM_KAITEI.MEISAI_ID.ToString(),DrawingManagementParking.Const.TBW_E_BOM_KAITEI.MEISAI_ID.ToString(),"99","0","0"}
-            // 表示する列
-            ,{LabelId.BOM_KAITEI_CHANGE_SIGN.ToString(),DrawingManagementParking.Const.TBW_E_BOM_KAITEI.KAITEI_KIGO.ToString(),"50","1","0"}
-            ,{LabelId.BOM_LIRAIREKI.ToString(),DrawingManagementParking.Const.TBW_E_BOM_KAITEI.RAIREKI.ToString(),"200","1","1"}
-            ,{LabelId.BOM_INSTRUCTION_NO.ToString(),DrawingManagementParking.Const.TBW_E_BOM_KAITEI.SHIJISHO_NO.ToString(),"120","1","0"}
-            ,{LabelId.BOM_GOKI.ToString(),DrawingManagementParking.Const.TBW_E_BOM_KAITEI.JISSHI_GOKI.ToString(),"120","1","1"}
-            ,{LabelId.BOM_CORRECTION_DATE.ToString(),DrawingManagementParking.Const.TBW_E_BOM_KAITEI.TEISEI_DATE.ToString(),"80","1","0"}
-            ,{LabelId.BOM_USER_NAME.ToString(),DrawingManagementParking.Const.TBW_E_BOM_KAITEI.TEISEI_USER_NAME.ToString(),"100","1","0"}
-            ,{LabelId.BOM_REVIEW_STATUS.ToString(),DrawingManagementParking.Const.TBW_E_BOM_KAITEI.SINSA_JYOKYO.ToString(),"300","1","1"}
-        };
 
         #region イベント
         /// <summary>
@@ -439,94 +274,6 @@ namespace DrawingManagementParking.Window
             // from the start.
             FciCommonMethod.ExpandColumnWidth(Spd_BUHIN_MEISAI);
             FciCommonMethod.ExpandColumnWidth(Spd_WorkList);
-        }
-
-        /// <summary>
-        /// 「各部名一括変更」ボタンのクリックイベント
-        /// </summary>
-        /// <param name="sender">呼出元オブジェクト</param>
-        /// <param name="e">Event引数</param>
-        private async void imgImport_Click(object sender, EventArgs e)
-        {
-            // Excel出力処理を実行します。
-            bool isError = false;
-            // The import and export run off the UI thread through PerformDmsFunction. A failure
-            // runs the second callback, which sets isError so that the resize below is skipped.
-            await Task.Run(() => MiscFunction.PerformDmsFunction(this.FindForm(),
-                () =>
-                {
-                    showImportFile();
-
-                    //出力チェックOKであれば稟議書出力処理を実行
-                    if (!ExportChk())
-                    {
-                        //稟議書出力(前面の右左)
-                        workOutputFront();
-
-                        //稟議書出力(背面の右左)
-                        workOutputBack();
-                    }
-                },
-                () => { isError = true; CommonFunction.ErrorCommonProcess(this.FindForm()); }));
-
-            // When an error occurs, the grids keep their old column widths, because the data they
-            // would be fitted to may not have changed.
-            if (isError)
-            {
-                return;
-            }
-
-            // データグリッドビューのリサイズ
-            FciCommonMethod.ExpandColumnWidth(Spd_BUHIN_MASTER);
-            FciCommonMethod.ExpandColumnWidth(Spd_BUHIN_MEISAI);
-            FciCommonMethod.ExpandColumnWidth(Spd_WorkList);
-        }
-
-        /// <summary>
-        /// 「流用元改訂」ボタンのクリックイベント
-        /// </summary>
-        /// <param name="sender">呼出元オブジェクト</param>
-        /// <param name="e">Event引数</param>
-        private async void imgKaitei_Click(object sender, EventArgs e)
-        {
-
-            // 流用除外図番一覧画面を呼び出します
-            var frmGP0002A_RyuuyouJigai = new GP0001A_Buhinkanri();
-            // ShowDialog blocks until the user closes the dialog, so the drawing information below
-            // is fetched only after the dialog's choices are made.
-            frmGP0002A_RyuuyouJigai.ShowDialog();
-
-            // 流用元図番入力で指定した図番の情報を取得します。
-            await Task.Run(() => MiscFunction.PerformDmsFunction(this.FindForm(),delegate
-            {
-                getRyuuyouMoto();
-
-            }));
-        }
-
-        /// <summary>
-        /// 作業一覧の「印刷」ボタンのクリックイベント
-        /// </summary>
-        /// <param name="sender">呼出元オブジェクト</param>
-        /// <param name="e">Event引数</param>
-        private async void imgWork_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                // The caption joins the parts list name and the revision sign, for example
-                // "ABC-2". If building it throws, a fixed caption is used instead.
-                AutoForm.Caption = Lbl_BuhinName.Text + "-" + Txt_Kaitei_Kigou.Text;
-            }
-            catch(Exception ep)
-            {
-                AutoForm.Caption = "工事区分";
-            }
-
-            // Excel出力処理を実行します。
-            await Task.Run(() => MiscFunction.PerformDmsFunction(this.FindForm(),delegate
-            {
-                outSagyoData();
-            }));
         }
 
         /// <summary>

@@ -1,17 +1,13 @@
 using DrawingManagementCommon;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.FormControl;
-using DrawingManagementCommon.GC;
 using DrawingManagementCommon.Lang;
 using DrawingManagementParking.Const;
-using DrawingManagementParking.Repository;
-using DrawingManagementParking.Service;
 using ExcelDataReader;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
-using Stec.Common.GC;
 using Stec.FormControl.Spread;
 using System;
 using System.Collections.Generic;
@@ -704,73 +700,6 @@ namespace DrawingManagementParking.Window
                 //登録ボタン・保存ボダンを一時的に使用不可にする
                 this.Btn_CheckIn.Enabled = false;
                 this.Btn_SaveTemp.Enabled = false;
-            }
-        }
-
-        /// <summary>
-        /// 部品行追加
-        /// </summary>
-        /// <param name="sender">IF引数</param>
-        /// <param name="e">IF引数</param>
-        private async void addRowBuhin(object sender, EventArgs e)
-        {
-            // 未登録データチェック
-            if (await CheckMikakaitei())
-            {
-                return;
-            }
-
-            // 有効行を追加する
-            addRow(1);
-
-            if(Spr_Result.GroupBar.Items == null || Spr_Result.GroupBar.Items.Count == 0)
-            {
-                return;
-            }
-
-            var sheet = Spr_Result.ActiveSheet;
-
-            // その行の明細IDを取得する
-            int indexRow = Spr_Result.ActiveSheet.ActiveCell.Row.Index;
-
-            // This reads the row below the active one, so the active cell must not be on the last
-            // list entry.
-            var bomMeisai = this.bomMeisaiList[indexRow + 1];
-            
-            // 組ずれ以降が未表示なら
-            if (Spr_Result.ActiveSheet.Rows[(this.bomMeisaiList.Count)-1].Visible == false)
-            {
-                //組ずれ再表示
-                kumizureHyouji();
-                //再表示が成功した場合そのままbomMeisai利用
-            }
-            else
-            {
-                //組ずれ表示中なら参照行番号先行で読み込む
-                int meisaiId = int.Parse(sheet.Cells[indexRow + 1, this.colIdx_MEISAI_ID].Text);
-                bomMeisai = bomMeisaiList.Where(x => x.BOM_MEISAI_ID == meisaiId).ToList<TBW_E_BOM_MEISAI>()[0];
-
-            }
-
-            if (bomMeisai.KOMIKOMI_MEISAI_FLG.Equals("1"))
-            {
-                DMSMessageBox.ShowMessage("EG010", new string[] { DmsLanguage.GetText(LabelId.M02006) });
-                Btn_TempSave.Enabled = false;
-            }
-            else
-            {
-                setButtonEnabled(!isProcessWorkedBy());
-            }
-
-            //部品行追加後の明細ID取得
-            int addedMeisaiId = int.Parse(Spr_Result.ActiveSheet.Cells[indexRow + 1, this.colIdx_MEISAI_ID].Text);
-            // 行追加前のロットを取得
-            int par_lot = int.Parse(bomMeisai.PROCESS_LOT);
-            
-            //行追加した明細IDが昇り順ではない場合
-            if (bomMeisaiList.Where(x => x.BOM_MEISAI_ID == addedMeisaiId).ToList<TBW_E_BOM_MEISAI>()[0].PRIORITY != par_lot + 1)
-            {
-                await addRowMeisai(bomMeisai); //2024-09-06メソッド共通化対応
             }
         }
 

@@ -4,8 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
-using DrawingManagementParking.Window.DataSetKaiteiKigoTableAdapters;
-using DrawingManagementParking.Window.DataSetJidosaiBanTableAdapters;
 using Stec.Common.Exception;
 using Stec.Common.Utility;
 using DrawingManagementCommon;
@@ -15,9 +13,6 @@ using DrawingManagementCommon.Validation;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
 using DrawingManagementParking.Const;
-using DrawingManagementParking.EDMService;
-using DrawingManagementParking.Report.Core;
-using DrawingManagementCommon.SpreadSearch;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 namespace DrawingManagementParking.Window

@@ -19,7 +19,6 @@ using DrawingManagementCommon.Message;
 using DrawingManagementCommon.Trans;
 using DrawingManagementCommon.Lang;
 using DrawingManagementParking.Common;
-using DrawingManagementParking.Component;
 using DrawingManagementParking.Const;
 using Stec.Common.Utility;
 

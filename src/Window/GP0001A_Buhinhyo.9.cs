@@ -1,15 +1,12 @@
 using DrawingManagementCommon;
-using DrawingManagementCommon.CommUtil;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.Files;
 using DrawingManagementCommon.FormControl;
-using DrawingManagementCommon.Security;
 using DrawingManagementCommon.Trans;
 using DrawingManagementParking.Common;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using GrapeCity.Spreadsheet.Calc;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using NPOI.OpenXmlFormats.Vml;
@@ -21,9 +18,6 @@ using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using DrawingManagement.Custom;
-using NAZCA5EDM.FC;
-using DrawingManagementCommon.FormLogic;
 
 namespace DrawingManagementParking.Window
 {

@@ -7,31 +7,16 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DrawingManagementCommon;
 using DrawingManagementCommon.Const;
-using DrawingManagementCommon.DataAccess;
 using DrawingManagementCommon.Files;
 using DrawingManagementCommon.FormControl;
-using DrawingManagementCommon.ConfigControl;
-using DrawingManagementCommon.DataAccess.Util;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Message;
-using DrawingManagementCommon.PageControl;
-using DrawingManagementCommon.Printing;
-using DrawingManagementCommon.Printing.ExcelPrint;
-using DrawingManagementCommon.RegexEx;
-using DrawingManagementCommon.Tool;
 using DrawingManagementCommon.Trans;
 using DrawingManagementCommon.Validation;
-using DrawingManagementCommon.Window;
 using DrawingManagementParking.Const;
-using DrawingManagementParking.Consts;
-using DrawingManagementParking.DataAccess;
-using DrawingManagementParking.Tools;
 using FarPoint.Win.Spread;
 using Newtonsoft.Json.Linq;
 using Stec.Common.Utility;
-using Stec.FormControl.Function;
-using Stec.FormControl.Win;
-using NAZCA5WinForm.NAZCACommon;
 
 namespace DrawingManagementParking.Window
 {

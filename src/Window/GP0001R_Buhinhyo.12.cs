@@ -1,4 +1,3 @@
-using DrawingManagementCommon.Commons;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;

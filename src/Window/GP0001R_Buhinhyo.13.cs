@@ -731,7 +731,7 @@ namespace DrawingManagementParking.Window
             this.Spr_Kaitei.VerticalScrollBar.Name = "";
             this.Spr_Kaitei.VerticalScrollBar.Renderer = kaiteiVerticalRenderer;
             this.Spr_Kaitei.VisualStyles = FarPoint.Win.VisualStyles.Off;
-            this.Spr_Kaitei.Change += new ChangeEventHandler(this.Spr_Kaitei_Change);
+            this.Spr_Kaitei.Change += new ChangeEventHandler(this.Spr_Kaitei_ChangeEvent);
             kaiteiFocusedMap.Put(new Keystroke(Keys.Escape, Keys.None), SpreadActions.None);
             kaiteiFocusedMap.Parent = new InputMap();
             kaiteiFocusedMap.Parent.Put(new Keystroke(Keys.Back, Keys.None), SpreadActions.StartEditing);
@@ -2169,7 +2169,7 @@ namespace DrawingManagementParking.Window
             this.Btn_OutputCSV.Name = "Btn_OutputCSV";
             this.Btn_OutputCSV.Size = new Size(100, 30);
             this.Btn_OutputCSV.TabIndex = 3;
-            this.Btn_OutputCSV.Click += new EventHandler(this.Btn_OutputCSV_Click);
+            this.Btn_OutputCSV.Click += new EventHandler(this.Btn_DownLoad_Click);
             // Lay_Screen
             this.Lay_Screen.ColumnCount = 2;
             this.Lay_Screen.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));

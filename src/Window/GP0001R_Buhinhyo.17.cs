@@ -2,7 +2,6 @@
  * 処理概要   : お試しSYS部品票作成画面
  */
 
-using DrawingManagementCommon.Property;
 using System;
 using System.Data;
 using System.Diagnostics;
@@ -20,19 +19,13 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using DrawingManagementCommon;
-using DrawingManagementCommon.C1;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.Data;
-using DrawingManagementCommon.DB;
-using DrawingManagementCommon.DB.DAO;
 using DrawingManagementCommon.Error;
 using DrawingManagementCommon.Files;
-using DrawingManagementCommon.Folder;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
 using ExcelDataReader;
-using FarPoint.Win.Spread.UndoRedo;
-using GrapeCity.Spreadsheet;
 using System.Runtime.InteropServices.ComTypes;
 using System.Runtime.InteropServices.WindowsRuntime;
 using static System.Collections.Specialized.BitVector32;

@@ -1,9 +1,6 @@
 using FarPoint.Win.Spread;
-using GrapeCity.Spreadsheet;
 using DrawingManagementCommon;
-using DrawingManagementCommon.Class;
 using DrawingManagementCommon.Common;
-using DrawingManagementCommon.Config;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.Data;
 using DrawingManagementCommon.FormControl;

@@ -1,9 +1,6 @@
 using DrawingManagementCommon.FormControl;
 using System;
-using DrawingManagementCommon.Function;
 using DrawingManagementCommon.Lang;
-using DrawingManagementCommon.Model;
-using DrawingManagementCommon.SqlAccess;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using System.Data;
@@ -17,125 +14,6 @@ namespace DrawingManagementParking.Window
 {
     public partial class GP0001R_Buhinhyo : DmsBaseForm
     {
-        // セキュリティ属性用拡張属性
-        private const string CON_COLUMN_SECURITY = "Security";
-        // 文書分類属性用拡張属性
-        private const string CON_COLUMN_DOC_TYPE = "DocType";
-        // 予測ECN属性(複写元棚番)用拡張属性
-        private const string CON_COLUMN_COPY_ORIGIN = "CopyOrigin";
-        // 属性改訂No属性用拡張属性
-        private const string CON_COLUMN_ZOKUSEI_KAITEI_NO = "ZokuseiKaiteiNo";
-        #region Index
-        // 構成表示
-        private int colIdx_KUMIZU = 0;
-        // 行番
-        private int colIdx_KOBAN = 0;
-        // 改訂記号
-        private int colIdx_KAITEI_KIGO = 0;
-        // 工事区分
-        private int colIdx_KOJI_KBN = 0;
-        // 工法棚2~9列目
-        private int colIdx_A = 0;
-        private int colIdx_B = 0;
-        private int colIdx_C = 0;
-        private int colIdx_D = 0;
-        private int colIdx_E = 0;
-        private int colIdx_F = 0;
-        private int colIdx_G = 0;
-        private int colIdx_H = 0;
-        private int colIdx_I = 0;
-        private int colIdx_J = 0;
-        private int colIdx_K = 0;
-        private int colIdx_L = 0;
-        private int colIdx_M = 0;
-        private int colIdx_N = 0;
-        private int colIdx_O = 0;
-        private int colIdx_P = 0;
-        private int colIdx_Q = 0;
-        private int colIdx_R = 0;
-        private int colIdx_S = 0;
-        private int colIdx_T = 0;
-        private int colIdx_U = 0;
-        private int colIdx_V = 0;
-        private int colIdx_W = 0;
-        private int colIdx_X = 0;
-        private int colIdx_Y = 0;
-        private int colIdx_Z = 0;
-        // 図
-        private int colIdx_Zu = 0;
-        // 図番
-        private int colIdx_Zuban = 0;
-        // 作業内容
-        private int colIdx_SAGYO = 0;
-        // 部品記号
-        private int colIdx_BUHIN = 0;
-        // 材質
-        private int colIdx_ZAISHITSU = 0;
-        // 素材寸法
-        private int colIdx_SOZAI_SUNPOU = 0;
-        // 備考
-        private int colIdx_BIKOU = 0;
-        // 明細ID
-        private int colIdx_MEISAI_ID = 0;
-        // 変更ステータス
-        private int colIdx_MEISAI_STATUS = 0;
-        // レコードID
-        private int colIdx_RECORD_ID = 0;
-        // 改訂No
-        private int colIdx_KAITEI_NO = 0;
-        // 添付フラグ
-        private int colIdx_FILE_FLG = 0;
-        // セキュリティ属性
-        private int colIdx_SECURITY = 0;
-        // 文書分類属性
-        private int colIdx_DOCTYPE = 0;
-        // デルタ記号
-        private int colIdx_DELTA_NO = 0;
-        // 本体
-        private int colIdx_HONTAI = 0;
-        // 行為
-        private int colIdx_KOJI = 0;
-        // 保修
-        private int colIdx_HOSYU = 0;
-        // 標準
-        private int colIdx_HYOJUN = 0;
-        // 属性改訂No属性
-        private int colIdx_ZOKUSEI_KAITEI_NO = 0;
-        // 承認日
-        private int colIdx_SHONIN_DATE = 0;
-        // 複写元棚番
-        private int colIdx_COPY_ORIGIN = 0;
-
-        // 検索結果改訂列用----------------------------------
-        private int colIdx_Kaitei_No = 0;
-        private int colIdx_Kaitei_Meisai_ID = 0;
-        private int colIdx_Kaitei_kaitei_Kigou = 0;
-        private int colIdx_Kaitei_Raireki = 0;
-        private int colIdx_Kaitei_Shijisho = 0;
-        private int colIdx_Kaitei_Jisshi = 0;
-        private int colIdx_Kaitei_Date = 0;
-        private int colIdx_Kaitei_Name = 0;
-        private int colIdx_Kaitei_Status = 0;
-
-        #endregion
-
-        // コンテキストメニュー
-        private ContextMenuStrip contextMeisai;
-        private ContextMenuStrip contextKaitei;
-        /// <summary>
-        /// 構成表示リストaryで保持する。後でgetText
-        /// </summary>
-        string[,] listConfAry;
-        /// <summary>
-        /// 改訂表示リストaryで保持する。後でgetText
-        /// </summary>
-        string[,] listKaiteiAry;
-        private DmsComboBox Cmb_Seihin;
-        private DmsTextBox Txt_Hinmei;
-        private DmsTextBox Txt_Katashiki;
-        private DmsSpread Spr_Result;
-        private DmsSpread Spr_Kaitei;
-        private DmsComboBox Cmb_Bunsho;
 
         #region イベントハンドラー
 
@@ -620,10 +498,10 @@ namespace DrawingManagementParking.Window
             this.contextKaitei = new System.Windows.Forms.ContextMenuStrip();
             // The revision grid menu offers add and delete. Its Opening handler runs before each
             // display, so item state can be set per row.
-            this.contextKaitei.Items.Add(DmsLanguage.GetText(LabelId.LBL_0045.ToString()), null, this.addKaitei); // "追加"
-            this.contextKaitei.Items.Add(DmsLanguage.GetText(LabelId.LBL_0094.ToString()), null, this.deleteKaitei); // "削除"
+            this.contextKaitei.Items.Add(DmsLanguage.GetText(LabelId.LBL_0045.ToString()), null, this.cms_AddKaitei_Click); // "追加"
+            this.contextKaitei.Items.Add(DmsLanguage.GetText(LabelId.LBL_0094.ToString()), null, this.cms_DelKaitei_Click); // "削除"
             // メニュー表示ポップアップイベント
-            this.contextKaitei.Opening += this.KaiteiMenu_Opening;
+            this.contextKaitei.Opening += this.cms_Kaitei_Open;
             // スプレッドにコンテキストメニューを設定
             this.Spr_Kaitei.ContextMenuStrip = this.contextKaitei;
 
@@ -632,10 +510,10 @@ namespace DrawingManagementParking.Window
             this.contextMeisai = new System.Windows.Forms.ContextMenuStrip();
             // The detail grid menu offers refetch and revision-mark editing. Each call creates new
             // menus and replaces those on the grids.
-            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.LBL_0702.ToString()), null, this.saiShutoku); // "再取得"
-            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.LBL_1023.ToString()), null, this.editKaiteiNo); // "改訂記号編集"
+            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.LBL_0702.ToString()), null, this.cms_Result_ItemClicked); // "再取得"
+            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.LBL_1023.ToString()), null, this.cms_Result_Opening_ItemClicked); // "改訂記号編集"
             // メニュー表示ポップアップイベント
-            this.contextMeisai.Opening += this.MeisaiMenu_Opening;
+            this.contextMeisai.Opening += this.cms_Result_Opening;
             // スプレッドにコンテキストメニューを設定
             this.Spr_Result.ContextMenuStrip = this.contextMeisai;
         }

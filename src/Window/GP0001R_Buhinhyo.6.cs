@@ -5,15 +5,12 @@ using DrawingManagementCommon.FormControl;
 using System.Linq;
 using DrawingManagementCommon;
 using Stec.FormControl;
-using Stec.FormControl.Style.Border;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using DrawingManagementCommon.Loader;
 using Stec.Common.Utility;
 using Stec.Common.Exception;
 using System.Text.RegularExpressions;
 using DrawingManagementCommon.Utility;
-using static DrawingManagementCommon.Const.DmsConstMoji;
 using static DrawingManagementCommon.Const.DmsConstColor;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Const;
@@ -22,68 +19,6 @@ namespace DrawingManagementParking.Window
 {
     public partial class GP0001R_Buhinhyo : DmsBaseForm
     {
-        #region 変数
-        private int colIdx_KOBAN = 0;
-        private int colIdx_KAITEI_KIGO = 0;
-        private int colIdx_KOJI_KBN = 0;
-        private int colIdx_A = 0;
-        private int colIdx_Zuban = 0;
-        private int colIdx_SAGYO = 0;
-        private int colIdx_BUHIN = 0;
-        private int colIdx_ZAISHITSU = 0;
-        private int colIdx_SOZAI_SUNPOU = 0;
-        private int colIdx_BIKOU = 0;
-        private int colIdx_MEISAI_STATUS = 0;
-        private int colIdx_DELTA_NO = 0;
-        private int colIdx_Kaitei_kaitei_Kigou = 0;
-        private int colIdx_Kaitei_Raireki = 0;
-        private int colIdx_Kaitei_Shijisho = 0;
-        private int colIdx_Kaitei_Jisshi = 0;
-        private int colIdx_Kaitei_Date = 0;
-        private int colIdx_Kaitei_Name = 0;
-        private int colIdx_Kaitei_Status = 0;
-
-        private List<string> workList;
-        private string[,] listConfAry;
-        #endregion
-        #region コントロール
-        // 履歴項目.
-        private DmsTextBox Txt_Hinmei;
-        private DmsTextBox Txt_Katashiki;
-        // 部品表明細.
-        private DmsSpread Spr_Result;
-        private DmsTextBox Txt_WorkA;
-        private DmsTextBox Txt_WorkB;
-        private DmsTextBox Txt_WorkC;
-        private DmsTextBox Txt_WorkD;
-        // 改訂欄.
-        private DmsSpread Spr_Kaitei;
-        private DmsTextBox Txt_Kiji;
-        private DmsTextBox Txt_DraftingName;
-        private DmsTextBox Txt_DraftingDate;
-        private DmsTextBox Txt_WorkE;
-        private DmsTextBox Txt_WorkF;
-        private DmsTextBox Txt_WorkG;
-        private DmsTextBox Txt_WorkH;
-        private DmsTextBox Txt_WorkI;
-        private DmsTextBox Txt_WorkJ;
-        private DmsTextBox Txt_WorkK;
-        private DmsTextBox Txt_WorkL;
-        private DmsTextBox Txt_WorkM;
-        private DmsTextBox Txt_WorkN;
-        private DmsTextBox Txt_WorkO;
-        private DmsTextBox Txt_WorkP;
-        private DmsTextBox Txt_WorkQ;
-        private DmsTextBox Txt_WorkR;
-        private DmsTextBox Txt_WorkS;
-        private DmsTextBox Txt_WorkT;
-        private DmsTextBox Txt_WorkU;
-        private DmsTextBox Txt_WorkV;
-        private DmsTextBox Txt_WorkW;
-        private DmsTextBox Txt_WorkX;
-        private DmsTextBox Txt_WorkY;
-        private DmsTextBox Txt_WorkZ;
-        #endregion
         #region バリデート処理(チェックイン用)
         /// <summary>
         /// Validates the form for save (checkin false) or registration (checkin true). On the first

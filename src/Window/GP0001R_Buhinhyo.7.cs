@@ -9,26 +9,19 @@ using System.Windows.Forms;
 
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using FarPoint.Win.Spread.Drawing;
 
-using DmsDao;
 using DrawingManagementCommon;
 using DrawingManagementCommon.Data;
 using DrawingManagementCommon.Files;
 using DrawingManagementCommon.Const;
-using DrawingManagementCommon.DB;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Message;
 using DrawingManagementCommon.Trans;
 using DrawingManagementCommon.Utility;
-using DrawingManagementParking.EditDatas;
 using DrawingManagementParking.Files;
-using DrawingManagementParking.SpreadControl;
 
 using Stec.Common.Exception;
-using Stec.Common.Export;
-using Stec.Common.Export.Excel;
 using Stec.Common.Log;
 using Stec.Common.Utility;
 

@@ -21,7 +21,6 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using Newtonsoft.Json.Linq;
-using Stec.Common.Model;
 
 namespace DrawingManagementParking.Window
 {

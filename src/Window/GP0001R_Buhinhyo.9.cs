@@ -1,9 +1,7 @@
 using DrawingManagementCommon.Common;
-using DrawingManagementCommon.Common.Utility;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Message;
-using DrawingManagementCommon.Model;
 using DrawingManagementCommon.Trans;
 using DrawingManagementParking.Common;
 using DrawingManagementParking.Const;

@@ -5,25 +5,15 @@ using System.Text;
 using System.Windows.Forms;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
-using DrawingManagementCommon.DmsCommon;
 using System.Data.OleDb;
 using FarPoint.Win.Spread.CellType;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Data;
-using DrawingManagementCommon.CReference;
-using DrawingManagementCommon.Exports;
-using DrawingManagementCommon.Errors;
 using FarPoint.Win.Spread.Model;
 using DrawingManagementParking.Const;
 using DrawingManagementCommon.Lang;
 using System.Security.AccessControl;
-using DrawingManagementCommon.Report;
-using DrawingManagementCommon.Tool;
 using DrawingManagementCommon.Error;
-using DrawingManagementCommon.Error.ErrorData;
-using FarPoint.Win.Spread.Keyboard.Events;
-using FarPoint.Win.Spread.Keyboard;
-using DrawingManagementCommon.CMessage;
 using Keys = System.Windows.Forms.Keys;
 
 namespace DrawingManagementParking.Window

@@ -17,7 +17,6 @@ using DrawingManagementCommon.FormControl;
 using DrawingManagementParking.Window;
 using DrawingManagementParking.Const;
 using DrawingManagementCommon.IO;
-using DrawingManagementParking.Dao;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
@@ -294,41 +293,6 @@ namespace DrawingManagementParking.Window
                 // The cursor is reset on every exit path, including the early return for a
                 // rejected sheet and any exception.
                 Cursor.Current = System.Windows.Forms.Cursors.Default;
-            }
-        }
-
-        /// <summary>
-        /// Spr_Result_CellClickイベントに関する処理
-        /// </summary>
-        /// <param name="sender">イベントの送信者</param>
-        /// <param name="e">イベントデータ</param>
-        private async void Spr_Result_CellClick(object sender, CellClickEventArgs e)
-        {
-            if (e.ColumnHeader)
-            {
-                return;
-            }
-
-            if (e.CellType is GridViewCheckBoxCellType)
-            {
-                // Only a checkbox click on a row that checkSiajiCellChange accepts opens the
-                // popup. The return after Show skips StartCellEditing for that click.
-                if (await checkSiajiCellChange(Spr_Result, e.Row, e.Column))
-                {
-                    MasterPopup masterPopup = new MasterPopup(this,
-                        DmsGlobal.SYSTEM_SETTING_SYDBA_URL + Constants.URI_SPRD_EBOM_SAIJI_POPUP, DmsGlobal.apiResultToken);
-                    masterPopup.DrawingDeclarationNo = this.getDrawingDeclarationNo();
-                    masterPopup.SheetView = ((FarPoint.Win.Spread.FpSpread)Spr_Result).ActiveSheet;
-                    masterPopup.RowNum = e.Row;
-
-                    masterPopup.WebapiSuccess += (seretedItem) =>
-                    {
-                    };
-                    masterPopup.Show();
-                    return;
-                }
-
-                Spr_Result.StartCellEditing(null, false);
             }
         }
 

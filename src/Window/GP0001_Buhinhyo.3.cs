@@ -1,24 +1,20 @@
 using DrawingManagementCommon.Dms;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
-using DrawingManagementCommon.Menu;
-using DrawingManagementCommon.Model;
-using DrawingManagementCommon.Spread;
 using DrawingManagementCommon.Validation;
 using DrawingManagementParking.Model;
-using DrawingManagementParking.Dms;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using static DrawingManagementParking.Const;
+using DrawingManagementParking.Const;
 using static DrawingManagementCommon.Dms.DmsRecordLoader;
 using DrawingManagementCommon;
 using static DrawingManagementParking.Model.BuhinhyoKaiteiModel;
 using static DrawingManagementParking.Model.BuhinhyoMeisaiModel;
-using static DrawingManagementCommon.Const;
+using DrawingManagementCommon.Const;
 using System.Linq;
 
 namespace DrawingManagementParking.Window {

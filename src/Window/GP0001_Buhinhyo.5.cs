@@ -16,7 +16,6 @@ using FarPoint.Win.Spread;
 using FarPoint.Win;
 using DrawingManagementParking.Const;
 using DrawingManagementCommon.Const;
-using DrawingManagementCommon.CsvUtility;
 
 using FarPoint.Win.Spread.CellType;
 using ExcelDataReader;

@@ -1,20 +1,15 @@
 using DrawingManagementCommon;
 using DrawingManagementCommon.Const;
-using DrawingManagementCommon.DataAccess;
-using DrawingManagementCommon.Deserialize;
 using DrawingManagementCommon.Files;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
-using DrawingManagementCommon.Logic;
 using DrawingManagementCommon.Message;
-using DrawingManagementCommon.Serialize;
 using DrawingManagementCommon.Trans;
 using DrawingManagementCommon.Utility;
 using DrawingManagementCommon.Validation;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
-using FarPoint.Win.Spread.UpgradeHelpers;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using NPOI.HSSF.UserModel;
@@ -453,20 +448,6 @@ namespace DrawingManagementParking.Window
         #endregion
 
         #region イベント
-
-        /// <summary>
-        /// 画面の初期表示後に初期表示処理がエラーになっていたら画面を閉じる
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void GP0001_Buhinhyo_Shown(object sender, EventArgs e)
-        {
-            if (!isShow)
-            {
-                // 初期表示処理失敗
-                Close();
-            }
-        }
 
         /// <summary>
         /// 流用登録ボタン押下時

@@ -19,11 +19,8 @@ using System.Text;
 using ExcelDataReader;
 using System.IO;
 using Stec.Common;
-using DrawingManagementCommon.Common.Printer;
 using System.Drawing.Printing;
-using DrawingManagementCommon.Table;
 using DrawingManagementCommon.Files;
-using RecordAccess = DrawingManagementCommon.Const.Common.RecordAccess;
 using DrawingManagementParking.Const;
 
 namespace DrawingManagementParking.Window
@@ -472,27 +469,6 @@ namespace DrawingManagementParking.Window
                         }
                     }
                 }
-            }
-            catch (Exception ex)
-            {
-                await DmsSendException.doAsync(ex, UserInfo.GetInstance().UserId, this.Name);
-            }
-        }
-
-        private async void Spr_Result_ChangeEvent(object sender, ChangeEventArgs e)
-        {
-            try
-            {
-                // The column name is compared without regard to case. No action is taken yet for
-                // the KOBAN column.
-                string colName = getColumnName(e.Column);
-
-                SheetView sheet = ((FpSpread)Spr_Result).ActiveSheet;
-
-                if (colName.ToUpper().Equals(TBW_E_BOM_MEISAI.KOBAN.ToString().ToUpper()))
-                {
-                }
-
             }
             catch (Exception ex)
             {

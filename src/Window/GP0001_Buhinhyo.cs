@@ -6,12 +6,10 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DrawingManagementCommon;
-using DrawingManagementCommon.Class;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.Data;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
-using DrawingManagementCommon.PopUp;
 using DrawingManagementCommon.Util;
 using DrawingManagementParking.Const;
 using DrawingManagementParking.Excel;
@@ -21,7 +19,6 @@ using FarPoint.Win.Spread.CellType;
 using static DrawingManagementParking.Services.ExcelService;
 using Convert = System.Convert;
 using DMCSTEC.Common;
-using AxAcroPDFLib;
 
 
 namespace DrawingManagementParking.Window
@@ -467,86 +464,6 @@ namespace DrawingManagementParking.Window
             }
         }
 
-        /// <summary>
-        /// 取込ファイル情報一覧を非表示に切替る。
-        /// </summary>
-        private async void imgImport_Click(object sender, EventArgs e)
-        {
-            if (Lay_Import.Visible == true)
-            {
-                Lay_Import.Visible = false;
-                Lay_ImportHeader.Visible = false;
-                imgImport.Image = ImgPlus;
-            }
-            else
-            {
-                Lay_Import.Visible = true;
-                Lay_ImportHeader.Visible = true;
-                imgImport.Image = ImgMinus;
-            }
-        }
-
-        /// <summary>
-        /// 改訂情報の表示切替をする。
-        /// </summary>
-        private async void imgKaitei_Click(object sender, EventArgs e)
-        {
-            if (Spr_Kaitei.Visible == true)
-            {
-                imgKaitei.Image = ImgPlus;
-                Spr_Kaitei.Visible = false;
-                // The size handler runs before isShow is updated, so during this call it still
-                // sees the previous state.
-                GP0001_Buhinhyo_SizeChanged(sender, e);
-                isShow = false;
-            }
-            else
-            {
-                imgKaitei.Image = ImgMinus;
-                Spr_Kaitei.Visible = true;
-                GP0001_Buhinhyo_SizeChanged(sender, e);
-                isShow = true;
-            }
-        }
-
-        /// <summary>
-        /// 部品表コメント一覧を非表示に切替る。
-        /// </summary>
-        private async void imgWork_Click(object sender, EventArgs e)
-        {
-            if (Lay_Work.Visible == true)
-            {
-                Lay_Work.Visible = false;
-                Lay_WorkHeader.Visible = false;
-                imgWork.Image = ImgPlus;
-            }
-            else
-            {
-                Lay_Work.Visible = true;
-                Lay_WorkHeader.Visible = true;
-                imgWork.Image = ImgMinus;
-            }
-        }
-
-        /// <summary>
-        /// 備考を非表示に切替る。
-        /// </summary>
-        private async void imgKiji_Click(object sender, EventArgs e)
-        {
-            if (Lay_Kiji.Visible == true)
-            {
-                Lay_Kiji.Visible = false;
-                Lay_KijiHeader.Visible = false;
-                imgKiji.Image = ImgPlus;
-            }
-            else
-            {
-                Lay_Kiji.Visible = true;
-                Lay_KijiHeader.Visible = true;
-                imgKiji.Image = ImgMinus;
-            }
-        }
-
         private async void Lay_WorkBase_SizeChanged(object sender, EventArgs e)
         {
             // スプレッドの列幅を明細の左上に合わせ画面幅に合わせて調整する
@@ -568,109 +485,6 @@ namespace DrawingManagementParking.Window
             // The date is normalised when focus leaves the box, so the saved value is the
             // reformatted text rather than what was typed.
             Txt_DraftingDate.Text = this.reEditDate(Txt_DraftingDate.Text, false);
-        }
-
-        private async void Btn_Saiban_Click(object sender, EventArgs e)
-        {
-            // These process codes tell Save_Click which steps to run before the numbering callback
-            // Saiban.
-            List<string> processList = new List<string>() { PTN_ZUMEN_410, PTN_ZUMEN_1040, PTN_DATA_310 };
-
-            Save_Click(processList, Saiban);
-
-            App.SplashScreen.BringToFront();
-
-            // ログ情報を出力する。
-            GenericLog(String.Format("【PHASE1_P-156】　画面から要求を受け取る。"), System.DateTime.Now);
-            GenericLog(String.Format("【PHASE2_P-157】　採番ライブラリにリクエスト送信。"), System.DateTime.Now);
-            GenericLog(String.Format("【PHASE2_P-157】　更新処理を処理する。"), System.DateTime.Now);
-            // The drafting name and date are checked only after Save_Click has already run. On an
-            // error the splash screen is closed and nothing is sent to the server.
-            if (StringUtil.IsEmpty(Txt_DraftingName.Text))
-            {
-                MessageBoxShowError(GetMsgDesc(ComMsgId.E0003, GetLabelText(LabelId.LBL_ZUMEN_NO)), this.Text);
-                // ログ情報を出力する。
-                this.GenericLog(String.Format("【PHASE4_P-160】　本処理をエラーで終了する。"), System.DateTime.Now);
-                App.CloseSplashScreen();
-                return;
-            }
-            else if (StringUtil.IsEmpty(Txt_DraftingDate.Text))
-            {
-                MessageBoxShowError(GetMsgDesc(ComMsgId.E0003, GetLabelText(LabelId.LBL_NITIJI)), this.Text);
-                // ログ情報を出力する。
-                this.GenericLog(String.Format("【PHASE4_P-160】　本処理をエラーで終了する。"), System.DateTime.Now);
-                App.CloseSplashScreen();
-                return;
-            }
-
-            Services.BuhinhyoService service = new Services.BuhinhyoService();
-            // ServerPath returns the E0009 message (with an empty name) as its failure value. In
-            // that case processing ends without showing the confirmation dialog.
-            string result = ServerPath(service.GetSaibanAPIUrl(), new List<string>() { "P-156", "P-157" });
-            if (StringUtil.Equals(result, new NameValuePairString(String.Empty, ComMessageManager.GetInstance().GetMessage(ComMsgId.E0009))))
-            {
-                this.GenericLog(String.Format("【PHASE4_P-160】　本処理を終了する。"), System.DateTime.Now);
-                App.CloseSplashScreen();
-                return;
-            }
-            // ログ情報を出力する。
-            this.GenericLog(String.Format("【PHASE3_P-158】　採番ライブラリからレスポンスを受け取る。"), System.DateTime.Now);
-
-            DlgConfirmBuhinhyo dlg;
-            DialogResult msgResult = DialogResult.None;
-
-            // モーダル表示するフォームを作成
-            dlg = new DlgConfirmBuhinhyo(recordList);
-
-            // ちらつきを防止するため、表示されるまでは非表示に。
-            dlg.Hide();
-            dlg.StartPosition = FormStartPosition.Manual;
-
-            // モーダル表示
-            dlg.ShowDialog();
-            msgResult = dlg.DialogResult;
-            if (msgResult == DialogResult.OK)
-            {
-                // 部品表データのコピーをして図面番号と各項目を新規のものに変更する。
-                CellRange cr = Spr_Result_Sheet1.GetSelection(0); // 貼り付け先セル
-
-                // The selected row is filled in only when its flag column is empty. If there is no
-                // selection (cr is null), or the row already has a flag, a new row is added
-                // instead.
-                if (cr != null && Spr_Result_Sheet1.Cells[cr.Row, GetColumnNo_Flg()].Text == "")
-                {//貼り付け先が行なしでない場合
-                    Spr_Result_Sheet1.Cells[cr.Row, GetColumnNo_Flg()].Text = "N";
-                    // Both branches read row 0 of recordList, so recordList must hold at least one
-                    // row at this point.
-                    Spr_Result_Sheet1.Cells[cr.Row, GetColumnNo_Zuban()].Text = recordList.Rows[0]["ZUBAN"].ToString();
-                    Spr_Result_Sheet1.Cells[cr.Row, GetColumnNo_Hinmei()].Text = recordList.Rows[0]["HINMEI"].ToString();
-                    Spr_Result_Sheet1.Cells[cr.Row, GetColumnNo_Zairyo()].Text = recordList.Rows[0]["ZAISHITSU"].ToString();
-                    Spr_Result_Sheet1.Cells[cr.Row, GetColumnNo_Sunki()].Text = recordList.Rows[0]["SUNPO"].ToString();
-                    Spr_Result_Sheet1.Cells[cr.Row, GetColumnNo_Bikou()].Text = recordList.Rows[0]["BIKO"].ToString();
-                    // These cells are cleared only when an existing row is reused, so that row is
-                    // saved as a new detail rather than as an update to the one it replaced.
-                    Spr_Result_Sheet1.Cells[cr.Row, colIdx_KOJI_KBN].Text = "";
-                    Spr_Result_Sheet1.Cells[cr.Row, colIdx_MEISAI_STATUS].Text = "";
-                    Spr_Result_Sheet1.Cells[cr.Row, colIdx_MEISAI_ID].Text = "";
-                }
-                else
-                {//貼り付け先が行なしもしくは当頁初期画面が新規とは限らないため
-                    // The selection is read again after AddRow, so the writes below go to the row
-                    // that is selected after the add.
-                    this.AddRow();
-                    cr = Spr_Result_Sheet1.GetSelection(0); // 貼り付け先セル
-                    Spr_Result_Sheet1.Cells[cr.Row, GetColumnNo_Flg()].Text = "N";
-                    Spr_Result_Sheet1.Cells[cr.Row, GetColumnNo_Zuban()].Text = recordList.Rows[0]["ZUBAN"].ToString();
-                    Spr_Result_Sheet1.Cells[cr.Row, GetColumnNo_Hinmei()].Text = recordList.Rows[0]["HINMEI"].ToString();
-                    Spr_Result_Sheet1.Cells[cr.Row, GetColumnNo_Zairyo()].Text = recordList.Rows[0]["ZAISHITSU"].ToString();
-                    Spr_Result_Sheet1.Cells[cr.Row, GetColumnNo_Sunki()].Text = recordList.Rows[0]["SUNPO"].ToString();
-                    Spr_Result_Sheet1.Cells[cr.Row, GetColumnNo_Bikou()].Text = recordList.Rows[0]["BIKO"].ToString();
-
-                }
-                // ログ情報を出力する。
-                this.GenericLog(String.Format("【PHASE4_P-160】　結果を画面へ送信する。"), System.DateTime.Now);
-            }
-            App.CloseSplashScreen();
         }
 
         /// <summary>

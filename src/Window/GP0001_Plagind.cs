@@ -7,7 +7,6 @@ using DrawingManagementCommon.Common;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.Data;
 using DrawingManagementCommon.Error;
-using DrawingManagementCommon.Exceptions;
 using DrawingManagementCommon.Files;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;

@@ -1,8 +1,5 @@
 using DrawingManagementCommon;
 using DrawingManagementCommon.Data;
-using DrawingManagementCommon.DataAccess;
-using DrawingManagementCommon.DataInput;
-using DrawingManagementCommon.DMSMenu;
 using DrawingManagementCommon.Error;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Log;
@@ -14,7 +11,6 @@ using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using DrawingManagementParking.Common;
-using DrawingManagementParking.Entity;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -23,10 +19,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DrawingManagementCommon.Const;
-using DrawingManagementCommon.Authority;
 using ExcelDataReader;
-using Stec.Common.BusinessLogic;
-using DrawingManagementCommon.Parking;
 
 namespace DrawingManagementParking.Window
 {

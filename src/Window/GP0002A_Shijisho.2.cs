@@ -1,19 +1,15 @@
 using DrawingManagementCommon;
 using DrawingManagementCommon.Common;
 using DrawingManagementCommon.Const;
-using DrawingManagementCommon.DataAccess;
 using DrawingManagementCommon.Files;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Trans;
 using DrawingManagementParking.Common;
 using DrawingManagementParking.Const;
-using DrawingManagementParking.Dao.Const;
-using DrawingManagementParking.DataAccess;
 using FarPoint.Win.Spread;
 using Newtonsoft.Json.Linq;
 using PdfSharp.Pdf;
-using Stec.Common.Controls;
 using Stec.Common.Utility;
 using Stec.FormControl;
 using System;
@@ -383,7 +379,7 @@ namespace DrawingManagementParking.Window
         {
             fnc.InitSpread(listConfAry);
             this.Spr_ShijishoMeisai.Change += Spr_ShijishoDetailInfo_Change;
-            this.Spr_ShijishoMeisai.CellClick += new CellClickEventHandler(this.Spr_ShijishoDetailInfo_CellClick);
+            this.Spr_ShijishoMeisai.CellClick += (s, ev) => this.ShowContextMenuStrip(ev);
         }
         /// <summary>
         /// 行の挿入
@@ -650,43 +646,6 @@ namespace DrawingManagementParking.Window
             catch (Exception ex)
             {
                 ShowException(ex);
-            }
-        }
-        private async void Spr_ShijishoMeisai_ButtonClicked(object sender, EditorNotifyEventArgs e)
-        {
-            int rowIndex = e.Row;
-            string kiboNoki = this.Spr_ShijishoMeisai.ActiveSheet.Cells[rowIndex, meisaiColumnIndex.KIBO_NOKI].Text;
-            if (e.Column == (int)meisaiColumnIndex.KIBO_NOKI_CALENDAR)
-            {
-                var cellDate = fnc.GetCellDate(kiboNoki);
-                await this.ShowFukidashi(KIBO_NOKI_HAIFU_FUKIDASHI);
-                if (cellDate.HasValue)
-                {
-                    this.Date_Calendar.Value = cellDate.Value;
-                }
-                else
-                {
-                    // With no valid date in the cell, the calendar starts at the header delivery
-                    // date, or at today when that is empty.
-                    this.Date_Calendar.Value = this.Date_KiboNoki.Value ?? DateTime.Today;
-                }
-                ((Form)Pnl_Calendar).StartPosition = FormStartPosition.Manual;
-                // The x offset adds the row header's height when the row header is visible, and 0
-                // when it is not.
-                int sprY = this.Spr_ShijishoMeisai.ActiveSheet.RowHeader.Visible ? ROW_HEADER_HEIG : 0;
-                // The calendar opens just to the right of the clicked column, with a 2 pixel gap.
-                int x = 
-                this.PointToClient(this.Spr_ShijishoMeisai.PointToScreen(new Point(Spr_ShijishoMeisai.ActiveSheet.Columns.Get(e.Column).GetPreferredSize().Width + sprY, 0))).X
-                + this.Spr_ShijishoMeisai.ActiveSheet.ColumnHeader.Columns.Get(e.Column).Width + 2;
-                // The calendar is placed below the clicked row, three default row heights lower,
-                // so the cell stays visible.
-                int y = this.PointToClient(this.Spr_ShijishoMeisai.PointToScreen(new Point(0, (rowIndex + 1) * DEFAULT_ROW_HEIG))).Y + DEFAULT_ROW_HEIG * 3;
-                ((Form)Pnl_Calendar).Location = new Point(x, y);
-                ((Form)Pnl_Calendar).Show((IWin32Window)this);
-                isCalender = true;
-                // Records whether the cell text passes IsYearMsgID. The parsed date itself is
-                // discarded.
-                iskiboNoki = fnc.IsYearMsgID(kiboNoki, out DateTime? wk);
             }
         }
         #endregion

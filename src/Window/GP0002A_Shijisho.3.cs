@@ -1,5 +1,4 @@
 using DrawingManagementCommon.Const;
-using DrawingManagementCommon.Controller;
 using DrawingManagementCommon.Error;
 using DrawingManagementCommon.Data;
 using DrawingManagementCommon.Trans;
@@ -10,7 +9,6 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DrawingManagementCommon.Lang;
-using DrawingManagementCommon.Const.Error;
 using DrawingManagementCommon.FormControl;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;

@@ -6,22 +6,13 @@ using System.Data;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementParking.Const;
 using DrawingManagementCommon.Lang;
-using DrawingManagementUtil.Util;
 using DrawingManagementCommon.Trans;
 using DrawingManagementCommon;
-using GrapeCity.Spreadsheet;
 using static DrawingManagementParking.Common.ShijishoCommonFunc;
 using System.Threading.Tasks;
 using DrawingManagementParking.Common;
-using DrawingManagementCommon.Singleton.ImgClass;
-using DrawingManagementUtil.ManageIni;
 using ExcelDataReader;
-using RenderSheet = DrawingManagementParking.Common.ShijishoCommonFunc.RenderSheet;
-using DrawingManagementCommon.Ole1Data;
-using AxAcroPDFLib;
-using static DrawingManagementCommon.Ole1Data.OleManager;
 using static DrawingManagementParking.Const.ConstValueParking;
-using static DrawingManagementCommon.Const.FIL_CommonDefine;
 
 namespace DrawingManagementParking.Window
 {

@@ -1,9 +1,7 @@
-using DrawingManagementCommon.Controller;
 using DrawingManagementCommon;
 using DrawingManagementCommon.Files;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
-using DrawingManagementCommon.Msg.Email;
 using DrawingManagementCommon.Validation;
 using DrawingManagementCommon.Common;
 using DrawingManagementParking.Const;
@@ -13,15 +11,10 @@ using System.IO;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Stec.FormControl.Args;
-using DrawingManagementParking.Controller;
-using DrawingManagementParking.Dao;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win;
 using FarPoint.Win.Spread.Model;
-using FarPoint.Win.Spread.UI;
-using GrapeCity.Spreadsheet.Win.Sheet;
 using DrawingManagementParking.Common;
 using ExcelDataReader;
 

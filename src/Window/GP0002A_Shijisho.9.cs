@@ -11,37 +11,21 @@ using DrawingManagementParking.Common;
 using DrawingManagementCommon.Const;
 using DrawingManagementParking.Const;
 using DrawingManagementCommon.FormControl;
-using DrawingManagementCommon.Control;
 using DrawingManagementCommon.Data;
-using DrawingManagementCommon.DataAccess.Entity.TMP;
 using DrawingManagementCommon.Error;
 using DrawingManagementCommon.Validation;
-using DrawingManagementCommon.Events;
-using FarPoint.Excel;
 using DrawingManagementCommon.File;
 using System.Windows.Forms.VisualStyles;
 using DrawingManagementCommon.Trans;
 using static DrawingManagementCommon.Const.ConstValue;
 using System.Data.OleDb;
-using DrawingManagementCommon.Dao;
-using Stec.Excel;
-using DrawingManagementCommon.DataAccess.Entity.T01;
 using Newtonsoft.Json;
 using FarPoint.Win;
 using System.IO;
-using DrawingManagementCommon.DataAccess.Entity.T05;
-using DrawingManagementCommon.Mod.ModFormControl;
-using DrawingManagementParking.Common.SpreadEdit;
 using DrawingManagementCommon.Files;
 using System.Security.Cryptography;
 using DrawingManagementCommon.Lang;
-using DrawingManagementCommon.Window;
-using DrawingManagementCommon.DataAccess.Entity;
-using DrawingManagementCommon.Enums.Common;
 using System.Diagnostics;
-using DrawingManagementParking.Util;
-using DrawingManagementCommon.Const.Message;
-using DrawingManagementCommon.Const.Colors;
 
 namespace DrawingManagementParking.Window
 {

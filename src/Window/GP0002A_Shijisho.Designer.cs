@@ -1781,7 +1781,7 @@ namespace DrawingManagementParking.Window {
             this.Btn_Regist.Name = "Btn_Regist";
             this.Btn_Regist.Size = new System.Drawing.Size(100, 30);
             this.Btn_Regist.TabIndex = 1;
-            this.Btn_Regist.Click += new System.EventHandler(this.Btn_Regist_Click);
+            this.Btn_Regist.Click += new System.EventHandler(this.BaseForm_Shown);
             // 
             // Btn_PreviewPDF
             // 
@@ -1814,7 +1814,7 @@ namespace DrawingManagementParking.Window {
             this.Btn_OutputCsv.Name = "Btn_OutputCsv";
             this.Btn_OutputCsv.Size = new System.Drawing.Size(100, 30);
             this.Btn_OutputCsv.TabIndex = 4;
-            this.Btn_OutputCsv.Click += new System.EventHandler(this.Btn_OutputCsv_Click);
+            this.Btn_OutputCsv.Click += new System.EventHandler(this.Btn_ShijishoOutputCSV_Click);
             // 
             // Btn_ImportCSV
             // 
@@ -1825,7 +1825,7 @@ namespace DrawingManagementParking.Window {
             this.Btn_ImportCSV.Name = "Btn_ImportCSV";
             this.Btn_ImportCSV.Size = new System.Drawing.Size(100, 30);
             this.Btn_ImportCSV.TabIndex = 5;
-            this.Btn_ImportCSV.Click += new System.EventHandler(this.Btn_ImportCSV_Click);
+            this.Btn_ImportCSV.Click += new System.EventHandler(this.Btn_ShijishoInputCSV_Click);
             // 
             // Btn_ImportShijishoExcel
             // 
@@ -1836,7 +1836,7 @@ namespace DrawingManagementParking.Window {
             this.Btn_ImportShijishoExcel.Name = "Btn_ImportShijishoExcel";
             this.Btn_ImportShijishoExcel.Size = new System.Drawing.Size(100, 30);
             this.Btn_ImportShijishoExcel.TabIndex = 6;
-            this.Btn_ImportShijishoExcel.Click += new System.EventHandler(this.Btn_ImportShijishoExcel_Click);
+            this.Btn_ImportShijishoExcel.Click += new System.EventHandler(this.Btn_ShijishoInputCSVZentai_Click);
             // 
             // Pnl_WaitMessage
             // 

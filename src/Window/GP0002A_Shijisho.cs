@@ -13,11 +13,8 @@ using DrawingManagementParking.Common;
 using DrawingManagementParking.Const;
 using DrawingManagementParking.Properties;
 using FarPoint.Win.Spread;
-using Nazca.Common.Logging;
 using Newtonsoft.Json;
-using Stec.FormControl;
 using static DrawingManagementParking.Common.ShijishoCommonFunc;
-using Constant = Stec.Common.Constant;
 
 namespace DrawingManagementParking.Window
 {

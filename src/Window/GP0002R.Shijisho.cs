@@ -1,20 +1,11 @@
 using DrawingManagementCommon;
-using DrawingManagementCommon.Collections;
 using DrawingManagementCommon.Const;
-using DrawingManagementCommon.DataSet;
 using DrawingManagementCommon.Files;
 using DrawingManagementCommon.FormControl;
-using DrawingManagementCommon.Functions.Excel;
-using DrawingManagementCommon.Functions.Excel.VerticalFind;
-using DrawingManagementCommon.Js;
 using DrawingManagementCommon.Lang;
-using DrawingManagementCommon.NazcaDataControl;
-using DrawingManagementCommon.Reports;
-using DrawingManagementCommon.Reports.Utils;
 using DrawingManagementCommon.Trans;
 using DrawingManagementParking.Common;
 using DrawingManagementParking.Const;
-using DrawingManagementParking.Utils;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
@@ -814,61 +805,6 @@ namespace DrawingManagementParking.Window
         #endregion
 
         #region スプレッドボタン押下
-        async void Spr_ShijishoMeisai_ButtonClicked(object sender, EditorNotifyEventArgs e)
-        {
-            try
-            {
-                // For the D_SAKUBAN column, any non-checkbox editor button is hidden and nothing
-                // else happens.
-                if (e.Column == (int)meisaiColumnIndex.D_SAKUBAN && !(e.EditingControl is CheckBox))
-                {
-                    var target = (LfButton)e.EditingControl;
-                    target.Visible = false;
-                    return;
-                }
-                if (e.Column != (int)meisaiColumnIndex.VIEW_ZUBAN && e.Column != (int)meisaiColumnIndex.Q)
-                {
-                    return;
-                }
-
-                if (string.Equals(e.EditingControl.Parent.Name + e.EditingControl.Name, "LfSearchZufb"))
-                {
-                    SheetView sheet = Spr_ShijishoMeisai.ActiveSheet; //スプレッド情報取得
-                    InputMap im = Spr_ShijishoMeisai.GetInputMap(InputMapMode.WhenFocused);
-                    int row = e.Row;
-                    im.Put(new Keystroke(Keys.Enter, Keys.None), SpreadActions.StartEditing);
-
-                    //クリックイベントが複数回発生するためイベントを削除
-                    ((LfSearchZufb)e.EditingControl).Button.Click -= (EventHandler)Spr_ShijishoMeisai.EditingControlProvider.GetEditingControl().Tag;
-                    ((LfSearchZufb)e.EditingControl).zusetsu_checkbox.CheckedChanged -= zusetsu_checkbox_CheckedChanged;
-
-                    var ch_Pramas = new Dictionary<string, object>();
-                    ch_Pramas.Add(CommonFunction.CHPARAMS.SheetView, sheet);
-                    ch_Pramas.Add(CommonFunction.CHPARAMS.Row, row);
-                    ch_Pramas.Add(CommonFunction.CHPARAMS.Caller, this);
-                    NazcaZubanSearch dmsWindow = new NazcaZubanSearch()
-                    {
-                        CallerForm = this
-                    };
-                    sheet.SetActiveCell(row, e.Column);
-                    // The search window is not modal. It gets the sheet and row so it can write
-                    // the chosen drawing back into that row.
-                    dmsWindow.ShowForm(this, method: CommonFunction.OpenForm, ch_Pramas, modal: false);
-                }
-                else
-                {
-                    var target = (LfButton)e.EditingControl;
-                    target.Visible = false;
-
-                    return;
-                }
-            }
-            catch (Exception ex)
-            {
-                ShowException(ex);
-            }
-        }
-
         /// <summary>
         /// エラーイベント
         /// </summary>

@@ -1,6 +1,5 @@
 using FarPoint.Win.Spread;
 using DrawingManagementCommon;
-using DrawingManagementCommon.Comp;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;

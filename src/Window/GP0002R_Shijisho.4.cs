@@ -305,69 +305,6 @@ public partial class GP0002R_Shijisho : DrawingManagementCommon.FormControl.DmsB
 	}
 
 	/// <summary>
-	/// Posts the full header and detail grid with the SAIBAN proc type. The current number label is
-	/// sent as ShijishoNoHakkobi. On success the edit-lock state is read again before the grid is
-	/// re-locked and recoloured. If that read fails, the error is shown and the grid refresh is
-	/// skipped.
-	/// </summary>
-	private async void Btn_Saiban_Click(object sender, EventArgs e) {
-		using (DrawingManagementCommon.Trans.DmsWebRequest dmsWebRequest = new DrawingManagementCommon.Trans.DmsWebRequest(this)) {
-			dmsWebRequest.WebAPI = DrawingManagementCommon.Const.WebAPIDefine.ASSY_PARKING_SHIJI;
-			dmsWebRequest.SetParams(DrawingManagementParking.Const.ConstValueParking.ReqParams.ProcType.ToString(), DrawingManagementParking.Common.ShijishoCommonFunc.PROC_TYPE.SAIBAN.ToString());
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.ShijishoNoHakkobi.ToString(), Lbl_ShijishoNo.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Sakuban.ToString(), Txt_Sakuban.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Magoban.ToString(), Txt_Magoban.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.SeihinKbn.ToString(), fnc.GetSeihinKbnCode(Cmb_SeihinKbn));
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.BunshoKbn.ToString(), fnc.GetBunshoKbnCode(Cmb_Bunsho));
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.HakkoName.ToString(), Txt_HakkoName.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.HakkoRiyu.ToString(), Txt_HakkoRiyu.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.KanrenShijishoNo1.ToString(), Txt_KanrenShijishoNo1.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.KanrenShijishoNo2.ToString(), Txt_KanrenShijishoNo2.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.KanrenShijishoNo3.ToString(), Txt_KanrenShijishoNo3.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Jisshi.ToString(), Txt_Jisshi.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.MailHaishinGroup.ToString(), fnc.GetMailHaishinGroupCode(Cmb_MailHaishinGroup, detailInfo.SeihinBadCode));
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.KanyuUmu.ToString(), Chk_MaileHaishin.Checked ? "1" : "0");
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Tokki.ToString(), Txt_Tokki.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Daisu.ToString(), string.Concat(Lay_Daisu.Numeric));
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.KiboNoki.ToString(), Date_KiboNoki.Value);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Haifusaki.ToString(), fnc.GetHaifusakiCode(Lay_Haifusaki));
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Katashiki.ToString(), Txt_Katashiki.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.KatashikiPrint.ToString(), Txt_View_Katashiki.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Nonyusaki.ToString(), Txt_Nonyusaki.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Center.ToString(), fnc.GetShijisakiCode(Lay_Center));
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.SeihinHinmei.ToString(), fnc.GetHinmei(Cmb_SeihinKbn));
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.AssyCode.ToString(), Cmb_AssyCode.SelectedValue.ToString());
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.KanriCode.ToString(), Cmb_KanriCode.SelectedValue.ToString());
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.GenpinShori.ToString(), (Cmb_GenpinShori.SelectedItem != null) ? ((DrawingManagementParking.Common.ShijishoCommonFunc.ComboboxItemData)Cmb_GenpinShori.SelectedItem).Value1.ToString() : "");
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.HyomenShori.ToString(), Txt_HyomenShori.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.TsukeibanFlg.ToString(), Chk_Tsukeiban.Checked ? "1" : "0");
-			// Sends the detail grid with ROW_ADD_FLG and ROW_ADD_FLG_VIEW as the named extra
-			// columns. The cross-link grid is sent next with a column count of 0 and only the
-			// CrossLinkInfo column.
-			dmsWebRequest.SetOrderMeisaiParams(Spr_ShijishoMeisai, DrawingManagementParking.Const.SprColConstParking.SprShijishoMeisai.ColCount.Value, new string[3]
-			{
-				DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.OrderMeisai.ToString(),
-				DrawingManagementParking.Const.TBW_SHIJISHO_MEISAI.ROW_ADD_FLG.ToString(),
-				DrawingManagementParking.Common.ShijishoCommonFunc.SHIJISHO_MEISAI.ROW_ADD_FLG_VIEW.ToString()
-			});
-			dmsWebRequest.SetOrderMeisaiParams(UcrlCrossLinkageParking.SprCrossLink, 0, new string[1] { DrawingManagementParking.Const.ConstValueParking.SprUserColNames.CrossLinkInfo });
-			if (await dmsWebRequest.DoPostAsync()) {
-				DrawingManagementCommon.DMSMessageBox.ShowMessage("I0001", DrawingManagementCommon.Lang.DmsLanguage.GetText(DrawingManagementCommon.Lang.LabelId.Err_0068));
-				try {
-					retEdit = await GetExistEditTokatuAsync();
-				} catch (System.Exception ex) {
-					ShowException(ex);
-					return;
-				}
-				EnabledShijishoMaisaiSpread(blnEnable: false);
-				ChangeValue();
-				ChangeBackColorMaisaiSpread();
-				EnableJudgeBtn_DelLastRow();
-			}
-		}
-	}
-
-	/// <summary>
 	/// Recalls earlier instructions by the entered number. After a successful recall, specification
 	/// import is turned off and the grid helper is called with true.
 	/// </summary>
@@ -625,65 +562,6 @@ public partial class GP0002R_Shijisho : DrawingManagementCommon.FormControl.DmsB
 					}
 					DrawingManagementCommon.Common.Dialog.DmsFileUtility.WriteToFile(fileData, outputPath);
 				}
-			}
-		}
-	}
-
-	/// <summary>
-	/// Saves a draft with the same parameters as numbering. The one difference is that
-	/// ShijishoNoHakkobi is taken from the recall text box, not the number label. Success handling
-	/// matches Btn_Saiban_Click.
-	/// </summary>
-	private async void Btn_TempSave_Click(object sender, EventArgs e) {
-		using (DrawingManagementCommon.Trans.DmsWebRequest dmsWebRequest = new DrawingManagementCommon.Trans.DmsWebRequest(this)) {
-			dmsWebRequest.WebAPI = DrawingManagementCommon.Const.WebAPIDefine.ASSY_PARKING_SHIJI;
-			dmsWebRequest.SetParams(DrawingManagementParking.Const.ConstValueParking.ReqParams.ProcType.ToString(), DrawingManagementParking.Common.ShijishoCommonFunc.PROC_TYPE.TEMP_SAVE.ToString());
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.ShijishoNoHakkobi.ToString(), Txt_ShijishoNoYobidashi.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Sakuban.ToString(), Txt_Sakuban.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Magoban.ToString(), Txt_Magoban.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.SeihinKbn.ToString(), fnc.GetSeihinKbnCode(Cmb_SeihinKbn));
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.BunshoKbn.ToString(), fnc.GetBunshoKbnCode(Cmb_Bunsho));
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.HakkoName.ToString(), Txt_HakkoName.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.HakkoRiyu.ToString(), Txt_HakkoRiyu.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.KanrenShijishoNo1.ToString(), Txt_KanrenShijishoNo1.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.KanrenShijishoNo2.ToString(), Txt_KanrenShijishoNo2.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.KanrenShijishoNo3.ToString(), Txt_KanrenShijishoNo3.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Jisshi.ToString(), Txt_Jisshi.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.MailHaishinGroup.ToString(), fnc.GetMailHaishinGroupCode(Cmb_MailHaishinGroup, detailInfo.SeihinBadCode));
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.KanyuUmu.ToString(), Chk_MaileHaishin.Checked ? "1" : "0");
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Tokki.ToString(), Txt_Tokki.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Daisu.ToString(), string.Concat(Lay_Daisu.Numeric));
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.KiboNoki.ToString(), Date_KiboNoki.Value);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Haifusaki.ToString(), fnc.GetHaifusakiCode(Lay_Haifusaki));
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Katashiki.ToString(), Txt_Katashiki.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.KatashikiPrint.ToString(), Txt_View_Katashiki.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Nonyusaki.ToString(), Txt_Nonyusaki.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Center.ToString(), fnc.GetShijisakiCode(Lay_Center));
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.SeihinHinmei.ToString(), fnc.GetHinmei(Cmb_SeihinKbn));
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.AssyCode.ToString(), Cmb_AssyCode.SelectedValue.ToString());
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.KanriCode.ToString(), Cmb_KanriCode.SelectedValue.ToString());
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.GenpinShori.ToString(), (Cmb_GenpinShori.SelectedItem != null) ? ((DrawingManagementParking.Common.ShijishoCommonFunc.ComboboxItemData)Cmb_GenpinShori.SelectedItem).Value1.ToString() : "");
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.HyomenShori.ToString(), Txt_HyomenShori.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.TsukeibanFlg.ToString(), Chk_Tsukeiban.Checked ? "1" : "0");
-			dmsWebRequest.SetOrderMeisaiParams(Spr_ShijishoMeisai, DrawingManagementParking.Const.SprColConstParking.SprShijishoMeisai.ColCount.Value, new string[3]
-			{
-				DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.OrderMeisai.ToString(),
-				DrawingManagementParking.Const.TBW_SHIJISHO_MEISAI.ROW_ADD_FLG.ToString(),
-				DrawingManagementParking.Common.ShijishoCommonFunc.SHIJISHO_MEISAI.ROW_ADD_FLG_VIEW.ToString()
-			});
-			dmsWebRequest.SetOrderMeisaiParams(UcrlCrossLinkageParking.SprCrossLink, 0, new string[1] { DrawingManagementParking.Const.ConstValueParking.SprUserColNames.CrossLinkInfo });
-			if (await dmsWebRequest.DoPostAsync()) {
-				DrawingManagementCommon.DMSMessageBox.ShowMessage("I0001", DrawingManagementCommon.Lang.DmsLanguage.GetText(DrawingManagementCommon.Lang.LabelId.Err_0067));
-				try {
-					retEdit = await GetExistEditTokatuAsync();
-				} catch (System.Exception ex) {
-					ShowException(ex);
-					return;
-				}
-				EnabledShijishoMaisaiSpread(blnEnable: false);
-				ChangeValue();
-				ChangeBackColorMaisaiSpread();
-				EnableJudgeBtn_DelLastRow();
 			}
 		}
 	}

@@ -4,8 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using DrawingManagementCommon;
-using DrawingManagementCommon.Excel;
-using DrawingManagementCommon.Excel.BookConverter;
 using DrawingManagementCommon.Files;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Const;
@@ -18,13 +16,8 @@ using Stec.Common;
 using Stec.Common.Exception;
 using Stec.Common.Utility;
 using Stec.FormControl;
-using GrapeCity.FormsUI.Controls.GcTextBoxIcons;
 using FarPoint.Win.Spread;
-using GrapeCity.Spreadsheet;
-using GrapeCity.Spreadsheet.SaveFileFormat;
-using GrapeCity.Documents.Excel;
 using System.Reflection.Emit;
-using AxAcroPDFLib;
 using System.Linq;
 
 namespace DrawingManagementParking.Window

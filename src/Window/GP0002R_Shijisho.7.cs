@@ -1,6 +1,4 @@
-using DMS.HttpClientWrapper;
 using DrawingManagement;
-using DrawingManagement.Const;
 using DrawingManagement.Form;
 using DrawingManagement.Util;
 using DrawingManagementCommon;
@@ -9,7 +7,6 @@ using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
 using DrawingManagementParking.Common;
 using DrawingManagementParking.DB;
-using DrawingManagementParking.Spread;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
@@ -292,44 +289,6 @@ namespace DrawingManagementParking.Window
 			}
 
 			
-		}
-
-		/// <summary>
-		/// 最下行削除ボタン押下時の処理
-		/// </summary>
-		private async void Btn_DelLastRow_Click(object sender, EventArgs e)
-		{
-			Cursor currentCursor = this.Cursor;
-			int addRow = 15;
-			try
-			{
-				FpSpread spread = Spr_ShijishoMeisai;
-				fnc.IsDoingBackgroundProcess = true;
-
-				this.Cursor = Cursors.WaitCursor;
-				await Task.Delay(50);
-				SetAllEnabled(false);
-
-				fnc.RemoveRow();
-
-				CellAppointmentSettings(Spr_ShijishoMeisai);
-				EnableJudgeBtn_DelLastRow();
-				await Task.Delay(50);
-			}
-			catch (Exception ex)
-			{
-				ShowException(ex);
-			}
-			finally
-			{
-				fnc.IsDoingBackgroundProcess = false;
-				this.Cursor = currentCursor;
-				SetAllEnabled(true);
-				ToggleWidgetData totg = new ToggleWidgetData();
-				totg.Cmb_KeyNo = (ConvertUtility.ToInt(XmlDocumentUtility.ReadSingleNode(DMConstClassParking.ShijishoKeyNumKey, AppSettingUtil.GetSettingXmlFullPath(), DMConstClassParking.TOGGLE_NODE_NAME), 1));
-
-				ToggleWidget(totg);
-			}
 		}
 
 		private void EnableJudgeBtn_DelLastRow()

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DrawingManagementCommon.Operation;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon;
 using DrawingManagementCommon.Data;
@@ -16,14 +15,11 @@ using DrawingManagementParking.Const;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
-using FarPoint.Excel;
 
 using DrawingManagementCommon.Files;
 using System.Data;
-using FarPoint.Win.Spread.DrawingSpace;
 using System.Diagnostics;
 using System.IO;
-using DrawingManagementCommon.Attr;
 using System.Linq.Expressions;
 
 namespace DrawingManagementParking.Window

@@ -2427,7 +2427,7 @@ namespace DrawingManagementParking.Window
             this.StartPosition = FormStartPosition.CenterScreen;
             this.StatusMessage = "";
             this.FormClosing += new FormClosingEventHandler(this.GP0002_Shijisho_FormClosing);
-            this.Load += new System.EventHandler(this.GP0002_Shijisho_Load);
+            this.Load += new System.EventHandler(this.GP0002R_Shijisho_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form_KeyDown);
             this.panel.ResumeLayout(false);
             this.panel.PerformLayout();

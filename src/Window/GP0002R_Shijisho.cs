@@ -1,12 +1,9 @@
 using DrawingManagement.Form;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementParking.Common;
-using DrawingManagementParking.DAO;
-using FarPoint.Excel;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
-using NAZCA5EDM.ADOUtility;
 using Newtonsoft.Json;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
@@ -16,10 +13,8 @@ using System.Windows.Forms;
 using Button = System.Windows.Forms.Button;
 using ComboBox = System.Windows.Forms.ComboBox;
 using ContextMenuStrip = System.Windows.Forms.ContextMenuStrip;
-using CopyRange = DrawingManagementCommon.FormControl.CopyRange;
 using Image = System.Drawing.Image;
 using ListViewItem = System.Windows.Forms.ListViewItem;
-using MessageBox = DrawingManagement.Form.MessageBox;
 using TextBox = DrawingManagementCommon.FormControl.DmsTextBox;
 
 namespace DrawingManagementParking.Window

@@ -20,7 +20,6 @@ using DrawingManagementCommon.Error;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Validation;
 
-using DrawingManagementParking.Trans.ParameterDefine;
 using DrawingManagementParking.Const;
 using FarPoint.Win;
 using static DrawingManagementCommon.Const.DmsCommonConstValue.FormId;

@@ -2,7 +2,6 @@ using DrawingManagementCommon.Const;
 using DrawingManagementCommon.Error;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
-using DrawingManagementCommon.Logger;
 using DrawingManagementCommon.Trans;
 using DrawingManagementParking.Const;
 using FarPoint.Win.Spread;

@@ -387,18 +387,6 @@ namespace DrawingManagementParking.Window
         }
 
         /// <summary>
-        /// 作番フォーカスアウトイベント
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        /// </summary>
-        private async void Txt_Sakuban_Leave(object sender, System.EventArgs e)
-        {
-            // Both the 作番 and 機番 leave events call the same lookup, so the category is fetched
-            // whichever of the two is filled in last.
-            SelectSeihinName();
-        }
-
-        /// <summary>
         /// バッジコードフォーカスアウトイベント
         /// <param name="sender"></param>
         /// <param name="e"></param>

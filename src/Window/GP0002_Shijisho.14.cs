@@ -1,13 +1,10 @@
 using DrawingManagementCommon;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.Data;
-using DrawingManagementCommon.Display;
 using DrawingManagementCommon.Error;
 using DrawingManagementCommon.Files;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
-using DrawingManagementCommon.Mail;
-using DrawingManagementCommon.Napper;
 using DrawingManagementCommon.Trans;
 using DrawingManagementCommon.Util;
 using DrawingManagementCommon.Validation;
@@ -22,8 +19,6 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using static DrawingManagementCommon.Const.ApplicationCodeDefine;
-using static DrawingManagementParking.Const.TBW_SHIJISHO_HEADER2;
 
 namespace DrawingManagementParking.Window
 {

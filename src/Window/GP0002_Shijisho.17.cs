@@ -1,15 +1,9 @@
-using DrawingManagementCommon.Constant;
 using DrawingManagementCommon.Data;
-using DrawingManagementCommon.Data.ProcDatas;
 using DrawingManagementCommon.Error;
-using DrawingManagementCommon.Exception;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Util;
-using DrawingManagementParking.Chekers;
 using FarPoint.Win.Spread.CellType;
 using NPOI.XSSF.UserModel;
-using Stec.Common.Data;
-using Stec.Common.Util;
 using System;
 using System.Data;
 using System.Drawing;

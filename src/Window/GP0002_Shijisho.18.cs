@@ -6,18 +6,12 @@ using FarPoint.Win.Spread;
 using DrawingManagementCommon;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.FormControl;
-using DrawingManagementCommon.FormInfo;
 using DrawingManagementCommon.Node;
-using DrawingManagementCommon.Grid;
-using DrawingManagementCommon.Grid.ComboBox;
-using DrawingManagementCommon.Utils;
 using DrawingManagementCommon.Files;
 
 using DrawingManagementParking.Const;
 using DrawingManagementParking.Files;
 
-using static Stec.Common.Logging.STECLog;
-using STECException = Stec.Common.Exception.STECException;
 
 namespace DrawingManagementParking.Window
 {

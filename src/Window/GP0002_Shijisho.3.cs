@@ -5,7 +5,6 @@ using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Lock;
 using DrawingManagementCommon.Trans;
-using DrawingManagementParking.Common.Utils;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
 using Newtonsoft.Json.Linq;

@@ -1,4 +1,3 @@
-using AxAcroPDFLib;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;

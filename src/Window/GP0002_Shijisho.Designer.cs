@@ -2159,25 +2159,5 @@ namespace DrawingManagementParking.Window
         }
 
         #endregion
-
-        private DrawingManagementCommon.FormControl.DmsLabel Lbl_ShijishoHeader;
-        private DrawingManagementCommon.FormControl.DmsLabel Lbl_SeisakuOrder;
-        private System.Windows.Forms.PictureBox ImgSeisakuOrder;
-        private System.Windows.Forms.PictureBox ImgShijishoHeader;
-        private DrawingManagementCommon.FormControl.DmsLabel Lbl_View_Katashiki;
-        private DrawingManagementCommon.FormControl.DmsTextBox Txt_View_Katashiki;
-        private DrawingManagementCommon.FormControl.DmsTextBox Txt_Tokki;
-        private PictureBox Img_Tokki;
-        private DmsButton Btn_DelLastRow;
-        private DmsButton Btn_AddRow;
-        private DmsLabel Lbl_RowAddDel;
-        private FlowLayoutPanel Lay_Center_Left;
-        private DmsCheckbox Chk_MaileHaishin;
-        private DmsButton Btn_ImportShijishoExcel;
-        private DmsLabel Lbl_maileHaishin;
-        private FlowLayoutPanel flowLayoutPanel1;
-        private DmsLabel Lbl_MaileHaishinMessage;
-        private DmsComboBox Cmb_MailHaishinGroup;
-        private DmsLabel Lbl_mailTehaiGroup;
     }
 }

@@ -1,5 +1,4 @@
 using DrawingManagementCommon.Const;
-using DrawingManagementCommon.DBAccess;
 using DrawingManagementCommon.Error;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;

@@ -4,34 +4,18 @@ using System.Drawing.Drawing2D;
 using System.Net.Http;
 using System.Windows.Forms;
 using DrawingManagement.Common;
-using DrawingManagement.Common.Lang;
-using DrawingManagement.ExcelConvert;
-using DrawingManagement.FormControl;
-using DrawingManagement.ViewModel;
 using DrawingManagement.Window;
-using DrawingManagement.Window.Util;
-using DrawingManagementCommon.ViewModel.Data;
-using FarPoint.Spread.CommandBar;
-using FarPoint.Win.Spread.CommandBar;
-using GrapeCity.Win.MultiRow;
 using Newtonsoft.Json;
 using Npgsql;
 using static DrawingManagement.Logic.Logger;
 using System.Security.Policy;
-using DrawingManagement.Window.Document;
 using DrawingManagement.Properties;
-using DMS.NAZCA5Models.Common;
 using System.Security.Cryptography;
-using SydazoNAZCASyhinFurenRIYO.Common;
-using DrawingManagement.Window.PartInfoMainte;
 using NPOI.SS.Util;
-using DmsFormControl = DrawingManagement.FormControl;
 using DB = DrawingManagement.Common.Db;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Common;
-using DrawingManagementCommonForm;
-using DrawingManagement.Window.Kaidan;
 
 namespace DrawingManagementParking.Window
 {

@@ -1,25 +1,15 @@
-using DrawingManagementParking.Cmn;
-using DrawingManagementParking.Print;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Common;
 using DrawingManagementCommon.Const;
-using DrawingManagementCommon.Logic;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Windows.Forms;
-using NAZCA5EDM;
 using System.Security.Cryptography;
-using DrawingManagementCommon.Class;
 using static DrawingManagementCommon.FormControl.DmsPopup;
-using FarPoint.Win.Spread.UndoRedo;
 using DrawingManagementParking.Common;
-using DrawingManagementParking.Cmn.Common;
 using ExcelDataReader;
-using DrawingManagementCommon.Dialog;
-using DrawingManagementParking.Cmn.Const;
-using SliceControl;
 
 namespace DrawingManagementParking.Window
 {
@@ -619,16 +609,7 @@ namespace DrawingManagementParking.Window
             BrainTechInfo,
             KiboNoki,
             ZenkaitiValue,
-        }
-        /// <summary>
-        /// スレッド管理用：ロード画面の種別
-        /// </summary>
-        private enum TYPE_LOAD
-        {
-            /// <summary>
-            /// INIT is the only load type.
-            /// </summary>
-            INIT,
+            TalrabexFlg,
         }
         /// <summary>
         /// スレッド管理用：登録画面の種別

@@ -16,8 +16,6 @@ using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Lock;
 using DrawingManagementCommon.Print;
-using DrawingManagementCommon.SpreadUtil;
-using DrawingManagementCommon.Style;
 using DrawingManagementCommon.Trans;
 using DrawingManagementCommon.Util;
 using DrawingManagementCommon;
@@ -25,10 +23,6 @@ using Newtonsoft.Json;
 using Stec.Common.Log;
 using FarPoint.Win;
 using System.IO.Compression;
-using DrawingManagementCommon.Window;
-using DrawingManagementCommon.Sproc;
-using DrawingManagementCommon.FormSetting;
-using Stec.Common.Util;
 
 namespace DrawingManagementParking.Window
 {

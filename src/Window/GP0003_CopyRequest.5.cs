@@ -2,19 +2,10 @@ using System;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using DrawingManagementCommon;
-using DrawingManagementCommon.DataAccess;
-using DrawingManagementCommon.DataAccessParking.DAC;
-using DrawingManagementCommon.DataAccessParking.DTO;
-using DrawingManagementCommon.Logic;
 using DrawingManagementCommon.Validation;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.FormControl;
-using Nazca.DataAccess;
-using FBS;
-using DrawingManagementParking.ViewModel;
 using System.Data.SqlClient;
-using DrawingManagementCommon.DataAccessParking;
-using DrawingManagementCommon.DataAccessParking.DTO.Base;
 
 namespace DrawingManagementParking.Window
 {
@@ -677,7 +668,7 @@ namespace DrawingManagementParking.Window
             try
             {
                 // 新規を選択した際の挙動に対応
-                if (gamenMode == MODE.SHINKI || gamenMode == MODE.UPDATE)	// 新規モードもしくは修正モードの場合
+                if (gamenMode == MODE.NEW || gamenMode == MODE.UPDATE)	// 新規モードもしくは修正モードの場合
                 {
                     if (e.Button == System.Windows.Forms.MouseButtons.Right)	// 右クリックが押された場合
                     {

@@ -1,11 +1,8 @@
 using DrawingManagementCommon;
-using DrawingManagementCommon.Args;
-using DrawingManagementCommon.Config;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Log;
-using DrawingManagementCommon.Logger;
 using DrawingManagementCommon.Message;
 using DrawingManagementCommon.Trans;
 using System;

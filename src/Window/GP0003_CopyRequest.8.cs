@@ -13,19 +13,9 @@ using FarPoint.Win.Spread;
 using Stec.Common.Exception;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Files;
-using FileLogging;
-using DrawingManagementCommon.Security;
-using DrawingManagementCommon.Const.DmsCommonConstValue;
 using DrawingManagementParking.Common;
 using System.Text.RegularExpressions;
-using DrawingManagementCommon.Drawing;
-using DrawingManagementCommon.Const.DmsConstMessage;
-using DrawingManagementCommon.Db;
 using System.Drawing.Drawing2D;
-using DrawingManagementCommon.Const.ElecOrderConstSpaces;
-using DrawingManagementCommon.Const.OrderConstMessage;
-using Stec.FormControl.Shared;
-using DrawingManagementCommon.Const.CmnConst;
 
 namespace DrawingManagementParking.Window
 {

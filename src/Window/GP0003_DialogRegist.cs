@@ -18,7 +18,6 @@ using System;
 using DrawingManagementCommon;
 using System.IO;
 using DrawingManagementCommon.Trans;
-using DrawingManagementCommon.Selection;
 using Stec.Common;
 using System.Threading.Tasks;
 using DrawingManagementCommon.Message;

@@ -10,7 +10,6 @@ using DrawingManagementCommon.Data;
 using DrawingManagementCommon.Error;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
-using DrawingManagementCommon.Partal;
 using DrawingManagementCommon.Trans;
 using DrawingManagementCommon.Utility;
 using DrawingManagementCommon.Zokusei;

@@ -1,5 +1,3 @@
-using DrawingManagement.Const;
-using DrawingManagement.Error;
 using DrawingManagement.Window;
 using DrawingManagementCommon;
 using DrawingManagementCommon.Const;

@@ -11,7 +11,6 @@ using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Message;
 using DrawingManagementCommon.Trans;
-using DrawingManagementCommon.Undo;
 using DrawingManagementCommon.Utility;
 using DrawingManagementCommon.Validation;
 using DrawingManagement.Window;

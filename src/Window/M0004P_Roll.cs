@@ -8,10 +8,7 @@ using System.Windows.Forms;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Util;
-using DrawingManagementCommon.DbControl;
-using DrawingManagement.Constant;
 using DrawingManagement.Window;
-using DrawingManagement.Dialog;
 
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;

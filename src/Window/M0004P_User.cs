@@ -16,7 +16,6 @@ using DrawingManagementCommon.Lock;
 using DrawingManagementCommon.Message;
 using DrawingManagementCommon.Trans;
 using DrawingManagementParking.Data;
-using Velmeren.Common.Exception;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;

@@ -1,17 +1,13 @@
 using DrawingManagement.Common;
 using DrawingManagement.Window;
 using DrawingManagementCommon;
-using DrawingManagementCommon.Attribute;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.Data;
-using DrawingManagementCommon.DBAccess;
 using DrawingManagementCommon.Error;
 using DrawingManagementCommon.Files;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Message;
-using DrawingManagementCommon.Net;
-using DrawingManagementCommon.Preference;
 using DrawingManagementCommon.Trans;
 using DrawingManagementCommon.Utility;
 using DrawingManagementCommon.Zokusei;

@@ -21,7 +21,6 @@ using DrawingManagementCommon.Util;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.Lang;
 using Newtonsoft.Json;
-using FarPoint.Win.Spread.UndoRedo;
 using FarPoint.Win;
 using System.Security.Policy;
 

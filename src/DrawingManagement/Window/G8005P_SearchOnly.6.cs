@@ -1,6 +1,5 @@
 using DrawingManagementParking.Common;
 using DrawingManagementParking.Window;
-using DrawingManagementParking.Zokusei;
 using System;
 using System.IO;
 using System.Linq;
@@ -10,7 +9,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DrawingManagement.Common;
 using DrawingManagementCommon;
-using DrawingManagementCommon.comFunc;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.Data;
 using DrawingManagementCommon.Files;
@@ -19,14 +17,10 @@ using DrawingManagementCommon.Lock;
 using DrawingManagementCommon.Log;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Message;
-using DrawingManagementCommon.Record;
-using DrawingManagementCommon.Record.RecordAttachment;
-using DrawingManagementCommon.Toast;
 using DrawingManagementCommon.Trans;
 using DrawingManagementCommon.Zokusei;
 using FarPoint.Win.Spread;
 using static DrawingManagement.Common.DmsCommand;
-using DrawingManagementCommon.grid;
 
 namespace DrawingManagement.Window
 {

@@ -13,7 +13,6 @@ using DrawingManagementCommon.Const;
 using DrawingManagementCommon.Error;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Trans;
-using DrawingManagementCommon.DocTypeFolder;
 using DrawingManagementParking.Common;
 
 namespace DrawingManagement.Window

@@ -7,7 +7,6 @@ using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Trans;
 using DrawingManagementCommon.Validation;
 using DrawingManagementParking.Common;
-using DrawingManagementParking.Validation;
 using DrawingManagementParking.Window;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Trans;
 using DrawingManagementCommon.Data;
 using DrawingManagementParking.Common;
-using DrawingManagementCommon.FormContainer;
 using DrawingManagement.Common;
 
 namespace DrawingManagement.Window

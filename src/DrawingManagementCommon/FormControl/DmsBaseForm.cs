@@ -3,10 +3,8 @@ using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
-using DrawingManagementCommon.BizLogic;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.Lang;
-using DrawingManagementCommon.Consts;
 using DrawingManagementCommon.Entity;
 using Stec.Common.MessageHandler;
 
@@ -48,7 +46,7 @@ namespace DrawingManagementCommon.FormControl
         /// <summary>
         /// 画面表示全体を格納するパネル
         /// </summary>
-        protected Stec.FormControl.Panel.StecPanel panel = new Stec.FormControl.Panel.StecPanel();
+        protected internal Stec.FormControl.Panel.StecPanel panel = new Stec.FormControl.Panel.StecPanel();
 
         /// <summary>
         /// 固定ボタンをつくる際に呼び出して、固定ボタンを表示する。

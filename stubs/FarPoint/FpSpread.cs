@@ -1,0 +1,892 @@
+// Stands in for FarPoint Spread for Windows Forms: FarPoint.Win.Spread.FpSpread, the grid control. It shows its active
+// SheetView in a WinForms DataGridView (virtual mode: the values stay in the sheet), edits cells in place with the
+// editor that the cell type asks for, and raises the grid's events when the user acts. Written from the callers in src/.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using FarPoint.Win.Spread.CellType;
+using FarPoint.Win.Spread.Model;
+
+namespace FarPoint.Win.Spread
+{
+    /// <summary>表計算形式のグリッド。</summary>
+    public class FpSpread : Control, ISupportInitialize, GrapeCity.Spreadsheet.IWorkbook
+    {
+        private readonly ViewGrid grid;
+        private readonly Dictionary<(InputMapMode, OperationMode), InputMap> inputMaps = new Dictionary<(InputMapMode, OperationMode), InputMap>();
+        private int activeSheetIndex;
+        private bool pending, pendingStructure, syncing;
+        private int lastRow = -1, lastColumn = -1;
+
+        public FpSpread()
+        {
+            Sheets = new SheetViewCollection(this);
+            grid = new ViewGrid(this)
+            {
+                Dock = DockStyle.Fill, VirtualMode = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
+                AllowUserToOrderColumns = false, AllowUserToResizeRows = true, RowHeadersWidth = 40,
+                EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2, SelectionMode = DataGridViewSelectionMode.CellSelect,
+                BackgroundColor = SystemColors.ControlDark, ShowCellToolTips = true, AutoGenerateColumns = false,
+                ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing,
+                RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing,
+            };
+            grid.ColumnHeadersDefaultCellStyle.WrapMode = DataGridViewTriState.True;
+            grid.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            grid.CellValueNeeded += Grid_CellValueNeeded;
+            grid.CellValuePushed += Grid_CellValuePushed;
+            grid.CellFormatting += Grid_CellFormatting;
+            grid.CellPainting += Grid_CellPainting;
+            grid.RowPostPaint += Grid_RowPostPaint;
+            grid.CellMouseDown += Grid_CellMouseDown;
+            grid.CellMouseDoubleClick += Grid_CellMouseDoubleClick;
+            grid.ColumnHeaderMouseClick += Grid_HeaderMouseClick;
+            grid.RowHeaderMouseClick += Grid_HeaderMouseClick;
+            grid.CellContentClick += Grid_CellContentClick;
+            grid.CellBeginEdit += Grid_CellBeginEdit;
+            grid.CellEndEdit += Grid_CellEndEdit;
+            grid.EditingControlShowing += Grid_EditingControlShowing;
+            grid.CurrentCellChanged += Grid_CurrentCellChanged;
+            grid.SelectionChanged += Grid_SelectionChanged;
+            grid.ColumnWidthChanged += (s, e) => { if (!syncing && ActiveSheet != null && e.Column.Index < ActiveSheet.ColumnCount) ActiveSheet.columns[e.Column.Index].Width = e.Column.Width; };
+            grid.DataError += Grid_DataError;
+            grid.KeyUp += (s, e) => OnKeyUp(e);
+            grid.KeyPress += (s, e) => OnKeyPress(e);
+            grid.MouseDown += (s, e) => OnMouseDown(e);
+            grid.MouseUp += (s, e) => OnMouseUp(e);
+            grid.MouseMove += (s, e) => OnMouseMove(e);
+            grid.MouseClick += (s, e) => OnMouseClick(e);
+            grid.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
+            grid.Click += (s, e) => OnClick(e);
+            grid.DoubleClick += (s, e) => OnDoubleClick(e);
+            grid.DragEnter += (s, e) => OnDragEnter(e);
+            grid.DragOver += (s, e) => OnDragOver(e);
+            grid.DragDrop += (s, e) => OnDragDrop(e);
+            grid.DragLeave += (s, e) => OnDragLeave(e);
+            Controls.Add(grid);
+        }
+
+        // ---- シート ----
+        public SheetViewCollection Sheets { get; }
+
+        public SheetView ActiveSheet
+        {
+            get => activeSheetIndex >= 0 && activeSheetIndex < Sheets.Count ? Sheets[activeSheetIndex] : null;
+            set { int i = Sheets.IndexOf(value); if (i < 0 && value != null) { Sheets.Add(value); i = Sheets.Count - 1; } ActiveSheetIndex = i; }
+        }
+
+        public int ActiveSheetIndex
+        {
+            get => activeSheetIndex;
+            set
+            {
+                if (value == activeSheetIndex) return;
+                var e = new ActiveSheetChangingEventArgs(value, activeSheetIndex);
+                ActiveSheetChanging?.Invoke(this, e);
+                if (e.Cancel) return;
+                activeSheetIndex = value;
+                SyncView();
+                ActiveSheetChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        internal void OnSheetsChanged()
+        {
+            if (activeSheetIndex >= Sheets.Count) activeSheetIndex = Math.Max(0, Sheets.Count - 1);
+            Schedule(true);
+        }
+
+        /// <summary>イベント引数の View に入るブック (この FpSpread)。</summary>
+        public GrapeCity.Spreadsheet.IWorkbook GetRootWorkbook() => this;
+
+        public void BeginInit() { }
+        public void EndInit() => Schedule(true);
+
+        // ---- 構成 (見た目だけの設定は保持するのみ) ----
+        public bool AllowRowMove { get; set; }
+        public bool AllowRowMoveMultiple { get; set; }
+        public bool AllowColumnMove { get; set; }
+        public bool AllowSelectBlock { get; set; }
+        public bool AllowUndo { get; set; } = true;
+        public bool AllowUserZoom { get; set; } = true;
+        public bool AllowDragDrop { get; set; }
+        public bool AutoClipboard { get; set; } = true;
+        public ClipboardOptions ClipboardOptions { get; set; } = ClipboardOptions.AllHeaders;
+        public bool ClipboardPasteToFill { get; set; }
+        public SplitBoxPolicy ColumnSplitBoxPolicy { get; set; }
+        public SplitBoxPolicy RowSplitBoxPolicy { get; set; }
+        public bool EditModePermanent { get; set; }
+        public bool EditModeReplace { get; set; }
+        public DefaultFocusIndicatorRenderer FocusRenderer { get; set; }
+        public FpScrollBar HorizontalScrollBar { get; } = new FpScrollBar();
+        public FpScrollBar VerticalScrollBar { get; } = new FpScrollBar();
+        public ScrollBarPolicy HorizontalScrollBarPolicy { get => hPolicy; set { hPolicy = value; SyncScrollBars(); } }
+        public ScrollBarPolicy VerticalScrollBarPolicy { get => vPolicy; set { vPolicy = value; SyncScrollBars(); } }
+        private ScrollBarPolicy hPolicy, vPolicy;
+        public GroupBar GroupBar { get; } = new GroupBar();
+        public NamedStyleCollection NamedStyles { get; } = new NamedStyleCollection();
+        public bool PaintActiveCellInSelection { get; set; }
+        public bool PaintSelectionHeader { get; set; } = true;
+        public SelectionBlockOptions SelectionBlockOptions { get; set; } = SelectionBlockOptions.Cells | SelectionBlockOptions.Rows | SelectionBlockOptions.Columns | SelectionBlockOptions.Sheet;
+        public SpreadSkin Skin { get; set; }
+        public TabStripPlacement TabStripPlacement { get; set; }
+        public TabStripPolicy TabStripPolicy { get; set; }
+        public float TabStripRatio { get; set; } = 0.5f;
+        public TextTipPolicy TextTipPolicy { get; set; }
+        public int TextTipDelay { get; set; } = 500;
+        public VisualStyles VisualStyles { get; set; }
+        public bool ScrollBarTrackPolicy { get; set; }
+        public object InterfaceRenderer { get; set; }
+        public BorderStyle BorderStyle { get => grid.BorderStyle; set => grid.BorderStyle = value; }
+
+        /// <summary>連結するデータ (作業中のシートの DataSource)。</summary>
+        public object DataSource { get => ActiveSheet?.DataSource; set { if (ActiveSheet != null) ActiveSheet.DataSource = value; } }
+        public string DataMember { get => ActiveSheet?.DataMember; set { if (ActiveSheet != null) ActiveSheet.DataMember = value; } }
+
+        public override bool AllowDrop { get => base.AllowDrop; set { base.AllowDrop = value; grid.AllowDrop = value; } }
+        protected override void OnContextMenuStripChanged(EventArgs e) { grid.ContextMenuStrip = ContextMenuStrip; base.OnContextMenuStripChanged(e); }
+        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); grid.Focus(); }
+        protected override void OnFontChanged(EventArgs e) { grid.Font = Font; base.OnFontChanged(e); }
+
+        // ---- 入力マップ ----
+        public InputMap GetInputMap(InputMapMode mode) => GetInputMap(mode, ActiveSheet?.OperationMode ?? OperationMode.Normal);
+
+        public InputMap GetInputMap(InputMapMode mode, OperationMode operationMode)
+        {
+            if (!inputMaps.TryGetValue((mode, operationMode), out var map)) inputMaps[(mode, operationMode)] = map = new InputMap();
+            return map;
+        }
+
+        public void SetInputMap(InputMapMode mode, InputMap map) => SetInputMap(mode, ActiveSheet?.OperationMode ?? OperationMode.Normal, map);
+        public void SetInputMap(InputMapMode mode, OperationMode operationMode, InputMap map) => inputMaps[(mode, operationMode)] = map;
+
+        /// <summary>キー操作に割り当てた動作 (無ければ null)。</summary>
+        internal object ActionFor(Keys keyData, bool editing)
+        {
+            var ks = new Keystroke(keyData & Keys.KeyCode, keyData & Keys.Modifiers);
+            var op = ActiveSheet?.OperationMode ?? OperationMode.Normal;
+            var mode = editing ? InputMapMode.WhenAncestorOfFocused : InputMapMode.WhenFocused;
+            return (inputMaps.TryGetValue((mode, op), out var m) ? m.Get(ks) : null)
+                ?? (inputMaps.TryGetValue((InputMapMode.WhenAncestorOfFocused, op), out var a) ? a.Get(ks) : null);
+        }
+
+        /// <summary>入力マップの動作を行う。行ったら true。</summary>
+        internal bool DoAction(object action)
+        {
+            if (!(action is SpreadActions act)) return false;
+            var s = ActiveSheet;
+            if (grid.IsCurrentCellInEditMode && act >= SpreadActions.ClearCell && act <= SpreadActions.ClipboardPasteAsStringSkipHidden) return false;
+            switch (act)
+            {
+                case SpreadActions.None: return true;
+                case SpreadActions.ClipboardCopy: case SpreadActions.ClipboardCopyAsStringSkipHidden: CopySelection(act != SpreadActions.ClipboardCopy, false); return true;
+                case SpreadActions.ClipboardCut: case SpreadActions.ClipboardCutAsStringSkipHidden: CopySelection(act != SpreadActions.ClipboardCut, true); return true;
+                case SpreadActions.ClipboardPasteAll: case SpreadActions.ClipboardPasteAsStringSkipHidden: Paste(act != SpreadActions.ClipboardPasteAll); return true;
+                case SpreadActions.ClearCell: ClearCells(new[] { new CellRange(s.ActiveRowIndex, s.ActiveColumnIndex, 1, 1) }); return true;
+                case SpreadActions.ClearSelectedCells: ClearCells(s.SelectionCount > 0 ? s.GetSelections() : new[] { new CellRange(s.ActiveRowIndex, s.ActiveColumnIndex, 1, 1) }); return true;
+                case SpreadActions.StartEditing: if (grid.IsCurrentCellInEditMode) return false; StartCellEditing(null, false); return true;
+                case SpreadActions.StopEditing: grid.EndEdit(); return true;
+                case SpreadActions.CancelEditing: grid.CancelEdit(); grid.EndEdit(); return true;
+                default: return false;
+            }
+        }
+
+        // ---- 表示の同期 ----
+        /// <summary>シートが変わった。表示の更新を後でまとめて行う。</summary>
+        internal void OnSheetChanged(SheetView sheet, bool structure)
+        {
+            if (sheet == ActiveSheet) Schedule(structure);
+        }
+
+        private void Schedule(bool structure)
+        {
+            pendingStructure |= structure;
+            if (pending || !IsHandleCreated || syncing) return;
+            pending = true;
+            BeginInvoke(new Action(Flush));
+        }
+
+        private void Flush()
+        {
+            if (!pending && !pendingStructure) return;
+            pending = false;
+            if (pendingStructure) SyncView(); else grid.Invalidate();
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            SyncView();
+        }
+
+        /// <summary>作業中のシートの行・列・セル型を表に映す。</summary>
+        private void SyncView()
+        {
+            pendingStructure = false;
+            var s = ActiveSheet;
+            syncing = true;
+            try
+            {
+                if (grid.IsCurrentCellInEditMode) grid.CancelEdit();
+                if (s == null) { grid.RowCount = 0; grid.ColumnCount = 0; return; }
+                while (grid.Columns.Count > s.ColumnCount) grid.Columns.RemoveAt(grid.Columns.Count - 1);
+                while (grid.Columns.Count < s.ColumnCount)
+                    grid.Columns.Add(new DataGridViewTextBoxColumn { SortMode = DataGridViewColumnSortMode.NotSortable, FillWeight = 1 });
+                int frozenCols = Math.Min(s.FrozenColumnCount, s.ColumnCount);
+                for (int c = 0; c < s.ColumnCount; c++)
+                {
+                    var col = s.columns[c]; var gc = grid.Columns[c];
+                    gc.HeaderText = s.ColumnHeader.HeaderText(c);
+                    gc.Width = Math.Max(2, (int)col.Width);
+                    gc.Visible = col.Visible;
+                    gc.Frozen = c < frozenCols;
+                    gc.Resizable = col.Resizable ? DataGridViewTriState.True : DataGridViewTriState.False;
+                }
+                grid.ColumnHeadersVisible = s.ColumnHeader.Visible && s.ColumnHeader.RowCount > 0;
+                if (grid.ColumnHeadersVisible) grid.ColumnHeadersHeight = Math.Max(4, (int)s.ColumnHeader.Height);
+                grid.RowHeadersVisible = s.RowHeader.Visible && s.RowHeader.ColumnCount > 0;
+                if (grid.RowHeadersVisible) grid.RowHeadersWidth = Math.Max(4, (int)s.RowHeader.Width);
+                grid.RowTemplate.Height = Math.Max(2, (int)s.Rows.Default.Height);
+                if (grid.RowCount != s.RowCount) { grid.RowCount = 0; grid.RowCount = s.RowCount; }
+                for (int r = 0; r < s.RowCount; r++)
+                {
+                    var row = s.rows[r];
+                    var shared = grid.Rows.SharedRow(r);
+                    bool frozen = r < s.FrozenRowCount;
+                    int h = Math.Max(2, (int)row.Height);
+                    if (shared.Visible != row.Visible || shared.Height != h || shared.Frozen != frozen)
+                    {
+                        var gr = grid.Rows[r];
+                        gr.Visible = row.Visible; gr.Height = h; gr.Frozen = frozen;
+                    }
+                    for (int c = 0; c < s.ColumnCount; c++) SyncCellKind(s, r, c, shared);
+                }
+                bool rowMode = s.OperationMode == OperationMode.RowMode || s.OperationMode == OperationMode.SingleSelect
+                    || s.OperationMode == OperationMode.MultiSelect || s.OperationMode == OperationMode.ExtendedSelect;
+                grid.SelectionMode = rowMode || s.SelectionUnit == SelectionUnit.Row ? DataGridViewSelectionMode.FullRowSelect : DataGridViewSelectionMode.CellSelect;
+                grid.MultiSelect = s.OperationMode != OperationMode.SingleSelect && s.SelectionPolicy != SelectionPolicy.Single;
+                grid.ReadOnly = s.OperationMode == OperationMode.ReadOnly || (rowMode && s.OperationMode != OperationMode.RowMode);
+                SyncScrollBars();
+                SetCurrentCell(s);
+                SetSelection(s);
+            }
+            finally { syncing = false; }
+            grid.Invalidate();
+        }
+
+        /// <summary>セル型に合う表のセル (チェックボックス、コンボ、ボタン ...) にする。</summary>
+        private void SyncCellKind(SheetView s, int r, int c, DataGridViewRow shared)
+        {
+            var ct = s.dataArea.EffectiveCellType(r, c) as BaseCellType;
+            var kind = s.rows[r].Group != null ? EditorKind.Text : ct?.Kind ?? EditorKind.Text;
+            Type want;
+            switch (kind)
+            {
+                case EditorKind.Check: want = typeof(DataGridViewCheckBoxCell); break;
+                case EditorKind.Combo: want = typeof(DataGridViewComboBoxCell); break;
+                case EditorKind.Button: want = typeof(DataGridViewButtonCell); break;
+                case EditorKind.Link: want = typeof(DataGridViewLinkCell); break;
+                case EditorKind.Image: want = typeof(DataGridViewImageCell); break;
+                default: want = typeof(DataGridViewTextBoxCell); break;
+            }
+            var cur = shared.Cells[c];
+            if (cur.GetType() == want && !(cur is DataGridViewComboBoxCell)) return;
+            var row = grid.Rows[r];
+            DataGridViewCell cell = (DataGridViewCell)Activator.CreateInstance(want);
+            if (cell is DataGridViewComboBoxCell cb)
+            {
+                cb.Items.AddRange(((ComboBoxCellType)ct).Items.Cast<object>().Distinct().ToArray());
+                cb.DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton;
+                cb.FlatStyle = FlatStyle.Flat;
+            }
+            else if (cell is DataGridViewImageCell im) { im.Style.NullValue = null; im.ImageLayout = DataGridViewImageCellLayout.Zoom; }
+            if (kind == EditorKind.Check || kind == EditorKind.Button || kind == EditorKind.Link || kind == EditorKind.Image) cell.ReadOnly = true;
+            row.Cells[c] = cell;
+        }
+
+        private void SyncScrollBars()
+        {
+            bool h = hPolicy != ScrollBarPolicy.Never, v = vPolicy != ScrollBarPolicy.Never;
+            grid.ScrollBars = h && v ? ScrollBars.Both : h ? ScrollBars.Horizontal : v ? ScrollBars.Vertical : ScrollBars.None;
+        }
+
+        private void SetCurrentCell(SheetView s)
+        {
+            int r = s.ActiveRowIndex, c = s.ActiveColumnIndex;
+            if (r < 0 || c < 0 || r >= grid.RowCount || c >= grid.ColumnCount || !grid.Columns[c].Visible || !grid.Rows.SharedRow(r).Visible) return;
+            try { if (grid.CurrentCell == null || grid.CurrentCell.RowIndex != r || grid.CurrentCell.ColumnIndex != c) grid.CurrentCell = grid[c, r]; }
+            catch (InvalidOperationException) { }
+            lastRow = r; lastColumn = c;
+        }
+
+        private void SetSelection(SheetView s)
+        {
+            grid.ClearSelection();
+            foreach (var range in s.selections)
+            {
+                int r0 = Math.Max(0, range.Row), r1 = range.Row < 0 ? grid.RowCount : Math.Min(grid.RowCount, range.Row + range.RowCount);
+                int c0 = Math.Max(0, range.Column), c1 = range.Column < 0 ? grid.ColumnCount : Math.Min(grid.ColumnCount, range.Column + range.ColumnCount);
+                for (int r = r0; r < r1; r++)
+                {
+                    if (grid.SelectionMode == DataGridViewSelectionMode.FullRowSelect) { grid.Rows[r].Selected = true; continue; }
+                    for (int c = c0; c < c1; c++) if (grid.Columns[c].Visible) grid[c, r].Selected = true;
+                }
+            }
+        }
+
+        /// <summary>シートのアクティブセルを表に映す。</summary>
+        internal void SyncActiveCell(SheetView sheet)
+        {
+            if (sheet != ActiveSheet || !IsHandleCreated) return;
+            if (pendingStructure) SyncView();
+            syncing = true;
+            try { SetCurrentCell(sheet); } finally { syncing = false; }
+        }
+
+        internal void SyncSelection(SheetView sheet)
+        {
+            if (sheet != ActiveSheet || !IsHandleCreated) return;
+            if (pendingStructure) SyncView();
+            syncing = true;
+            try { SetSelection(sheet); } finally { syncing = false; }
+        }
+
+        // ---- 表示位置 ----
+        public void ShowActiveCell(VerticalPosition vertical, HorizontalPosition horizontal)
+        {
+            var s = ActiveSheet;
+            if (s == null) return;
+            ShowCell(0, 0, s.ActiveRowIndex, s.ActiveColumnIndex, vertical, horizontal);
+        }
+
+        public void ShowActiveRow() => ShowRow(0, ActiveSheet?.ActiveRowIndex ?? 0, VerticalPosition.Nearest);
+
+        public void ShowRow(int rowViewportIndex, int row, VerticalPosition position)
+        {
+            if (!IsHandleCreated) return;
+            Flush();
+            if (row < 0 || row >= grid.RowCount || !grid.Rows.SharedRow(row).Visible) return;
+            int visible = Math.Max(1, grid.DisplayedRowCount(false));
+            int first = grid.FirstDisplayedScrollingRowIndex;
+            int target = position == VerticalPosition.Top ? row : position == VerticalPosition.Center ? row - visible / 2
+                : position == VerticalPosition.Bottom ? row - visible + 1 : row < first ? row : row >= first + visible ? row - visible + 1 : first;
+            target = Math.Max(0, Math.Min(target, grid.RowCount - 1));
+            while (target < grid.RowCount && (!grid.Rows.SharedRow(target).Visible || grid.Rows.SharedRow(target).Frozen)) target++;
+            if (target >= grid.RowCount) return;
+            try { grid.FirstDisplayedScrollingRowIndex = target; } catch (InvalidOperationException) { }
+        }
+
+        public void ShowColumn(int columnViewportIndex, int column, HorizontalPosition position)
+        {
+            if (!IsHandleCreated) return;
+            Flush();
+            if (column < 0 || column >= grid.ColumnCount || !grid.Columns[column].Visible || grid.Columns[column].Frozen) return;
+            try { grid.FirstDisplayedScrollingColumnIndex = column; } catch (InvalidOperationException) { }
+        }
+
+        public void ShowCell(int rowViewportIndex, int columnViewportIndex, int row, int column, VerticalPosition vertical, HorizontalPosition horizontal)
+        {
+            ShowRow(rowViewportIndex, row, vertical);
+            if (!IsHandleCreated || column < 0 || column >= grid.ColumnCount) return;
+            var rect = grid.GetCellDisplayRectangle(column, -1, false);
+            if (rect.Width < grid.Columns[column].Width || horizontal != HorizontalPosition.Nearest) ShowColumn(columnViewportIndex, column, horizontal);
+        }
+
+        public void SetViewportLeftColumn(int columnViewportIndex, int column) => ShowColumn(columnViewportIndex, column, HorizontalPosition.Left);
+        public void SetViewportLeftColumn(int rowViewportIndex, int columnViewportIndex, int column) => ShowColumn(columnViewportIndex, column, HorizontalPosition.Left);
+        public void SetViewportTopRow(int rowViewportIndex, int row) => ShowRow(rowViewportIndex, row, VerticalPosition.Top);
+        public void SetActiveViewport(int rowViewportIndex, int columnViewportIndex) { }
+        public void SetActiveViewport(int rowViewportIndex, int columnViewportIndex, int rowCount) { }
+        public int GetViewportTopRow(int rowViewportIndex) => IsHandleCreated ? Math.Max(0, grid.FirstDisplayedScrollingRowIndex) : 0;
+        public int GetViewportLeftColumn(int columnViewportIndex) => IsHandleCreated ? Math.Max(0, grid.FirstDisplayedScrollingColumnIndex) : 0;
+
+        // ---- 編集 ----
+        public Control EditingControl => grid.EditingControl;
+        public bool EditMode { get => grid.IsCurrentCellInEditMode; set { if (value) StartCellEditing(null, false); else StopCellEditing(); } }
+
+        public void StartCellEditing(EventArgs e, bool selectAll)
+        {
+            if (!IsHandleCreated) return;
+            Flush();
+            if (ActiveSheet != null) SyncActiveCell(ActiveSheet);
+            grid.Focus();
+            grid.BeginEdit(selectAll);
+        }
+
+        public void StopCellEditing() { if (grid.IsCurrentCellInEditMode) grid.EndEdit(); }
+        public void CancelCellEditing() { if (grid.IsCurrentCellInEditMode) { grid.CancelEdit(); grid.EndEdit(); } }
+
+        /// <summary>セルの書式 (セル → 行 → 列 → シートの既定の順に決まる)。</summary>
+        public StyleInfo GetStyleInfo(int area, int row, int column)
+        {
+            var s = ActiveSheet;
+            var st = new StyleInfo();
+            if (s == null || !s.dataArea.Valid(row, column)) return st;
+            var cell = s.Cells[row, column];
+            st.BackColor = cell.BackColor; st.ForeColor = cell.ForeColor; st.Locked = cell.Locked; st.Font = cell.Font;
+            st.HorizontalAlignment = cell.HorizontalAlignment; st.VerticalAlignment = cell.VerticalAlignment;
+            st.CellType = s.GetCellType(row, column);
+            return st;
+        }
+
+        // ---- クリップボード ----
+        private void CopySelection(bool skipHidden, bool cut)
+        {
+            var s = ActiveSheet;
+            if (s == null) return;
+            var range = s.SelectionCount > 0 ? s.GetSelection(0) : new CellRange(s.ActiveRowIndex, s.ActiveColumnIndex, 1, 1);
+            int r0 = Math.Max(0, range.Row), r1 = range.Row < 0 ? s.RowCount : Math.Min(s.RowCount, range.Row + range.RowCount);
+            int c0 = Math.Max(0, range.Column), c1 = range.Column < 0 ? s.ColumnCount : Math.Min(s.ColumnCount, range.Column + range.ColumnCount);
+            var sb = new StringBuilder();
+            for (int r = r0; r < r1; r++)
+            {
+                if (skipHidden && !s.rows[r].Visible) continue;
+                var cells = new List<string>();
+                for (int c = c0; c < c1; c++) if (!skipHidden || s.columns[c].Visible) cells.Add(s.dataArea.GetText(r, c));
+                sb.Append(string.Join("\t", cells)).Append("\r\n");
+            }
+            if (sb.Length == 0) return;
+            try { Clipboard.SetText(sb.ToString()); } catch (Exception ex) when (ex is System.Runtime.InteropServices.ExternalException || ex is System.Threading.ThreadStateException) { return; }
+            if (cut) ClearCells(new[] { new CellRange(r0, c0, r1 - r0, c1 - c0) });
+        }
+
+        /// <summary>クリップボードの文字 (タブ区切り) をアクティブセルから貼る。ロックされたセルには貼らない。</summary>
+        private void Paste(bool skipHidden)
+        {
+            var s = ActiveSheet;
+            if (s == null) return;
+            string text;
+            try { text = Clipboard.ContainsText() ? Clipboard.GetText() : null; } catch (Exception ex) when (ex is System.Runtime.InteropServices.ExternalException || ex is System.Threading.ThreadStateException) { return; }
+            if (string.IsNullOrEmpty(text)) return;
+            var lines = text.Replace("\r\n", "\n").TrimEnd('\n').Split('\n');
+            var e = new ClipboardPastingEventArgs(new CellRange(s.ActiveRowIndex, s.ActiveColumnIndex, lines.Length, lines.Max(l => l.Split('\t').Length)), text);
+            ClipboardPasting?.Invoke(this, e);
+            if (e.Handled) return;
+            int r = s.ActiveRowIndex;
+            foreach (var line in lines)
+            {
+                while (skipHidden && r < s.RowCount && !s.rows[r].Visible) r++;
+                if (r >= s.RowCount) break;
+                int c = s.ActiveColumnIndex;
+                foreach (var v in line.Split('\t'))
+                {
+                    while (skipHidden && c < s.ColumnCount && !s.columns[c].Visible) c++;
+                    if (c >= s.ColumnCount) break;
+                    if (!s.dataArea.EffectiveLocked(r, c) || !s.Protect) s.dataArea.SetText(r, c, v);
+                    c++;
+                }
+                r++;
+            }
+            grid.Invalidate();
+        }
+
+        private void ClearCells(IEnumerable<CellRange> ranges)
+        {
+            var s = ActiveSheet;
+            foreach (var range in ranges)
+            {
+                int r0 = Math.Max(0, range.Row), r1 = range.Row < 0 ? s.RowCount : Math.Min(s.RowCount, range.Row + range.RowCount);
+                int c0 = Math.Max(0, range.Column), c1 = range.Column < 0 ? s.ColumnCount : Math.Min(s.ColumnCount, range.Column + range.ColumnCount);
+                for (int r = r0; r < r1; r++)
+                    for (int c = c0; c < c1; c++)
+                        if (!IsReadOnlyCell(s, r, c)) { s.dataArea.SetValue(r, c, null, true); Change?.Invoke(this, new ChangeEventArgs(this, r, c)); }
+            }
+            grid.Invalidate();
+        }
+
+        private static bool IsReadOnlyCell(SheetView s, int r, int c) =>
+            s.rows[r].Group != null || (s.Protect && s.dataArea.EffectiveLocked(r, c)) || s.OperationMode == OperationMode.ReadOnly
+            || s.OperationMode == OperationMode.SingleSelect || s.OperationMode == OperationMode.MultiSelect || s.OperationMode == OperationMode.ExtendedSelect
+            || (s.dataArea.EffectiveCellType(r, c) as BaseCellType)?.ReadOnly == true;
+
+        /// <summary>表のキー操作: KeyDown を起こし、Handled でなければ入力マップの動作を行う。</summary>
+        private void GridKeyDown(KeyEventArgs e)
+        {
+            OnKeyDown(e);
+            if (e.Handled || ActiveSheet == null || grid.IsCurrentCellInEditMode) return;
+            var action = ActionFor(e.KeyData, false);
+            if (action == null)
+            {
+                if (e.KeyData == Keys.Delete) action = SpreadActions.ClearSelectedCells;
+                else if (!AutoClipboard) return;
+                else if (e.KeyData == (Keys.Control | Keys.C)) action = SpreadActions.ClipboardCopy;
+                else if (e.KeyData == (Keys.Control | Keys.X)) action = SpreadActions.ClipboardCut;
+                else if (e.KeyData == (Keys.Control | Keys.V)) action = SpreadActions.ClipboardPasteAll;
+                else return;
+            }
+            if (DoAction(action)) { e.Handled = true; e.SuppressKeyPress = true; }
+        }
+
+        // ---- 表からのイベント ----
+        private void Grid_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+        {
+            var s = ActiveSheet;
+            if (s == null || !s.dataArea.Valid(e.RowIndex, e.ColumnIndex)) return;
+            var row = s.rows[e.RowIndex];
+            if (row.Group != null) { e.Value = e.ColumnIndex == FirstVisibleColumn() ? row.Group.Text : null; return; }
+            if (s.SpanOf(s.dataArea, e.RowIndex, e.ColumnIndex, true) is CellRange sp && (sp.Row != e.RowIndex || sp.Column != e.ColumnIndex)) { e.Value = null; return; }
+            var ct = s.dataArea.EffectiveCellType(e.RowIndex, e.ColumnIndex) as BaseCellType;
+            object v = s.dataArea.GetValue(e.RowIndex, e.ColumnIndex);
+            switch (ct?.Kind ?? EditorKind.Text)
+            {
+                case EditorKind.Check: e.Value = CheckBoxCellType.IsChecked(v); break;
+                case EditorKind.Image: e.Value = v as Image ?? ((ImageCellType)ct).Image ?? ct.BackgroundImage?.Image; break;
+                case EditorKind.Combo:
+                    string t = ct.Format(v);
+                    e.Value = ((ComboBoxCellType)ct).Items.Contains(t) ? t : null; break;
+                default: e.Value = ct != null ? ct.Format(v) : BaseCellType.FormatGeneral(v); break;
+            }
+        }
+
+        private void Grid_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
+        {
+            var s = ActiveSheet;
+            if (s == null || !s.dataArea.Valid(e.RowIndex, e.ColumnIndex)) return;
+            string before = s.dataArea.GetText(e.RowIndex, e.ColumnIndex);
+            s.dataArea.SetText(e.RowIndex, e.ColumnIndex, Convert.ToString(e.Value));
+            if (s.dataArea.GetText(e.RowIndex, e.ColumnIndex) != before) Change?.Invoke(this, new ChangeEventArgs(this, e.RowIndex, e.ColumnIndex));
+        }
+
+        private int FirstVisibleColumn() { for (int c = 0; c < grid.ColumnCount; c++) if (grid.Columns[c].Visible) return c; return 0; }
+
+        /// <summary>セル・行・列の色と配置を表示に使う。</summary>
+        private void Grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            var s = ActiveSheet;
+            if (s == null || !s.dataArea.Valid(e.RowIndex, e.ColumnIndex)) return;
+            var row = s.rows[e.RowIndex];
+            if (row.Group != null)
+            {
+                var gi = s.GroupInfos.Count > 0 ? s.GroupInfos[0] : null;
+                e.CellStyle.BackColor = gi != null && !gi.BackColor.IsEmpty ? gi.BackColor : SystemColors.Control;
+                if (gi != null && !gi.ForeColor.IsEmpty) e.CellStyle.ForeColor = gi.ForeColor;
+                return;
+            }
+            var cell = s.Cells[e.RowIndex, e.ColumnIndex];
+            var col = s.columns[e.ColumnIndex];
+            bool locked = s.Protect && cell.Locked;
+            Color back = cell.BackColor, fore = cell.ForeColor;
+            if (locked && !col.LockBackColor.IsEmpty && back.IsEmpty) back = col.LockBackColor;
+            if (locked && !col.LockForeColor.IsEmpty && fore.IsEmpty) fore = col.LockForeColor;
+            if (locked && back.IsEmpty && !s.LockBackColor.IsEmpty) back = s.LockBackColor;
+            if (locked && fore.IsEmpty && !s.LockForeColor.IsEmpty) fore = s.LockForeColor;
+            if (back.IsEmpty && !s.DefaultStyle.BackColor.IsEmpty) back = s.DefaultStyle.BackColor;
+            if (!back.IsEmpty) e.CellStyle.BackColor = back;
+            if (!fore.IsEmpty) e.CellStyle.ForeColor = fore;
+            if (cell.Font != null) e.CellStyle.Font = cell.Font;
+            var ct = s.dataArea.EffectiveCellType(e.RowIndex, e.ColumnIndex);
+            if (ct is TextCellType tc && (tc.Multiline || tc.WordWrap)) e.CellStyle.WrapMode = DataGridViewTriState.True;
+            e.CellStyle.Alignment = Align(cell.HorizontalAlignment, cell.VerticalAlignment, e.Value);
+        }
+
+        private static DataGridViewContentAlignment Align(CellHorizontalAlignment h, CellVerticalAlignment v, object value)
+        {
+            if (h == CellHorizontalAlignment.General) h = value is string || value == null ? CellHorizontalAlignment.Left : CellHorizontalAlignment.Right;
+            int hi = h == CellHorizontalAlignment.Center ? 1 : h == CellHorizontalAlignment.Right ? 2 : 0;
+            int vi = v == CellVerticalAlignment.Top ? 0 : v == CellVerticalAlignment.Bottom ? 2 : 1;
+            return (DataGridViewContentAlignment)(1 << (vi * 4 + hi));
+        }
+
+        /// <summary>結合したセルを一つの枠に描く。背景画像を持つセル型は画像も描く。</summary>
+        private void Grid_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            var s = ActiveSheet;
+            if (s == null || e.RowIndex < 0 || e.ColumnIndex < 0 || !s.dataArea.Valid(e.RowIndex, e.ColumnIndex)) return;
+            var span = s.SpanOf(s.dataArea, e.RowIndex, e.ColumnIndex, true);
+            if (span != null)
+            {
+                if (span.Row != e.RowIndex || span.Column != e.ColumnIndex) { e.PaintBackground(e.ClipBounds, false); e.Handled = true; return; }
+                var rect = e.CellBounds;
+                for (int c = span.Column + 1; c < Math.Min(grid.ColumnCount, span.Column + span.ColumnCount); c++) if (grid.Columns[c].Visible) rect.Width += grid.Columns[c].Width;
+                for (int r = span.Row + 1; r < Math.Min(grid.RowCount, span.Row + span.RowCount); r++) if (grid.Rows.SharedRow(r).Visible) rect.Height += grid.Rows.SharedRow(r).Height;
+                using (var b = new SolidBrush(e.CellStyle.BackColor)) e.Graphics.FillRectangle(b, rect);
+                using (var pen = new Pen(grid.GridColor)) e.Graphics.DrawRectangle(pen, rect.X - 1, rect.Y - 1, rect.Width, rect.Height);
+                TextRenderer.DrawText(e.Graphics, Convert.ToString(e.FormattedValue), e.CellStyle.Font, rect, e.CellStyle.ForeColor,
+                    TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak | (e.CellStyle.Alignment.ToString().EndsWith("Center") ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left));
+                e.Handled = true;
+                return;
+            }
+            var pic = (s.dataArea.EffectiveCellType(e.RowIndex, e.ColumnIndex) as BaseCellType)?.BackgroundImage;
+            if (pic?.Image != null && !(s.dataArea.EffectiveCellType(e.RowIndex, e.ColumnIndex) is ImageCellType))
+            {
+                e.PaintBackground(e.ClipBounds, true);
+                var img = pic.Image; var b = e.CellBounds;
+                int w = Math.Min(img.Width, b.Width - 2), h = Math.Min(img.Height, b.Height - 2);
+                int x = pic.AlignHorz == HorizontalAlignment.Left ? b.X + 1 : pic.AlignHorz == HorizontalAlignment.Right ? b.Right - w - 1 : b.X + (b.Width - w) / 2;
+                e.Graphics.DrawImage(img, x, b.Y + (b.Height - h) / 2, w, h);
+                e.PaintContent(e.ClipBounds);
+                e.Handled = true;
+            }
+        }
+
+        /// <summary>行ヘッダの文字 (既定は行番号)。</summary>
+        private void Grid_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
+        {
+            var s = ActiveSheet;
+            if (s == null || !grid.RowHeadersVisible || e.RowIndex >= s.RowCount) return;
+            var rect = new Rectangle(e.RowBounds.Left, e.RowBounds.Top, grid.RowHeadersWidth, e.RowBounds.Height);
+            TextRenderer.DrawText(e.Graphics, s.RowHeader.HeaderText(e.RowIndex), grid.RowHeadersDefaultCellStyle.Font ?? Font, rect,
+                SystemColors.ControlText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+        }
+
+        private CellClickEventArgs ClickArgs(DataGridViewCellMouseEventArgs e)
+        {
+            var s = ActiveSheet;
+            var rect = grid.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false);
+            var a = new CellClickEventArgs(this, Math.Max(e.RowIndex, e.RowIndex < 0 ? 0 : e.RowIndex), Math.Max(e.ColumnIndex, e.ColumnIndex < 0 ? 0 : e.ColumnIndex),
+                rect.X + e.X, rect.Y + e.Y, e.Button, e.RowIndex < 0, e.ColumnIndex < 0);
+            if (s != null && e.RowIndex >= 0 && e.ColumnIndex >= 0) a.CellType = s.GetCellType(e.RowIndex, e.ColumnIndex);
+            return a;
+        }
+
+        private void Grid_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (ActiveSheet == null || e.RowIndex < 0 || e.ColumnIndex < 0) return;   // ヘッダは Grid_HeaderMouseClick
+            if (e.Button == MouseButtons.Right && e.RowIndex >= 0 && e.ColumnIndex >= 0 && !grid[e.ColumnIndex, e.RowIndex].Selected)
+            {
+                try { grid.CurrentCell = grid[e.ColumnIndex, e.RowIndex]; } catch (InvalidOperationException) { }
+            }
+            CellClick?.Invoke(this, ClickArgs(e));
+        }
+
+        /// <summary>列ヘッダ・行ヘッダのクリック (CellClick の ColumnHeader / RowHeader が true)。</summary>
+        private void Grid_HeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (ActiveSheet == null || (e.RowIndex < 0 && e.ColumnIndex < 0)) return;
+            CellClick?.Invoke(this, ClickArgs(e));
+        }
+
+        private void Grid_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (ActiveSheet == null || (e.RowIndex < 0 && e.ColumnIndex < 0)) return;
+            CellDoubleClick?.Invoke(this, ClickArgs(e));
+        }
+
+        /// <summary>ボタン・リンク・チェックボックスのセルを押した。</summary>
+        private void Grid_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            var s = ActiveSheet;
+            if (s == null || !s.dataArea.Valid(e.RowIndex, e.ColumnIndex) || s.rows[e.RowIndex].Group != null) return;
+            var ct = s.dataArea.EffectiveCellType(e.RowIndex, e.ColumnIndex) as BaseCellType;
+            switch (ct?.Kind)
+            {
+                case EditorKind.Check:
+                    if (IsReadOnlyCell(s, e.RowIndex, e.ColumnIndex) && s.OperationMode != OperationMode.RowMode) return;
+                    if (s.Protect && s.dataArea.EffectiveLocked(e.RowIndex, e.ColumnIndex)) return;
+                    s.dataArea.SetValue(e.RowIndex, e.ColumnIndex, !CheckBoxCellType.IsChecked(s.dataArea.GetValue(e.RowIndex, e.ColumnIndex)), true);
+                    grid.InvalidateCell(e.ColumnIndex, e.RowIndex);
+                    ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(this, null, e.RowIndex, e.ColumnIndex));
+                    Change?.Invoke(this, new ChangeEventArgs(this, e.RowIndex, e.ColumnIndex));
+                    break;
+                case EditorKind.Button:
+                case EditorKind.Link:
+                    if (s.Protect && s.dataArea.EffectiveLocked(e.RowIndex, e.ColumnIndex) && ct.Kind == EditorKind.Button) return;
+                    ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(this, null, e.RowIndex, e.ColumnIndex));
+                    break;
+            }
+        }
+
+        private void Grid_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            var s = ActiveSheet;
+            if (s == null || IsReadOnlyCell(s, e.RowIndex, e.ColumnIndex)) { e.Cancel = true; return; }
+            var a = new EditModeStartingEventArgs(e.RowIndex, e.ColumnIndex);
+            EditModeStarting?.Invoke(this, a);
+            e.Cancel = a.Cancel;
+        }
+
+        private Control hooked;
+
+        private void Grid_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            Unhook();
+            hooked = e.Control ?? grid.EditingControl;
+            var s = ActiveSheet;
+            if (hooked == null) { EditModeOn?.Invoke(this, EventArgs.Empty); return; }
+            int r = grid.CurrentCell?.RowIndex ?? 0, c = grid.CurrentCell?.ColumnIndex ?? 0;
+            hooked.TextChanged += Editor_TextChanged;
+            if (hooked is ComboBox cb)
+            {
+                var ct = s?.dataArea.EffectiveCellType(r, c) as ComboBoxCellType;
+                if (ct != null && ct.Editable) cb.DropDownStyle = ComboBoxStyle.DropDown;
+                if (ct != null && ct.ListWidth > 0) cb.DropDownWidth = ct.ListWidth;
+                cb.SelectionChangeCommitted += Combo_SelectionChangeCommitted;
+                cb.DropDown += Combo_DropDown;
+                cb.DropDownClosed += Combo_DropDownClosed;
+            }
+            else if (hooked is TextBox tb && s != null && s.dataArea.EffectiveCellType(r, c) is TextCellType tc)
+            {
+                tb.KeyPress += Text_KeyPress;
+                tb.MaxLength = tc.MaxLength > 0 ? tc.MaxLength : 32767;
+                tb.CharacterCasing = tc.CharacterCasing;
+                tb.Multiline = tc.Multiline;
+                if (tc.PasswordChar != '\0') tb.PasswordChar = tc.PasswordChar;
+            }
+            EditModeOn?.Invoke(this, EventArgs.Empty);
+        }
+
+        private void Unhook()
+        {
+            if (hooked == null) return;
+            hooked.TextChanged -= Editor_TextChanged;
+            hooked.KeyPress -= Text_KeyPress;
+            if (hooked is ComboBox cb)
+            {
+                cb.SelectionChangeCommitted -= Combo_SelectionChangeCommitted;
+                cb.DropDown -= Combo_DropDown;
+                cb.DropDownClosed -= Combo_DropDownClosed;
+            }
+            hooked = null;
+        }
+
+        private EditorNotifyEventArgs EditorArgs() =>
+            new EditorNotifyEventArgs(this, grid.EditingControl, grid.CurrentCell?.RowIndex ?? -1, grid.CurrentCell?.ColumnIndex ?? -1);
+
+        /// <summary>TextCellType.CharacterSet に合わない文字を打たせない。</summary>
+        private void Text_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (char.IsControl(e.KeyChar) || grid.CurrentCell == null) return;
+            var tc = ActiveSheet?.dataArea.EffectiveCellType(grid.CurrentCell.RowIndex, grid.CurrentCell.ColumnIndex) as TextCellType;
+            char ch = e.KeyChar;
+            switch (tc?.CharacterSet)
+            {
+                case CharacterSet.Numeric: e.Handled = !char.IsDigit(ch) || ch > 127; break;
+                case CharacterSet.AlphaNumeric: e.Handled = !char.IsLetterOrDigit(ch) || ch > 127; break;
+                case CharacterSet.Alpha: e.Handled = !char.IsLetter(ch) || ch > 127; break;
+                case CharacterSet.Ascii: e.Handled = ch > 127; break;
+            }
+        }
+
+        private void Editor_TextChanged(object sender, EventArgs e) => EditChange?.Invoke(this, EditorArgs());
+        private void Combo_DropDown(object sender, EventArgs e) => ComboDropDown?.Invoke(this, EditorArgs());
+        private void Combo_DropDownClosed(object sender, EventArgs e) => ComboCloseUp?.Invoke(this, EditorArgs());
+
+        private void Combo_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            var a = EditorArgs();
+            grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            ComboSelChange?.Invoke(this, a);
+        }
+
+        private void Grid_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            Unhook();
+            EditModeOff?.Invoke(this, EventArgs.Empty);
+        }
+
+        private void Grid_CurrentCellChanged(object sender, EventArgs e)
+        {
+            var s = ActiveSheet;
+            if (s == null || grid.CurrentCell == null || syncing) return;
+            int r = grid.CurrentCell.RowIndex, c = grid.CurrentCell.ColumnIndex;
+            if (r == lastRow && c == lastColumn) return;
+            if (lastRow >= 0) LeaveCell?.Invoke(this, new LeaveCellEventArgs(this, lastRow, lastColumn, r, c));
+            lastRow = r; lastColumn = c;
+            s.SetActiveFromView(r, c);
+        }
+
+        /// <summary>表の選択をシートの選択範囲にする (行全体は Column = -1)。</summary>
+        private void Grid_SelectionChanged(object sender, EventArgs e)
+        {
+            var s = ActiveSheet;
+            if (s == null || syncing) return;
+            var ranges = new List<CellRange>();
+            var cells = grid.SelectedCells.Cast<DataGridViewCell>().ToList();
+            if (cells.Count > 0)
+            {
+                var byRow = cells.GroupBy(x => x.RowIndex).OrderBy(g => g.Key).ToList();
+                int visibleCols = grid.Columns.GetColumnCount(DataGridViewElementStates.Visible);
+                bool fullRows = byRow.All(g => g.Count() >= visibleCols);
+                if (fullRows)
+                {
+                    int start = byRow[0].Key, prev = start;
+                    foreach (var g in byRow.Skip(1))
+                    {
+                        if (g.Key != prev + 1) { ranges.Add(new CellRange(start, -1, prev - start + 1, -1)); start = g.Key; }
+                        prev = g.Key;
+                    }
+                    ranges.Add(new CellRange(start, -1, prev - start + 1, -1));
+                }
+                else
+                {
+                    int r0 = cells.Min(x => x.RowIndex), r1 = cells.Max(x => x.RowIndex), c0 = cells.Min(x => x.ColumnIndex), c1 = cells.Max(x => x.ColumnIndex);
+                    ranges.Add(new CellRange(r0, c0, r1 - r0 + 1, c1 - c0 + 1));
+                }
+            }
+            s.SetSelectionsFromView(ranges);
+            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(this, ranges.FirstOrDefault()));
+        }
+
+        private void Grid_DataError(object sender, DataGridViewDataErrorEventArgs e)
+        {
+            e.ThrowException = false;
+            if ((e.Context & (DataGridViewDataErrorContexts.Commit | DataGridViewDataErrorContexts.Parsing)) == 0) return;
+            var a = new ErrorEventArgs(EditError.Parse, e.RowIndex, e.ColumnIndex);
+            Error?.Invoke(this, a);
+            e.Cancel = a.Cancel;
+        }
+
+        // ---- イベント ----
+        public event CellClickEventHandler CellClick;
+        public event CellClickEventHandler CellDoubleClick;
+        public event ChangeEventHandler Change;
+        public event EditorNotifyEventHandler EditChange;
+        public event EditorNotifyEventHandler ButtonClicked;
+        public event EditorNotifyEventHandler ComboCloseUp;
+        public event EditorNotifyEventHandler ComboSelChange;
+        public event EditorNotifyEventHandler ComboDropDown;
+        public event EventHandler EditModeOn;
+        public event EventHandler EditModeOff;
+        public event EditModeStartingEventHandler EditModeStarting;
+        public event LeaveCellEventHandler LeaveCell;
+        public event SelectionChangedEventHandler SelectionChanged;
+        public event ClipboardPastingEventHandler ClipboardPasting;
+        public event ErrorEventHandler Error;
+        public event DragMoveCompletedEventHandler RowDragMoveCompleted;
+        public event EventHandler ActiveSheetChanged;
+        public event ActiveSheetChangingEventHandler ActiveSheetChanging;
+
+        /// <summary>行をドラッグで動かし終えた (上下移動)。</summary>
+        protected virtual void OnRowDragMoveCompleted(DragMoveCompletedEventArgs e) => RowDragMoveCompleted?.Invoke(this, e);
+
+        /// <summary>DataGridView にキー操作の入力マップを効かせたもの。</summary>
+        private sealed class ViewGrid : DataGridView
+        {
+            private readonly FpSpread owner;
+            public ViewGrid(FpSpread owner) { this.owner = owner; DoubleBuffered = true; }
+
+            /// <summary>データ連結しない表なので、編集コントロールの追加などで現在のセルを戻させない (Mono は戻す)。</summary>
+            protected override void OnBindingContextChanged(EventArgs e) { if (DataSource != null) base.OnBindingContextChanged(e); }
+
+            /// <summary>編集中のキーは編集用の入力マップ (WhenAncestorOfFocused) で処理する。</summary>
+            protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+            {
+                if (IsCurrentCellInEditMode && owner.ActiveSheet != null)
+                {
+                    var action = owner.ActionFor(keyData, true);
+                    if (action != null && owner.DoAction(action)) return true;
+                }
+                return base.ProcessCmdKey(ref msg, keyData);
+            }
+
+            /// <summary>上下移動のドラッグ (Alt+上下キーで行を一つ動かす)。</summary>
+            protected override void OnKeyDown(KeyEventArgs e)
+            {
+                owner.GridKeyDown(e);
+                if (e.Handled) return;
+                base.OnKeyDown(e);
+                var s = owner.ActiveSheet;
+                if (e.Handled || s == null || !owner.AllowRowMove || !e.Alt || (e.KeyCode != Keys.Up && e.KeyCode != Keys.Down)) return;
+                int from = s.ActiveRowIndex, to = from + (e.KeyCode == Keys.Up ? -1 : 1);
+                if (to < 0 || to >= s.RowCount) return;
+                s.MoveRow(from, to, true);
+                s.SetActiveCell(to, s.ActiveColumnIndex);
+                owner.OnRowDragMoveCompleted(new DragMoveCompletedEventArgs(from, to, 1));
+                e.Handled = true;
+            }
+        }
+    }
+}
