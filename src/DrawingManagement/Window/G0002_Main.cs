@@ -1164,6 +1164,42 @@ namespace DrawingManagement.Window
         /// <summary>逆展開画面を開く（派生画面）</summary>
         protected virtual void openG0010(string recordId) { }
 
+        /// <summary>プロパティ画面を読み込んで表示する（読めなければエラーを表示して破棄する）</summary>
+        public virtual void OpenG0004(G0004_Property frm)
+        {
+            if (frm.IsErrorAdobeReader)
+            {
+                DMSMessageBox.ShowMessage("E0108");
+                frm.Dispose();
+                return;
+            }
+            if (frm.PreCheckFile()) frm.RequestLoadData();
+            if (frm.isShow)
+            {
+                frm.ShowForm(this, false);
+                return;
+            }
+            if (frm.PreErrorList != null && frm.PreErrorList.Count > 0) DMSMessageBox.ShowProccessErrorBulk(DmsLanguage.GetText(LabelId.Result), frm.PreErrorList);
+            frm.Dispose();
+        }
+
+        /// <summary>プロパティ画面が既に開いているレコードはその画面を前に出し、残りのレコードIDを返す</summary>
+        public string[] CheckPropertiesDuplications(string[] recordIds)
+        {
+            var rest = new List<string>(recordIds);
+            foreach (G0004_Property frm in ChildWindows.OfType<G0004_Property>().Where(f => !f.IsDisposed).ToList())
+            {
+                string[] shown = ShownRecordIds(frm);
+                if (!shown.Any(rest.Contains)) continue;
+                rest.RemoveAll(shown.Contains);
+                frm.Activate();
+            }
+            return rest.ToArray();
+        }
+
+        /// <summary>プロパティ画面が表示しているレコードID（画面が持つ一覧）</summary>
+        private static string[] ShownRecordIds(G0004_Property frm) =>
+            typeof(G0004_Property).GetField("_recordIdList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(frm) as string[] ?? new string[0];
         #endregion
 
         #region タブ・終了

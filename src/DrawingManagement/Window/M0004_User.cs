@@ -497,9 +497,12 @@ namespace DrawingManagement.Window
 
         private TreeNode NodeAt(int screenX, int screenY) => Tree_Group.GetNodeAt(Tree_Group.PointToClient(new Point(screenX, screenY)));
 
+        private Point dragStart;
+
         private void Spr_User_MouseMove(object sender, MouseEventArgs e)
         {
-            if (e.Button != MouseButtons.Left || isReadOnly) return;
+            if (e.Button != MouseButtons.Left || isReadOnly) { dragStart = e.Location; return; }
+            if (Math.Abs(e.X - dragStart.X) < SystemInformation.DragSize.Width && Math.Abs(e.Y - dragStart.Y) < SystemInformation.DragSize.Height) return;
             DataRow[] rows = SelectedUserRows().ToArray();
             if (rows.Length > 0) Spr_User.DoDragDrop(rows, DragDropEffects.Copy);
         }
