@@ -760,6 +760,9 @@ namespace DrawingManagementParking
 
         public static List<string> AutoCadPlotFilePath { get; set; } = new List<string>();
 
+        /// <summary>開いている複数図面プレビュー画面（開いた順）</summary>
+        public static List<G8001P_MultiZumenPreview> MultiPreviewList => Application.OpenForms.OfType<G8001P_MultiZumenPreview>().ToList();
+
         #endregion static変数
     }
 }

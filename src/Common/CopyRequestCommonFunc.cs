@@ -11,6 +11,7 @@ using DrawingManagementParking.Data;
 using DrawingManagementParking.Properties;
 using DrawingManagementParking.Window;
 using FarPoint.Win.Spread;
+using Stec.Common.Exception;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
@@ -555,6 +556,9 @@ namespace DrawingManagementParking.Common
 
             /// <summary>出力依頼画面の表示確認用の情報（ステータス・枚数済・登録の有無）</summary>
             QueStatus,
+
+            /// <summary>Talrabex PC判定フラグ</summary>
+            TalrabexFlg,
         }
 
         /// <summary>

@@ -121,7 +121,9 @@ namespace DrawingManagementParking.Common
 			/// <summary>処理済み</summary>
 			SHOUNIN_ZUMI = 4,
 			/// <summary>参照モード</summary>
-			SANSHO = 5
+			SANSHO = 5,
+			/// <summary>採番済みチェックアウト中</summary>
+			SAIBANJO_CHU = 6
 		}
 
 		public readonly List<GAMEN_MODE> dispPreviewDlList = new List<GAMEN_MODE>()
@@ -495,6 +497,9 @@ namespace DrawingManagementParking.Common
 			/// </summary>
 			public int SIAGE = 0;
 
+			/// <summary>取消・取消図番・取消作業（手配取消前の値）</summary>
+			public int TORIKESHI = 0, TORIKESHIZUBAN = 0, TORIKESHISAGYO = 0;
+
 			/// <summary>
 			/// 列追加/列削除フラグ
 			/// </summary>
@@ -738,7 +743,8 @@ namespace DrawingManagementParking.Common
 			MAKER_NAME,
 			MODEL_NUMBER,
 			CHECK_OUT,
-			DATA_KBN
+			DATA_KBN,
+			SpreadData
 		}
 
 		/// <summary>
@@ -1037,6 +1043,9 @@ namespace DrawingManagementParking.Common
 			SEARCH_CHECK_REGISTER,			//指示書登録ボタン押下後のチェック用情報取得
 			SEARCH_LATEST_KAITEI,			//指定図番の属性改訂順序の最新情報取得
 
+			DELETE_MEISAI,					//指示書明細削除
+			TEHAISEI_TORIKESHI,				//指示書明細手配取消
+			TEHAISEI_TORIKESHI_KAIJOU,		//指示書明細手配取消解除
 		};
 
 		/// <summary>
@@ -3383,6 +3392,9 @@ namespace DrawingManagementParking.Common
 			{
 				idxInfo.TEHAI_TORIKESHI_FLG = i;
 			}
+			else if (nameof(idxInfo.TORIKESHI).Equals(dataField)) { idxInfo.TORIKESHI = i; }
+			else if (nameof(idxInfo.TORIKESHIZUBAN).Equals(dataField)) { idxInfo.TORIKESHIZUBAN = i; }
+			else if (nameof(idxInfo.TORIKESHISAGYO).Equals(dataField)) { idxInfo.TORIKESHISAGYO = i; }
 			else if (SHIJISHO_MEISAI.DALETE_MARK.ToString().Equals(dataField))
 			{
 				idxInfo.DALETE_MARK = i;
@@ -5392,5 +5404,35 @@ namespace DrawingManagementParking.Common
 			return fileTable;
 		}
 		#endregion
+	}
+
+	/// <summary>
+	/// 作番台帳画面：作番検索画面（作番・孫番で検索し、確定ボタンで1行選ぶ）に、選んだ行の孫番の取得を加えたもの
+	/// </summary>
+	public class GP0002_Dialog : G8002PR_SakubanSearch
+	{
+		private readonly FpSpread sakubanList;
+		private int selectedRow = -1;
+
+		public GP0002_Dialog(string sakuban, string magoban) : base(sakuban, magoban)
+		{
+			sakubanList = Controls.Find("Spr_SakubanList", true).OfType<FpSpread>().First();
+			// 確定ボタンを押した行を覚えておく
+			sakubanList.ButtonClicked += (sender, e) => selectedRow = e.Row;
+		}
+
+		/// <summary>
+		/// 選んだ行の孫番（未選択なら空）
+		/// </summary>
+		public string getMagoban()
+		{
+			if (!IsSelectedSakuban() || selectedRow < 0) return string.Empty;
+			SheetView sheet = sakubanList.ActiveSheet;
+			for (int col = 0; col < sheet.ColumnCount; col++)
+			{
+				if (TBM_SAKUBAN.MAGOBAN.ToString().Equals(sheet.Columns[col].DataField)) return sheet.Cells[selectedRow, col].Text;
+			}
+			return string.Empty;
+		}
 	}
 }

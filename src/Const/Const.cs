@@ -1031,6 +1031,10 @@ namespace DrawingManagementParking.Const
         /// different position.
         /// </summary>
         DELTA_NO,
+        /// <summary>工程区分</summary>
+        KOTO_KBN,
+        /// <summary>背景色</summary>
+        BACK_COLOR,
     }
 
 #endregion
@@ -1132,6 +1136,8 @@ namespace DrawingManagementParking.Const
         BUMON_CD,
         /// <summary>部門名</summary>
         BUMON_NAME,
+        /// <summary>回収フラグ</summary>
+        KAISHU_FLG,
     }
 
 #endregion

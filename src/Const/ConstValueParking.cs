@@ -77,6 +77,24 @@ namespace DrawingManagementParking.Const
 
         }
 
+        /// <summary>指示書取込対象（ヘッダ列以外の取込項目）</summary>
+        public enum SHIJISHO_IMPORT_TARGET { KANREN_SHIJISHONO, HAIFU, SAGYO, DAISU, MEISAI, SEISAKU_SHIJI }
+
+        /// <summary>指示書明細の背景色（明細スプレッドの取消・行追加・なしの色と同じ）</summary>
+        public static class BackColorMeisai
+        {
+            public static readonly System.Drawing.Color TORIKESHI = System.Drawing.Color.Pink;
+            public static readonly System.Drawing.Color DANDORI = System.Drawing.Color.LightYellow;
+            public static readonly System.Drawing.Color EMPTY = System.Drawing.Color.Empty;
+        }
+
+        /// <summary>明細の更新指示フラグ値</summary>
+        public static class ksnshi
+        {
+            /// <summary>行追加フラグを外した値</summary>
+            public const string delflg = "0";
+        }
+
 
 
     }

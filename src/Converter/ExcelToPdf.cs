@@ -138,7 +138,7 @@ namespace DrawingManagementParking.Converter
         private object ReleaseComObject(object obj)
         {
             // Guards against null, because Marshal.ReleaseComObject throws on a null argument.
-            if (obj != null)
+            if (obj != null && System.Runtime.InteropServices.Marshal.IsComObject(obj))
             {
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(obj);
             }

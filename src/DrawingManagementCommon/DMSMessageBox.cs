@@ -40,6 +40,17 @@ namespace DrawingManagementCommon
             return Display(null, ex.GetType().Name, ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
+        /// <summary>ボタンと既定のボタンを指定してメッセージIDの文言を表示する</summary>
+        public static DialogResult ShowMessage(MessageBoxButtons buttons, MessageBoxDefaultButton defaultButton, string messageId, params object[] args)
+        {
+            string text = GetMessage(messageId, args);
+            GetKind(messageId, out _, out MessageBoxIcon icon);
+            var e = new DmsGenericEventArgs(messageId, text) { Buttons = buttons, Icon = icon };
+            Generic?.Invoke(null, e);
+            if (e.Result is DialogResult answered) return answered;
+            return MessageBox.Show(text, DrawingManagementCommon.Properties.Settings.Default.SystemTitle, buttons, icon, defaultButton);
+        }
+
         /// <summary>メッセージIDの文言をダイアログで表示する</summary>
         public static DialogResult ShowDialogMessage(string messageId, params object[] args) => ShowMessage(null, messageId, args);
 

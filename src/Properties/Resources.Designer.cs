@@ -480,6 +480,11 @@ namespace DrawingManagementParking.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        /// <summary>
+        ///   検索条件を閉じたときの画像（画像ファイルが無いので空白の画像）。
+        /// </summary>
+        internal static System.Drawing.Bitmap _19 => new System.Drawing.Bitmap(16, 16);
+        
         internal static System.Drawing.Bitmap zoom_out1 {
             get {
                 object obj = ResourceManager.GetObject("zoom_out1", resourceCulture);

@@ -1341,7 +1341,7 @@ namespace DrawingManagementParking.Window
                             req.SetParams("IS_SAVEAS", "1");
                             req.SetParams("RECORD_ID", file.RECORD_ID);
                             req.SetParams("KAITEI_NO", file.KAITEI_NO);
-                            req.SetParams(Request.MachineName, Environment.MachineName);
+                            req.SetParams("MachineName", Environment.MachineName);
                             req.SetParams("IS_EDIT", "0");
                             res = req.DoDownload(Path.GetDirectoryName(dialog.FileName), Path.GetFileName(dialog.FileName), true);
                         }

@@ -42,7 +42,7 @@ namespace DrawingManagementParking.Window
               { 1, new List<DmsCommonConstValue.FormId>(){ DmsCommonConstValue.FormId.D00000062, DmsCommonConstValue.FormId.D00000063} },
               { 2, new List<DmsCommonConstValue.FormId>(){ DmsCommonConstValue.FormId.D00000027, DmsCommonConstValue.FormId.D00000028} },
               { 3, new List<DmsCommonConstValue.FormId>(){ DmsCommonConstValue.FormId.D00000048, DmsCommonConstValue.FormId.D00000049, DmsCommonConstValue.FormId.D00000029} },
-              { 4, new List<DmsCommonConstValue.FormId>(){ DmsCommonConstValue.FormId.D00000052} }
+              { 4, new List<DmsCommonConstValue.FormId>(){ DmsCommonConstValue.FormId.ID58} }
             };
 
         private DmsCommandParking cmd = (DmsCommandParking)(DmsCommand.GetInstance());
@@ -350,7 +350,7 @@ namespace DrawingManagementParking.Window
 
                 return ((G8002PR_CopyRequest_N)frm).PARAM_ID == recordId;
             }
-            else if (frm.GamenId == DmsCommonConstValue.FormId.D00000052)
+            else if (frm.GamenId == DmsCommonConstValue.FormId.ID58)
             {
                 if ((frm is G8008P_Mokuroku) == false)
                     return false;

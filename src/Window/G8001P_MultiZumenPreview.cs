@@ -12,7 +12,7 @@ using DrawingManagementParking.Common;
 
 namespace DrawingManagementParking.Window {
 
-  public class G8001P_MultiZumenPreview : DmsBaseForm {
+  public partial class G8001P_MultiZumenPreview : DmsBaseForm {
 
     private DmsRecordFile[] recordChildDisp;
     private List<GP0004_TifPreview> dispList = new List<GP0004_TifPreview>();

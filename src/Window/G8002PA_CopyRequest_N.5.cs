@@ -259,7 +259,7 @@ namespace DrawingManagementParking.Window
             
             if (outputInfo != null)
             {
-                var baseForderPath = SystemVariable.PrivateDataFileFolder
+                var baseForderPath = DrawingManagementCommon.Data.SystemVariable.PrivateDataFileFolder
                                         + Path.DirectorySeparatorChar
                                         + UserInfo.GetInstance().UserId 
                                         + Path.DirectorySeparatorChar + "BrainTech"

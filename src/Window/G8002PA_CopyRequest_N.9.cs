@@ -244,7 +244,7 @@ namespace DrawingManagementParking.Window
                     SheetView sheet = Spr_Detail.ActiveSheet;
                     var selText = sheet.GetSelections();
 
-                    if ((gamenMode == CopyRequestCommonFunc.MODE.ADD || gamenMode == CopyRequestCommonFunc.MODE.UPDATE) && Spr_Detail.Enabled)
+                    if ((gamenMode == CopyRequestCommonFunc.MODE.NEW || gamenMode == CopyRequestCommonFunc.MODE.UPDATE) && Spr_Detail.Enabled)
                     {
                         fnc.spreadPaste(this, header, meisai, sheet, colIdxList);
                     }

@@ -40,7 +40,7 @@ namespace DrawingManagementParking.Window
         private DataTable futanCodeList = new DataTable();
         private string zenkaitiKbn = "";
         private string zenkaitiHaifu = "";
-        private CopyRequestCommonFunc fnc = new CopyRequestCommonFunc();
+        private CopyRequestCommonFunc fnc;
         private bool isBraintechPC;
         protected ContextMenuStrip context;
         private string coUserId = UserInfo.GetInstance().UserCode;

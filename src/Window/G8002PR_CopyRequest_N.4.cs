@@ -545,7 +545,7 @@ namespace DrawingManagementParking.Window
             if (kigen == null) return;
 
             // 展開先の設定
-            string strOutputFile = SystemVariable.PrivateDataFileFolder +
+            string strOutputFile = DrawingManagementCommon.Data.SystemVariable.PrivateDataFileFolder +
                                     Path.DirectorySeparatorChar +
                                    UserInfo.GetInstance().UserId +
                                     Path.DirectorySeparatorChar +

@@ -456,7 +456,7 @@ namespace DrawingManagementParking.Window
             {
                 //対象のつばんと作業区分
                 var zuban = row[CopyRequestCommonFunc.COLUMNS_MEISAI_INFO.ZUBAN.ToString()].ToString();
-                var sagyo = row[CopyRequestCommonFunc.COLUMNS_MEISAI_INFO.SAGYO_TO.ToString()].ToString();
+                var sagyo = row[TBW_RECORD.SAGYO_TO.ToString()].ToString();
                 List<CopyRequestMeisaiInfo> models = null;
 
                 // The work type "ALL" applies the row to every detail line of that drawing number.

@@ -9,7 +9,6 @@ using DrawingManagementCommon.Const;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
 using DrawingManagementParking.Common;
-using DrawingManagementParking.Services;
 using DrawingManagementParking.Data;
 using Newtonsoft.Json.Linq;
 using FarPoint.Win.Spread;

@@ -467,7 +467,7 @@ namespace DrawingManagementParking.Window
             try
             {
                 // 原図複写申請・原図複写変更モード時
-                if (gamenMode == CopyRequestCommonFunc.MODE.TOROKU || gamenMode == CopyRequestCommonFunc.MODE.UPDATE || gamenMode == CopyRequestCommonFunc.MODE.NYUKO_REGIST)
+                if (gamenMode == CopyRequestCommonFunc.MODE.NEW || gamenMode == CopyRequestCommonFunc.MODE.UPDATE || gamenMode == CopyRequestCommonFunc.MODE.NYUKO_REGIST)
                 {
                     // The context menu opens only on a right-click over a data row, and only in
                     // registration, update or warehousing modes. The active row is moved first so

@@ -66,25 +66,13 @@ namespace DrawingManagementParking.Window
             //図面ボタンの場合
             if (colIdxList[CopyRequestCommonFunc.COLUMNS_MEISAI_INFO.ZUBAN.ToString()] == e.Column)
             {
-                // The original data is taken before the lookup because getDocumentInfo may
-                // overwrite ZUBAN and ZUBAN_KBN in place.
-                DataSet ds = fnc.getOriginData(sv, colIdxList, meisai);
+                // The values before the edit are remembered in fnc, which getDocumentInfo compares
+                // against; a failed lookup marks the drawing-number cell in error there.
+                fnc.getOriginData(sv, colIdxList, meisai);
                 using (new LoadingCircleManager(this))
                 {
                     //図面・屋番を参照し、図面分類・写図専用をセットする
-                    bool result = fnc.getDocumentInfo(this, sv, colIdxList, header, meisai, true);
-
-                    // When the lookup fails, the row's drawing number and category are restored
-                    // from the snapshot by matching MEISAI_NO. First() throws if the snapshot has
-                    // no row with that number.
-                    if (result == false && ds.Tables.Count > 0)
-                    {
-                        //屋番が存在しなかった場合、元データに戻す
-                        var datas = ds.Tables[0].AsEnumerable();
-                        meisai[e.Row].ZUBAN = datas.Where(x => (x["MEISAI_NO"]).ToString() == meisai[e.Row].MEISAI_NO).Select(x => (x["ZUBAN"]).ToString()).First();
-                        meisai[e.Row].ZUBAN_KBN = datas.Where(x => (x["MEISAI_NO"]).ToString() == meisai[e.Row].MEISAI_NO).Select(x => (x["ZUBAN_KBN"]).ToString()).First();
-                        meisai[e.Row].EN_ERROR_FLG = false;
-                    }
+                    fnc.getDocumentInfo(this, sv, colIdxList, header, meisai, true);
                 }
             }
         }

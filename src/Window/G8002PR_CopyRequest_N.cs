@@ -110,7 +110,7 @@ namespace DrawingManagementParking.Window
         /// Shared helper for the copy-request screens. One instance is kept for the life of the
         /// form.
         /// </summary>
-        CopyRequestCommonFunc fnc = new CopyRequestCommonFunc();
+        CopyRequestCommonFunc fnc;
 
         private DmsToolStripMenuItem itemTenkai;
         private DmsToolStripMenuItem itemSort;

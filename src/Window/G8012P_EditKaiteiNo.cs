@@ -17,6 +17,7 @@ using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Task = System.Threading.Tasks.Task;
+using Lock = DrawingManagementCommon.Lock;
 
 namespace DrawingManagementParking.Window
 {

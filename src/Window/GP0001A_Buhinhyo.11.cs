@@ -255,7 +255,7 @@ namespace DrawingManagementParking.Window
                                 {
                                 }
                                 // 作業リストがあるかどうか
-                                else if (liRow == (int)ImportHead.Title)
+                                else if (liRow == (int)CSVRow.SagyoHeader)
                                 {
                                     // Only cells of the form 【X】 with a single character that also
                                     // appears in workList are kept as work columns, in file order;
@@ -301,7 +301,7 @@ namespace DrawingManagementParking.Window
                                     this.Txt_Kiji.Text = lsCsvCell[0].Replace("【改行】", "\r\n");
                                 }
                                 // 明細
-                                else if (liRow >= (int)ImportHead.Body)
+                                else if (liRow >= (int)CSVRow.MeisaiStart)
                                 {
                                     // Each body line must have at least 10 fixed cells plus one
                                     // per work column, otherwise indexing throws and the whole

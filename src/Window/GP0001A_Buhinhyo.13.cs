@@ -12,16 +12,12 @@ using DrawingManagementParking.Common;
 using Stec.FormControl;
 using Newtonsoft.Json;
 using DmsCnst = DrawingManagementCommon.Const.DmsCommonConstValue;
-using TsaCnst = DrawingManagementParking.Common.ConstNcc;
 using FarPoint.Win.Spread;
-using SpreadUtility = DrawingManagementParking.Common.SpreadAssistUtility;
-using static DrawingManagementParking.Common.ConstNcc;
 using DrawingManagementCommon.Error;
 using NPOI.SS.Formula.Functions;
 using Stec.Common;
 using NPOI.XWPF.UserModel;
 using System.Net.NetworkInformation;
-using static Stec.FormControl.NccBaseForm;
 using NPOI.SS.UserModel;
 
 namespace DrawingManagementParking.Window {
@@ -122,10 +118,10 @@ namespace DrawingManagementParking.Window {
                 Boolean flg;
                 // A row with status "1" is restored to "0", and any other row gets "2".
                 if (activeSheet.Cells[activeSheet.ActiveRowIndex, colIdx_MEISAI_STATUS].Text.Equals("1")) {
-                    flg = this.deleteCancel("0", false);
+                    this.deleteCancel("0", false);
                 }
                 else {
-                    flg = this.deleteCancel("2", false);
+                    this.deleteCancel("2", false);
                 }
                 // The ID is read from the row below the active one, so this assumes the active row
                 // is not the last row; an empty or non-numeric cell makes int.Parse throw.
@@ -203,7 +199,7 @@ namespace DrawingManagementParking.Window {
             try
             {
                 SheetView activeSheet = this.Spr_Result.ActiveSheet;
-                this.getMeisai(activeSheet.ActiveRowIndex, true);
+                this.getMeisai(activeSheet.ActiveRowIndex, true, false);
                 // The new row starts with the default back colour in the part, material and size
                 // cells.
                 activeSheet.Cells[activeSheet.ActiveRowIndex, colIdx_BUHIN].ResetBackColor();

@@ -279,18 +279,18 @@ namespace DrawingManagementParking.Window
 
                 if (imgKiji.Image == ImgPlus)
                 {
-                    imgKiji_Click(sender, new EventArgs());
+                    BtnKiji_Click(sender, new EventArgs());
                 }
 
                 // 製品種別再読込
-                GP0001A_Buhinhyo_Load(sender, new EventArgs());
+                Form_Load(sender, new EventArgs());
 
                 // 流用用の初期値を設定
                 Cmb_Seihin.SelectedValue = headerdt.Rows[0][TBW_E_BOM_HEADER.SEIHIN_TYPE.ToString()].ToString();
                 Cmb_TechKbn.SelectedValue = headerdt.Rows[0][CON_TECH_KBN].ToString();
 
                 // 連番設定
-                Btn_Saiban_Click(sender, new EventArgs());
+                saveButton_Click(sender, new EventArgs());
 
                 // 明細から改訂コードは全て消す
                 foreach (DataRow row in meisaidt.Rows)

@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using DrawingManagementCommon;
 using DrawingManagementCommon.Const;
-using DrawingManagementCommon.File;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Message;
@@ -26,63 +25,6 @@ namespace DrawingManagementParking.Window
     /// </summary>
     public partial class GP0001A_Buhinhyo : DmsBaseForm
     {
-        /// <summary>
-        /// PDFプレビュー
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private async void Btn_PDFPreview_Click(object sender, EventArgs e)
-        {
-            // Values are read before the await because the active row can change while
-            // UpdatePreView runs.
-            var sheetView = Spr_Result.ActiveSheet;
-            var rowIdx = Spr_Result.ActiveSheet.ActiveRowIndex;
-            var values = sheetView.Rows[rowIdx].GetValues();
-
-            //プレビュー状態更新
-            var chkUpdate = await UpdatePreView();
-
-            // When the preview state update fails, no file lookup or preview is attempted.
-            if (!chkUpdate)
-            {
-                return;
-            }
-
-            // The row values were captured before the await, so the record ID comes from the row
-            // that was active at click time even if the selection moves while the preview state
-            // updates.
-            var record_ID = values[colIdx_RECORD_ID].ToString();
-            // The filter string chains column/value pairs with "$" and "|" separators: record ID
-            // not null, kind Kousu and file type PDF, with the row-number column appended as the
-            // grouping condition.
-            var file = ResultUtil.GetGroupFile(TableName.TBW_RECORD_FILE.ToString(), Const.TBW_RECORD_FILE.RECORD_ID.ToString(),  record_ID + "$|IS NOT NULL" +
-                              "$" + Const.TBW_RECORD_FILE.KIND.ToString() + "$|" + (int)Kind.Kousu +
-                              "$" + Const.TBW_RECORD_FILE.FILE_TYPE.ToString() + "$|" + (int)FileType.PDF,
-                              $"rnum = {Const.PRIVATE_COL.ROW_NUM_COL}$");
-
-            // A null result means no matching PDF record exists for this row; the same message is
-            // shown as for a missing file on disk.
-            if (file == null)
-            {
-                MessageBox.Show("組図がない");
-                return;
-            }
-
-            var floderPath = ResultUtil.GetFilePath(file.FloderName); 
-            var fileName = file.FileName;
-
-            string pdfPath = Path.Combine(floderPath, fileName);
-            // The record can exist while the file is absent from the folder, so the path is
-            // checked before opening it.
-            if (!FileUtil.Exists(pdfPath))
-            {
-                MessageBox.Show("組図がない");
-                return;
-            }
-
-            // PDFを開く
-            ExecutePdfPreView(pdfPath, false);
-        }
 
         /// <summary>
         /// 画面キーダウン
@@ -366,8 +308,8 @@ namespace DrawingManagementParking.Window
             }
             // Handlers are attached after every column index is set, since they rely on those
             // indexes.
-            Spr_Result.Change += Spr_Result_Change;
-            Spr_Result.CellClick += Spr_Result_CellClick;
+            Spr_Result.Change += cellData_GeneralEvents;
+            Spr_Result.CellClick += removeLink_MouseUp_Spr_Result;
             // Binding comes last so the row data takes on the cell types and bindings set above.
             sheetResult.DataSource = dt.Copy();
             #endregion
@@ -381,36 +323,36 @@ namespace DrawingManagementParking.Window
             // A new menu is built on each call; calling this again would add the Opening handler
             // to a fresh instance rather than stacking it on the old one.
             this.contextKaitei = new System.Windows.Forms.ContextMenuStrip();
-            this.contextKaitei.Items.Add(DmsLanguage.GetText(LabelId.lblBtnAdd.ToString()), null, new System.EventHandler(this.addKaitei));
-            this.contextKaitei.Items.Add(DmsLanguage.GetText(LabelId.lblBtnDelete.ToString()), null, new System.EventHandler(this.deleteKaitei));
-            contextKaitei.Opening += KaiteiMenu_Opening;
+            this.contextKaitei.Items.Add(DmsLanguage.GetText(LabelId.lblBtnAdd.ToString()), null, new System.EventHandler(this.btnAddKaitei_ClickAsync));
+            this.contextKaitei.Items.Add(DmsLanguage.GetText(LabelId.lblBtnDelete.ToString()), null, new System.EventHandler(this.btnDelKaitei_ClickAsync));
+            contextKaitei.Opening += ContextMenu_Opening;
             Spr_Kaitei.ContextMenuStrip = contextKaitei;
 
             this.contextMeisai = new System.Windows.Forms.ContextMenuStrip();
             // The two Add entries share one label, told apart by the assembly or parts-list suffix
             // in parentheses.
-            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.lblBtnAdd.ToString()) + "(" + DmsLanguage.GetText(LabelId.lblKumizu) + ")", null, new System.EventHandler(addRowKumizu));
+            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.lblBtnAdd.ToString()) + "(" + DmsLanguage.GetText(LabelId.lblKumizu) + ")", null, new System.EventHandler(addRowSekisaku));
             this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.lblBtnAdd.ToString())  + "(" + DmsLanguage.GetText(LabelId.lblBuhinhyo) + ")", null, new System.EventHandler(addRowBuhin));
-            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.lblBtnInsert.ToString()), null, new System.EventHandler(this.insertRow));
-            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.lblBtnCopy.ToString()), null, new System.EventHandler(this.menuCopyRow_Click));
-            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.lblBtnPaste.ToString()), null, new System.EventHandler(this.menuPasteRow_Click));
+            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.lblBtnInsert.ToString()), null, new System.EventHandler(this.recoverDeleteRow));
+            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.lblBtnCopy.ToString()), null, new System.EventHandler(this.addRowSelectionForm));
+            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.lblBtnPaste.ToString()), null, new System.EventHandler((s, a) => this.pasteCopyOriginRow()));
             // "-" entries become separators between groups of commands.
             this.contextMeisai.Items.Add("-");
-            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.lblBtnChange.ToString()), null, new System.EventHandler(this.changeRow));
-            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.lblBtnChangeCancel.ToString()), null, new System.EventHandler(this.changeRowCancel));
+            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.lblBtnChange.ToString()), null, new System.EventHandler(this.Btn_add_Copy_Click));
+            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.lblBtnChangeCancel.ToString()), null, new System.EventHandler(this.Btn_Row_Delete_Click));
             this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.lblBtnDelete.ToString()), null, new System.EventHandler(this.Btn_RowDelet_Click));
             this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.lblBtnDeleteCancel.ToString()), null, new System.EventHandler(this.Btn_Delete_Cancel_Click));
             this.contextMeisai.Items.Add("-");
 
-            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.lblBtnSaishutoku.ToString()), null, new System.EventHandler(this.saiShutoku));
+            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.lblBtnSaishutoku.ToString()), null, new System.EventHandler(this.Btn_Row_up_Click));
             this.contextMeisai.Items.Add("-");
 
-            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.lblBtnIdouKumizu.ToString()), null, new System.EventHandler(this.moveKumizu)); 
+            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.lblBtnIdouKumizu.ToString()), null, new System.EventHandler(this.Btn_Unit_Copy_Click)); 
             this.contextMeisai.Items.Add("-");
 
-            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.lblBtnShijisho.ToString()), null, new System.EventHandler(editBuhinhyo));
+            this.contextMeisai.Items.Add(DmsLanguage.GetText(LabelId.lblBtnShijisho.ToString()), null, new System.EventHandler(ButtonSankou_Click));
             // Item enabling is decided when the menu opens, not here.
-            contextMeisai.Opening += MeisaiMenu_Opening;
+            contextMeisai.Opening += Ms_Main_Opening;
             Spr_Result.ContextMenuStrip = contextMeisai;
         }
 

@@ -605,7 +605,7 @@ namespace DrawingManagementParking.Window {
                     string[] pos = cell.Split(new char[] { ',' });
                     // Every cleared cell goes through the normal change handler so that edits made
                     // by key get the same follow-up as typed ones; each entry is "row,column".
-                    Spr_Result_Change(sender, new FarPoint.Win.Spread.ChangeEventArgs(Spr_Result.GetRootWorkbook(), int.Parse(pos[0]), int.Parse(pos[1])));
+                    cellData_GeneralEvents(sender, new FarPoint.Win.Spread.ChangeEventArgs(Spr_Result.GetRootWorkbook(), int.Parse(pos[0]), int.Parse(pos[1])));
                 }
             } else if (keyType == KEY_TYPE.PASTE) {
                 if (!Clipboard.ContainsText()) {
@@ -620,7 +620,7 @@ namespace DrawingManagementParking.Window {
                 int addCount = pasteValues.Length - (sheetView.RowCount - startRow);
                 if (addCount > 0) {
                     for (int i = 0; i < addCount; i++) {
-                        Btn_AddRow_Click(sender, new EventArgs());
+                        Btn_Addrow_Click(sender, new EventArgs());
                     }
                 }
                 SetPasteValueList(pasteValues, startRow, startCol);

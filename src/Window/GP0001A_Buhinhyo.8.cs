@@ -395,7 +395,7 @@ namespace DrawingManagementParking.Window
                     {
                         // Setting Text from code does not raise the grid's Change event, so the
                         // handler is called by hand for each cell that changed.
-                        this.Spr_Result_Change(this.Spr_Result, new ChangeEventArgs(((FpSpread)this.Spr_Result).GetRootWorkbook(), rowIndex, colIndex));
+                        this.cellData_GeneralEvents(this.Spr_Result, new ChangeEventArgs(((FpSpread)this.Spr_Result).GetRootWorkbook(), rowIndex, colIndex));
                     }
                 }
             }

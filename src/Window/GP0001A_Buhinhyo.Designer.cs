@@ -140,7 +140,7 @@ namespace DrawingManagementParking.Window
             this.Btn_CheckIn.Name = "Btn_CheckIn";
             this.Btn_CheckIn.Size = new System.Drawing.Size(100, 30);
             this.Btn_CheckIn.TabIndex = 1;
-            this.Btn_CheckIn.Click += new System.EventHandler(this.Btn_CheckIn_Click);
+            this.Btn_CheckIn.Click += new System.EventHandler(this.F10ApplyBtn_Click);
             // 
             // Btn_SaveTemp
             // 
@@ -150,7 +150,7 @@ namespace DrawingManagementParking.Window
             this.Btn_SaveTemp.Name = "Btn_SaveTemp";
             this.Btn_SaveTemp.Size = new System.Drawing.Size(100, 30);
             this.Btn_SaveTemp.TabIndex = 0;
-            this.Btn_SaveTemp.Click += new System.EventHandler(this.Btn_SaveTemp_Click);
+            this.Btn_SaveTemp.Click += new System.EventHandler(this.F9UpdateBtn_Click);
             // 
             // Btn_PDFPreview
             // 
@@ -160,7 +160,7 @@ namespace DrawingManagementParking.Window
             this.Btn_PDFPreview.Name = "Btn_PDFPreview";
             this.Btn_PDFPreview.Size = new System.Drawing.Size(100, 30);
             this.Btn_PDFPreview.TabIndex = 2;
-            this.Btn_PDFPreview.Click += new System.EventHandler(this.Btn_PDFPreview_Click);
+            this.Btn_PDFPreview.Click += new System.EventHandler(this.MakePdf_Click);
             // 
             // imgImport
             // 
@@ -259,7 +259,7 @@ namespace DrawingManagementParking.Window
             this.Btn_Saiban.Name = "Btn_Saiban";
             this.Btn_Saiban.Size = new System.Drawing.Size(100, 30);
             this.Btn_Saiban.TabIndex = 4;
-            this.Btn_Saiban.Click += new System.EventHandler(this.Btn_Saiban_Click);
+            this.Btn_Saiban.Click += new System.EventHandler(this.saveButton_Click);
             // 
             // Lay_ImportHeader
             // 
@@ -330,7 +330,7 @@ namespace DrawingManagementParking.Window
             this.Btn_ImportShijisho.Name = "Btn_ImportShijisho";
             this.Btn_ImportShijisho.Size = new System.Drawing.Size(100, 30);
             this.Btn_ImportShijisho.TabIndex = 0;
-            this.Btn_ImportShijisho.Click += new System.EventHandler(this.Btn_ImportShijisho_Click);
+            this.Btn_ImportShijisho.Click += new System.EventHandler(this.Btn_Shijisho_Click);
             // 
             // Btn_ImportCSV
             // 
@@ -340,7 +340,7 @@ namespace DrawingManagementParking.Window
             this.Btn_ImportCSV.Name = "Btn_ImportCSV";
             this.Btn_ImportCSV.Size = new System.Drawing.Size(100, 30);
             this.Btn_ImportCSV.TabIndex = 1;
-            this.Btn_ImportCSV.Click += new System.EventHandler(this.Btn_ImportCSV_Click);
+            this.Btn_ImportCSV.Click += new System.EventHandler(this.Btn_CsvImport_Click);
             // 
             // Btn_ImportExcel
             // 
@@ -441,7 +441,7 @@ namespace DrawingManagementParking.Window
             this.Spr_Kaitei.VerticalScrollBar.Name = "";
             this.Spr_Kaitei.VerticalScrollBar.Renderer = enhancedScrollBarRenderer1;
             this.Spr_Kaitei.VisualStyles = FarPoint.Win.VisualStyles.Off;
-            this.Spr_Kaitei.Change += new FarPoint.Win.Spread.ChangeEventHandler(this.Spr_Kaitei_Change);
+            this.Spr_Kaitei.Change += new FarPoint.Win.Spread.ChangeEventHandler(this.Spr_Kaitei_EditModeOff);
             inputMap1.Put(new FarPoint.Win.Spread.Keystroke(System.Windows.Forms.Keys.Escape, System.Windows.Forms.Keys.None), FarPoint.Win.Spread.SpreadActions.None);
             inputMap1.Parent = new FarPoint.Win.Spread.InputMap();
             inputMap1.Parent.Put(new FarPoint.Win.Spread.Keystroke(System.Windows.Forms.Keys.Back, System.Windows.Forms.Keys.None), FarPoint.Win.Spread.SpreadActions.StartEditing);
@@ -602,7 +602,6 @@ namespace DrawingManagementParking.Window
             this.Lay_WorkBase.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.Lay_WorkBase.Size = new System.Drawing.Size(1110, 37);
             this.Lay_WorkBase.TabIndex = 5;
-            this.Lay_WorkBase.SizeChanged += new System.EventHandler(this.Lay_WorkBase_SizeChanged);
             // 
             // Lay_Work
             // 
@@ -742,7 +741,7 @@ namespace DrawingManagementParking.Window
             this.imgKiji.Size = new System.Drawing.Size(19, 16);
             this.imgKiji.TabIndex = 7;
             this.imgKiji.TabStop = false;
-            this.imgKiji.Click += new System.EventHandler(this.imgKiji_Click);
+            this.imgKiji.Click += new System.EventHandler(this.BtnKiji_Click);
             // 
             // Lay_Kiji
             // 
@@ -805,7 +804,7 @@ namespace DrawingManagementParking.Window
             this.Btn_AddRow.Size = new System.Drawing.Size(24, 28);
             this.Btn_AddRow.TabIndex = 35;
             this.Btn_AddRow.Text = "+";
-            this.Btn_AddRow.Click += new System.EventHandler(this.Btn_AddRow_Click);
+            this.Btn_AddRow.Click += new System.EventHandler(this.Btn_Addrow_Click);
             // 
             // Btn_DelLastRow
             // 
@@ -816,7 +815,7 @@ namespace DrawingManagementParking.Window
             this.Btn_DelLastRow.Size = new System.Drawing.Size(24, 28);
             this.Btn_DelLastRow.TabIndex = 36;
             this.Btn_DelLastRow.Text = "－";
-            this.Btn_DelLastRow.Click += new System.EventHandler(this.Btn_DelLastRow_Click);
+            this.Btn_DelLastRow.Click += new System.EventHandler(this.Btn_Del_Click);
             // 
             // Lbl_RowAddDel
             // 
@@ -1007,7 +1006,7 @@ namespace DrawingManagementParking.Window
             this.Btn_OutputCSV.Name = "Btn_OutputCSV";
             this.Btn_OutputCSV.Size = new System.Drawing.Size(100, 30);
             this.Btn_OutputCSV.TabIndex = 3;
-            this.Btn_OutputCSV.Click += new System.EventHandler(this.Btn_OutputCSV_Click);
+            this.Btn_OutputCSV.Click += new System.EventHandler(this.F11CSVOutBtn_Click);
             // 
             // Lay_Screen
             // 
@@ -1233,9 +1232,8 @@ namespace DrawingManagementParking.Window
             this.Name = "GP0001A_Buhinhyo";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.GP0001A_Buhinhyo_FormClosing);
-            this.Load += new System.EventHandler(this.GP0001A_Buhinhyo_Load);
             this.Shown += new System.EventHandler(this.GP0001A_Buhinhyo_Shown);
-            this.SizeChanged += new System.EventHandler(this.GP0001A_Buhinhyo_SizeChanged);
+            this.SizeChanged += new System.EventHandler(this.GP0001A_Buhinhyo_Resize);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form_KeyDown);
             this.panel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.imgImport)).EndInit();

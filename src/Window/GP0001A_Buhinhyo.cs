@@ -8,7 +8,6 @@ using DrawingManagement.Form;
 using DrawingManagementCommon;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementParking.Const;
-using NAZCA5EDM.CFunc;
 using PUB = DrawingManagementCommon.Common.Public;
 using COMMON = DrawingManagementCommon.Common.Common;
 using System.Data;
@@ -22,9 +21,6 @@ using NPOI.XSSF.UserModel;
 using NPOI.HSSF.UserModel;
 using DrawingManagementParking.Common;
 using DrawingManagementCommon.Data;
-using ScreenDll = DrawingManagement.DrawingDataManagement;
-using Int = NAZCA5EDM.CFunc.ConverInt;
-using Str = NAZCA5EDM.CFunc.ConverStr;
 
 
 namespace DrawingManagementParking.Window

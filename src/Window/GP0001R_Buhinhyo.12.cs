@@ -68,13 +68,13 @@ namespace DrawingManagementParking.Window
                         }
                         finally
                         {
-                            System.Runtime.InteropServices.Marshal.ReleaseComObject(worksheet);
+                            if (System.Runtime.InteropServices.Marshal.IsComObject(worksheet)) System.Runtime.InteropServices.Marshal.ReleaseComObject(worksheet);
                         }
                     }
                 }
                 finally
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(worksheetSheets);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(worksheetSheets)) System.Runtime.InteropServices.Marshal.ReleaseComObject(worksheetSheets);
                 }
 
                 // A workbook that holds only the cover and detail sheets opens no dialog, and
@@ -112,7 +112,7 @@ namespace DrawingManagementParking.Window
             {
                 workbook.Close(false);
                 xlApp.Quit();
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(xlApp);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(xlApp)) System.Runtime.InteropServices.Marshal.ReleaseComObject(xlApp);
             }
         }
 

@@ -498,7 +498,7 @@ namespace DrawingManagementParking.Window
             this.Btn_PDFPreview.Name = "Btn_PDFPreview";
             this.Btn_PDFPreview.Size = new Size(100, 30);
             this.Btn_PDFPreview.TabIndex = 2;
-            this.Btn_PDFPreview.Click += new EventHandler(this.Btn_PDFPreview_Click);
+            this.Btn_PDFPreview.Click += new EventHandler(this.Btn_Import_Click);
             // imgImport
             this.imgImport.Location = new Point(3, 3);
             this.imgImport.Name = "imgImport";
@@ -644,7 +644,7 @@ namespace DrawingManagementParking.Window
             this.Btn_ImportExcel.Name = "Btn_ImportExcel";
             this.Btn_ImportExcel.Size = new Size(170, 30);
             this.Btn_ImportExcel.TabIndex = 2;
-            this.Btn_ImportExcel.Click += new EventHandler(this.Btn_ImportExcel_Click);
+            this.Btn_ImportExcel.Click += new EventHandler(this.Btn_ImportFile_Click);
             // Lbl_MainFile
             this.Lbl_MainFile.Font = new Font("メイリオ", 7F);
             this.Lbl_MainFile.Location = new Point(355, 0);

@@ -242,7 +242,7 @@ namespace DrawingManagementParking.Window
                         // The byte count is taken after the wrapper or minus is removed, so
                         // "(123)" passes and "1234" fails with a count of 4 against the limit of
                         // 3.
-                        Int32 byteCount = StringUtility.GetByteCount(numText);
+                        Int32 byteCount = DrawingManagementCommon.Utility.StringUtility.GetByteCount(numText);
                         if (byteCount > 3)
                         {
                             sheetKaitei.Cells[rowIdx, i].BackColor = DmsConstColor.ERROR_BACK_COLOR;

@@ -468,7 +468,7 @@ namespace DrawingManagementParking.Window
         /// <param name="control">コントロール</param>
         /// <param name="length">文字数</param>
         /// <exception cref="LogicException">文字数オーバー時にスローする</exception>
-        private static void ValidateLength(string itemName, object control, int length, bool isMessage = true)
+        private void ValidateLength(string itemName, object control, int length, bool isMessage = true)
         {
             var text = string.Empty;
             // Only a DmsTextBox is checked. For any other control this method does nothing.
@@ -494,7 +494,7 @@ namespace DrawingManagementParking.Window
         /// <param name="itemName">項目名称</param>
         /// <param name="control">コントロール</param>
         /// <exception cref="LogicException">未選択時にスローする</exception>
-        private static void ValidateRequiredSelected(string itemName, object control, bool isMessage = true)
+        private void ValidateRequiredSelected(string itemName, object control, bool isMessage = true)
         {
             var text = string.Empty;
             // 値が入れられる型かどうか
@@ -520,7 +520,7 @@ namespace DrawingManagementParking.Window
         /// <param name="itemName">項目名称</param>
         /// <param name="control">コントロール</param>
         /// <exception cref="LogicException">未入力時にスローする</exception>
-        private static void ValidateRequired(string itemName, object control, bool isMessage = true)
+        private void ValidateRequired(string itemName, object control, bool isMessage = true)
         {
             var text = string.Empty;
             if (control is DmsTextBox)

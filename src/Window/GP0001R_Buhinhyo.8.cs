@@ -124,13 +124,13 @@ namespace DrawingManagementParking.Window
                         {
                             // Each worksheet taken from the collection is released on every pass,
                             // so that no reference to it is left open after Quit.
-                            Marshal.ReleaseComObject(ws);
+                            if (Marshal.IsComObject(ws)) Marshal.ReleaseComObject(ws);
                         }
                     }
                 }
                 finally
                 {
-                    Marshal.ReleaseComObject(sheets);
+                    if (Marshal.IsComObject(sheets)) Marshal.ReleaseComObject(sheets);
                 }
 
                 //ワークシートを左から順番に並べる
@@ -145,8 +145,8 @@ namespace DrawingManagementParking.Window
                     }
                     finally
                     {
-                        Marshal.ReleaseComObject(thisSheet);
-                        Marshal.ReleaseComObject(nextSheet);
+                        if (Marshal.IsComObject(thisSheet)) Marshal.ReleaseComObject(thisSheet);
+                        if (Marshal.IsComObject(nextSheet)) Marshal.ReleaseComObject(nextSheet);
                     }
                 }
                 // The edited copy is saved under a new "edit_" name so that the workbook copied
@@ -183,7 +183,7 @@ namespace DrawingManagementParking.Window
             {
                 wbPdf.Close(false);
                 excel.Quit();
-                Marshal.ReleaseComObject(excel);
+                if (Marshal.IsComObject(excel)) Marshal.ReleaseComObject(excel);
             }
 
             return fullPath;
@@ -407,7 +407,7 @@ namespace DrawingManagementParking.Window
         // #1012 再読込処理移動したため、処理内容大幅変更
         private async void Btn_Ryuyo_Click(object sender, EventArgs e)
         {
-            await OpenActionProgress();
+            Btn_Clear_Click(sender, e);
         }
 
         /// <summary>

@@ -64,36 +64,6 @@ namespace DrawingManagementParking.Window
             ChangeBackColorMaisaiSpread();
         }
 
-        private async void GP0002_Shijisho_Load(object sender, EventArgs e)
-        {
-            this.SetInitStatus();
-            // Initialization of the attachment control, icons, labels and spread finishes before
-            // the form decides between a new and an existing document.
-            await Task.Run(() => this.InitForm());
-            // With no record id the form is new. A revision without a record id skips new
-            // registration, and the screen stays in its initial state.
-            if (string.IsNullOrWhiteSpace(recordIdShijishoHeader))
-            {
-                if (recordIdSubFileList)
-                {
-                    DMSMessageBox.ShowMessage(WarningId.W00002);
-                }
-                if (!isKaitei)
-                {
-                    await fnc.NewRegisterEvent(ShijishoTourokuKbn.SHINKI);
-                    fnc.SetKensakuFuyo();
-                }
-            }
-            else
-            {
-                this.SearchLoadUpd();
-                if (isKaitei)
-                {
-                    // For a revision, the lines are redisplayed in ascending screen sort number.
-                    fnc.DisplayIndex<DataTable>(Spr_ShijishoMeisai, ShijishoCommonFunc.SHIJISHO_MEISAI.SORT_NO_GAMEN.ToString(), new bool[] { true });
-                }
-            }
-        }
         /// <summary>
         /// Resets the status fields to their defaults before a load: not yet registered, no
         /// approval status, not checked out, revision "0", and no number assigned.
@@ -384,48 +354,6 @@ namespace DrawingManagementParking.Window
         /// <summary>
         /// 行の挿入
         /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private async void InsertRow(object sender, EventArgs e)
-        {
-            try
-            {
-                await this.ShowFukidashi(INSERT_ROW_FUKIDASHI);
-                // The new line takes the active row's sort number plus one, so it sorts directly
-                // below that row. With an active row at 100004, the new line becomes 100005.
-                int index =
-                   int.Parse(Spr_ShijishoMeisai.ActiveSheet.Cells[Spr_ShijishoMeisai.ActiveSheet.ActiveRowIndex, (int)meisaiColumnIndex.SORT_NO_GAMEN].Text)
-                  + 1;
-                dataSource = (DataTable)((FarPoint.Win.Spread.FpSpread)this.Spr_ShijishoMeisai).ActiveSheet.DataSource;
-                DataRow dataRow = dataSource.NewRow();
-
-                dataRow[Const.TBW_SHIJISHO_MEISAI.MEISAI_NO.ToString()] = GetMaxValue(dataSource, null, Const.TBW_SHIJISHO_MEISAI.MEISAI_NO.ToString()) + CommonConst.NEXT_NUM;
-                dataRow[Const.TBW_SHIJISHO_MEISAI.ROW_ADD_FLG.ToString()] = CommonConst.ON;
-                dataRow[Const.TBW_SHIJISHO_MEISAI.ROW_DEL_FLG.ToString()] = CommonConst.OFF;
-                dataRow[Const.TBW_SHIJISHO_MEISAI.TEHAI_TORIKESHI_FLG.ToString()] = CommonConst.OFF;
-                dataRow[ShijishoCommonFunc.SHIJISHO_MEISAI.ZUBAN_INFO_GET_FLG.ToString()] = CommonConst.OFF;
-                dataRow[Const.TBW_SHIJISHO_MEISAI.RECORD_ID.ToString()] = recordIdShijishoHeader;
-                dataRow[Const.TBW_SHIJISHO_MEISAI.SHIJISHO_KAITEI_NO.ToString()] = kaiteiNo;
-                // The existing sort numbers are shifted while the new row is still outside the
-                // table. The new row therefore is not shifted itself and keeps exactly the number
-                // the next line gives it.
-                IncrementTargetIntValue(dataSource, ShijishoCommonFunc.SHIJISHO_MEISAI.SORT_NO_GAMEN.ToString(), index);
-                dataRow[ShijishoCommonFunc.SHIJISHO_MEISAI.SORT_NO_GAMEN.ToString()] = index;
-                dataSource.Rows.InsertAt(dataRow, Spr_ShijishoMeisai.ActiveSheet.ActiveRowIndex + CommonConst.BIO_UNIT);
-                Spr_ShijishoMeisai.DataSource = fnc.SetKouban(dataSource);
-                Spr_ShijishoMeisai.ActiveSheet.SetActiveCell(Spr_ShijishoMeisai.ActiveSheet.ActiveRowIndex + CommonConst.BIO_UNIT, CommonConst.INIT_NUM);
-                this.EnabledShijishoMaisaiSpread(Spr_ShijishoMeisai.ActiveSheet.ActiveRowIndex, false);
-                ChangeValue(Spr_ShijishoMeisai.ActiveSheet.ActiveRowIndex);
-                this.ChangeBackColorMaisaiSpread(Spr_ShijishoMeisai.ActiveSheet.ActiveRowIndex);
-            }
-            catch (Exception ex)
-            {
-                ShowException(ex);
-            }
-        }
-        /// <summary>
-        /// 行の挿入
-        /// </summary>
         /// <param name="rowIndex">行</param>
         /// <param name="insertUp">上に挿入</param>
         private void InsertRow(int rowIndex, bool insertUp)
@@ -452,115 +380,6 @@ namespace DrawingManagementParking.Window
             fnc.EnabledShijishoMaisaiSpread(insertUp ? rowIndex : rowIndex + 1, false);
             ChangeValue(insertUp ? rowIndex : rowIndex + 1);
             this.ChangeBackColorMaisaiSpread(insertUp ? rowIndex : rowIndex + 1);
-        }
-        /// <summary>
-        /// 行の削除
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private async void DeleteRow(object sender, EventArgs e)
-        {
-            try
-            {
-                await this.ShowFukidashi(DELETE_FUKIDASHI);
-
-                Spr_ShijishoMeisai.Focus();
-                // DeleteSpread runs twice: once through fnc, then once through the form's own
-                // method. The result of the second call selects the row whose values are
-                // recalculated.
-                fnc.DeleteSpread(Spr_ShijishoMeisai);
-                ChangeValue(DeleteSpread(Spr_ShijishoMeisai));
-                this.ChangeBackColorMaisaiSpread();
-            }
-            catch (Exception ex)
-            {
-                ShowException(ex);
-            }
-        }
-        /// <summary>
-        /// 手配取消
-        /// </summary>
-        /// <param name="sender">送信ボタン</param>
-        /// <param name="e">クリック</param>
-        private async void TehaiTorikeshi(object sender, EventArgs e)
-        {
-            try
-            {
-                await this.ShowFukidashi(TakuhaiKubnTorikeshi_Fukidashi);
-                var dr = DMSMessageBox.ShowMessage(InformationId.I00018);
-                if (dr != DialogResult.OK)
-                {
-                    return;
-                }
-                // The cancel flag of the active row decides whether the request registers or
-                // releases the cancellation. Any value other than TOUROKU sends KAIJO.
-                string shijiMaleFlg = Spr_ShijishoMeisai.ActiveSheet.Cells[Spr_ShijishoMeisai.ActiveSheet.ActiveRowIndex, meisaiColumnIndex.TEHAI_TORIKESHI_FLG].Text;
-                string tehaiseqno = Txt_Tehaiseqno.Text;
-                string dataKbn = DataKbn;
-                using (DmsWebRequest req = new DmsWebRequest(this))
-                {
-                    fnc.SetCommonParams(req, ShijishoCommonFunc.PROC_TYPE.TEHAI_TORIKESHI);
-                    req.SetParams(ConstValueParking.ReqParams.RecordId.ToString(), recordIdShijishoHeader);
-                    req.SetParams(ConstValueParking.ReqParams.KaiteiNo.ToString(), kaiteiNo);
-                    req.SetParams(ConstValueParking.ReqParams.KbnTourokuKaijo.ToString(), CommonConst.TOUROKU.Equals(shijiMaleFlg) ? CommonConst.TOUROKU : CommonConst.KAIJO);
-                    req.SetParams(ConstValueParking.ReqParams.TehaiSeqNo.ToString(), tehaiseqno);
-                    req.SetParams(ShijishoCommonFunc.REQ_SHIJI.DATA_KBN, dataKbn);
-                    req.SetParams(ConstValueParking.ReqParams.TourokuKbn.ToString(), tourokuStatusCD);
-                    req.SetParams(ConstValueParking.ReqParams.ShoninStatusCode.ToString(), shoninStatusCD);
-                    if (req.DoPostAsync().Result)
-                    {
-                        // After a successful cancel, the search parameters are refreshed and the
-                        // main list is searched again, so the list reflects the new procurement
-                        // state.
-                        await fnc.GetSearchDataParams();
-                        MainForm.Search(0, 0, false);
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                ShowException(ex);
-            }
-        }
-        /// <summary>
-        /// 手配取消解除
-        /// </summary>
-        /// <param name="sender">送信ボタン</param>
-        /// <param name="e">クリック</param>
-        private async void TehaiTorikeshiKaijo(object sender, EventArgs e)
-        {
-            try
-            {
-                await this.ShowFukidashi(TakuhaiKubnTorikeshi_Fukidashi);
-                var dr = DMSMessageBox.ShowMessage(InformationId.I00018);
-                if (dr != DialogResult.OK)
-                {
-                    return;
-                }
-                using (DmsWebRequest req = new DmsWebRequest(this))
-                {
-                    fnc.SetCommonParams(req, ShijishoCommonFunc.PROC_TYPE.TEHAI_TORIKESHI_KAIJO);
-                    req.SetParams(ConstValueParking.ReqParams.RecordId.ToString(), recordIdShijishoHeader);
-                    req.SetParams(ConstValueParking.ReqParams.KaiteiNo.ToString(), kaiteiNo);
-                    req.SetParams(ShijishoCommonFunc.REQ_SHIJI.DATA_KBN, DataKbn);
-                    req.SetParams(ConstValueParking.ReqParams.TourokuKbn.ToString(), tourokuStatusCD);
-                    req.SetParams(ConstValueParking.ReqParams.ShoninStatusCode.ToString(), shoninStatusCD);
-                    if (req.DoPostAsync().Result)
-                    {
-                        // After a restore, the row's flag is set back to TOUROKU and the row's
-                        // editability and buttons are reevaluated. The whole document is then
-                        // reloaded from the server.
-                        Spr_ShijishoMeisai.ActiveSheet.Cells[Spr_ShijishoMeisai.ActiveSheet.ActiveRowIndex, meisaiColumnIndex.TEHAI_TORIKESHI_FLG].Text = CommonConst.TOUROKU;
-                        EnabledShijishoMaisaiSpread(Spr_ShijishoMeisai.ActiveSheet.ActiveRowIndex, false);
-                        EnableJudgeBtnOperation();
-                        SearchLoadUpd();
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                ShowException(ex);
-            }
         }
         /// <summary>
         /// 再取得

@@ -317,7 +317,7 @@ namespace DrawingManagementParking.Window
                 bool isChilds = false;
                 // If a copy-request window is already open under the owner, it is brought to the
                 // front instead of opening a new one.
-                foreach (DmsBaseForm form in (Owner ?? OwnerForm).ChildWindows)
+                foreach (DmsBaseForm form in ((Owner as DmsBaseForm) ?? OwnerForm).ChildWindows)
                 {
                     if (form is GP0003_CopyRequest
                         || form is G8002PA_CopyRequest_N

@@ -17,6 +17,7 @@ using FarPoint.Win;
 using FarPoint.Win.Spread.Model;
 using DrawingManagementParking.Common;
 using ExcelDataReader;
+using CellRange = FarPoint.Win.Spread.Model.CellRange;
 
 
 
@@ -247,7 +248,7 @@ namespace DrawingManagementParking.Window
                         // new row goes through the same setup as a manually added row.
                         for (int i = 0; i < addRowCnt; i ++)
                         {
-                            Btn_AddRow_Click(sender, new EventArgs());
+                            Btn_ShijishoMeisaiAddRow_Click(sender, new EventArgs());
                         }
                     }
 

@@ -8,7 +8,6 @@ using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Trans;
 using DrawingManagementCommon.Validation;
 using DrawingManagementParking.Common;
-using ExcelDataReader;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;

@@ -14,7 +14,6 @@ using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Data;
 using DrawingManagementCommon.Error;
 using DrawingManagementCommon.Validation;
-using DrawingManagementCommon.File;
 using System.Windows.Forms.VisualStyles;
 using DrawingManagementCommon.Trans;
 using static DrawingManagementCommon.Const.ConstValue;
@@ -81,22 +80,22 @@ namespace DrawingManagementParking.Window
                     //---------------------------
                     // 追加
                     //---------------------------                            
-                    context.Items.Add(DmsLanguage.GetText(LabelId.Tuika.ToString()), null, new EventHandler(InsertRow));
+                    context.Items.Add(DmsLanguage.GetText(LabelId.Tuika.ToString()), null, new EventHandler(Btn_ClickEditRows));
 
                     //---------------------------
                     // 削除
                     //---------------------------  
-                    context.Items.Add(DmsLanguage.GetText(LabelId.SakuJo.ToString()), null, new EventHandler(DeleteRow));
+                    context.Items.Add(DmsLanguage.GetText(LabelId.SakuJo.ToString()), null, new EventHandler(Btn_ClickRemove));
 
                     //---------------------------
                     // 手配ｹﾞﾝﾊﾞｰ取消
                     //---------------------------                    
-                    context.Items.Add(DmsLanguage.GetText(LabelId.TehaiGenkyu.ToString()), null, new EventHandler(TehaiTorikeshi));
+                    context.Items.Add(DmsLanguage.GetText(LabelId.TehaiGenkyu.ToString()), null, new EventHandler(Btn_ClickTehaiTorikeshi));
 
                     //---------------------------
                     // 手配ｹﾞﾝﾊﾞｰ取消解除
                     //---------------------------                    
-                    context.Items.Add(DmsLanguage.GetText(LabelId.TehaiTorikeshiKaijo), null, new EventHandler(TehaiTorikeshiKaijo));
+                    context.Items.Add(DmsLanguage.GetText(LabelId.TehaiTorikeshiKaijo), null, new EventHandler(Btn_ClickTehaiTorikeshiCancel));
 
                     //---------------------------
                     // 再取得

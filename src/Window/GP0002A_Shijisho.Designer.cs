@@ -272,7 +272,7 @@ namespace DrawingManagementParking.Window {
             this.Img_ShijishoHeader.Size = new System.Drawing.Size(16, 16);
             this.Img_ShijishoHeader.TabIndex = 1;
             this.Img_ShijishoHeader.TabStop = false;
-            this.Img_ShijishoHeader.Click += new System.EventHandler(this.OnToggleDispImageClick);
+            this.Img_ShijishoHeader.Click += new System.EventHandler(this.Img_ShijishoHeader_Click);
             // 
             // Lbl_ShijishoHeader
             // 
@@ -481,7 +481,7 @@ namespace DrawingManagementParking.Window {
             this.Btn_Saiban.Size = new System.Drawing.Size(30, 30);
             this.Btn_Saiban.TabIndex = 4;
             this.Btn_Saiban.Visible = false;
-            this.Btn_Saiban.Click += new System.EventHandler(this.Btn_Saiban_Click);
+            this.Btn_Saiban.Click += new System.EventHandler(this.Saiban_ClickAsync);
             // 
             // Lbl_ShijishoNoYobidashi
             // 
@@ -516,7 +516,7 @@ namespace DrawingManagementParking.Window {
             this.Btn_ShijishoNoYobidashi.Name = "Btn_ShijishoNoYobidashi";
             this.Btn_ShijishoNoYobidashi.Size = new System.Drawing.Size(100, 30);
             this.Btn_ShijishoNoYobidashi.TabIndex = 7;
-            this.Btn_ShijishoNoYobidashi.Click += new System.EventHandler(this.Btn_ShijishoNoYobidashi_Click);
+            this.Btn_ShijishoNoYobidashi.Click += new System.EventHandler(this.Yobidasi_ClickAsync);
             // 
             // Lbl_JisshiTitle
             // 
@@ -1452,7 +1452,7 @@ namespace DrawingManagementParking.Window {
             this.Btn_TehaiIraiImport.Name = "Btn_TehaiIraiImport";
             this.Btn_TehaiIraiImport.Size = new System.Drawing.Size(50, 30);
             this.Btn_TehaiIraiImport.TabIndex = 0;
-            this.Btn_TehaiIraiImport.Click += new System.EventHandler(this.Btn_TehaiIraiImport_Click);
+            this.Btn_TehaiIraiImport.Click += new System.EventHandler(this.Con_ShijishoKensaku_SearchClick);
             // 
             // Lbl_Hanrei
             // 
@@ -1489,7 +1489,7 @@ namespace DrawingManagementParking.Window {
             this.Btn_AddRow.Size = new System.Drawing.Size(24, 28);
             this.Btn_AddRow.TabIndex = 3;
             this.Btn_AddRow.Text = "+";
-            this.Btn_AddRow.Click += new System.EventHandler(this.Btn_AddRow_Click);
+            this.Btn_AddRow.Click += new System.EventHandler(this.Btn_ShijishoMeisaiAddRow_Click);
             // 
             // Btn_DelLastRow
             // 
@@ -1654,7 +1654,7 @@ namespace DrawingManagementParking.Window {
             this.Img_Tokki.Size = new System.Drawing.Size(16, 16);
             this.Img_Tokki.TabIndex = 6;
             this.Img_Tokki.TabStop = false;
-            this.Img_Tokki.Click += new System.EventHandler(this.OnToggleDispImageClick);
+            this.Img_Tokki.Click += new System.EventHandler(this.Img_ShijishoHeader_Click);
             // 
             // Lbl_Tokki
             // 
@@ -1686,7 +1686,7 @@ namespace DrawingManagementParking.Window {
             this.Img_SeisakuOrder.Size = new System.Drawing.Size(16, 16);
             this.Img_SeisakuOrder.TabIndex = 9;
             this.Img_SeisakuOrder.TabStop = false;
-            this.Img_SeisakuOrder.Click += new System.EventHandler(this.OnToggleDispImageClick);
+            this.Img_SeisakuOrder.Click += new System.EventHandler(this.Img_ShijishoHeader_Click);
             // 
             // Lbl_SeisakuOrder
             // 
@@ -1770,7 +1770,7 @@ namespace DrawingManagementParking.Window {
             this.Btn_TempSave.Name = "Btn_TempSave";
             this.Btn_TempSave.Size = new System.Drawing.Size(100, 30);
             this.Btn_TempSave.TabIndex = 0;
-            this.Btn_TempSave.Click += new System.EventHandler(this.Btn_TempSave_Click);
+            this.Btn_TempSave.Click += new System.EventHandler(this.Save_ClickAsync);
             // 
             // Btn_Regist
             // 
@@ -1792,7 +1792,7 @@ namespace DrawingManagementParking.Window {
             this.Btn_PreviewPDF.Name = "Btn_PreviewPDF";
             this.Btn_PreviewPDF.Size = new System.Drawing.Size(100, 30);
             this.Btn_PreviewPDF.TabIndex = 2;
-            this.Btn_PreviewPDF.Click += new System.EventHandler(this.Btn_PreviewPDF_Click);
+            this.Btn_PreviewPDF.Click += new System.EventHandler(this.Preview_ClickAsync);
             // 
             // Btn_CopyRequest
             // 
@@ -1887,7 +1887,7 @@ namespace DrawingManagementParking.Window {
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.StatusMessage = "";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.GP0002A_Shijisho_FormClosing);
-            this.Load += new System.EventHandler(this.GP0002_Shijisho_Load);
+            this.Load += new System.EventHandler(this.Common_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form_KeyDown);
             this.panel.ResumeLayout(false);
             this.panel.PerformLayout();

@@ -601,7 +601,7 @@ namespace DrawingManagementParking.Window
                 {
                     //対象位置を取得
                     oldKaiteiRowPosition
-                        = Spr_ShijishoMeisai.ActiveSheet.GetSelection(0).Row.Index; //旧版の指図書明細のスプレッドでの位置
+                        = Spr_ShijishoMeisai.ActiveSheet.GetSelection(0).Row; //旧版の指図書明細のスプレッドでの位置
 
                     //並び変えるためにスプレッド値を取得
                     var work_spread = Spr_ShijishoMeisai.ActiveSheet;

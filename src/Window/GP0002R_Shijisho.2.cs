@@ -116,7 +116,7 @@ namespace DrawingManagementParking.Window
             // These reset values describe a sheet that is not yet numbered or saved: not checked
             // out, revision number "0".
             isSaiban = false;                       // 採番：未対応
-            Lbl_TourokuStatusName.Text = Lang.DmsLanguage.GetText(Lang.LabelId.LBL_SAKUSEIWK);   // ステータス：未作成
+            Lbl_TourokuStatusName.Text = DmsLanguage.GetText(LabelId.LBL_SAKUSEIWK);   // ステータス：未作成
             tourokuStatusCD = "0";
 
             Lbl_ShoninStatusName.Text = String.Empty;

@@ -406,7 +406,7 @@ namespace DrawingManagementParking.Window
 
             // The double-click handling runs from the single click as well. The handler is async
             // void, so exceptions from the await are not caught here.
-            await Spread_CellDoubleClickPost(Spr_ShijishoMeisai, new CellDClickEvnentArgs(e.Column, e.Row));
+            Spr_ShijishoMeisai_CellDoubleClick(Spr_ShijishoMeisai, e);
         }
 
         /// <summary>
@@ -480,9 +480,9 @@ namespace DrawingManagementParking.Window
         /// <summary>
         /// 指示書明細情報スプレッドを使用できない状態にする
         /// </summary>
-        private void EnabledShijishoMaisaiSpread(bool isAllLock = false)
+        private void EnabledShijishoMaisaiSpread(bool blnEnable = false)
         {
-            fnc.EnabledShijishoMaisaiSpread(isAllLock);
+            fnc.EnabledShijishoMaisaiSpread(blnEnable);
         }
 
         #region 共通

@@ -305,24 +305,6 @@ public partial class GP0002R_Shijisho : DrawingManagementCommon.FormControl.DmsB
 	}
 
 	/// <summary>
-	/// Recalls earlier instructions by the entered number. After a successful recall, specification
-	/// import is turned off and the grid helper is called with true.
-	/// </summary>
-	private async void Btn_ShijishoNoYobidashi_Click(object sender, EventArgs e) {
-		using (DrawingManagementCommon.Trans.DmsWebRequest dmsWebRequest = new DrawingManagementCommon.Trans.DmsWebRequest(this)) {
-			dmsWebRequest.WebAPI = DrawingManagementCommon.Const.WebAPIDefine.ASSY_PARKING_SHIJI;
-			dmsWebRequest.SetParams(DrawingManagementParking.Const.ConstValueParking.ReqParams.ProcType.ToString(), DrawingManagementParking.Common.ShijishoCommonFunc.PROC_TYPE.MULTI_SHIJISHO_NOYOBIDASHI.ToString());
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.ShijishoNoYobidashi.ToString(), Txt_ShijishoNoYobidashi.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.ShijishoNoHakkobiKbn.ToString(), DrawingManagementParking.Common.ShijishoCommonFunc.HAKKO_KBN.SHIJISHO_NOYOBIDASHI.Value3());
-			if (await dmsWebRequest.DoPostAsync())
-			{
-				Btn_TehaiIraiImport.Enabled = false;
-				EnabledShijishoMaisaiSpread(blnEnable: true);
-			}
-		}
-	}
-
-	/// <summary>
 	/// Sets up the same import request as ImportSiyo, with only the instruction number as a
 	/// parameter.
 	/// </summary>
@@ -495,75 +477,6 @@ public partial class GP0002R_Shijisho : DrawingManagementCommon.FormControl.DmsB
 			.TrimEnd(System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
 		string targetFull = System.IO.Path.GetFullPath(path);
 		return targetFull.StartsWith(baseFull, StringComparison.OrdinalIgnoreCase);
-	}
-
-	/// <summary>
-	/// Builds the same header and detail parameters as numbering and draft save, but with the
-	/// preview proc type. The server returns the file as a name plus a data string in
-	/// ITA_OUTPUT_FILE.
-	/// </summary>
-	private async void Btn_PreviewPDF_Click(object sender, EventArgs e) {
-		using (DrawingManagementCommon.Trans.DmsWebRequest dmsWebRequest = new DrawingManagementCommon.Trans.DmsWebRequest(this)) {
-			dmsWebRequest.WebAPI = DrawingManagementCommon.Const.WebAPIDefine.ASSY_PARKING_SHIJI;
-			dmsWebRequest.ProcId = DrawingManagementCommon.Const.ProcDefine.NONE;
-			dmsWebRequest.ProcName = DrawingManagementCommon.Lang.DmsLanguage.GetText(DrawingManagementCommon.Lang.LabelId.Button_520);
-			dmsWebRequest.SetParams(DrawingManagementParking.Const.ConstValueParking.ReqParams.ProcType.ToString(), DrawingManagementParking.Common.ShijishoCommonFunc.PROC_TYPE.PREVIEW_PDF.ToString());
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.ShijishoNo.ToString(), Lbl_ShijishoNo.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Sakuban.ToString(), Txt_Sakuban.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Magoban.ToString(), Txt_Magoban.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.SeihinKbn.ToString(), fnc.GetSeihinKbnCode(Cmb_SeihinKbn));
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.BunshoKbn.ToString(), fnc.GetBunshoKbnCode(Cmb_Bunsho));
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.HakkoName.ToString(), Txt_HakkoName.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.HakkoRiyu.ToString(), Txt_HakkoRiyu.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.KanrenShijishoNo1.ToString(), Txt_KanrenShijishoNo1.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.KanrenShijishoNo2.ToString(), Txt_KanrenShijishoNo2.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.KanrenShijishoNo3.ToString(), Txt_KanrenShijishoNo3.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Jisshi.ToString(), Txt_Jisshi.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.MailHaishinGroup.ToString(), fnc.GetMailHaishinGroupCode(Cmb_MailHaishinGroup, detailInfo.SeihinBadCode));
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.KanyuUmu.ToString(), Chk_MaileHaishin.Checked ? "1" : "0");
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Tokki.ToString(), Txt_Tokki.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Daisu.ToString(), string.Concat(Lay_Daisu.Numeric));
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.KiboNoki.ToString(), Date_KiboNoki.Value);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Haifusaki.ToString(), fnc.GetHaifusakiCode(Lay_Haifusaki));
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Katashiki.ToString(), Txt_Katashiki.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.KatashikiPrint.ToString(), Txt_View_Katashiki.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Nonyusaki.ToString(), Txt_Nonyusaki.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Center.ToString(), fnc.GetShijisakiCode(Lay_Center));
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.SeihinHinmei.ToString(), fnc.GetHinmei(Cmb_SeihinKbn));
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.AssyCode.ToString(), Cmb_AssyCode.SelectedValue.ToString());
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.KanriCode.ToString(), Cmb_KanriCode.SelectedValue.ToString());
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.GenpinShori.ToString(), (Cmb_GenpinShori.SelectedItem != null) ? ((DrawingManagementParking.Common.ShijishoCommonFunc.ComboboxItemData)Cmb_GenpinShori.SelectedItem).Value1.ToString() : "");
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.HyomenShori.ToString(), Txt_HyomenShori.Text);
-			dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.TsukeibanFlg.ToString(), Chk_Tsukeiban.Checked ? "1" : "0");
-			dmsWebRequest.SetOrderMeisaiParams(Spr_ShijishoMeisai, DrawingManagementParking.Const.SprColConstParking.SprShijishoMeisai.ColCount.Value, new string[3]
-			{
-				DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.OrderMeisai.ToString(),
-				DrawingManagementParking.Const.TBW_SHIJISHO_MEISAI.ROW_ADD_FLG.ToString(),
-				DrawingManagementParking.Common.ShijishoCommonFunc.SHIJISHO_MEISAI.ROW_ADD_FLG_VIEW.ToString()
-			});
-			dmsWebRequest.SetOrderMeisaiParams(UcrlCrossLinkageParking.SprCrossLink, 0, new string[1] { DrawingManagementParking.Const.ConstValueParking.SprUserColNames.CrossLinkInfo });
-			if (!await dmsWebRequest.DoPostAsync()) {
-				return;
-			}
-			DataTable itaFile = dmsWebRequest.DeserializeObject<DataTable>(DrawingManagementParking.Common.ShijishoCommonFunc.RES_SHIJI.ITA_OUTPUT_FILE.ToString());
-			if (itaFile != null && itaFile.Rows.Count > 0) {
-				string fileName = itaFile.Rows[0].Field<string>("FILENAME");
-				string fileData = itaFile.Rows[0].Field<string>("FILEDATA");
-				// Goes ahead when either the name or the data is present.
-				if (!string.IsNullOrEmpty(fileName) || !string.IsNullOrEmpty(fileData)) {
-					string shijishoPath = DmsSysSettings.Instance.Settings.FilePath.ShijishoPath;
-					string outputPath = System.IO.Path.Combine(shijishoPath, fileName);
-					// Writes only when the combined path stays inside the configured folder. A
-					// file name with ".." segments or an absolute path would otherwise let
-					// Path.Combine escape it. In that case the method returns without writing
-					// anything.
-					if (!IsPathUnderFolder(shijishoPath, outputPath)) {
-						return;
-					}
-					DrawingManagementCommon.Common.Dialog.DmsFileUtility.WriteToFile(fileData, outputPath);
-				}
-			}
-		}
 	}
 }
 }

@@ -6,7 +6,6 @@ using DrawingManagementCommon.Const;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
 using DrawingManagementParking.Common;
-using DrawingManagementParking.DB;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
@@ -191,31 +190,6 @@ namespace DrawingManagementParking.Window
 		}
 
 		/// <summary>
-		/// 基準PDFと基準サイズPDFを表示するボタン押下時の処理
-		/// </summary>
-		private async void OnToggleDispImageClick(object sender, EventArgs e)
-		{
-			try
-			{
-				// 基準PDFプレビュー表示処理
-				if (((DmsButton)sender).Text == "基準PDF")
-				{
-					await GotoPdfAsync (sender);
-				}
-
-				// 基準サイズプレビュー表示処理
-				else
-				{
-					await GotoPdfSizeAsync(sender);
-				}
-			}
-			catch (Exception ex)
-			{
-				ShowException(ex);
-			}
-		}
-
-		/// <summary>
 		/// 備考コードのカーソル設定
 		/// </summary>
 		private async void Cmb_BadCode_Leave(object sender, EventArgs e)
@@ -245,52 +219,6 @@ namespace DrawingManagementParking.Window
 
 		}
 
-		/// <summary>
-		/// 明細追加ボタン押下イベント
-		/// </summary>
-		private async void Btn_AddRow_Click(object sender, EventArgs e)
-		{
-			Cursor currentCursor = this.Cursor;
-			// One click always adds this fixed block of rows.
-			int addRow = 15;
-			try
-			{
-				FpSpread spread = Spr_ShijishoMeisai;
-				// The flag stays set while the rows are added and the sheet is rebuilt. The
-				// finally block always clears it and enables the controls again.
-				fnc.IsDoingBackgroundProcess = true;
-
-				this.Cursor = Cursors.WaitCursor;
-				SetAllEnabled(false);
-				fnc.AddRow(addRow, true, false);
-
-				// The spread setup and the cell appointment settings run again so the new rows get
-				// the same cell settings as the existing ones.
-				InitMeisaiSpread();
-				CellAppointmentSettings(Spr_ShijishoMeisai);
-				await Task.Delay(50);
-
-			}
-			catch (Exception ex)
-			{
-				ShowException(ex);
-			}
-			finally
-			{
-				fnc.IsDoingBackgroundProcess = false;
-				this.Cursor = currentCursor;
-				SetAllEnabled(true);
-				ToggleWidgetData totg = new ToggleWidgetData();
-				// The toggle state is read back from the settings XML, with 1 used when the value
-				// is missing or does not convert.
-				totg.Cmb_KeyNo = (ConvertUtility.ToInt(XmlDocumentUtility.ReadSingleNode(DMConstClassParking.ShijishoKeyNumKey, AppSettingUtil.GetSettingXmlFullPath(), DMConstClassParking.TOGGLE_NODE_NAME), 1));
-
-				ToggleWidget(totg);
-			}
-
-			
-		}
-
 		private void EnableJudgeBtn_DelLastRow()
 		{
 			int rowCount = Spr_ShijishoMeisai.ActiveSheet.RowCount;
@@ -303,157 +231,6 @@ namespace DrawingManagementParking.Window
 				Btn_DelLastRow.Enabled = false;
 			}
 		}
-		/// <summary>
-		/// 指示書No呼出テキスト変更処理
-		/// </summary>
-		private async void Txt_ShijishoNoYobidashi_Leave(object sender, EventArgs e)
-		{
-			try
-			{
-				string hachuKey = this.hachuSysKey;
-				string shijishoNo = "";
-				try
-				{
-					FpSpread spread = Spr_ShijishoMeisai;
-					fnc.IsDoingBackgroundProcess = true;
-					await Task.Delay(50);
-
-					SetAllEnabled(false);
-
-					//画面情報の退避エリアを設定する
-					backedUpShijiMeisai = fnc.GetDataTable(Spr_ShijishoMeisai.ActiveSheet);
-					string shijiMeisaiSQL = Properties.Resources.SQL0200_SHIJI_MEISAI_SQL + string.Format(" WHERE {0} = '{1}' AND {2} = '{3}' AND (({4} IS NULL) OR ({4} <> '{5}')) ORDER BY {6} , {7}"
-						, DrawingManagementParking.Const.TBW_SHIJISHO_MEISAI.HACHU_SYS_KEY.ToString()
-						, ""
-						, DrawingManagementParking.Const.TBW_SHIJISHO_MEISAI.SHIJISHO_NO.ToString()
-						, ""
-						, DrawingManagementParking.Const.TBW_SHIJISHO_MEISAI.DBMODE.ToString()
-						, DbModeType.Convert(DbModeType.ModeType.Delete)
-						, DrawingManagementParking.Const.TBW_SHIJISHO_MEISAI.SHIJISHO_MEISAI_NO.ToString()
-						, DrawingManagementParking.Const.TBW_SHIJISHO_MEISAI.ROW_NO.ToString()
-						);
-					fnc.BackupShijishoMeisaiDataTable = fnc.FillDataTable(shijiMeisaiSQL);
-
-					//対象の指示書Noが取得できるまでループ
-					bool outFlag = false;
-					// The loop repeats the select dialog until it returns OK or the recall field
-					// holds 1 or 2. Any other value shows the dialog again.
-					while (!outFlag)
-					{
-						//指示書呼出選択画面を起動する
-						frmShijishoSelect frmShijishoSelect = null;
-						// When the earlier state requires it, the saved details are passed to the
-						// dialog. Once a sheet loads, this is switched off.
-						if (fnc.BeforeCallFrmShijishoSelect)
-						{
-							frmShijishoSelect = new frmShijishoSelect(
-								hachuKey
-								, ""
-								, fnc.GetBackedUpShijishoMeisai());
-						}
-						else
-						{
-							frmShijishoSelect = new frmShijishoSelect(
-								hachuKey);
-						}
-
-						try
-						{
-							frmShijishoSelect.ShowDialog();
-						}
-						finally
-						{
-							frmShijishoSelect?.Dispose();
-						}
-
-						//指示書呼出選択画面のDialogResultがOKの場合
-						if (frmShijishoSelect.DialogResult == DialogResult.OK)
-						{
-							//指示書Noを取得する
-							shijishoNo = frmShijishoSelect.ShijishoNo;
-
-							// 呼出モードとして画面に「1」を設定する。
-							// external使用中チェック
-							// lock用データ作成
-							// lock内容変更
-							// loadで同様の処理が入るため、ここでは行わず、大きくコード修正が起こる所に追記する
-
-							fnc.IsDoingBackukupProcess = true;
-							LoadData(hachuKey, shijishoNo, "1");
-							fnc.IsDoingBackukupProcess = false;
-							fnc.BeforeCallFrmShijishoSelect = false;
-							// メイン画面ロード時以外はフォームボタンを制御
-							if (!fnc.IsMainLoadProcessing) base.SetFormButtonType(GetTermId(), BtnHyo.Disp);
-
-
-							break;
-						}
-						//指示書呼出選択画面のDialogResultがOKでない場合
-						else
-						{
-							//指示書No読出画面で戻るボタンを押下されていた場合
-							if (string.Compare(TxtShijishoNoYobidashi.Text, "1") == 0)
-							{
-								//・「1」（指示書選択でキャンセルした場合の制御）を返し、処理を抜ける
-								TxtShijishoNoYobidashi.Text = "1";
-
-								//・下記処理（選択したはずみに指示ｾｯﾄ情報が変わらないため）を行う
-								BackupSelectedData();
-								outFlag = true;
-							}
-							//指示書No読出画面でEscキーで抜けていた場合
-							else if (string.Compare(TxtShijishoNoYobidashi.Text, "2") == 0)
-							{
-								//拠点コードに先頭の項目を設定する
-								Cmb_KyotenCode.SelectedIndex = 0;
-
-								//拠点名称に選択中の拠点名を格納する
-								ucKyotenPanel.BaseName.Text = ucKyotenPanel.BaseListCombo.Text;
-
-								// 拠点ＣＯＤの前住所をクリアする
-								fnc.OldBaseCode = "";
-
-								//指示書No.TextBoxにブランクを設定し、指示書No.を入力できるようにする
-								ShijishoNo.Text = "";
-
-								//指示書No呼出テキストボックスに空白を設定する
-								TxtShijishoNoYobidashi.Text = "";
-
-								//アセンＣＯＤを使用可能にする
-								Cmb_AssyCode.Enabled = true;
-
-								//指示書Noを使用可能にする
-								ShijishoNo.Enabled = true;
-
-								fnc.CtrlUCShijishoNo();
-
-								//フォーカスを指示書NoのTEXTBOX_1入力域に設定する
-								ShijishoNo.Select(0, 0);
-
-								outFlag = true;
-
-								ControlMousewheel(false);
-
-							}
-						}
-					}
-				}
-				catch (Exception ex)
-				{
-					ShowException(ex);
-				}
-				finally
-				{
-					fnc.IsDoingBackgroundProcess = false;
-					SetAllEnabled(true);
-				}
-			}
-			catch (Exception ex)
-			{
-				ShowException(ex);
-			}
-		}
-
 
 		/// <summary>
 		/// 明細の内製・外注の判定処理（数値に装飾をつける必要があるor削除する必要があるか判定する）
@@ -590,7 +367,7 @@ namespace DrawingManagementParking.Window
 						// remainRows times adds at least enough rows for the paste.
 						for (int cnt = 0; cnt < remainRows; cnt++)
 						{
-							Btn_AddRow_Click(sender, new EventArgs());
+							Btn_AddEmptyRow_Click(sender, new EventArgs());
 						}
 					}
 					// The paste runs only after any needed rows are added, so every target row

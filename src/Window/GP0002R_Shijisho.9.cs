@@ -386,7 +386,7 @@ namespace DrawingManagementParking.Window
                     {
                         // AcceptChanges was called before this loop, so the renumbering is sent as
                         // current values and not treated as pending row edits.
-                        row[ConstValueParking.TBW_SHIJISHO_MEISAI.MEISAI_NO.ToString()] = idx.ToString();
+                        row[TBW_SHIJISHO_MEISAI.MEISAI_NO.ToString()] = idx.ToString();
                         idx++;
                     };
 

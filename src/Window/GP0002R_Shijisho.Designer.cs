@@ -325,7 +325,7 @@ namespace DrawingManagementParking.Window
             this.Img_ShijishoHeader.Size = new Size(16, 16);
             this.Img_ShijishoHeader.TabIndex = 1;
             this.Img_ShijishoHeader.TabStop = false;
-            this.Img_ShijishoHeader.Click += new System.EventHandler(this.OnToggleDispImageClick);
+            this.Img_ShijishoHeader.Click += new System.EventHandler(this.Img_Click);
             // 
             // Lbl_ShijishoHeader
             // 
@@ -623,7 +623,7 @@ namespace DrawingManagementParking.Window
             this.Txt_ShijishoNoYobidashi.Size = new Size(113, 24);
             this.Txt_ShijishoNoYobidashi.TabIndex = 6;
             this.Txt_ShijishoNoYobidashi.WordWrap = false;
-            this.Txt_ShijishoNoYobidashi.Leave += new System.EventHandler(this.Txt_ShijishoNoYobidashi_Leave);
+            this.Txt_ShijishoNoYobidashi.Leave += new System.EventHandler(this.Txt_ShijishoNo_TextChanged);
             // 
             // Btn_ShijishoNoYobidashi
             // 
@@ -634,7 +634,7 @@ namespace DrawingManagementParking.Window
             this.Btn_ShijishoNoYobidashi.Name = "Btn_ShijishoNoYobidashi";
             this.Btn_ShijishoNoYobidashi.Size = new Size(80, 30);
             this.Btn_ShijishoNoYobidashi.TabIndex = 7;
-            this.Btn_ShijishoNoYobidashi.Click += new System.EventHandler(this.Btn_ShijishoNoYobidashi_Click);
+            this.Btn_ShijishoNoYobidashi.Click += new System.EventHandler(this.Btn_Yobidashi_Click);
             // 
             // Lbl_Suetsuke
             // 
@@ -1478,7 +1478,7 @@ namespace DrawingManagementParking.Window
             this.Img_Sagyo.Size = new Size(16, 16);
             this.Img_Sagyo.TabIndex = 4;
             this.Img_Sagyo.TabStop = false;
-            this.Img_Sagyo.Click += new System.EventHandler(this.OnToggleDispImageClick);
+            this.Img_Sagyo.Click += new System.EventHandler(this.Img_Click);
             // 
             // Lbl_Sagyo
             // 
@@ -2011,7 +2011,7 @@ namespace DrawingManagementParking.Window
             this.Btn_AddRow.Size = new Size(19, 28);
             this.Btn_AddRow.TabIndex = 4;
             this.Btn_AddRow.Text = "+";
-            this.Btn_AddRow.Click += new System.EventHandler(this.Btn_AddRow_Click);
+            this.Btn_AddRow.Click += new System.EventHandler(this.Btn_AddEmptyRow_Click);
             // 
             // Btn_DelLastRow
             // 
@@ -2210,7 +2210,7 @@ namespace DrawingManagementParking.Window
             this.Img_Tokki.Size = new System.Drawing.Size(16, 16);
             this.Img_Tokki.TabIndex = 9;
             this.Img_Tokki.TabStop = false;
-            this.Img_Tokki.Click += new System.EventHandler(this.OnToggleDispImageClick);
+            this.Img_Tokki.Click += new System.EventHandler(this.Img_Click);
             //
             // Lbl_Tokki
             //
@@ -2242,7 +2242,7 @@ namespace DrawingManagementParking.Window
             this.Img_SeisakuOrder.Size = new System.Drawing.Size(16, 16);
             this.Img_SeisakuOrder.TabIndex = 12;
             this.Img_SeisakuOrder.TabStop = false;
-            this.Img_SeisakuOrder.Click += new System.EventHandler(this.OnToggleDispImageClick);
+            this.Img_SeisakuOrder.Click += new System.EventHandler(this.Img_Click);
             //
             // Lbl_SeisakuOrder
             //
@@ -2335,7 +2335,7 @@ namespace DrawingManagementParking.Window
             this.Btn_Regist.Name = "Btn_Regist";
             this.Btn_Regist.Size = new Size(100, 30);
             this.Btn_Regist.TabIndex = 1;
-            this.Btn_Regist.Click += new System.EventHandler(this.Btn_Regist_Click);
+            this.Btn_Regist.Click += new System.EventHandler(this.Btn_SaveClose_Click);
             //
             // Btn_PreviewPDF
             //
@@ -2346,7 +2346,7 @@ namespace DrawingManagementParking.Window
             this.Btn_PreviewPDF.Name = "Btn_PreviewPDF";
             this.Btn_PreviewPDF.Size = new Size(100, 30);
             this.Btn_PreviewPDF.TabIndex = 2;
-            this.Btn_PreviewPDF.Click += new System.EventHandler(this.Btn_PreviewPDF_Click);
+            this.Btn_PreviewPDF.Click += new System.EventHandler(this.Btn_Preview_Click);
             //
             // Btn_CopyRequest
             //
@@ -2368,7 +2368,7 @@ namespace DrawingManagementParking.Window
             this.Btn_OutputCsv.Name = "Btn_OutputCsv";
             this.Btn_OutputCsv.Size = new Size(100, 30);
             this.Btn_OutputCsv.TabIndex = 4;
-            this.Btn_OutputCsv.Click += new System.EventHandler(this.Btn_OutputCsv_Click);
+            this.Btn_OutputCsv.Click += new System.EventHandler(this.Btn_Csv_Click);
             //
             // Btn_ImportCSV
             //
@@ -2379,7 +2379,7 @@ namespace DrawingManagementParking.Window
             this.Btn_ImportCSV.Name = "Btn_ImportCSV";
             this.Btn_ImportCSV.Size = new Size(100, 30);
             this.Btn_ImportCSV.TabIndex = 5;
-            this.Btn_ImportCSV.Click += new System.EventHandler(this.Btn_ImportCSV_Click);
+            this.Btn_ImportCSV.Click += new System.EventHandler(this.Btn_Import_Click);
             //
             // Pnl_WaitMessage
             //

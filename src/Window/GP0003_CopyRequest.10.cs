@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DrawingManagement.Common;
 using DrawingManagement.Window;
 using Newtonsoft.Json;
-using Npgsql;
 using static DrawingManagement.Logic.Logger;
 using System.Security.Policy;
 using DrawingManagement.Properties;

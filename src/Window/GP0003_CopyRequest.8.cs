@@ -370,7 +370,7 @@ namespace DrawingManagementParking.Window
                 var currentOwner = Owner ?? OwnerForm;
                 if (currentOwner is G0002P_Main)
                 {
-                    ((G0002P_Main)currentOwner).Refresh(new List<FOLDER_TYPE>());
+                    ((G0002P_Main)currentOwner).Refresh(new List<DmsCommonConstValue.FOLDER_TYPE>());
                 }
                 else
                 {
@@ -379,7 +379,7 @@ namespace DrawingManagementParking.Window
                     DmsBaseForm mainForm = getMainForm((DmsBaseForm)currentOwner);
                     if (mainForm != null)
                     {
-                        ((G0002P_Main)mainForm).Refresh(new List<FOLDER_TYPE>());
+                        ((G0002P_Main)mainForm).Refresh(new List<DmsCommonConstValue.FOLDER_TYPE>());
                     }
                 }
             }

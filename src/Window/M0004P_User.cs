@@ -22,6 +22,7 @@ using FarPoint.Win.Spread.Model;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
+using Stec.Common.Exception;
 
 namespace DrawingManagementParking.Window
 {

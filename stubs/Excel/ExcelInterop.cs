@@ -43,7 +43,9 @@ namespace Microsoft.Office.Interop.Excel
         internal readonly List<Workbook> OpenBooks = new List<Workbook>();
 
         /// <summary>ブックを開く（ファイルは読み込んだら閉じる）</summary>
-        public Workbook Open(string Filename, object UpdateLinks = null, object ReadOnly = null, object IgnoreReadOnlyRecommended = null)
+        public Workbook Open(string Filename, object UpdateLinks = null, object ReadOnly = null, object Format = null, object Password = null,
+            object WriteResPassword = null, object IgnoreReadOnlyRecommended = null, object Origin = null, object Delimiter = null, object Editable = null,
+            object Notify = null, object Converter = null, object AddToMru = null, object Local = null, object CorruptLoad = null)
         {
             byte[] bytes;
             using (var fs = new FileStream(Filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))

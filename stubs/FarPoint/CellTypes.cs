@@ -286,7 +286,7 @@ namespace FarPoint.Win.Spread.CellType
         public Color ForeColor { get; set; }
         public Font Font { get; set; }
         public bool PictureZoomEffect { get; set; }
-        public int TextRotationAngle { get; set; }
+        public double TextRotationAngle { get; set; }
         public float ZoomFactor { get; set; } = 1;
         public VisualStyles VisualStyles { get; set; }
     }

@@ -684,7 +684,8 @@ namespace FarPoint.Win.Spread
                 case EditorKind.Button:
                 case EditorKind.Link:
                     if (s.Protect && s.dataArea.EffectiveLocked(e.RowIndex, e.ColumnIndex) && ct.Kind == EditorKind.Button) return;
-                    ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(this, null, e.RowIndex, e.ColumnIndex));
+                    // 押したボタンを編集コントロールとして渡す (Text はボタンの文言)。
+                    ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(this, new Button { Text = ct.Format(s.dataArea.GetValue(e.RowIndex, e.ColumnIndex)) }, e.RowIndex, e.ColumnIndex));
                     break;
             }
         }
@@ -848,6 +849,24 @@ namespace FarPoint.Win.Spread
         public event DragMoveCompletedEventHandler RowDragMoveCompleted;
         public event EventHandler ActiveSheetChanged;
         public event ActiveSheetChangingEventHandler ActiveSheetChanging;
+
+        /// <summary>シートの範囲 (端を含む) を行順に探し、最初に合うセルの行・列を返す (無ければ -1)。</summary>
+        public void Search(int sheetIndex, string searchString, bool caseSensitive, bool exactMatch, bool useRegularExpression, bool searchNotes,
+            int rowStart, int columnStart, int rowEnd, int columnEnd, ref int rowFound, ref int columnFound)
+        {
+            rowFound = columnFound = -1;
+            SheetView sheet = Sheets[sheetIndex];
+            var cmp = caseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
+            for (int r = Math.Max(0, rowStart); r <= Math.Min(rowEnd, sheet.RowCount - 1); r++)
+                for (int c = Math.Max(0, columnStart); c <= Math.Min(columnEnd, sheet.ColumnCount - 1); c++)
+                {
+                    string text = sheet.Cells[r, c].Text ?? "";
+                    bool hit = useRegularExpression
+                        ? System.Text.RegularExpressions.Regex.IsMatch(text, exactMatch ? "^(?:" + searchString + ")$" : searchString, caseSensitive ? System.Text.RegularExpressions.RegexOptions.None : System.Text.RegularExpressions.RegexOptions.IgnoreCase)
+                        : exactMatch ? string.Equals(text, searchString, cmp) : text.IndexOf(searchString ?? "", cmp) >= 0;
+                    if (hit) { rowFound = r; columnFound = c; return; }
+                }
+        }
 
         /// <summary>行をドラッグで動かし終えた (上下移動)。</summary>
         protected virtual void OnRowDragMoveCompleted(DragMoveCompletedEventArgs e) => RowDragMoveCompleted?.Invoke(this, e);

@@ -91,7 +91,7 @@ namespace DrawingManagement.Window
 
                                 // 属性選択画面の起動
                                 var zokuseiSelectForm = new DrawingManagementParking.Window.G0003P_Dialog(null, name
-                                    , this.zokuseiSelectList, idList, this, isFormSearchOnly: true, isReadMode: false);
+                                    , this.zokuseiSelectList, idList, this);
                                 zokuseiSelectForm.ShowDialog(this);
                                 zokuseiSelectForm.Dispose();
 

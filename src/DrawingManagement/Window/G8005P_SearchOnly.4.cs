@@ -184,7 +184,7 @@ namespace DrawingManagement.Window
 
             // 検索
             initDisplay();
-            search(customSort: customSort);
+            search(false, customSort: customSort);
 
             isRefresh = false;
         }

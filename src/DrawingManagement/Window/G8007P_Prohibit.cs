@@ -193,7 +193,7 @@ namespace DrawingManagement.Window
                     //メイン画面を再描画させる:ここから
                     //---------------------------------------------------------------------
                     //親メインフォームを取得
-                    Form mainForm = this.Owner ?? this.OwnerForm;
+                    System.Windows.Forms.Form mainForm = this.Owner ?? this.OwnerForm;
                     // The refresh only happens when the owner is the main form. Any other owner is
                     // skipped without an error, even though _isRefresh is set.
                     if (mainForm is DrawingManagementParking.Window.G0002P_Main)

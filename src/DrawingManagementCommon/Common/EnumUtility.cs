@@ -8,7 +8,7 @@ namespace DrawingManagementCommon.Common
     public static class EnumUtility
     {
         /// <summary>列挙値の Description 属性（無ければメンバー名）</summary>
-        public static string GetDescription(Enum value)
+        public static string GetDescription(this Enum value)
         {
             FieldInfo field = value.GetType().GetField(value.ToString());
             return field?.GetCustomAttribute<DescriptionAttribute>()?.Description ?? value.ToString();

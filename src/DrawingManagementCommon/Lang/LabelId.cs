@@ -1959,5 +1959,6 @@ namespace DrawingManagementCommon.Lang
         関連指図票,
         ＥｘｃｅｌＦｉｌｅ名,
         ＰＤＦプレビュー,
+        LBL_SAKUSEIWK,
     }
 }

@@ -48,6 +48,13 @@ namespace DrawingManagementCommon.Validation
             if (count > length) Fail(control, "E0004", itemName, length.ToString(), count.ToString());
         }
 
+        /// <summary>値のバイト長（E0004）。入力欄を持たない値（コンボの入力文字列など）用。</summary>
+        public static void ValidateLength(string itemName, string value, int length)
+        {
+            int count = StringUtility.GetByteCount(value ?? "");
+            if (count > length) throw new LogicException("E0004", new[] { itemName, length.ToString(), count.ToString() });
+        }
+
         /// <summary>日付の書式（E0005:{0}は{1}の形式で入力してください。値:{2}）。未入力は可。</summary>
         public static void ValidateDateFormat(string itemName, Control control, string format)
         {

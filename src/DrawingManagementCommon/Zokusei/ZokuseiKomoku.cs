@@ -60,6 +60,9 @@ namespace DrawingManagementCommon.Zokusei
         /// <summary>データ表の列名（属性項目ID）</summary>
         public string BindColumnName() => ZOKUSEI_KOMOKU_ID;
 
+        /// <summary>初期値（未設定は空文字）</summary>
+        public string GetInitValue() => INIT ?? "";
+
         /// <summary>列見出し（必須項目は末尾に "*"）</summary>
         public string ColumnHeaderName() => ZOKUSEI_KOMOKU_NAME + ("1" == MUST_INPUT_FLG ? "*" : "");
 
