@@ -538,6 +538,29 @@ namespace DrawingManagementParking
         }
 
         /// <summary>
+        /// ClickOnce で配置・起動されたか。ClickOnce の無い実行環境（Mono など、型が読めない）では false。
+        /// </summary>
+        private static bool IsNetworkDeployed()
+        {
+            try { return ClickOnce.IsNetworkDeployed(); } catch (TypeLoadException) { return false; }
+        }
+
+        /// <summary>
+        /// ClickOnce の配置情報。型が読めない環境ではこのクラスのメソッドを呼んだ所で TypeLoadException になる。
+        /// </summary>
+        private static class ClickOnce
+        {
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            public static bool IsNetworkDeployed() => ApplicationDeployment.IsNetworkDeployed;
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            public static string Version() => ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
+
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            public static string Query() => ApplicationDeployment.CurrentDeployment.ActivationUri.Query;
+        }
+
+        /// <summary>
         /// ClickOnceでの実行なのかをチェックする。
         /// デバッガ接続中の場合もtrueを返す。
         /// </summary>
@@ -549,7 +572,7 @@ namespace DrawingManagementParking
             try
             {
                 //　Clickonce起動か否かを判定する。
-                if (Debugger.IsAttached || ApplicationDeployment.IsNetworkDeployed)
+                if (Debugger.IsAttached || IsNetworkDeployed())
                 {
                     ret = true;
                 }
@@ -613,10 +636,9 @@ namespace DrawingManagementParking
                 StecLogger.InfoFormat("  process name    = {0}", cur.ProcessName);
                 StecLogger.InfoFormat("  file name       = {0}", cur.MainModule.FileName);
                 StecLogger.InfoFormat("  module name     = {0}", cur.MainModule.ModuleName);
-                if (ApplicationDeployment.IsNetworkDeployed)
+                if (IsNetworkDeployed())
                 {
-                    ApplicationDeployment deployment = ApplicationDeployment.CurrentDeployment;
-                    StecLogger.InfoFormat("  click once ver. = {0}", deployment.CurrentVersion.ToString());
+                    StecLogger.InfoFormat("  click once ver. = {0}", ClickOnce.Version());
                 }
                 StecLogger.InfoFormat("-----------------------------------------------------");
 
@@ -661,10 +683,10 @@ namespace DrawingManagementParking
 
             try
             {
-                if (ApplicationDeployment.IsNetworkDeployed)
+                if (IsNetworkDeployed())
                 {
                     // 起動URLのクエリ文字列から引数を取得する
-                    string args = ApplicationDeployment.CurrentDeployment.ActivationUri.Query;
+                    string args = ClickOnce.Query();
                     nvCol = HttpUtility.ParseQueryString(args);
 
                     foreach (string key in nvCol.AllKeys)

@@ -26,7 +26,7 @@ namespace DrawingManagementParking.Properties {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("DrawingManagementParking.Properties.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new BlankResourceManager("DrawingManagementParking.Properties.Resources", typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -478,13 +478,26 @@ namespace DrawingManagementParking.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        ///   画像ファイルを埋め込んでいないので、見つからない画像・アイコンは空白のもの（アイコンは既定のもの）を作って返す。
         /// </summary>
+        private sealed class BlankResourceManager : global::System.Resources.ResourceManager {
+            public BlankResourceManager(string baseName, global::System.Reflection.Assembly assembly) : base(baseName, assembly) { }
+            public override object GetObject(string name, global::System.Globalization.CultureInfo culture) {
+                try { return base.GetObject(name, culture); } catch (global::System.Resources.MissingManifestResourceException) { }
+                var prop = typeof(Resources).GetProperty(name, global::System.Reflection.BindingFlags.Static | global::System.Reflection.BindingFlags.NonPublic);
+                if (prop != null && prop.PropertyType == typeof(System.Drawing.Icon)) return (System.Drawing.Icon)System.Drawing.SystemIcons.Application.Clone();
+                return new System.Drawing.Bitmap(16, 16);
+            }
+        }
+        
         /// <summary>
         ///   検索条件を閉じたときの画像（画像ファイルが無いので空白の画像）。
         /// </summary>
         internal static System.Drawing.Bitmap _19 => new System.Drawing.Bitmap(16, 16);
         
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap zoom_out1 {
             get {
                 object obj = ResourceManager.GetObject("zoom_out1", resourceCulture);

@@ -51,7 +51,7 @@ namespace WebApiServer
 
         public Store Store { get; }
 
-        /// <summary>API name -> handler. Each issue adds the handlers of its APIs here.</summary>
+        /// <summary>API name -> handler. Each issue adds a handler file of its APIs (a static class with Register).</summary>
         public Dictionary<string, Func<ApiRequest, ApiResponse>> Handlers { get; } =
             new Dictionary<string, Func<ApiRequest, ApiResponse>>(StringComparer.OrdinalIgnoreCase);
 
@@ -61,8 +61,9 @@ namespace WebApiServer
         {
             seedDir = seedDir ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
             Store = new Store(seedDir, storeDir ?? Path.Combine(Path.GetTempPath(), "WebApiServer-" + Guid.NewGuid().ToString("N")));
-            LoginHandlers.Register(this);
-            RecordHandlers.Register(this);
+            // Each handler file is a static class with a Register(ApiServer) method
+            foreach (var type in typeof(ApiServer).Assembly.GetTypes())
+                type.GetMethod("Register", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static, null, new[] { typeof(ApiServer) }, null)?.Invoke(null, new object[] { this });
         }
 
         /// <summary>Starts listening, e.g. Start("http://localhost:8080/api/")</summary>
@@ -188,7 +189,7 @@ namespace WebApiServer
     }
 
     /// <summary>
-    /// Tables in memory (seeded from Data/*.json: each file is an array of row objects named after the table)
+    /// Tables in memory (seeded from Data/*.json: each file is an array of row objects; TABLE.json and TABLE.<part>.json fill table TABLE)
     /// and the files' bytes (seed files in Data/files, uploaded ones in the store folder).
     /// </summary>
     public class Store
@@ -201,8 +202,9 @@ namespace WebApiServer
 
         public Store(string seedDir, string storeDir)
         {
-            foreach (string f in Directory.GetFiles(seedDir, "*.json"))
-                Tables[Path.GetFileNameWithoutExtension(f)] = JArray.Parse(File.ReadAllText(f)).Cast<JObject>().ToList();
+            // TABLE.json, and TABLE.<part>.json files whose rows join the same table
+            foreach (string f in Directory.GetFiles(seedDir, "*.json").OrderBy(f => f, StringComparer.Ordinal))
+                Table(Path.GetFileName(f).Split('.')[0]).AddRange(JArray.Parse(File.ReadAllText(f)).Cast<JObject>());
             seedFiles = Path.Combine(seedDir, "files");
             FileDir = Path.Combine(storeDir, "files");
             Directory.CreateDirectory(FileDir);

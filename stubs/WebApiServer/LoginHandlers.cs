@@ -55,7 +55,7 @@ namespace WebApiServer
                              && req.P("Date") == (string)user["LOGIN_DATE"];
                 return valid ? LoginAnswer(s, user) : ApiResponse.Message(LOGIN_FAILED);
             }
-            if (user == null || string.IsNullOrEmpty(req.P("Password")) || req.P("Password") != (string)user["PASSWORD"])
+            if (user == null || !UserHandlers.PasswordMatches(user, req.P("Password")))
             {
                 return ApiResponse.Message(LOGIN_FAILED);
             }
