@@ -51,7 +51,7 @@ namespace WebApiServer
 
         public Store Store { get; }
 
-        /// <summary>API name -> handler. Each issue adds a handler file of its APIs (a static class with Register).</summary>
+        /// <summary>"API", "API/ProcId" or "API/ProcType" -> handler (see FindHandler). Each issue adds a handler file of its APIs (a static class with Register).</summary>
         public Dictionary<string, Func<ApiRequest, ApiResponse>> Handlers { get; } =
             new Dictionary<string, Func<ApiRequest, ApiResponse>>(StringComparer.OrdinalIgnoreCase);
 
@@ -82,6 +82,17 @@ namespace WebApiServer
             listener?.Close();
         }
 
+        /// <summary>
+        /// The handler of "API/ProcId", else of "API/ProcType" (Params.ProcType or Params.Type), else of "API":
+        /// several issues can answer one API, each for its own proc ids or types.
+        /// </summary>
+        private Func<ApiRequest, ApiResponse> FindHandler(ApiRequest req)
+        {
+            foreach (string key in new[] { req.Api + "/" + (string)req.Body["ProcId"], req.Api + "/" + (req.P("ProcType") ?? req.P("Type")), req.Api })
+                if (Handlers.TryGetValue(key, out var handler)) return handler;
+            return null;
+        }
+
         private void Loop()
         {
             while (listener.IsListening)
@@ -102,7 +113,7 @@ namespace WebApiServer
                 lock (Store)
                 {
                     req.User = Store.UserByToken((string)req.Body["Token"]);
-                    res = Handlers.TryGetValue(req.Api, out var handler) ? handler(req) : null;
+                    res = FindHandler(req)?.Invoke(req);
                 }
                 if (res == null)
                 {

@@ -35,6 +35,7 @@ namespace DrawingManagementParking.Tests
             server.Start("http://localhost:" + port + "/api/");
             SystemVariable.APIUrl = "http://localhost:" + port + "/api";
             Properties.Settings.Default["WebAPI_Server"] = "localhost:" + port;
+            Properties.Settings.Default["WebAPI_SecureFlg"] = false;
             SystemVariable.PrivateDataFileFolder = Path.Combine(Path.GetTempPath(), "dms-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(SystemVariable.PrivateDataFileFolder);
             DmsCommand.SetInstance(new DmsCommandParking());
