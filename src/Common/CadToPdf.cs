@@ -140,9 +140,9 @@ namespace DrawingManagementParking.Common
             }
 
             // すでに同じユーザークライアントが存在する場合は上書きする
-            string downLoadPath = SystemVariable.PrivateDataFileFolder + @"\"
-                                + UserInfo.GetInstance().UserId + @"\"
-                + "PDFCONVERTSETTING";
+            string downLoadPath = Path.Combine(SystemVariable.PrivateDataFileFolder,
+                                UserInfo.GetInstance().UserId,
+                "PDFCONVERTSETTING");
             if (!Directory.Exists(downLoadPath))
             {
                 Directory.CreateDirectory(downLoadPath);
@@ -168,7 +168,7 @@ namespace DrawingManagementParking.Common
                         {
                             if (string.IsNullOrWhiteSpace(req.ResMessageId))
                             {
-                                string saveFileName = downLoadPath + @"\" + fileName;
+                                string saveFileName = Path.Combine(downLoadPath, fileName);
 
                                 // 確認用としてパスを保持しておく
                                 StaticVariable.CADToPDFScript.Add(saveFileName);
@@ -230,14 +230,14 @@ namespace DrawingManagementParking.Common
         {
             // 設定ファイルから実行ファイルパスを取得
             string accoreConsolePath = ConfigurationManager.AppSettings.GetValues("ProgramAccoreconsolePath")[0];
-            string[] fullPathToConsole = accoreConsolePath.Split('\\');
+            string[] fullPathToConsole = accoreConsolePath.Split('\\', '/');
             // Element 3 of the configured path split on backslashes is taken as the product folder
             // name; for a path like C:\Program Files\Autodesk\AutoCAD 20xx\accoreconsole.exe that
             // is the AutoCAD folder. The config value must have at least four segments.
             string requireAutoCad = fullPathToConsole[3];
 
             string accoreConsolePathLt = ConfigurationManager.AppSettings.GetValues("ProgramAccoreconsolePathLt")[0];
-            string[] fullPathToConsoleLt = accoreConsolePathLt.Split('\\');
+            string[] fullPathToConsoleLt = accoreConsolePathLt.Split('\\', '/');
             string requireAutoCadLt = fullPathToConsoleLt[3];
 
             // The type is reset first so that a missing or empty path file and no console on disk
@@ -257,7 +257,7 @@ namespace DrawingManagementParking.Common
                         if (fi.Length > 0)
                         {
                             // ファイルの内容を解析
-                            string[] parts = reader.ReadLine().Trim().Split('\\');
+                            string[] parts = reader.ReadLine().Trim().Split('\\', '/');
 
                             for (int i = 0; i < parts.Length; i++)
                             {
@@ -380,7 +380,7 @@ namespace DrawingManagementParking.Common
                 // On first run the path file is seeded with the configured console path for the
                 // detected edition, and that stored path is used on later runs; after that the
                 // stored path, not the config, decides what is checked and launched.
-                File.WriteAllText(AutoCADConsoleFilePath, filePath, System.Text.Encoding.GetEncoding("Shift_JIS"));
+                File.WriteAllText(AutoCADConsoleFilePath, Path.GetFullPath(filePath), System.Text.Encoding.GetEncoding("Shift_JIS"));
             }
             else
             {
@@ -594,7 +594,7 @@ namespace DrawingManagementParking.Common
                     // Files ending in .ctb, compared without case, go into the Plot Styles
                     // subfolder of the plot folder; everything else goes directly into the plot
                     // folder.
-                    downloadPath = downloadPath + @"\" + "Plot Styles";
+                    downloadPath = Path.Combine(downloadPath, "Plot Styles");
                 }
 
                 try
@@ -613,7 +613,7 @@ namespace DrawingManagementParking.Common
                         {
                             if (string.IsNullOrWhiteSpace(req.ResMessageId))
                             {
-                                string saveSetting = downloadPath + @"\" + saveFileName;
+                                string saveSetting = Path.Combine(downloadPath, saveFileName);
 
                                 // 確認用としてパスを保持しておく
                                 StaticVariable.AutoCadPlotFilePath.Add(saveSetting);
@@ -662,7 +662,7 @@ namespace DrawingManagementParking.Common
             string userFolder = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
             // Element 2 of the user profile path, such as C:\Users\name, is taken as the user ID
             // used to fill the {userid} placeholder.
-            string userId = userFolder.Split('\\')[2];
+            string userId = Path.GetFileName(userFolder);
 
             // Exactly one settings row keyed by the edition name is expected; dr[0] throws if the
             // server returns none. DOC_FILE holds the English folder and DOC_STORE_PASS the

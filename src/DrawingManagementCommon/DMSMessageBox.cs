@@ -36,6 +36,8 @@ namespace DrawingManagementCommon
         /// <summary>例外を表示する</summary>
         public static DialogResult ShowMessage(Exception ex)
         {
+            // 入力チェックなどの業務エラーはそのメッセージIDの文言で表示する
+            if (ex is Stec.Common.Exception.LogicException logic) return ShowMessage(logic.ErrorCode, (object[])logic.Args);
             Logger.OutputException(ex, LogLevels.FATAL);
             return Display(null, ex.GetType().Name, ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }

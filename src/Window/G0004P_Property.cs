@@ -999,7 +999,7 @@ namespace DrawingManagementParking.Window
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            this.imageList1.Images.Add(new System.Drawing.Bitmap(16, 16)); // the form's image resource is not in the repository: a blank placeholder
             this.imageList1.Images.SetKeyName(0, "minus.gif");
             // 
             // Page_Common

@@ -75,7 +75,7 @@ namespace DrawingManagementParking.Window
         /// <summary>
         /// 項目ID,列ID,列幅,ロック,表示,ボタン文言
         /// </summary>
-        private string[,] listConfAry = new string[29, 6] {    {LabelId.nam_hakko_flg.ToString(),  COLUMNS_MEISAI_INFO.PRINT.ToString() ,      "50",    "0", "0", "" },
+        internal static readonly string[,] listConfAry = new string[29, 6] {    {LabelId.nam_hakko_flg.ToString(),  COLUMNS_MEISAI_INFO.PRINT.ToString() ,      "50",    "0", "0", "" },
                                                                     {LabelId.sashikae_mokuteki.ToString(),       COLUMNS_MEISAI_INFO.TARGET.ToString() ,     "50",    "0", "1", "" },
                                                                     {LabelId.rv.ToString(),                      COLUMNS_MEISAI_INFO.LV.ToString() ,         "50",    "1", "1", "" },
                                                                     {LabelId.zuban.ToString(),                   COLUMNS_MEISAI_INFO.ZUBAN.ToString() ,      "140",   "0", "1", "" },

@@ -22,8 +22,8 @@ namespace DrawingManagementParking.Window
 {
     public partial class G8002PR_CopyRequest_N : DmsBaseForm
     {
-        /// <summary>設定情報OKレベル</summary>
-        private readonly string[,] listConfAry = new string[1, 2] { {   "N50OKLevel",    "1"  } }; 
+        /// <summary>明細の列設定（項目ID,列ID,列幅,ロック,表示,ボタン文言：空港と同じ列）</summary>
+        private readonly string[,] listConfAry = G8002PA_CopyRequest_N.listConfAry;
 
         /// <summary>その他承諾者区分</summary>
         private readonly System.Collections.Generic.List<string> sonae = new System.Collections.Generic.List<string>() { "&1888&UO社詳細&0", "&1888&UO社内管理&0", "&1888&UO社外管理&0" };
@@ -112,8 +112,8 @@ namespace DrawingManagementParking.Window
         /// </summary>
         CopyRequestCommonFunc fnc;
 
-        private DmsToolStripMenuItem itemTenkai;
-        private DmsToolStripMenuItem itemSort;
+        private DmsToolStripMenuItem itemTenkai = new DmsToolStripMenuItem();
+        private DmsToolStripMenuItem itemSort = new DmsToolStripMenuItem();
 
         /// <summary>
         /// The revision number reuses the numbering logic of the drafting request form.

@@ -20,8 +20,6 @@ using System.Deployment;
 
 
 using DrawingManagementCommon.Common;
-using static DrawingManagementCommon.Common.HashKeyUtil;
-using static DrawingManagementCommon.Data.DmsConstValue;
 using System.Diagnostics;
 using System.Net.Http.Headers;
 using DrawingManagementParking.Common;

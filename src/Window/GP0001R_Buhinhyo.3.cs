@@ -23,9 +23,8 @@ namespace DrawingManagementParking.Window
         /// <summary>
         /// コンストラクタ
         /// </summary>
-        public GP0001R_Buhinhyo()
+        public GP0001R_Buhinhyo() : this(null)
         {
-            InitializeComponent();
         }
 
         private async void GP0001R_Buhinhyo_SizeChanged(object sender, EventArgs e)

@@ -207,7 +207,7 @@ namespace DrawingManagementParking.Window
                     colIdx_KOBAN = i;
                 }
                 // 工法棚2~9列目の列番　Index取得
-                if (listConfAry[i, 0].Equals(LabelId.LBL_0476.ToString()))
+                if (listConfAry[i, 0].Equals(LabelId.C_A.ToString()))
                 {
                     // colIdx_A is the first of the 26 shelf columns that are hidden after binding.
                     colIdx_A = i;
@@ -224,7 +224,7 @@ namespace DrawingManagementParking.Window
                 {
                     colIdx_KOJI_KBN = i;
                 }
-                if (listConfAry[i, 0].Equals(LabelId.LBL_0562.ToString()))
+                if (listConfAry[i, 0].Equals(LabelId.ZUBAN.ToString()))
                 {
                     colIdx_Zuban = i;
                 }
@@ -243,12 +243,12 @@ namespace DrawingManagementParking.Window
                     colIdx_SAGYO = i;
                 }
                 // 部品記号
-                if (listConfAry[i, 0].Equals(LabelId.LBL_0563.ToString()))
+                if (listConfAry[i, 0].Equals(LabelId.HINMEI.ToString()))
                 {
                     colIdx_BUHIN = i;
                 }
                 // 材質の列番　Index取得
-                if (listConfAry[i, 0].Equals(LabelId.LBL_0564.ToString()))
+                if (listConfAry[i, 0].Equals(LabelId.ZAISHITSU.ToString()))
                 {
                     colIdx_ZAISHITSU = i;
                 }
@@ -348,15 +348,15 @@ namespace DrawingManagementParking.Window
                 }
                 // LBL_0477 through LBL_0501 map in order to colIdx_B through colIdx_Z. colIdx_A is
                 // set from LBL_0476 above.
-                if (listConfAry[i, 0].Equals(LabelId.LBL_0477.ToString()))
+                if (listConfAry[i, 0].Equals(LabelId.C_B.ToString()))
                 {
                     colIdx_B = i;
                 }
-                if (listConfAry[i, 0].Equals(LabelId.LBL_0478.ToString()))
+                if (listConfAry[i, 0].Equals(LabelId.C_C.ToString()))
                 {
                     colIdx_C = i;
                 }
-                if (listConfAry[i, 0].Equals(LabelId.LBL_0479.ToString()))
+                if (listConfAry[i, 0].Equals(LabelId.C_D.ToString()))
                 {
                     colIdx_D = i;
                 }

@@ -292,14 +292,14 @@ namespace DrawingManagementParking.Window
         private bool isReadOnly;
 
         // 作業名リスト
-        private List<string> workList;
+        private List<string> workList = new List<string>("A B C D E F G H I J K L M N O P Q R S T U V W X Y Z".Split(' '));
 
         // ＋ー画像
-        private Image ImgPlus;
+        private Image ImgPlus = DrawingManagementParking.Properties.Resources.expand;
         /// <summary>
         /// Pair with ImgPlus, for the expand and collapse toggles.
         /// </summary>
-        private Image ImgMinus;
+        private Image ImgMinus = DrawingManagementParking.Properties.Resources.collapse;
 
         // コンテキストメニュー
         private ContextMenuStrip contextMeisai;
@@ -331,7 +331,7 @@ namespace DrawingManagementParking.Window
         private string checkOutUser;
 
         // 改訂No.が変更されているリスト
-        private List<Dictionary<string, string>> kaiteiChangeList;
+        private List<Dictionary<string, string>> kaiteiChangeList = new List<Dictionary<string, string>>();
 
         // 選択したExcelのシート一覧
         private List<string> dialogSelectSheets;
@@ -344,15 +344,15 @@ namespace DrawingManagementParking.Window
 
         // 裏側で設定された改訂Noキー：変更先改訂No／値：現在の改訂No
         // メール送信時に改訂された更新内容を送信するのに使用
-        private Dictionary<string, string> newKaiteiNo;
+        private Dictionary<string, string> newKaiteiNo = new Dictionary<string, string>();
 
         /// <summary>
         /// Candidate values for the 本体, 工事 and 保守 derived-type columns, in the same order as
         /// colIdx_HONTAI, colIdx_KOJI and colIdx_HOSYU.
         /// </summary>
-        private List<string> hontaiValueList;
-        private List<string> kojiValueList;
-        private List<string> hosyuValueList;
+        private List<string> hontaiValueList = new List<string>();
+        private List<string> kojiValueList = new List<string>();
+        private List<string> hosyuValueList = new List<string>();
 
         private string fileId;
         private string seihinKbnValue;

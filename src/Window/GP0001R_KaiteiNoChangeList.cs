@@ -138,7 +138,7 @@ namespace DrawingManagementParking.Window
         // to one record. An empty list adds no rows and leaves the label unchanged.
         if (i == 0)
         {
-          this.Lbl_RecordName.Text = recordData[TBW_RECORD.NAME.ToString()];
+          this.Lbl_RecordName.Text = recordData[TBW_RECORD.RECORD_ID.ToString()];
         }
         // The item-number value is looked up with the same label-ID string used for that column's
         // header, so each dictionary must carry that key. A key missing from any of the four

@@ -139,7 +139,7 @@ namespace DrawingManagementParking.Window
             {
                 var record = fnc.GetRecordInfo(req);
                 kaiteiNo = record[TBW_RECORD.KAITEI_NO];
-                shoninStatusCD = record[TBW_RECORD.SHONIN_STATUS_KBN];
+                shoninStatusCD = record[TBW_RECORD.STATUS];
                 Lbl_ShoninStatusName.Text = record[ShijishoCommonFunc.COLUMNS.STATUS_NAME];
                 Lbl_ShoninDate.Text = record[TBW_RECORD.SHONIN_DATE];
                 isCheckOut = CommonConst.ON.Equals(record[ShijishoCommonFunc.REQ_SHIJI.CHECK_OUT]) ? CommonConst.ON : CommonConst.OFF;

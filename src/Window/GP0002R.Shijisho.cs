@@ -43,9 +43,9 @@ namespace DrawingManagementParking.Window
                 Dictionary<Enum, string> RecordInfo = fnc.GetRecordInfo(req);
 
                 kaiteiNo = RecordInfo[TBW_RECORD.KAITEI_NO];
-                shoninStatusCD = RecordInfo[TBW_RECORD.SHONIN_STATUS_CD];
+                shoninStatusCD = RecordInfo[TBW_RECORD.STATUS];
                 Lbl_ShoninStatusName.Text = RecordInfo[ShijishoCommonFunc.COLUMNS.STATUS_NAME];
-                Lbl_ShoninDate.Text = RecordInfo[TBW_RECORD.SEISAKU_DATE];
+                Lbl_ShoninDate.Text = RecordInfo[TBW_RECORD.SHONIN_DATE];
                 // Any value other than "1" counts as not checked out, so null or unexpected values
                 // make the attached files read-only.
                 isCheckOut = "1".Equals(RecordInfo[ShijishoCommonFunc.REQ_SHIJI.CHECK_OUT]) ? "1" : "0";
@@ -347,6 +347,7 @@ namespace DrawingManagementParking.Window
             //Change と CellClickで変化を捉える
             Spr_ShijishoMeisai.Change += Spr_ShijishoDetailInfo_Change;
             Spr_ShijishoMeisai.CellClick += Spr_ShijishoDetailInfo_CellClick;
+            Spr_ShijishoMeisai.CellClick += Spr_ShijishoMeisai_CellClick; // 右クリックの明細メニュー
         }
 
         #region スプレッド操作系

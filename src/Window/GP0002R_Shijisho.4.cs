@@ -101,7 +101,7 @@ public partial class GP0002R_Shijisho : DrawingManagementCommon.FormControl.DmsB
 				Grp_Sagyo.Enabled = false;
 			} else {
 				targetMode = DrawingManagementParking.Common.ShijishoCommonFunc.GAMEN_MODE.SAIBAN_ZUMI;
-				if (currentMode == targetMode) {
+				if (currentMode == targetMode || currentMode == DrawingManagementParking.Common.ShijishoCommonFunc.GAMEN_MODE.SAIBANJO_CHU) {
 					Cmb_SeihinKbn.Enabled = true;
 					Cmb_Bunsho.Enabled = true;
 					Lay_Sakuban.Enabled = true;

@@ -479,9 +479,11 @@ namespace DrawingManagementParking.Window
 					for (int i = 0; i < 4; i++)
 					{
 						string alphabeticalOrderRyaku = ((char)(65 + i)).ToString();
-						if (selectedList.ContainsKey(alphabeticalOrderRyaku))
+						// 作番検索画面は A～D の選択を見出しのラベルID（A:LBL_0476～D:LBL_0479）で返す
+						string selectedKey = new[] { LabelId.LBL_0476, LabelId.LBL_0477, LabelId.LBL_0478, LabelId.LBL_0479 }[i].ToString();
+						if (selectedList.ContainsKey(selectedKey))
 						{
-							var item = selectedList[alphabeticalOrderRyaku];
+							var item = selectedList[selectedKey];
 							// 管理検討NOのみ貼る
 							string kanriKentoNoStr = item[1];
 							DmsTextBox txt = fnc.GetControl<DmsTextBox>(Grp_Sagyo, $"Txt_Sagyo{alphabeticalOrderRyaku}_Kanri");
@@ -526,9 +528,11 @@ namespace DrawingManagementParking.Window
 					for (int i = 0; i < 4; i++)
 					{
 						string alphabeticalOrderRyaku = ((char)(65 + i)).ToString();
-						if (selectedList.ContainsKey(alphabeticalOrderRyaku))
+						// 物件設備検索画面は A～D の選択をラベルID（A1～D1）で返す
+						string selectedKey = new[] { LabelId.A1, LabelId.B1, LabelId.C1, LabelId.D1 }[i].ToString();
+						if (selectedList.ContainsKey(selectedKey))
 						{
-							string setsubiName = selectedList[alphabeticalOrderRyaku];
+							string setsubiName = selectedList[selectedKey];
 							DmsTextBox txt = fnc.GetControl<DmsTextBox>(Grp_Sagyo, $"Txt_Sagyo{alphabeticalOrderRyaku}_Kanri");
 							txt.Text = setsubiName;
 						}

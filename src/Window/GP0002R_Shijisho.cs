@@ -28,7 +28,7 @@ namespace DrawingManagementParking.Window
         /// Readonly, so it can be assigned only in a field initializer or a constructor; later code
         /// can change its elements but cannot replace the array.
         /// </summary>
-        private readonly string[,] listConfAry;
+        private readonly string[,] listConfAry = MeisaiColumns();
 
         /// <summary>
         /// Compile-time constant, so every use shares this one literal; changing it changes all
@@ -113,7 +113,7 @@ namespace DrawingManagementParking.Window
         /// No initializer, so this is null rather than an empty list until assigned; calling Add
         /// before assignment throws.
         /// </summary>
-        private List<string> noRequestList;
+        private List<string> noRequestList = new List<string>();
 
         /// <summary>
         /// Container for designer-created components that have no visual parent control.

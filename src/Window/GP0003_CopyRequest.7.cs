@@ -14,7 +14,6 @@ using Newtonsoft.Json;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
 using System.Media;
-using static DrawingManagementCommon.DmsExcelIo;
 
 namespace DrawingManagementParking.Window
 {
@@ -181,6 +180,12 @@ namespace DrawingManagementParking.Window
         {
             // The mode is always set to READ_ONLY here, whatever the request state.
             gamenMode = MODE.READ_ONLY;
+            // 編集できる利用者は依頼状態で決まる（新規・未依頼：更新権限、入庫登録・出力登録：現図庫ユーザ）
+            if (!isAccessWritable() || isReadOnlyMode) return;
+            if (string.IsNullOrWhiteSpace(header.COPY_REQUEST_NO)) gamenMode = MODE.NEW;
+            else if (header.IRAI_STATUS == "0") gamenMode = MODE.UPDATE;
+            else if (header.IRAI_STATUS == "2" && isGenzukoUser) gamenMode = MODE.NYUKO_REGIST;
+            else if (header.IRAI_STATUS == "3" && isGenzukoUser && isTalrabexPC) gamenMode = MODE.OUTPUT_REGIST;
         }
 
         /// <summary>

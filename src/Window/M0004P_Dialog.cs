@@ -329,6 +329,11 @@ namespace DrawingManagementParking.Window {
                     // CHG_USER_PASS_FLG is always set to "1" on this path, whether or not the
                     // password changed.
                     returnUser[M0004_User.COLUMNS_USER.CHG_USER_PASS_FLG.ToString()] = "1";
+                    // ユーザ一覧の列（一覧の表示と登録で送る列）と登録対象の印
+                    returnUser[TBM_USER.USER_NAME.ToString()] = Txt_UserName.Text;
+                    returnUser[TBM_USER.USER_FURIGANA.ToString()] = Txt_UserNameKana.Text;
+                    returnUser[TBM_USER.ADMIN_FLG.ToString()] = Chk_Admin.Checked ? "1" : "0";
+                    returnUser[M0004_User.COLUMNS_USER.ADD_USER.ToString()] = "1";
                     returnUser[COMMON.DEL_FLG.ToString()] = this.Chk_DelFlg.Checked ? "1" : "0";
 
                     returnUser[TBM_USER_P.NIDANKAI_KBN.ToString()] = Chk_Nidankai.Checked ? "1" : "0";

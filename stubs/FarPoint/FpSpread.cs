@@ -240,7 +240,7 @@ namespace FarPoint.Win.Spread
                 {
                     var col = s.columns[c]; var gc = grid.Columns[c];
                     gc.HeaderText = s.ColumnHeader.HeaderText(c);
-                    gc.Width = Math.Max(2, (int)col.Width);
+                    gc.Width = Math.Max(gc.MinimumWidth, (int)col.Width);
                     gc.Visible = col.Visible;
                     gc.Frozen = c < frozenCols;
                     gc.Resizable = col.Resizable ? DataGridViewTriState.True : DataGridViewTriState.False;

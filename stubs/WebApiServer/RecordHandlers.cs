@@ -66,11 +66,14 @@ namespace WebApiServer
         private static ApiResponse Download(Store s, ApiRequest req, bool pdf)
         {
             JObject file = s.Find("TBW_FILE", "FILE_ID", req.P("FILE_ID"));
-            if (file == null || pdf && (string)file["DOC_KIND_KBN"] != ".pdf")
+            // the reference file (pdf) of a record is its PDF; a TIFF drawing asked for as TIFF (DOC_KIND_KBN) is its own
+            string asked = (req.P("DOC_KIND_KBN") ?? "").ToLowerInvariant();
+            bool Ref(JObject f) => ((string)f["DOC_KIND_KBN"] ?? "").ToLowerInvariant() is string ext && (ext == ".pdf" || (asked == ".tif" || asked == ".tiff") && ext == asked);
+            if (file == null || pdf && !Ref(file))
             {
                 var files = s.Where("TBW_FILE", "RECORD_ID", req.P("RECORD_ID") ?? (string)file?["RECORD_ID"]);
                 if (int.TryParse(req.P("KAITEI_NO"), out int kaitei)) files = files.Where(f => (int?)f["KAITEI_NO"] == kaitei);
-                file = files.Where(f => !pdf || (string)f["DOC_KIND_KBN"] == ".pdf")
+                file = files.Where(f => !pdf || Ref(f))
                     .OrderByDescending(f => (int?)f["KAITEI_NO"]).ThenByDescending(f => (string)f["MAIN_FILE_FLG"]).FirstOrDefault();
             }
             byte[] data = file == null ? null : s.ReadFile((string)file["FILE_ID"] + (string)file["DOC_KIND_KBN"]);
@@ -82,7 +85,7 @@ namespace WebApiServer
         /// Keeps each uploaded file (its details in the body's "Files", in the same order) as a TBW_FILE row
         /// and its bytes; a file without FILE_ID gets a new one. Answers UploadedFiles and ErrorFiles.
         /// </summary>
-        private static ApiResponse Upload(Store s, ApiRequest req)
+        internal static ApiResponse Upload(Store s, ApiRequest req)
         {
             var meta = req.Body["Files"] as JArray ?? new JArray();
             var uploaded = new JArray(); var errors = new JArray();

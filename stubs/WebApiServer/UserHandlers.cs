@@ -80,6 +80,7 @@ namespace WebApiServer
         private static ApiResponse CheckPassword(Store s, ApiRequest req)
         {
             JObject u = Target(s, req);
+            if (u == null && s.Find("TBM_USER", "USER_ID", req.P("USER_ID")) == null) return ApiResponse.Ok(); // a user being added: nothing to compare
             if (u == null) return ApiResponse.Message("E0010");
             string stored = (string)u["PASSWORD"];
             return req.P("PASSWORD") == stored || req.P("PASSWORD") == Hash(stored) ? ApiResponse.Message(SAME_PASSWORD) : ApiResponse.Ok();

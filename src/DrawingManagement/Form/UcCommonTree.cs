@@ -70,7 +70,7 @@ namespace DrawingManagement.Form
         public override bool AllowDrop { get => base.AllowDrop; set { base.AllowDrop = value; TreeControl.AllowDrop = value; } }
 
         /// <summary>
-        /// フォルダ一覧からツリーを作る。最上位に根ノードを一つ置き、その下に一覧のノードを置く
+        /// フォルダ一覧からツリーを作る。最上位に根ノード（フォルダID "0"）を一つ置き、その下に一覧のノードを置く
         /// （子を持つノードはその子も、親フォルダIDが一覧にあるノードはその親の下に置く）。
         /// expandAll なら全て展開する。
         /// </summary>
@@ -80,7 +80,7 @@ namespace DrawingManagement.Form
             try
             {
                 TreeControl.Nodes.Clear();
-                var root = new DmsNodeItem { ContextMenuStrip = CreateNodeMenu() };
+                var root = new DmsNodeItem { FOLDER_ID = "0", Name = "0", ContextMenuStrip = CreateNodeMenu() };
                 TreeControl.Nodes.Add(root);
                 var items = new Dictionary<string, DmsNodeItem>();
                 var created = new List<DmsNodeItem>();

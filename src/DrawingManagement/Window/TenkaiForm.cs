@@ -81,7 +81,13 @@ namespace DrawingManagement.Window
         {
             Spr_Result = ScreenLayout.Spread("Spr_Result", out Spr_Result_Sheet1);
             Spr_Result_Sheet1.OperationMode = OperationMode.ExtendedSelect;
-            Spr_Result.ButtonClicked += (s, e) => { if (e.Column == TREE_COLUMN && e.Row >= 0) BeginInvoke((Action)(() => Toggle(e.Row))); };
+            // 一覧は選択のモードなのでチェックボックスは押しても変わらない：展開の列のクリックで値を切り替える
+            Spr_Result.CellClick += (s, e) =>
+            {
+                if (e.Column != TREE_COLUMN || e.Row < 0 || e.ColumnHeader || e.Button != MouseButtons.Left || Spr_Result.ActiveSheet.Cells[e.Row, TREE_COLUMN].Locked) return;
+                Spr_Result.ActiveSheet.Cells[e.Row, TREE_COLUMN].Value = Convert.ToInt32(Spr_Result.ActiveSheet.Cells[e.Row, TREE_COLUMN].Value) == 1 ? 0 : 1;
+                BeginInvoke((Action)(() => Toggle(e.Row)));
+            };
             Spr_Result.CellDoubleClick += (s, e) => { if (!e.ColumnHeader && e.Row >= 0 && e.Column != TREE_COLUMN) showPdf(e.Row); };
             context = new ContextMenuStrip { Name = "context" };
             context.Opening += (s, e) => Menu_Opening(s, e);

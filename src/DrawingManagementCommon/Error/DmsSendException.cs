@@ -10,9 +10,11 @@ namespace DrawingManagementCommon.Error
     /// </summary>
     public static class DmsSendException
     {
-        /// <summary>例外をログに記録する</summary>
+        /// <summary>例外をログに記録する（業務エラーはメッセージを表示する）</summary>
         public static Task doAsync(Exception ex, string userId, string formName)
         {
+            // 入力チェックなどの業務エラー（LogicException）は利用者にそのメッセージを表示する
+            if (ex is Stec.Common.Exception.LogicException) { DMSMessageBox.ShowMessage(ex); return Task.CompletedTask; }
             Logger.Output($"user={userId} form={formName} {ex}", formName, LogLevels.FATAL);
             return Task.CompletedTask;
         }
@@ -23,7 +25,7 @@ namespace DrawingManagementCommon.Error
             string userId = null;
             try { userId = UserInfo.GetInstance()?.UserId; } catch (Exception) { }
             doAsync(ex, userId, formName);
-            DMSMessageBox.ShowMessage(ex);
+            if (!(ex is Stec.Common.Exception.LogicException)) DMSMessageBox.ShowMessage(ex);
         }
     }
 }

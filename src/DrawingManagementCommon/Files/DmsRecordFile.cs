@@ -105,6 +105,8 @@ namespace DrawingManagementCommon.Files
         /// 一時フォルダ内の保存先を決めて、フォルダを作る。
         /// ユーザID\files|pdf\レコードID\改訂№、編集用は ユーザID\edit\レコードID。
         /// </summary>
+        private static bool IsTiff(string ext) => string.Equals(ext, ".tif", StringComparison.OrdinalIgnoreCase) || string.Equals(ext, ".tiff", StringComparison.OrdinalIgnoreCase);
+
         public void SetHiddenPath()
         {
             string root = Path.Combine(SystemVariable.PrivateDataFileFolder ?? Path.GetTempPath(), UserInfo.GetInstance()?.UserId ?? "");
@@ -113,7 +115,8 @@ namespace DrawingManagementCommon.Files
             Hidden_PdfPath = Path.Combine(root, "pdf", rec, kai);
             Hidden_EditFilePath = Path.Combine(root, "edit", rec);
             Hidden_FileName = (string.IsNullOrEmpty(FILE_NAME) ? FILE_ID ?? RECORD_ID : FileNameSecure) + DOC_KIND_KBN;
-            Hidden_PdfFileName = (string.IsNullOrEmpty(FILE_ID) ? RECORD_ID ?? "record" : FILE_ID) + ".pdf";
+            // 参照ファイルは PDF（TIFF の図面は TIFF のまま）
+            Hidden_PdfFileName = (string.IsNullOrEmpty(FILE_ID) ? RECORD_ID ?? "record" : FILE_ID) + (IsTiff(DOC_KIND_KBN) ? DOC_KIND_KBN : ".pdf");
             foreach (string dir in new[] { Hidden_FilePath, Hidden_PdfPath, Hidden_EditFilePath })
             {
                 Directory.CreateDirectory(dir);

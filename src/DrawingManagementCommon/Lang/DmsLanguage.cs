@@ -39,6 +39,8 @@ namespace DrawingManagementCommon.Lang
                           : table.Columns.Contains(defaultColumn) ? defaultColumn : null;
             if (column == null) return null;
             DataRow row = table.Rows.Cast<DataRow>().FirstOrDefault(r => id.Equals(r[idColumn]?.ToString()));
+            // 言語の列が空の行は既定列の文言
+            if (row != null && row.IsNull(column) && table.Columns.Contains(defaultColumn)) column = defaultColumn;
             return row == null || row.IsNull(column) ? null : row[column].ToString();
         }
     }

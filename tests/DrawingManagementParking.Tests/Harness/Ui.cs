@@ -20,6 +20,9 @@ namespace DrawingManagementParking.Tests
         /// <summary>The answer to the next question (Q/C) message boxes; others are answered OK</summary>
         public DialogResult Answer { get; set; } = DialogResult.Yes;
 
+        /// <summary>await continuations come back to this test's thread (see OwnUiThread)</summary>
+        private readonly OwnUiThread ownThread = new OwnUiThread();
+
         public Ui() => DMSMessageBox.Generic += OnMessage;
 
         private void OnMessage(object sender, DmsGenericEventArgs e)
@@ -67,6 +70,7 @@ namespace DrawingManagementParking.Tests
             DMSMessageBox.Generic -= OnMessage;
             waiting.ForEach(h => Application.Idle -= h);
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) { f.Dispose(); }
+            ownThread.Dispose();
         }
     }
 }

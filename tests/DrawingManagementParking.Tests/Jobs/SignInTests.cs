@@ -1,6 +1,4 @@
 using System;
-using System.Configuration;
-using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -21,16 +19,6 @@ namespace DrawingManagementParking.Tests
         private readonly ApiServer server = TestServer.Start();
         private readonly Ui ui = new Ui();
 
-        public SignInTests()
-        {
-            // The single-instance check compares the process name with BaseProcessName: the test host's name here
-            var config = ConfigurationManager.OpenMappedExeConfiguration(
-                new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile }, ConfigurationUserLevel.None);
-            config.AppSettings.Settings["BaseProcessName"].Value = Process.GetCurrentProcess().ProcessName;
-            config.Save();
-            ConfigurationManager.RefreshSection("appSettings");
-        }
-
         public void Dispose() { ui.Dispose(); server.Stop(); }
 
         /// <summary>Program.Main on a thread of its own (its message queue ends with Application.Exit)</summary>
@@ -38,8 +26,11 @@ namespace DrawingManagementParking.Tests
         {
             var thread = new Thread(() =>
             {
-                whileRunning();
-                typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+                using (new OwnUiThread())
+                {
+                    whileRunning();
+                    typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+                }
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -58,7 +49,7 @@ namespace DrawingManagementParking.Tests
                 ui.WhenOpen<G0001_Login>(f => { Type(f, "Txt_UserId", "admin"); Type(f, "Txt_Password", "admin123"); Click(f, "Btn_Ok"); });
                 ui.WhenOpen<G0002P_Main>(f => { reached = true; f.Close(); });
             });
-            Assert.True(reached);
+            Assert.True(reached, string.Join(",", ui.Shown));
         }
 
         [Fact]
@@ -76,6 +67,60 @@ namespace DrawingManagementParking.Tests
             }));
             Assert.True(stayed);
             Assert.Equal(new[] { "E0001", "E0129" }, ui.Shown);
+        }
+
+        /// <summary>Signs in through the login window as the user</summary>
+        private void LogIn(string userId, string password) =>
+            ui.WhenOpen<G0001_Login>(f => { Type(f, "Txt_UserId", userId); Type(f, "Txt_Password", password); Click(f, "Btn_Ok"); });
+
+        [Fact]
+        public void TwoFactorUserSignsInWithTheMailedCode()
+        {
+            bool reached = false;
+            RunMain(() =>
+            {
+                LogIn("user2fa", "user123");
+                ui.WhenOpen<G8003P_Authenticate>(f =>
+                {
+                    string body = (string)server.Store.Table("TBW_MAIL").Last(m => (string)m["USER_ID"] == "user2fa")["BODY"];
+                    Type(f, "Txt_2FACode", body.Substring(body.Length - 6));
+                    Click(f, "Btn_OK");
+                });
+                ui.WhenOpen<G0002P_Main>(f => { reached = true; f.Close(); });
+            });
+            Assert.True(reached, string.Join(",", ui.Shown));
+        }
+
+        [Fact]
+        public void ResetUserMustChangeThePasswordAndOneBreakingThePolicyIsRefused()
+        {
+            bool reached = false;
+            RunMain(() =>
+            {
+                LogIn("userreset", "reset123");
+                ui.WhenOpen<M0004P_Dialog>(f =>
+                {
+                    Type(f, "Txt_Password", "short");
+                    Click(f, "Btn_Regist");
+                    Assert.Equal("1", (string)server.Store.Find("TBM_USER", "USER_ID", "userreset")["RESET_PASSWORD_FLG"]);
+                    Type(f, "Txt_Password", "Abcdefgh12");
+                    Click(f, "Btn_Regist");
+                });
+                ui.WhenOpen<G0002P_Main>(f => { reached = true; f.Close(); });
+            });
+            Assert.True(reached, string.Join(",", ui.Shown));
+            Assert.Equal("0", (string)server.Store.Find("TBM_USER", "USER_ID", "userreset")["RESET_PASSWORD_FLG"]);
+            Assert.Equal(new[] { "EP0026" }, ui.Shown);
+        }
+
+        [Fact]
+        public void MaintenanceStopsTheStart()
+        {
+            foreach (var row in server.Store.Table("TBM_SYSTEM").Where(r => (string)r["KEY"] == "Maintenance")) row["VALUE"] = "1";
+            bool login = false;
+            RunMain(() => ui.WhenOpen<G0001_Login>(f => { login = true; f.Close(); }));
+            Assert.False(login);
+            Assert.Equal(new[] { "C0016" }, ui.Shown);
         }
     }
 }

@@ -1,0 +1,137 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using DrawingManagementCommon.FormControl;
+using DrawingManagementParking.Window;
+using WebApiServer;
+using Xunit;
+
+namespace DrawingManagementParking.Tests
+{
+    /// <summary>P24: users, roles and rights, password policy, own account, attribute master</summary>
+    public class AdminTests : IDisposable
+    {
+        private readonly ApiServer server = TestServer.SignedIn("admin", "admin123");
+        private readonly Ui ui = new Ui();
+
+        public void Dispose() { ui.Dispose(); server.Stop(); }
+
+        private static T Find<T>(Form f, string name) where T : Control => (T)f.Controls.Find(name, true)[0];
+        private static void Type(Form f, string name, string text) => Find<Control>(f, name).Text = text;
+        private static void Click(Form f, string name) => Find<Button>(f, name).PerformClick();
+
+        /// <summary>Shows a screen modally as the main window's menu does; act runs once it is open</summary>
+        private static void Show<T>(T form, Ui ui, Action<T> act) where T : Form
+        {
+            ui.WhenOpen(act);
+            form.ShowDialog();
+            form.Dispose();
+        }
+
+        private static void AddUser(Ui ui, string id, string password) => ui.WhenOpen<M0004P_Dialog>(d =>
+        {
+            Type(d, "Txt_UserId", id); Type(d, "Txt_UserName", "New " + id); Type(d, "Txt_Password", password);
+            Click(d, "Btn_Regist");
+            if (d.Visible) d.Close();
+        });
+
+        [Fact]
+        public void AddedUserIsSavedAndCanSignIn()
+        {
+            AddUser(ui, "user9", "Abcdefgh12");
+            Show(new M0004P_User(), ui, f => { Click(f, "Btn_AddUser"); Click(f, "Btn_Regist"); if (f.Visible) f.Close(); });
+            var user = server.Store.Find("TBM_USER", "USER_ID", "user9");
+            Assert.Equal("New user9", (string)user["USER_NAME"]);
+            Assert.True(DrawingManagementCommon.Data.UserInfo.GetInstance().Authenticate("user9", "Abcdefgh12", "JPN", "Test"));
+        }
+
+        [Fact]
+        public void PasswordBreakingThePolicyOrTakenIdIsRefused()
+        {
+            AddUser(ui, "user8", "short1");
+            Show(new M0004P_User(), ui, f => { Click(f, "Btn_AddUser"); AddUser(ui, "user1", "Abcdefgh12"); Click(f, "Btn_AddUser"); Click(f, "Btn_Regist"); if (f.Visible) f.Close(); });
+            Assert.Null(server.Store.Find("TBM_USER", "USER_ID", "user8"));
+            Assert.Equal("一般 太郎", (string)server.Store.Find("TBM_USER", "USER_ID", "user1")["USER_NAME"]);
+            Assert.Contains("E0002", ui.Shown);
+        }
+
+        /// <summary>Edits the user in the list with the dialog: ticks its delete flag</summary>
+        private void Disable(Form f, string userId)
+        {
+            var spread = Find<DmsSpread>(f, "Spr_User");
+            var rows = ((System.Data.DataTable)spread.DataSource).Rows.Cast<System.Data.DataRow>().ToList();
+            spread.ActiveSheet.ClearSelection();
+            spread.ActiveSheet.AddSelection(rows.FindIndex(r => (string)r["USER_ID"] == userId), 0, 1, 1);
+            typeof(DrawingManagement.Window.M0004_User).GetMethod("setButtonControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(f, null);   // as a click on the row does
+            ui.WhenOpen<M0004P_Dialog>(d => { Find<CheckBox>(d, "Chk_DelFlg").Checked = true; Click(d, "Btn_Regist"); if (d.Visible) d.Close(); });
+            Click(f, "Btn_EditUser");
+        }
+
+        [Fact]
+        public void DisabledUserIsSavedButNotOneself()
+        {
+            Show(new M0004P_User(), ui, f => { Disable(f, "admin"); Disable(f, "user1"); Click(f, "Btn_Regist"); if (f.Visible) f.Close(); });
+            Assert.Equal("1", (string)server.Store.Find("TBM_USER", "USER_ID", "user1")["DEL_FLG"]);
+            Assert.Null((string)server.Store.Find("TBM_USER", "USER_ID", "admin")["DEL_FLG"]);
+            Assert.Equal(new[] { AdminHandlers.CANT_DELETE_SELF }, ui.Shown);
+        }
+
+        [Fact]
+        public void RoleAddedWithItsRightsIsSaved()
+        {
+            Show(new M0004P_User(), ui, f =>
+            {
+                ui.WhenOpen<M0004P_Roll>(r =>
+                {
+                    Click(r, "Btn_AddRoll");
+                    var sheet = Find<DmsSpread>(r, "Spr_Roll").ActiveSheet;
+                    var row = sheet.GetDataRow(sheet.RowCount - 1);
+                    row["ROLL_NAME"] = "Reviewer";
+                    row["1071"] = "2";
+                    Click(r, "Btn_Regist");
+                    if (r.Visible) r.Close();
+                });
+                Click(f, "btn_RollConfig");
+                Click(f, "Btn_Regist");
+                if (f.Visible) f.Close();
+            });
+            var roll = server.Store.Find("TBM_ROLL", "ROLL_NAME", "Reviewer");
+            var right = server.Store.Table("TBM_ROLL_PG").Single(r => (string)r["ROLL_ID"] == (string)roll["ROLL_ID"] && (string)r["PG_ID"] == "1071");
+            Assert.Equal(2, (int)right["PG_AUTH_ID"]);
+        }
+
+        [Fact]
+        public void PolicyIsSavedAndAMailIntervalNotBelowTheSendDayIsNot()
+        {
+            Show(new M0004P_Policy(), ui, f => { Type(f, "Txt_MailInterval", "9"); Click(f, "Btn_Update"); Type(f, "Txt_MailInterval", "3"); Click(f, "Btn_Update"); });
+            Assert.Equal("3", (string)server.Store.Table("TBM_PASSWORD_POLICY")[0]["MAIL_SEND_INTERVAL"]);
+            Assert.Equal(new[] { "E0052" }, ui.Shown);
+        }
+
+        [Fact]
+        public void OwnAccountChangeIsSavedAndTheSamePasswordAgainIsRefused()
+        {
+            for (int i = 0; i < 2; i++)
+                Show(new M0004P_Dialog { LoginUserEdit = true }, ui, f => { Type(f, "Txt_UserName", "Chief"); Type(f, "Txt_Password", "Abcdefgh12"); Click(f, "Btn_Regist"); if (f.Visible) f.Close(); });
+            var admin = server.Store.Find("TBM_USER", "USER_ID", "admin");
+            Assert.Equal("Chief", (string)admin["USER_NAME"]);
+            Assert.True(UserHandlers.PasswordMatches(admin, "Abcdefgh12"));
+            Assert.Equal(new[] { "EP0025" }, ui.Shown);
+        }
+
+        [Fact]
+        public void AttributeGroupIsAddedAndATakenNameIsRefused()
+        {
+            Show(new M0003P_Zokusei(), ui, f =>
+            {
+                Type(f, "Txt_GroupName", "図面");
+                Click(f, "Btn_AddGroup");
+                Type(f, "Txt_GroupName", "部品");
+                Click(f, "Btn_AddGroup");
+                f.Close();
+            });
+            Assert.Equal(new[] { "図面", "文書", "部品" }, server.Store.Table("TBM_ZOKUSEI_GROUP").Select(g => (string)g["ZOKUSEI_GROUP_NAME"]));
+            Assert.Equal(new[] { "EP0006" }, ui.Shown);
+        }
+    }
+}

@@ -1,0 +1,246 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DrawingManagementParking.Common;
+using DrawingManagementParking.Data;
+using DrawingManagementParking.Window;
+using FarPoint.Win.Spread;
+using WebApiServer;
+using Xunit;
+
+namespace DrawingManagementParking.Tests
+{
+    /// <summary>P21: copy requests of kinds R (G8002PR_CopyRequest_N) and K (G8002PA_CopyRequest_N)</summary>
+    public class CopyRequestTests : IDisposable
+    {
+        private readonly ApiServer server = TestServer.SignedIn();
+        private readonly Ui ui = new Ui();
+        private readonly G0002P_Main main = new G0002P_Main();
+
+        public CopyRequestTests() { main.Show(); Ui.Pump(500); ui.Shown.Clear(); }
+
+        public void Dispose() { ui.Dispose(); server.Stop(); }
+
+        internal static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        internal static Control Find(Form f, string name) => f.Controls.Find(name, true)[0];
+
+        /// <summary>Opens a screen from a main window menu item (a field of G0002P_Main)</summary>
+        internal static T FromMenu<T>(G0002P_Main main, string menu) where T : Form
+        {
+            Field<ToolStripMenuItem>(main, menu).PerformClick();
+            Ui.Until(() => Application.OpenForms.OfType<T>().Any(f => f.Visible));
+            return Application.OpenForms.OfType<T>().Last();
+        }
+
+        /// <summary>Types a drawing number into a line of the request as the user does (edit mode on, text, edit mode off)</summary>
+        internal static void EnterZuban(Form form, int row, string zuban, string column = "ZUBAN")
+        {
+            var spr = (FpSpread)Find(form, "Spr_Detail");
+            int col = Enumerable.Range(0, spr.ActiveSheet.ColumnCount).First(c => spr.ActiveSheet.Columns[c].DataField == column);
+            spr.ActiveSheet.SetActiveCell(row, col);
+            spr.StartCellEditing(null, false);
+            spr.EditingControl.Text = zuban;
+            spr.StopCellEditing();
+            Ui.Pump(200);
+        }
+
+        /// <summary>Raises a control event as the user's action does (OnClick, OnLeave ...)</summary>
+        internal static void Raise(Control c, string onEvent) =>
+            c.GetType().GetMethod(onEvent, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(EventArgs) }, null).Invoke(c, new object[] { EventArgs.Empty });
+
+        internal static BindingList<CopyRequestMeisaiInfo> Lines(Form form) => Field<BindingList<CopyRequestMeisaiInfo>>(form, "meisai");
+
+        private static void FillHeader(Form form)
+        {
+            Find(form, "Txt_Sakuban").Text = "AB123";
+            Find(form, "Txt_Tel").Text = "03-1234-5678";
+            foreach (Control c in form.Controls.Find("Txt_Haitatsusaki", true)) c.Text = "本社";
+            ((ComboBox)Find(form, "Cmb_ProductKbn")).SelectedIndex = 1;
+        }
+
+        [Fact]
+        public void RunwayRequestIsRegisteredAndReopens()
+        {
+            var form = FromMenu<G8002PR_CopyRequest_N>(main, "menuCopyRequestRichu");
+            EnterZuban(form, 0, "B-001");
+            FillHeader(form);
+            ((Button)Find(form, "Btn_Regist")).PerformClick();
+            Assert.Contains("I0001", ui.Shown);
+            var record = server.Store.Table("TBW_RECORD").Single(r => (string)r["DOC_TYPE"] == "3" && (string)r["DATA_KBN"] != "OLD");
+            Assert.Equal("R", (string)record["DATA_KBN"]);
+
+            _ = CommonAction.OpenCustomUpdateGamen(main, (string)record["RECORD_ID"], "3");
+            Ui.Until(() => Application.OpenForms.OfType<G8002PR_CopyRequest_N>().Any(f => f.Visible && f.PARAM_ID == (string)record["RECORD_ID"]));
+            var reopened = Application.OpenForms.OfType<G8002PR_CopyRequest_N>().Last();
+            Assert.Equal("R000003", Lines(reopened)[0].RECORD_ID);
+            Assert.Equal("本社", Find(reopened, "Txt_Haitatsusaki").Text);
+
+            // Reuse: a new request with the lines of this one
+            ((Button)Find(reopened, "Btn_Ryuyou")).PerformClick();
+            Ui.Until(() => Application.OpenForms.OfType<G8002PR_CopyRequest_N>().Any(f => f.Visible && f.PARAM_ID == null));
+            var reuse = Application.OpenForms.OfType<G8002PR_CopyRequest_N>().Single(f => f.Visible && f.PARAM_ID == null);
+            Assert.Equal("R000003", Lines(reuse)[0].RECORD_ID);
+        }
+
+        [Fact]
+        public void AirportRequestIsRegisteredAndReopens()
+        {
+            var form = FromMenu<G8002PA_CopyRequest_N>(main, "menuCopyRequestAirport");
+            EnterZuban(form, 0, "A-001");
+            FillHeader(form);
+            ((Button)Find(form, "Btn_Regist")).PerformClick();
+            Assert.Contains("I0001", ui.Shown);
+            var record = server.Store.Table("TBW_RECORD").Single(r => (string)r["DOC_TYPE"] == "3" && (string)r["DATA_KBN"] != "OLD");
+            Assert.Equal("K", (string)record["DATA_KBN"]);
+
+            _ = CommonAction.OpenCustomUpdateGamen(main, (string)record["RECORD_ID"], "3");
+            Ui.Until(() => Application.OpenForms.OfType<G8002PA_CopyRequest_N>().Any(f => f.Visible && f.PARAM_ID == (string)record["RECORD_ID"]));
+            Assert.Equal("R000001", Lines(Application.OpenForms.OfType<G8002PA_CopyRequest_N>().Last())[0].RECORD_ID);
+        }
+
+        /// <summary>Chooses an item of the line's expansion menu (context menu, 展開) as the user does</summary>
+        internal static void Expand(Form form, int item)
+        {
+            var context = Field<ContextMenuStrip>(form, "context");
+            context.Show(Find(form, "Spr_Detail"), System.Drawing.Point.Empty);
+            var tenkai = Field<ToolStripMenuItem>(form, "itemTenkai");
+            tenkai.ShowDropDown();
+            Assert.True(tenkai.DropDownItems[item].Enabled);
+            tenkai.DropDownItems[item].PerformClick();
+            context.Close();
+        }
+
+        [Fact]
+        public void PartsListExpandsIntoItsPartsOnAllLevels()
+        {
+            var form = FromMenu<G8002PA_CopyRequest_N>(main, "menuCopyRequestAirport");
+            EnterZuban(form, 0, "PL-100");
+            Expand(form, 2);  // parts list, all levels: needs the work symbol
+            Assert.Equal("E0001", ui.Shown.Distinct().Single());
+            EnterZuban(form, 0, "A", "SAGYO");
+            Expand(form, 2);
+            Assert.Equal(new[] { "R000301", "R000102", "R000103", "R000104" }, Lines(form).Where(l => !string.IsNullOrEmpty(l.RECORD_ID)).Select(l => l.RECORD_ID));
+            Assert.Equal(new[] { 1, 2, 2, 3 }, Lines(form).Where(l => !string.IsNullOrEmpty(l.RECORD_ID)).Select(l => l.LV));
+        }
+
+        [Fact]
+        public void CoverSheetTakesThePropertyOfItsOrderNumber()
+        {
+            var form = FromMenu<G8002PR_CopyRequest_N>(main, "menuCopyRequestRichu");
+            ui.WhenOpen<G8002P_Hyoshi>(dlg =>
+            {
+                var sakuban = Find(dlg, "Txt_Sakuban");
+                Find(dlg, "Cmb_Title").Text = "完成図書";
+                foreach (string no in new[] { "ZZ999", "AB123" })
+                {
+                    sakuban.Text = no;
+                    Raise(sakuban, "OnLeave");
+                }
+                ((Button)Find(dlg, "Btn_Regist")).PerformClick();
+            });
+            Raise(Find(form, "Chk_Seihon"), "OnClick");  // binding: the cover sheet button opens
+            ((Button)Find(form, "Btn_Sakusei")).PerformClick();
+            var header = Field<CopyRequestHeaderInfo>(form, "header");
+            Assert.Equal(new[] { "完成図書", "AB123", "第一駐車場 増設", "PK-200" }, new[] { header.HYOSHI_TITLE, header.HYOSHI_SAKUBAN, header.HYOSHI_BUKKEN_NAME, header.HYOSHI_KATASHIKI });
+            Assert.Equal("E0062", ui.Shown.Single());
+        }
+
+        [Fact]
+        public void RequestWithoutOrderOrCostCodeIsRefused()
+        {
+            var form = FromMenu<G8002PR_CopyRequest_N>(main, "menuCopyRequestRichu");
+            EnterZuban(form, 0, "B-001");
+            FillHeader(form);
+            Find(form, "Txt_Sakuban").Text = "";
+            ((Button)Find(form, "Btn_Regist")).PerformClick();
+            Assert.Equal(new[] { "EP0044" }, ui.Shown.Distinct());
+            Assert.DoesNotContain(server.Store.Table("TBW_RECORD"), r => (string)r["DATA_KBN"] == "R" && (string)r["DOC_TYPE"] == "3");
+        }
+
+        [Fact]
+        public void UnknownDrawingNumberShowsNoData()
+        {
+            var form = FromMenu<G8002PR_CopyRequest_N>(main, "menuCopyRequestRichu");
+            EnterZuban(form, 0, "A-001");  // a drawing of kind K
+            Assert.Equal(new[] { "E0062" }, ui.Shown);
+            Assert.True(string.IsNullOrEmpty(Lines(form)[0].RECORD_ID));
+        }
+    
+        private Form OpenOldKind()
+        {
+            _ = CommonAction.OpenCustomUpdateGamen(main, "R000311", "3");
+            Ui.Until(() => Application.OpenForms.OfType<GP0003_CopyRequest>().Any(f => f.Visible));
+            return Application.OpenForms.OfType<GP0003_CopyRequest>().Single();
+        }
+
+        /// <summary>P22: an old-kind request (data kind OLD) opens from its record, is edited and saved</summary>
+        [Fact]
+        public void OldKindRequestIsEditedAndSaved()
+        {
+            var form = OpenOldKind();
+            var lines = Field<System.Collections.IList>(form, "meisai");
+            Assert.Equal("R000001", lines[0].GetType().GetProperty("RECORD_ID").GetValue(lines[0]));
+            ((ComboBox)Find(form, "Cmb_ProductKbn")).SelectedIndex = 2;
+            Find(form, "Txt_Sakuban").Text = "CD456";
+            string kind = Find(form, "Cmb_ProductKbn").Text;
+            ((Button)Find(form, "Btn_Regist")).PerformClick();
+            Assert.Equal("I0001", ui.Shown.Single());
+            var header = server.Store.Find("TBW_COPY_REQUEST_HEADER_N", "RECORD_ID", "R000311")["INFO"];
+            Assert.Equal(new[] { kind, "CD456" }, new[] { (string)header["PRODUCT_KBN_VALUE"], (string)header["SAKUBAN"] });
+        }
+
+        [Fact]
+        public void OldKindLineIsSavedOnlyAfterThePartsCheck()
+        {
+            var form = OpenOldKind();
+            ((Button)Find(form, "Btn_AddRow")).PerformClick();
+            EnterZuban(form, 1, "B-001");
+            ((ComboBox)Find(form, "Cmb_ProductKbn")).SelectedIndex = 1;
+            ((Button)Find(form, "Btn_Regist")).PerformClick();
+            Assert.Equal("ES0018", ui.Shown.Distinct().Single());
+            Assert.Single(server.Store.Where("TBW_COPY_REQUEST_MEISAI_N", "REQUEST_RECORD_ID", "R000311"));
+
+            ((Button)Find(form, "Btn_Check")).PerformClick();  // parts check: sets what each line does
+            ((Button)Find(form, "Btn_Regist")).PerformClick();
+            Assert.Equal(new[] { "ES0018", "Q0002", "I0001" }, ui.Shown.Distinct());
+            Assert.Equal(new[] { "R000001", "R000003" }, server.Store.Where("TBW_COPY_REQUEST_MEISAI_N", "REQUEST_RECORD_ID", "R000311").Select(m => (string)m["INFO"]["RECORD_ID"]));
+        }
+
+        /// <summary>P22: a returned copy scanned into the folder the server names is registered to the request's drawing</summary>
+        [Fact]
+        public void ScannedReturnIsRegisteredToTheDrawingOfTheRequest()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "nyuko-" + Guid.NewGuid().ToString("N"));
+            server.Store.Table("TBM_SYSTEM").Add(new Newtonsoft.Json.Linq.JObject { ["KEY"] = "NyukoScanPath", ["VALUE"] = dir + "/scan" });
+            server.Store.Table("TBM_SYSTEM").Add(new Newtonsoft.Json.Linq.JObject { ["KEY"] = "NyukoRegistPath", ["VALUE"] = dir + "/regist" });
+            System.IO.Directory.CreateDirectory(dir + "/scan");
+            System.IO.File.WriteAllBytes(dir + "/scan/page1.tif", server.Store.ReadFile("F000003.tif"));
+            server.Store.Find("TBW_COPY_REQUEST_HEADER_N", "RECORD_ID", "R000311")["INFO"]["IRAI_STATUS"] = "2";  // returns awaited
+            var form = OpenOldKind();
+            ui.WhenOpen<GP0003_DialogScan>(scan =>
+            {
+                Assert.Equal("page1.tif", ((FpSpread)Find(scan, "Spd_FileList")).ActiveSheet.Cells[0, 0].Text);
+                ((Button)Find(scan, "Btn_Next")).PerformClick();  // nothing chosen
+                Field<System.Data.DataTable>(scan, "fileList").Rows[0]["SELECT_FLG"] = 1;
+                ((Button)Find(scan, "Btn_Next")).PerformClick();
+            });
+            ui.WhenOpen<GP0003_DialogRegist>(regist =>
+            {
+                var sheet = ((FpSpread)Find(regist, "Spr_FileList")).ActiveSheet;
+                var cols = Field<System.Collections.Generic.Dictionary<string, int>>(regist, "colIdxList");
+                sheet.Cells[0, cols["ZUBAN"]].Text = "A-001";
+                sheet.Cells[0, cols["HINMEI"]].Text = "空港 配置図 返却";
+                sheet.Cells[0, cols["SAIBAN_DATE"]].Text = "2026/02/01";
+                ((Button)Find(regist, "Btn_Regist")).PerformClick();
+            });
+            ((Button)Find(form, "Btn_NyukoRegist")).PerformClick();
+            Assert.Equal(new[] { "E0054", "I0001" }, ui.Shown.Distinct());
+            var record = server.Store.Find("TBW_RECORD", "RECORD_ID", "R000001");
+            Assert.Equal(3, (int)record["KAITEI_NO"]);
+            Assert.Equal("1", (string)server.Store.Find("TBW_COPY_REQUEST_MEISAI_N", "REQUEST_RECORD_ID", "R000311")["INFO"]["NYUKO_FLG"]);
+            System.IO.Directory.Delete(dir, true);
+        }
+    }
+}

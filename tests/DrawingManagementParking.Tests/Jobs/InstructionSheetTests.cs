@@ -1,0 +1,282 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DrawingManagementParking.Window;
+using WebApiServer;
+using Xunit;
+
+namespace DrawingManagementParking.Tests
+{
+    /// <summary>
+    /// P19/P20: instruction sheets K (GP0002A_Shijisho) and R (GP0002R_Shijisho), opened from the main window's menu.
+    /// </summary>
+    public class InstructionSheetTests : IDisposable
+    {
+        private readonly ApiServer server = TestServer.SignedIn();
+
+        public void Dispose() => server.Stop();
+
+        /// <summary>Runs the body on an STA thread with the main window open; rethrows what it threw</summary>
+        private static void OnMain(Action<G0002P_Main, Ui> body)
+        {
+            Exception error = null;
+            var err = new System.IO.StringWriter();
+            var old = Console.Error;
+            Console.SetError(err);
+            var thread = new Thread(() =>
+            {
+                using (var ui = new Ui())
+                {
+                    try { var main = new G0002P_Main(); main.Show(); Ui.Pump(); ui.Shown.Clear(); body(main, ui); }
+                    catch (Exception ex) { error = ex; }
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(120000));
+            Console.SetError(old);
+            if (error != null) throw new Exception("in UI thread; log: " + Log() + err, error);
+        }
+
+        private static string Log()
+        {
+            string f = System.IO.Path.Combine(DrawingManagementCommon.Data.SystemVariable.PrivateDataFileFolder, "dms.log");
+            return System.IO.File.Exists(f) ? System.IO.File.ReadAllText(f) : "";
+        }
+
+        private static T Menu<T>(G0002P_Main main, string handler) where T : Form
+        {
+            typeof(G0002P_Main).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, EventArgs.Empty });
+            Ui.Until(() => Application.OpenForms.OfType<T>().Any(f => f.Visible));
+            Ui.Pump();
+            return Application.OpenForms.OfType<T>().First();
+        }
+
+        private static C Ctl<C>(Form f, string name) where C : Control => (C)f.Controls.Find(name, true)[0];
+
+        private static void Click(Form f, string name) => Ctl<Button>(f, name).PerformClick();
+
+        private static int Col(FarPoint.Win.Spread.SheetView sheet, string field) =>
+            Enumerable.Range(0, sheet.ColumnCount).First(i => sheet.Columns[i].DataField == field);
+
+        /// <summary>Raises an event of a grid as the user's action on it does</summary>
+        private static void Raise(FarPoint.Win.Spread.FpSpread spread, string name, EventArgs e) =>
+            ((Delegate)typeof(FarPoint.Win.Spread.FpSpread).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(spread)).DynamicInvoke(spread, e);
+
+        /// <summary>Presses a button cell of a grid as a click on it does</summary>
+        private static void Press(FarPoint.Win.Spread.FpSpread spread, int row, int col) =>
+            typeof(FarPoint.Win.Spread.FpSpread).GetMethod("Grid_CellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(spread, new object[] { null, new DataGridViewCellEventArgs(col, row) });
+
+        private void SeedSheet(string id, string touroku, string checkOutUser)
+        {
+            server.Store.Table("TBW_SHIJISHO_HEADER").Add(new Newtonsoft.Json.Linq.JObject
+            {
+                ["RECORD_ID"] = id, ["SHIJISHONO"] = "K-W10001-900", ["DATA_KBN"] = "K", ["TOUROKU_KBN"] = touroku, ["KAITEI_NO"] = "1", ["CHECK_OUT_USER"] = checkOutUser,
+                ["SAKUBAN"] = "W10001", ["MAGOBAN"] = "1", ["SEIHIN_KBN"] = "S01", ["BUNSHO_CODE"] = "B01", ["MAIL_GROUP_ID"] = "G1",
+            });
+        }
+
+        [Fact]
+        public void KSheetTakesTheLinesOfAnArrangementRequest()
+        {
+            SeedSheet("SK900002", "1", "admin");
+            OnMain((main, ui) =>
+            {
+                var form = new GP0002A_Shijisho("SK900002");
+                form.ShowForm(main, false);
+                Ui.Until(() => form.IsShow);
+                ui.WhenOpen<GP0002_RicchuDialog>(d =>
+                {
+                    Ctl<TextBox>(d, "Txt_Sakuban").Text = "作番";                 // not half-width: refused
+                    Click(d, "Btn_Search");
+                    Ctl<TextBox>(d, "Txt_Sakuban").Text = "W10001";
+                    Click(d, "Btn_Search");
+                    Press(Ctl<FarPoint.Win.Spread.FpSpread>(d, "Spr_SakubanList"), 0, 0);   // 取込
+                });
+                Click(form, "Btn_TehaiIraiImport");
+                Assert.Equal(2, ui.Shown.Count);
+                Assert.Equal("I0001", ui.Shown[1]);
+                var lines = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai").ActiveSheet;
+                Assert.Equal("B-200", lines.Cells[1, Col(lines, "ZUBAN")].Text);
+                Assert.Equal("(4)", lines.Cells[1, Col(lines, "A")].Text);
+                Assert.Equal("T0001", Ctl<TextBox>(form, "Txt_Tehaiseqno").Text);
+            });
+        }
+
+        [Fact]
+        public void RLineArrangementIsCancelledFromTheLineMenu()
+        {
+            server.Store.Table("TBW_SHIJISHO_HEADER").Add(new Newtonsoft.Json.Linq.JObject
+            {
+                ["RECORD_ID"] = "SR900001", ["SHIJISHONO"] = "R-W10001-900", ["DATA_KBN"] = "R", ["TOUROKU_KBN"] = "1", ["KAITEI_NO"] = "1", ["CHECK_OUT_USER"] = "admin",
+                ["SAKUBAN"] = "W10001", ["MAGOBAN"] = "1", ["SEIHIN_KBN"] = "S01", ["BUNSHO_CODE"] = "B01", ["MAIL_GROUP_ID"] = "G1",
+            });
+            server.Store.Table("TBW_SHIJISHO_MEISAI").Add(new Newtonsoft.Json.Linq.JObject
+            {
+                ["HEADER_RECORD_ID"] = "SR900001", ["RECORD_ID"] = "M900001", ["KOUBAN"] = "1", ["ZUBAN"] = "B-100", ["SAGYO"] = "", ["A"] = "2", ["SORT_NO_GAMEN"] = 1,
+            });
+            OnMain((main, ui) =>
+            {
+                var form = new GP0002R_Shijisho("SR900001");
+                form.ShowForm(main, false);
+                Ui.Until(() => form.IsShow);
+                var spread = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai");
+                Raise(spread, "CellClick", new FarPoint.Win.Spread.CellClickEventArgs(spread, 0, 2, 1, 1, MouseButtons.Right, false, false));
+                var menu = (ContextMenuStrip)typeof(GP0002R_Shijisho).GetField("context", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                menu.Items[2].PerformClick();                                     // 手配取消
+                menu.Close();
+                Ui.Pump();
+                Assert.Equal("1", (string)server.Store.Find("TBW_SHIJISHO_MEISAI", "RECORD_ID", "M900001")["TEHAI_TORIKESHI_FLG"]);
+                Assert.Equal("1", spread.ActiveSheet.Cells[0, Col(spread.ActiveSheet, "TEHAI_TORIKESHI_FLG")].Text);
+            });
+        }
+
+        [Fact]
+        public void RegisteredKSheetShowsRevisionChangesAndLegendAndOpensACopyRequest()
+        {
+            // a registered sheet whose line was written against revision 1 of drawing A-001 (now at 2)
+            SeedSheet("SK900001", "2", null);
+            server.Store.Table("TBW_SHIJISHO_MEISAI").Add(new Newtonsoft.Json.Linq.JObject
+            {
+                ["HEADER_RECORD_ID"] = "SK900001", ["KOUBAN"] = "1", ["ZUBAN"] = "A-001", ["ZOKUSEI_KAITEI_NO"] = "1", ["SORT_NO_GAMEN"] = 1,
+            });
+            OnMain((main, ui) =>
+            {
+                var form = new GP0002A_Shijisho("SK900001");
+                form.ShowForm(main, false);
+                Ui.Until(() => form.IsShow);
+                var changes = Application.OpenForms.OfType<GP0002_Sub>().Single();
+                Assert.Equal(1, Ctl<FarPoint.Win.Spread.FpSpread>(changes, "Spr_KaiteiChgList").ActiveSheet.RowCount);
+                changes.Close();
+                bool legend = false;
+                ui.WhenOpen<PP0002_Explanatory>(d => { legend = true; d.Close(); });
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Ctl<Label>(form, "Lbl_Hanrei"), new object[] { EventArgs.Empty });
+                Assert.True(legend);
+                Click(form, "Btn_CopyRequest");
+                Ui.Until(() => Application.OpenForms.OfType<G8002PA_CopyRequest_N>().Any());
+                Assert.True(form.IsDisposed);
+            });
+        }
+
+        [Fact]
+        public void KSheetIsNumberedSavedAndLoadedAgain()
+        {
+            OnMain((main, ui) =>
+            {
+                var form = Menu<GP0002A_Shijisho>(main, "menuShijishoAirport_Click");
+                Assert.True(form.IsShow, string.Join(",", ui.Shown));
+                form.DoSaiban();                                  // as the 作番台帳 does; nothing chosen: E0002
+                Assert.Equal("E0002", string.Join(",", ui.Shown));
+                Ctl<ComboBox>(form, "Cmb_SeihinKbn").SelectedValue = "S01";
+                Ctl<ComboBox>(form, "Cmb_Bunsho").SelectedValue = "B01";
+                Ctl<TextBox>(form, "Txt_Sakuban").Text = "W10001";
+                Ctl<TextBox>(form, "Txt_Magoban").Text = "1";
+                form.DoSaiban();
+                Ui.Pump();
+                Assert.Equal("E0002,I0001", string.Join(",", ui.Shown));
+                ui.Shown.Clear();
+                ui.Shown.Clear();
+                Assert.Equal("PZ-10", Ctl<TextBox>(form, "Txt_Katashiki").Text);
+                Ctl<TextBox>(form, "Txt_HakkoRiyu").Text = "仕様変更";
+                var lines = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai").ActiveSheet;
+                lines.Cells[0, Col(lines, "ZUBAN")].Text = "A-001";             // typed: the drawing's attributes come in
+                Raise(Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai"), "Change", new FarPoint.Win.Spread.ChangeEventArgs(Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai"), 0, Col(lines, "ZUBAN")));
+                Assert.Equal("空港 配置図", lines.Cells[0, Col(lines, "HINMEI")].Text);
+                Assert.Equal("2", lines.Cells[0, Col(lines, "ZOKUSEI_KAITEI_NO")].Text);
+                Ctl<ComboBox>(form, "Cmb_MailHaishinGroup").SelectedValue = "G1";
+                Ctl<CheckBox>(form, "Chk_MaileHaishin").Checked = true;
+                Click(form, "Btn_TempSave");
+                Ui.Pump();
+                Assert.Equal("I0001", string.Join(",", ui.Shown));
+                string id = form.PARAM_ID;
+                form.Close();
+                var again = new GP0002A_Shijisho(id);
+                again.ShowForm(main, false);
+                Ui.Until(() => again.IsShow);
+                Assert.Equal("仕様変更", Ctl<TextBox>(again, "Txt_HakkoRiyu").Text);
+                Assert.Equal("W10001", Ctl<TextBox>(again, "Txt_Sakuban").Text);
+                var kept = Ctl<FarPoint.Win.Spread.FpSpread>(again, "Spr_ShijishoMeisai").ActiveSheet;
+                Assert.Equal("A-001", kept.Cells[0, Col(kept, "ZUBAN")].Text);
+                ui.Shown.Clear();
+                Click(again, "Btn_Regist");                                       // 本登録 with no unit count: ES0019
+                Ctl<TextBox>(again, "Txt_DaisuA").Text = "1";
+                Click(again, "Btn_Regist");
+                Ui.Pump();
+                Assert.Equal("ES0019,I0001", string.Join(",", ui.Shown));
+                Assert.True(again.IsDisposed);
+                Assert.Equal("2", (string)server.Store.Find("TBW_SHIJISHO_HEADER", "RECORD_ID", id)["TOUROKU_KBN"]);
+            });
+        }
+
+        [Fact]
+        public void RSheetTakesAWorkNumberIsNumberedSavedAndLoadedAgain()
+        {
+            OnMain((main, ui) =>
+            {
+                var form = Menu<GP0002R_Shijisho>(main, "menuShijishoRichu_Click");
+                Assert.True(form.IsShow, string.Join(",", ui.Shown));
+                Ctl<TextBox>(form, "Txt_Sakuban").Text = "W10001";
+                Ctl<ComboBox>(form, "Cmb_SeihinKbn").SelectedValue = "S01";
+                Ctl<ComboBox>(form, "Cmb_Bunsho").SelectedValue = "B01";
+                Ctl<TextBox>(form, "Txt_Magoban").Text = "1";
+                form.DoSaiban();
+                Ui.Pump();
+                Assert.Equal("I0001", string.Join(",", ui.Shown));
+                Assert.StartsWith("R-W10001-", Ctl<Label>(form, "Lbl_ShijishoNo").Text);
+                ui.Shown.Clear();
+                ui.WhenOpen<GP0002_SakubanSearch>(d =>
+                {
+                    Ctl<TextBox>(d, "Txt_Sakuban").Text = "W100010000X";      // longer than 10: E0004
+                    Click(d, "Btn_Search");
+                    Ctl<TextBox>(d, "Txt_Sakuban").Text = "W10001";
+                    Click(d, "Btn_Search");
+                    var sheet = Ctl<FarPoint.Win.Spread.FpSpread>(d, "Spr_Result").ActiveSheet;
+                    sheet.Cells[0, 11].Value = true;                          // A
+                    sheet.Cells[0, 12].Value = true;                          // 物件名
+                    Click(d, "Btn_Refer");
+                });
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(Ctl<PictureBox>(form, "Img_Sagyo"), new object[] { EventArgs.Empty });  // opens 作業区分
+                Click(form, "Btn_SakubanBKSearch");
+                Assert.Equal("E0004", string.Join(",", ui.Shown));
+                Assert.Equal("K100", Ctl<TextBox>(form, "Txt_SagyoA_Kanri").Text);
+                Assert.Equal("中央駐車場", Ctl<TextBox>(form, "Txt_Jisshi").Text);
+                ui.Shown.Clear();
+                ui.WhenOpen<GP0002_BukkenSearch>(d =>
+                {
+                    Ctl<TextBox>(d, "Txt_BkName").Text = "";
+                    Click(d, "Btn_Search");                                   // no condition: refused
+                    Ctl<TextBox>(d, "Txt_Kanribango").Text = "K200";
+                    Click(d, "Btn_Search");
+                    var sheet = Ctl<FarPoint.Win.Spread.FpSpread>(d, "Spr_Result").ActiveSheet;
+                    sheet.Cells[0, 10].Value = true;                          // A
+                    sheet.Cells[0, 11].Value = true;                          // 物件名
+                    Click(d, "Btn_Refer");
+                });
+                Click(form, "Btn_BKSetsubiSearch");
+                Assert.Single(ui.Shown);
+                Assert.Equal("K200", Ctl<TextBox>(form, "Txt_SagyoA_Kanri").Text);
+                Assert.Equal("港北タワー", Ctl<TextBox>(form, "Txt_Jisshi").Text);
+                ui.Shown.Clear();
+                Ctl<TextBox>(form, "Txt_HakkoRiyu").Text = "追加工事";
+                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "shiji-" + Guid.NewGuid().ToString("N") + ".pdf");
+                System.IO.File.WriteAllText(file, "%PDF-1.4");
+                form.Con_AddedFiles.addKanrenFile(new[] { file });                // dropped on the files list
+                Ctl<ComboBox>(form, "Cmb_MailHaishinGroup").SelectedValue = "G2";
+                Click(form, "Btn_TempSave");
+                Ui.Pump();
+                Assert.Equal("I0001", string.Join(",", ui.Shown));
+                string id = form.PARAM_ID;
+                form.Close();
+                var again = new GP0002R_Shijisho(id);
+                again.ShowForm(main, false);
+                Ui.Until(() => again.IsShow);
+                Assert.Equal("追加工事", Ctl<TextBox>(again, "Txt_HakkoRiyu").Text);
+                Assert.Equal(1, again.Con_AddedFiles.AllRows.Rows.Count);
+            });
+        }
+    }
+}

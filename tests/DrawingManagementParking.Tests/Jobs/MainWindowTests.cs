@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DrawingManagement.Form;
+using DrawingManagement.Window;
+using DrawingManagementCommon.Data;
+using DrawingManagementCommon.Node;
+using DrawingManagementParking.Window;
+using FarPoint.Win.Spread;
+using Newtonsoft.Json.Linq;
+using WebApiServer;
+using Xunit;
+
+namespace DrawingManagementParking.Tests
+{
+    /// <summary>P09: the main window (trees, list, search, menus, drops, close check) against the stand-in server.</summary>
+    public class MainWindowTests : IDisposable
+    {
+        private readonly ApiServer server = TestServer.SignedIn();
+        private readonly Ui ui = new Ui();
+        private G0002P_Main main;
+
+        /// <summary>Closes the windows and lets the queue drain their last messages (Mono)</summary>
+        public void Dispose()
+        {
+            Ui.Pump(100);
+            ui.Dispose();
+            // Mono still delivers the late messages of the hidden Excel add-in window the main window owned
+            for (int i = 0; i < 10; i++) try { Ui.Pump(20); } catch (ObjectDisposedException) { }
+            server.Stop();
+        }
+
+        /// <summary>The main window as the program shows it after the sign-in</summary>
+        private void Open(string user = null)
+        {
+            if (user != null) Assert.True(UserInfo.GetInstance().Authenticate(user, user + "23", "JPN", "Test"));
+            // The publish tree is P16's: an empty one where it isn't served yet
+            if (!server.Handlers.ContainsKey("PublishTree")) server.Handlers["PublishTree"] = _ => ApiResponse.Ok(new JObject { ["PublishList"] = new JArray() });
+            main = new G0002P_Main();
+            main.Show();
+            Ui.Until(() => Tree("Tree_System").TreeNode.Count > 0);
+        }
+
+        private static readonly BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        private T Field<T>(string name) => (T)typeof(G0002_Main).GetField(name, All).GetValue(main);
+        private object Call(string name, params object[] args) => typeof(G0002_Main).GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(main, args);
+        private UcCommonTree Tree(string name) => (UcCommonTree)main.Controls.Find(name, true)[0];
+        private SheetView Sheet => ((FpSpread)main.Controls.Find("sprResult", true)[0]).ActiveSheet;
+        private DmsNodeItem Node(string tree, string folderId) => Nodes(Tree(tree).TreeNode).First(n => n.FOLDER_ID == folderId);
+        private static IEnumerable<DmsNodeItem> Nodes(TreeNodeCollection nodes) => nodes.Cast<DmsNodeItem>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+        /// <summary>A click on the folder's node</summary>
+        private void List(string tree, string folderId) => Call("Tree_System_NodeMouseClick", Tree(tree), new TreeNodeMouseClickEventArgs(Node(tree, folderId), MouseButtons.Left, 1, 0, 0));
+        private void Select(int row) { Sheet.ClearSelection(); if (row >= 0) Sheet.AddSelection(row, -1, 1, -1); Call("UpdateSelection"); }
+        private int Stored(params string[] folders) => server.Store.Table("TBW_RECORD").Count(r => folders.Contains((string)r["FOLDER_ID"]));
+
+        [Fact]
+        public void FolderListsItsRecordsAndTheKeywordNarrowsThem()
+        {
+            Open();
+            Assert.Contains(Tree("Tree_Todo").TreeNode.Cast<DmsNodeItem>(), n => n.FOLDER_TYPE == DrawingManagementCommon.Const.DmsCommonConstValue.FOLDER_TYPE.TodoUnregisterd
+                && n.Nodes.Cast<DmsNodeItem>().Any(r => r.RECORD_ID == "R000004"));
+            List("Tree_System", "1");
+            Assert.Equal(Stored("1", "2", "3"), Sheet.RowCount);
+            ((TextBox)main.Controls.Find("Txt_Keyword", true)[0]).Text = "詳細図";
+            ((Button)main.Controls.Find("Btn_Search", true)[0]).PerformClick();
+            Assert.Equal("R000002", Sheet.GetDataRow(0)["RECORD_ID"]);
+            Assert.Equal(1, Sheet.RowCount);
+        }
+
+        [Fact]
+        public void RecordsGoIntoTheWorkFolderAndOutAgain()
+        {
+            Open();
+            DmsNodeItem work = Node("Tree_Temp", "101");
+            Assert.Throws<InvalidOperationException>(() => Node("Tree_Temp", "102"));
+            Assert.True((bool)Call("SendRecordsToFolder", new[] { "R000001", "R000003" }, work));
+            List("Tree_Temp", "101");
+            Assert.Equal(2, Sheet.RowCount);
+            Select(0);
+            Call("menuDelFromWork_Click", this, EventArgs.Empty);
+            Assert.Equal(1, Sheet.RowCount);
+            Assert.Equal(new[] { "I0001", "QP0004", "I0001" }, ui.Shown.Where(id => !id.StartsWith("S")));
+        }
+
+        [Fact]
+        public void MenusFollowTheSelectionAndTheRights()
+        {
+            Open();
+            List("Tree_System", "2");
+            var cMenu = Field<ContextMenuStrip>("cMenu");
+            bool Expansion(int row) { Select(row); Call("Menu_Opening", cMenu, new CancelEventArgs()); return cMenu.Items[Field<Dictionary<Enum, int>>("mainContextIdxList").First(k => k.Key.ToString() == "SEITENKAI").Value].Enabled; }
+            Assert.False(Expansion(-1));
+            Call("menuOpen_Click", this, EventArgs.Empty);
+            Assert.Equal("E0002", ui.Shown.Last());
+            Assert.True(Expansion(0));
+            Call("menuSystem_DropDownOpening", this, EventArgs.Empty);
+            Assert.True(Field<ToolStripMenuItem>("menuZokuseiMaster").Enabled);
+            main.Dispose();
+            Open("user1");
+            Call("menuSystem_DropDownOpening", this, EventArgs.Empty);
+            Assert.False(Field<ToolStripMenuItem>("menuZokuseiMaster").Enabled);
+        }
+
+        [Fact]
+        public void ClosingWithAnotherWindowOpenAsksFirst()
+        {
+            Open();
+            using var other = new Form();
+            other.Show();
+            ui.Answer = DialogResult.No;
+            main.Close();
+            Assert.True(main.Visible);
+            Assert.Equal("Q0016", ui.Shown.Last());
+            ui.Answer = DialogResult.Yes;
+            main.Close();
+            Assert.False(main.Visible);
+        }
+
+        [Fact]
+        public void OpenShowsTheRecordsFileAndADropOpensTheRegistration()
+        {
+            Open();
+            List("Tree_System", "2");
+            Select(Enumerable.Range(0, Sheet.RowCount).First(r => (string)Sheet.GetDataRow(r)["RECORD_ID"] == "R000001"));
+            Call("menuOpen_Click", this, EventArgs.Empty);
+            Ui.Until(() => Application.OpenForms.OfType<GP0004_TifPreview>().Any());
+            Assert.Equal("R000001", Application.OpenForms.OfType<GP0004_TifPreview>().First().RecordId);
+            string file = System.IO.Path.Combine(DrawingManagementCommon.Data.SystemVariable.PrivateDataFileFolder, "drop.pdf");
+            System.IO.File.WriteAllBytes(file, new byte[] { 1, 2, 3 });
+            string[] given = null;
+            // The registration opens modally from the drop's continuation (inside the pumping): acted on by a timer
+            var timer = new Timer { Interval = 50, Enabled = true };
+            timer.Tick += (s, e) => { var f = Application.OpenForms.OfType<G0005P_SaibanToroku>().FirstOrDefault(x => x.Visible); if (f != null) { timer.Dispose(); given = f.prmFileList; f.Close(); } };
+            typeof(G0002_Main).GetField("dropNode", All).SetValue(main, Node("Tree_System", "2"));
+            Call("Tree_DragDrop", Tree("Tree_System"), new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            Ui.Until(() => given != null);
+            Assert.Equal(new[] { file }, given);
+        }
+
+        [Fact]
+        public void TheToDoTreeFollowsTheStoreOnTheTimer()
+        {
+            Open();
+            server.Store.Table("TBW_SHONIN").Add(new JObject { ["REQUEST_ID"] = "S9", ["STATE"] = "ACTIVE", ["RecordIdList"] = new JArray("R000002"), ["STATUS_LV1"] = "1", ["SHONIN_USER_ID_LV1"] = "admin" });
+            Call("refreshTimer_Tick", this, EventArgs.Empty);
+            Assert.Contains(Nodes(Tree("Tree_Todo").TreeNode), n => n.Parent?.Name == "ROOT_TodoShonin" && n.RECORD_ID == "R000002");
+        }
+
+        [Fact]
+        public void TheLanguageSwitchRelabelsTheMenus()
+        {
+            Open();
+            string saved = DrawingManagement.Properties.Settings.Default.AppLanguage;
+            try
+            {
+                Field<ToolStripMenuItem>("menuSetting").ShowDropDown();
+                ToolStripItem Language(string name) => Field<ToolStripMenuItem>("menuLanguage").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == name);
+                Language("ENG").PerformClick();
+                Assert.Equal("Exit", Field<ToolStripMenuItem>("menuEnd").Text);
+                Language("JPN").PerformClick();
+                Assert.Equal("公開用フォルダ", main.Controls.Find("tabPublish", true)[0].Text);
+            }
+            finally
+            {
+                DrawingManagementCommon.Data.SystemVariable.ApplicationLanguage = "JPN";
+                DrawingManagement.Properties.Settings.Default.AppLanguage = saved;
+                DrawingManagement.Properties.Settings.Default.Save();
+            }
+        }
+    }
+}

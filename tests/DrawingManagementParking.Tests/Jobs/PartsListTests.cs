@@ -1,0 +1,306 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DrawingManagementCommon.Data;
+using DrawingManagementParking.Common;
+using DrawingManagementParking.Window;
+using WebApiServer;
+using Xunit;
+
+namespace DrawingManagementParking.Tests
+{
+    /// <summary>P17/P18: parts lists of kind K (GP0001A_Buhinhyo) and R (GP0001R_Buhinhyo), opened from the main window</summary>
+    public class PartsListTests : IDisposable
+    {
+        private readonly ApiServer server = TestServer.SignedIn();
+
+        public void Dispose() => server.Stop();
+
+        private static string Log() { var f = Path.Combine(SystemVariable.PrivateDataFileFolder, "dms.log"); return File.Exists(f) ? File.ReadAllText(f) : ""; }
+
+        /// <summary>Mono posts continuations (await) to the thread that first made a UI sync context: here, to this test's thread (undone at the end)</summary>
+        private static readonly FieldInfo InvokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
+
+        /// <summary>Runs the body on an STA thread with the main window open; rethrows what it threw</summary>
+        private static void OnMain(Action<G0002P_Main, Ui> body)
+        {
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                object before = InvokeControl?.GetValue(null);
+                using (var ui = new Ui())
+                {
+                    try
+                    {
+                        var control = new Control();
+                        control.CreateControl();
+                        InvokeControl?.SetValue(null, control);
+                        var main = new G0002P_Main(); main.Show(); Ui.Pump(); body(main, ui);
+                    }
+                    catch (Exception ex) { error = ex; }
+                    finally { InvokeControl?.SetValue(null, before); }
+                }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(120000));
+            if (error != null) throw new Exception("in UI thread; log: " + Log(), error);
+        }
+
+        private static T Open<T>(Action open) where T : Form
+        {
+            open();
+            Ui.Until(() => Application.OpenForms.OfType<T>().Any(f => f.Visible));
+            Ui.Pump();
+            return Application.OpenForms.OfType<T>().Last(f => f.Visible);
+        }
+
+        private static T Menu<T>(G0002P_Main main, string handler) where T : Form => Open<T>(() =>
+            typeof(G0002P_Main).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, EventArgs.Empty }));
+
+        private static T C<T>(Form f, string name) where T : Control => (T)f.Controls.Find(name, true)[0];
+        private static object F(object o, string name) => o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        private static FarPoint.Win.Spread.SheetView Sheet(Form f, string name) => ((FarPoint.Win.Spread.FpSpread)F(f, name)).ActiveSheet;
+        private static void Click(Form f, string name) { C<Button>(f, name).PerformClick(); Ui.Pump(); }
+
+        /// <summary>K: a new list from the main window's menu, numbered</summary>
+        private static GP0001A_Buhinhyo NewAirport(G0002P_Main main)
+        {
+            var frm = Menu<GP0001A_Buhinhyo>(main, "menuBuhinhyoAirport_Click");
+            C<ComboBox>(frm, "Cmb_Seihin").SelectedIndex = 1;
+            C<ComboBox>(frm, "Cmb_TechKbn").SelectedIndex = 1;
+            C<TextBox>(frm, "Txt_Hinmei").Text = "Bridge";
+            Click(frm, "Btn_Saiban");
+            return frm;
+        }
+
+        /// <summary>A new K parts list: numbering (name required), a line typed in, saved; reopened from its record it comes
+        /// back with the line and is checked in (model and a quantity required) with its PDF</summary>
+        [Fact]
+        public void AirportPartsListIsNumberedSavedAndReopened()
+        {
+            OnMain((main, ui) =>
+            {
+                var frm = Menu<GP0001A_Buhinhyo>(main, "menuBuhinhyoAirport_Click");
+                C<ComboBox>(frm, "Cmb_Seihin").SelectedIndex = 1;
+                C<ComboBox>(frm, "Cmb_TechKbn").SelectedIndex = 1;
+                Click(frm, "Btn_Saiban");
+                Assert.Equal("E0001", ui.Shown.Last());
+                C<TextBox>(frm, "Txt_Hinmei").Text = "Bridge";
+                Click(frm, "Btn_Saiban");
+                string id = (string)F(frm, "receiveRecordId");
+                Assert.Equal("BOM-K-000001", C<Label>(frm, "Lbl_Zuban").Text);
+                Sheet(frm, "Spr_Result").Cells[5, (int)F(frm, "colIdx_BUHIN")].Text = "Bolt";
+                Sheet(frm, "Spr_Result").Cells[5, (int)F(frm, "colIdx_A")].Text = "2";
+                Click(frm, "Btn_SaveTemp");
+                frm.Close();
+                var again = Open<GP0001A_Buhinhyo>(() => CommonAction.OpenCustomUpdateGamen(main, id, "1").Wait(0));
+                var sheet = Sheet(again, "Spr_Result");
+                Assert.Contains(Enumerable.Range(0, sheet.RowCount), r => sheet.Cells[r, (int)F(again, "colIdx_BUHIN")].Text == "Bolt");
+                Assert.Equal("Bridge", C<TextBox>(again, "Txt_Hinmei").Text);
+                Click(again, "Btn_CheckIn");
+                Assert.Equal("E0001", ui.Shown.Last());
+                C<TextBox>(again, "Txt_Katashiki").Text = "PB-1";
+                Click(again, "Btn_CheckIn");
+                Assert.True(again.IsDisposed);
+                var record = server.Store.Find("TBW_RECORD", "RECORD_ID", id);
+                Assert.Null((string)record["CHECKOUT_USER"]);
+                Assert.Equal(".pdf", (string)server.Store.Where("TBW_FILE", "RECORD_ID", id).Single()["DOC_KIND_KBN"]);
+            });
+        }
+
+        /// <summary>A parts list book (sheet 1): Z1 "M", the "No." heading, lines two rows below it; a struck-out line is left out</summary>
+        private static string Book(bool form, params string[][] lines)
+        {
+            var wb = new NPOI.XSSF.UserModel.XSSFWorkbook();
+            var sh = wb.CreateSheet("BOM");
+            sh.CreateRow(0).CreateCell(25).SetCellValue(form ? "M" : "");
+            sh.CreateRow(2).CreateCell(1).SetCellValue("No.");
+            var strike = wb.CreateCellStyle(); var font = wb.CreateFont(); font.IsStrikeout = true; strike.SetFont(font);
+            int r = 4;
+            foreach (var l in lines)
+            {
+                var row = sh.CreateRow(r++);
+                row.CreateCell(1).SetCellValue(l[0]); row.CreateCell(6).SetCellValue(l[1]); row.CreateCell(9).SetCellValue(l[2]); row.CreateCell(16).SetCellValue(l[3]);
+                if (l.Length > 4) row.GetCell(1).CellStyle = strike;
+            }
+            sh.CreateRow(r).CreateCell(31).SetCellValue("");
+            string path = Path.Combine(SystemVariable.PrivateDataFileFolder, "bom.xlsx");
+            using (var fs = File.Create(path)) wb.Write(fs);
+            return path;
+        }
+
+        /// <summary>K: lines read from an Excel book (struck-out ones left out); a book of another form is refused</summary>
+        [Fact]
+        public void AirportPartsListImportsLinesFromExcel()
+        {
+            OnMain((main, ui) =>
+            {
+                var frm = NewAirport(main);
+                var import = frm.GetType().GetMethod("importExcel", BindingFlags.Instance | BindingFlags.NonPublic);
+                import.Invoke(frm, new object[] { Book(false, new[] { "1", "2", "A-001", "Nut" }) });
+                Assert.Equal("ES0012", ui.Shown.Last());
+                import.Invoke(frm, new object[] { Book(true, new[] { "1", "2", "A-001", "Nut" }, new[] { "2", "1", "", "Old", "struck" }, new[] { "3", "4", "", "Washer" }) });
+                Assert.Equal("I0001", ui.Shown.Last());
+                var sheet = Sheet(frm, "Spr_Result");
+                int buhin = (int)F(frm, "colIdx_BUHIN"), zuban = (int)F(frm, "colIdx_Zuban");
+                int status = (int)F(frm, "colIdx_MEISAI_STATUS");
+                var rows = Enumerable.Range(0, sheet.RowCount).Where(r => sheet.Cells[r, status].Text == "0" && sheet.Cells[r, buhin].Text != "").ToList();
+                Assert.Equal(new[] { "Nut", "Washer" }, rows.Select(r => sheet.Cells[r, buhin].Text));
+                Assert.Equal("A-001", sheet.Cells[rows[0], zuban].Text);
+            });
+        }
+
+        /// <summary>K: a file dropped on the attachment list is kept with the saved list and downloaded again from the reopened one</summary>
+        [Fact]
+        public void AirportPartsListAttachesAndDownloadsFiles()
+        {
+            OnMain((main, ui) =>
+            {
+                var frm = NewAirport(main);
+                string id = (string)F(frm, "receiveRecordId");
+                string pdf = Path.Combine(SystemVariable.PrivateDataFileFolder, "spec.pdf");
+                var doc = new PdfSharp.Pdf.PdfDocument(); doc.AddPage(); doc.Save(pdf);
+                var files = F(frm, "ucUploadAddedFiles");
+                var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { pdf }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+                files.GetType().GetMethod("Spd_FileRelated_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(files, new object[] { null, drop });
+                Click(frm, "Btn_SaveTemp");
+                frm.Close();
+                var stored = server.Store.Where("TBW_FILE", "RECORD_ID", id).Single();
+                Assert.Equal("spec", (string)stored["FILE_NAME"]);
+                var again = Open<GP0001A_Buhinhyo>(() => CommonAction.OpenCustomUpdateGamen(main, id, "1").Wait(0));
+                var list = F(again, "ucUploadAddedFiles");
+                var fileSheet = ((FarPoint.Win.Spread.FpSpread)F(list, "Spd_FileRelated")).ActiveSheet;
+                Assert.Equal(1, fileSheet.RowCount);
+                fileSheet.SetActiveCell(0, 0);
+                list.GetType().GetMethod("loadRealFileRelated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { null, EventArgs.Empty });
+                Assert.Contains(Directory.GetFiles(SystemVariable.PrivateDataFileFolder, "*.pdf", SearchOption.AllDirectories),
+                    f => f != pdf && File.ReadAllBytes(f).SequenceEqual(File.ReadAllBytes(pdf)));
+            });
+        }
+
+        private static void Menu(object menu, int item) => ((ContextMenuStrip)menu).Items[item].PerformClick();
+
+        /// <summary>K: lines added and removed; a changed line is kept as deleted with its replacement marked by the revision; saved as shown</summary>
+        [Fact]
+        public void AirportPartsListLinesAreEdited()
+        {
+            OnMain((main, ui) =>
+            {
+                var frm = NewAirport(main);
+                var sheet = Sheet(frm, "Spr_Result");
+                int buhin = (int)F(frm, "colIdx_BUHIN"), status = (int)F(frm, "colIdx_MEISAI_STATUS"), kigo = (int)F(frm, "colIdx_KAITEI_KIGO");
+                int count = sheet.RowCount;
+                Click(frm, "Btn_AddRow");
+                Assert.Equal(count + 1, sheet.RowCount);
+                Click(frm, "Btn_DelLastRow");
+                Assert.Equal(count, sheet.RowCount);
+                sheet.Cells[7, buhin].Text = "Bolt";
+                sheet.Cells[8, buhin].Text = "Nut";
+                sheet.SetActiveCell(7, 0);
+                Menu(F(frm, "contextMeisai"), 6);   // change: the line again, marked by this revision
+                var bolt = Enumerable.Range(0, sheet.RowCount).Single(r => sheet.Cells[r, buhin].Text == "Bolt" && sheet.Cells[r, status].Text == "0");
+                Assert.Equal("00-", sheet.Cells[bolt, kigo].Text);
+                sheet.SetActiveCell(Enumerable.Range(0, sheet.RowCount).First(r => sheet.Cells[r, buhin].Text == "Nut"), 0);
+                Menu(F(frm, "contextMeisai"), 8);   // delete
+                Menu(F(frm, "contextKaitei"), 0);   // a revision row
+                sheet.Cells[9, (int)F(frm, "colIdx_Zuban")].Text = "A-001";   // a drawing typed in: its record fills the line
+                frm.GetType().GetMethod("cellData_GeneralEvents", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(frm, new object[] { null, new FarPoint.Win.Spread.ChangeEventArgs(null, 9, (int)F(frm, "colIdx_Zuban")) });
+                Ui.Pump();
+                Assert.Equal("R000001", sheet.Cells[9, (int)F(frm, "colIdx_RECORD_ID")].Text);
+                Click(frm, "Btn_SaveTemp");
+                var lines = server.Store.Table("TBW_E_BOM_MEISAI");
+                Assert.Equal("00-", (string)lines.Single(l => (string)l["HINMEI"] == "Bolt")["KAITEI_KIGO"]);
+                Assert.DoesNotContain(lines, l => (string)l["HINMEI"] == "Nut");
+                Assert.All(server.Store.Table("TBW_E_BOM_KAITEI"), k => Assert.Equal("00-", (string)k["KAITEI_KIGO"]));
+            });
+        }
+
+        /// <summary>An R parts list book: sheet "_表紙取込用_" (name, model) and "_明細取込用_" (lines: no., drawing, drawing revision, name)</summary>
+        private static string RBook(params string[][] lines)
+        {
+            var wb = new NPOI.XSSF.UserModel.XSSFWorkbook();
+            var cover = wb.CreateSheet("_表紙取込用_");
+            string[][] head = { new[] { "品名", "Loader" }, new[] { "型式", "LD-1" } };
+            for (int r = 0; r < head.Length; r++) { var row = cover.CreateRow(r + 1); row.CreateCell(0).SetCellValue(head[r][0]); row.CreateCell(1).SetCellValue(head[r][1]); row.CreateCell(7).SetCellValue(""); }
+            var sh = wb.CreateSheet("_明細取込用_");
+            sh.CreateRow(0).CreateCell(0).SetCellValue("明細");
+            int n = 2;
+            foreach (var l in lines)
+            {
+                var row = sh.CreateRow(n++);
+                row.CreateCell(0).SetCellValue(l[0]); row.CreateCell(27).SetCellValue("1"); row.CreateCell(29).SetCellValue(l[1]); row.CreateCell(30).SetCellValue(l[2]); row.CreateCell(31).SetCellValue(l.Length > 4 ? l[4] : ""); row.CreateCell(32).SetCellValue(l[3]); row.CreateCell(40).SetCellValue("");
+            }
+            sh.CreateRow(n).CreateCell(0).SetCellValue("明細終わり");
+            wb.CreateSheet("Print").CreateRow(0).CreateCell(0).SetCellValue("Loader parts");
+            string path = Path.Combine(SystemVariable.PrivateDataFileFolder, "rbom.xlsx");
+            using (var fs = File.Create(path)) wb.Write(fs);
+            return path;
+        }
+
+        /// <summary>R: a new list numbered (name required), its main book chosen and its lines read; the revision changes against the stored drawings are listed</summary>
+        private static GP0001R_Buhinhyo NewRemote(G0002P_Main main, Ui ui, List<Dictionary<string, string>> changes)
+        {
+            var frm = Menu<GP0001R_Buhinhyo>(main, "menuBuhinhyoRichu_Click");
+            C<ComboBox>(frm, "Cmb_Seihin").SelectedIndex = 1;
+            C<ComboBox>(frm, "Cmb_Bunsho").SelectedIndex = 1;
+            Click(frm, "Btn_Saiban");
+            Assert.Equal("E0001", ui.Shown.Last());
+            C<TextBox>(frm, "Txt_Hinmei").Text = "Loader";
+            Click(frm, "Btn_Saiban");
+            Assert.Equal("BOM-R-000001", C<Label>(frm, "Lbl_Zuban").Text);
+            // the main book as the file dialog of Btn_MainFileSelect would give it
+            var book = frm.GetType().GetField("mainFileName", BindingFlags.Instance | BindingFlags.NonPublic);
+            book.SetValue(frm, RBook(new[] { "1", "B-001", "0", "Arm" }));
+            Click(frm, "Btn_ImportExcel");
+            Assert.Equal("E0001", ui.Shown.Last());   // a line with a drawing names its work
+            book.SetValue(frm, RBook(new[] { "1", "B-001", "0", "Arm", "A" }, new[] { "2", "", "", "Pin" }));
+            ui.WhenOpen<GP0001R_KaiteiNoChangeList>(f => { changes.AddRange((List<Dictionary<string, string>>)F(f, "kaiteiList")); f.Close(); });
+            Click(frm, "Btn_ImportExcel");
+            return frm;
+        }
+
+        /// <summary>R: lines read from the book, the revision change of drawing B-001 (0 to its approved 1) listed, saved</summary>
+        [Fact]
+        public void RemotePartsListReadsLinesFromExcel()
+        {
+            OnMain((main, ui) =>
+            {
+                var changes = new List<Dictionary<string, string>>();
+                var frm = NewRemote(main, ui, changes);
+                Assert.Equal("1", changes.Single(c => c["ZUBAN"] == "B-001")["ZokuseiKaiteiNo"]);
+                Click(frm, "Btn_SaveTemp");
+                var lines = server.Store.Table("TBW_E_BOM_MEISAI");
+                Assert.Equal(new[] { "Arm", "Pin" }, lines.Select(l => (string)l["HINMEI"]));
+                Assert.Equal("1", (string)lines[0]["DELTA_NO"]);
+                Assert.Equal("LD-1", (string)server.Store.Table("TBW_E_BOM_HEADER").Single()["KATASHIKI"]);
+            });
+        }
+
+        /// <summary>R: checked in with a sheet of the book chosen (its PDF and the book kept); reopened it shows the lines and the book</summary>
+        [Fact]
+        public void RemotePartsListIsCheckedInAndReopened()
+        {
+            OnMain((main, ui) =>
+            {
+                var frm = NewRemote(main, ui, new List<Dictionary<string, string>>());
+                string id = (string)F(frm, "receiveRecordId");
+                ui.WhenOpen<GP0001R_DialogSelectSheet>(f => { Sheet(f, "Spr_DialogSelectSheet").Cells[0, 1].Value = true; Click(f, "Btn_Select"); });
+                Click(frm, "Btn_CheckIn");
+                Assert.True(frm.IsDisposed);
+                Assert.Equal(new[] { ".pdf", ".xlsx" }, server.Store.Where("TBW_FILE", "RECORD_ID", id).Select(f => (string)f["DOC_KIND_KBN"]).OrderBy(x => x));
+                var again = Open<GP0001R_Buhinhyo>(() => CommonAction.OpenCustomUpdateGamen(main, id, "1").Wait(0));
+                Assert.Equal("rbom.xlsx", C<Label>(again, "Lbl_MainFile").Text);
+                var sheet = Sheet(again, "Spr_Result");
+                int buhin = (int)F(again, "colIdx_BUHIN"), rec = (int)F(again, "colIdx_RECORD_ID");
+                var arm = Enumerable.Range(0, sheet.RowCount).Single(r => sheet.Cells[r, buhin].Text == "Arm");
+                Assert.Equal("R000003", sheet.Cells[arm, rec].Text);
+            });
+        }
+    }
+}

@@ -1,0 +1,184 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DrawingManagement.Common;
+using DrawingManagementParking.Common;
+using DrawingManagementParking.Window;
+using FarPoint.Win.Spread;
+using Newtonsoft.Json.Linq;
+using WebApiServer;
+using Xunit;
+
+namespace DrawingManagementParking.Tests
+{
+    /// <summary>P11: record properties (G0004P_Property, G0004P_Dialog) and drawing previews (GP0004_TifPreview, G8001P_MultiZumenPreview)</summary>
+    public class PropertyPreviewTests : IDisposable
+    {
+        private readonly ApiServer server = TestServer.SignedIn();
+        private readonly OwnUiThread thread = new OwnUiThread();
+        private readonly Ui ui = new Ui();
+        private readonly G0002P_Main main = new G0002P_Main();
+
+        public PropertyPreviewTests() { main.Show(); Ui.Pump(300); }
+
+        public void Dispose() { ui.Dispose(); thread.Dispose(); server.Stop(); }
+
+        private JObject Record(string id) => server.Store.Find("TBW_RECORD", "RECORD_ID", id);
+
+        private static T Open<T>() where T : Form
+        {
+            T form = null;
+            Ui.Until(() => (form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible)) != null);
+            Ui.Pump();
+            return form;
+        }
+
+        private static T Get<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
+
+        private static SheetView Sheet(Form form, string name) => Get<FpSpread>(form, name).ActiveSheet;
+
+        private static string[] Col(SheetView sheet, int col) => Enumerable.Range(0, sheet.RowCount).Select(r => sheet.Cells[r, col].Text).ToArray();
+
+        /// <summary>Raises a control's protected On... event method, as the user's action does</summary>
+        private static void Raise(Control c, string method, EventArgs e) =>
+            c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+
+        /// <summary>Answers the next file dialog with path (Mono's dialog: its file name box and Open button)</summary>
+        private static void ChooseFile(string path)
+        {
+            EventHandler idle = null;
+            idle = (o, e) =>
+            {
+                var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && x.GetType().DeclaringType == typeof(CommonDialog));
+                if (f == null) return;
+                Application.Idle -= idle;
+                var dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = path;
+                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            };
+            Application.Idle += idle;
+        }
+
+        private static G0004P_Property OpenProperty(string id)
+        {
+            CommonAction.OpenProperty(new[] { id }, false).Wait();
+            return Open<G0004P_Property>();
+        }
+
+        /// <summary>Properties from the main window: the current revision's attributes, its main file and the history</summary>
+        [Fact]
+        public void ShowsAttributesFilesAndHistory()
+        {
+            var form = OpenProperty("R000001");
+            Assert.Equal(new[] { "図番", "品名", "作成日" }, Col(Sheet(form, "Spd_Common"), 0).Take(3));
+            Assert.Equal(new[] { "A-001", "配置図（第2版）", "2024/04/01" }, Col(Sheet(form, "Spd_Common"), 1).Take(3));
+            Assert.Equal(new[] { "A-001" }, Col(Sheet(form, "Spd_FileMain"), 0));
+            Assert.Equal(new[] { "改訂", "登録" }, Col(Sheet(form, "Spd_Rireki"), 3));
+            Assert.False(Get<Button>(form, "Btn_Save").Enabled);   // not checked out: view only
+        }
+
+        /// <summary>A checked-out record: an edited attribute, a replaced main file and an added file are saved and come back; a required one left empty is refused</summary>
+        [Fact]
+        public void SavesEditedAttributesAndFiles()
+        {
+            Record("R000001")["CHECKOUT_USER"] = "admin";
+            server.Store.Find("TBM_ZOKUSEI_KOMOKU", "ZOKUSEI_KOMOKU_ID", "K02")["MUST_INPUT_FLG"] = "1";
+            var form = OpenProperty("R000001");
+            SheetView common = Sheet(form, "Spd_Common");
+            common.Cells[1, 1].Value = "";
+            Get<Button>(form, "Btn_Save").PerformClick();
+            Assert.Contains("E0002", ui.Shown);
+            Assert.Null(Record("R000001")["K02"]);
+
+            common.Cells[1, 1].Value = "配置図（第3版）";
+            string added = Path.Combine(Path.GetTempPath(), "p11-note.txt"), replaced = Path.Combine(Path.GetTempPath(), "p11-A-001.pdf");
+            File.WriteAllText(added, "memo");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "files", "F000201.pdf"), replaced, true);
+            Raise(Get<FpSpread>(form, "Spd_FileRelated"), "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { added }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            var tab = Get<TabControl>(form, "Tab_Property");
+            tab.SelectedTab = tab.TabPages["Page_File"];
+            Ui.Pump();
+            Sheet(form, "Spd_FileMain").SetActiveCell(0, 0);
+            ChooseFile(replaced);
+            Get<FpSpread>(form, "Spd_FileMain").ContextMenuStrip.Items[1].PerformClick();   // 編集: replace the main file
+            Get<Button>(form, "Btn_Save").PerformClick();
+            Ui.Until(() => ui.Shown.Contains("I0001"));
+            Assert.Equal("配置図（第3版）", (string)Record("R000001")["K02"]);
+            Assert.Equal("配置図（第3版）", Sheet(form, "Spd_Common").Cells[1, 1].Text);
+            Assert.Equal(new[] { "p11-A-001" }, Col(Sheet(form, "Spd_FileMain"), 0));
+            Assert.Equal(new[] { "p11-note" }, Col(Sheet(form, "Spd_FileRelated"), 0));
+            Assert.Equal(File.ReadAllBytes(replaced), server.Store.ReadFile("F000002.pdf"));
+            Assert.Equal("memo", File.ReadAllText(Path.Combine(server.Store.FileDir, (string)server.Store.Find("TBW_FILE", "FILE_NAME", "p11-note")["FILE_ID"] + ".txt")));
+        }
+
+        /// <summary>Saving what another user changed meanwhile is refused (E0114) and the record is read again</summary>
+        [Fact]
+        public void RefusesRecordChangedMeanwhile()
+        {
+            Record("R000001")["CHECKOUT_USER"] = "admin";
+            var form = OpenProperty("R000001");
+            Record("R000001")["UPDATE_DATETIME"] = "9999/12/31 00:00:00.000";
+            Record("R000001")["UPDATE_USER_ID"] = "user1";
+            Sheet(form, "Spd_Common").Cells[1, 1].Value = "別の値";
+            Get<Button>(form, "Btn_Save").PerformClick();
+            Assert.Contains("E0114", ui.Shown);
+            Assert.Null(Record("R000001")["K02"]);
+        }
+
+        /// <summary>A history entry opens that revision's attributes</summary>
+        [Fact]
+        public void OpensHistoryRevision()
+        {
+            var form = OpenProperty("R000001");
+            var tab = Get<TabControl>(form, "Tab_Property");
+            tab.SelectedTab = tab.TabPages["Page_Rireki"];
+            Ui.Pump();
+            var grid = Get<FpSpread>(form, "Spd_Rireki").Controls.OfType<DataGridView>().First();
+            Sheet(form, "Spd_Rireki").SetActiveCell(1, 0);
+            Raise(grid, "OnCellMouseDoubleClick", new DataGridViewCellMouseEventArgs(0, 1, 1, 1, new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0)));
+            var dialog = Open<G0004P_Dialog>();
+            Assert.Equal("1", dialog.KaiteiNo);
+            Assert.Equal(new[] { "A-001", "配置図", "2024/04/01" }, Col(Sheet(dialog, "Spd_Property"), 1));
+        }
+
+        /// <summary>A PDF drawing in one preview window: pages, zoom, rotation, fit, and printing (no printer here: its message)</summary>
+        [Fact]
+        public void PreviewsPdfPages()
+        {
+            DmsCommand.GetInstance().OpenRefFile(main, new[] { "R000201" });
+            var preview = Open<GP0004_TifPreview>();
+            Assert.Equal("/ 3", Get<Label>(preview, "Lbl_MaxPage").Text);
+            var pic = Get<PictureBox>(preview, "Pic_Thumbnail");
+            Assert.True(pic.Image.Height > pic.Image.Width);
+            Raise(Get<Button>(preview, "Btn_NextPrevPage"), "OnClick", EventArgs.Empty);
+            Assert.Equal("2", Get<Control>(preview, "Txt_JumpPage").Text);
+            Raise(Get<Button>(preview, "Btn_RightRotate"), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+            Assert.True(pic.Image.Width > pic.Image.Height);
+            Raise(Get<PictureBox>(preview, "Img_ZoomIn"), "OnClick", EventArgs.Empty);
+            Ui.Until(() => Get<Label>(preview, "Lbl_ZoomLevelDisp").Text != "100%");
+            Raise(Get<PictureBox>(preview, "Img_ZoomDefault"), "OnClick", EventArgs.Empty);
+            Ui.Until(() => Get<Label>(preview, "Lbl_ZoomLevelDisp").Text == "100%");
+            var print = Get<Button>(preview, "Btn_Print");
+            Assert.True(print.Enabled);
+            print.PerformClick();
+            Assert.Contains("E0003", ui.Shown);
+        }
+
+        /// <summary>Several drawings (a TIFF and a PDF) in the multi-window preview, as the drawing viewer menu opens them</summary>
+        [Fact]
+        public void PreviewsSeveralDrawings()
+        {
+            Assert.True(DmsCommand.GetInstance().DownloadOnlyRefFile(main, new[] { "R000202", "R000201" }, out var files, out _));
+            CommonAction.OpenG8001P(main, files.ToArray());
+            var multi = Open<G8001P_MultiZumenPreview>();
+            Ui.Until(() => multi.MdiChildren.Length == 2);
+            var tif = (GP0004_TifPreview)multi.MdiChildren.First(f => ((GP0004_TifPreview)f).RecordId == "R000202");
+            Assert.Equal("/ 2", Get<Label>(tif, "Lbl_MaxPage").Text);
+            Raise(Get<Button>(tif, "Btn_NextPrevPage"), "OnClick", EventArgs.Empty);
+            Assert.Equal("2", Get<Control>(tif, "Txt_JumpPage").Text);
+            Assert.Equal("/ 3", Get<Label>((Form)multi.MdiChildren.First(f => f != tif), "Lbl_MaxPage").Text);
+        }
+    }
+}
