@@ -13,13 +13,12 @@ namespace DrawingManagementParking.Tests
     public class ExpansionTests : IDisposable
     {
         private readonly ApiServer server = TestServer.SignedIn();
-        private readonly OwnUiThread thread = new OwnUiThread();
         private readonly Ui ui = new Ui();
         private readonly G0002P_Main main = new G0002P_Main();
 
         public ExpansionTests() { main.Show(); Ui.Pump(300); }
 
-        public void Dispose() { ui.Dispose(); thread.Dispose(); server.Stop(); }
+        public void Dispose() { ui.Dispose(); server.Stop(); }
 
         private static SheetView Sheet<T>() where T : Form
         {

@@ -22,27 +22,19 @@ namespace DrawingManagementParking.Tests
 
         private static string Log() { var f = Path.Combine(SystemVariable.PrivateDataFileFolder, "dms.log"); return File.Exists(f) ? File.ReadAllText(f) : ""; }
 
-        /// <summary>Mono posts continuations (await) to the thread that first made a UI sync context: here, to this test's thread (undone at the end)</summary>
-        private static readonly FieldInfo InvokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
-
         /// <summary>Runs the body on an STA thread with the main window open; rethrows what it threw</summary>
         private static void OnMain(Action<G0002P_Main, Ui> body)
         {
             Exception error = null;
             var thread = new Thread(() =>
             {
-                object before = InvokeControl?.GetValue(null);
                 using (var ui = new Ui())
                 {
                     try
                     {
-                        var control = new Control();
-                        control.CreateControl();
-                        InvokeControl?.SetValue(null, control);
                         var main = new G0002P_Main(); main.Show(); Ui.Pump(); body(main, ui);
                     }
                     catch (Exception ex) { error = ex; }
-                    finally { InvokeControl?.SetValue(null, before); }
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);

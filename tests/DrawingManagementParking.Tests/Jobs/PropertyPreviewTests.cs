@@ -17,13 +17,12 @@ namespace DrawingManagementParking.Tests
     public class PropertyPreviewTests : IDisposable
     {
         private readonly ApiServer server = TestServer.SignedIn();
-        private readonly OwnUiThread thread = new OwnUiThread();
         private readonly Ui ui = new Ui();
         private readonly G0002P_Main main = new G0002P_Main();
 
         public PropertyPreviewTests() { main.Show(); Ui.Pump(300); }
 
-        public void Dispose() { ui.Dispose(); thread.Dispose(); server.Stop(); }
+        public void Dispose() { ui.Dispose(); server.Stop(); }
 
         private JObject Record(string id) => server.Store.Find("TBW_RECORD", "RECORD_ID", id);
 
