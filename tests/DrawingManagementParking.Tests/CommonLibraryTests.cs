@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using DrawingManagementCommon;
 using DrawingManagementCommon.Data;
@@ -31,13 +29,7 @@ namespace DrawingManagementParking.Tests
 
         public CommonLibraryTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            server = new ApiServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"));
-            server.Start("http://localhost:" + port + "/api/");
-            SystemVariable.APIUrl = "http://localhost:" + port + "/api";
+            server = TestServer.Start();
             SystemVariable.PrivateDataFileFolder = Path.Combine(temp, "private");
             SystemTables.Labels = null;
             UserInfo.SetInstance(new UserInfo());

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.Data;
 using DrawingManagementCommon.Trans;
@@ -23,13 +21,7 @@ namespace DrawingManagementParking.Tests
 
         public WebRequestTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            server = new ApiServer(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"));
-            server.Start("http://localhost:" + port + "/api/");
-            SystemVariable.APIUrl = "http://localhost:" + port + "/api";
+            server = TestServer.Start();
             UserInfo.SetInstance(new UserInfo());
         }
 
