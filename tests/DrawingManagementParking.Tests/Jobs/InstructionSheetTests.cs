@@ -18,42 +18,6 @@ namespace DrawingManagementParking.Tests
 
         public void Dispose() => server.Stop();
 
-        /// <summary>Runs the body on an STA thread with the main window open; rethrows what it threw</summary>
-        private static void OnMain(Action<G0002P_Main, Ui> body)
-        {
-            Exception error = null;
-            var err = new System.IO.StringWriter();
-            var old = Console.Error;
-            Console.SetError(err);
-            var thread = new Thread(() =>
-            {
-                using (var ui = new Ui())
-                {
-                    try { var main = new G0002P_Main(); main.Show(); Ui.Pump(); ui.Shown.Clear(); body(main, ui); }
-                    catch (Exception ex) { error = ex; }
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(120000));
-            Console.SetError(old);
-            if (error != null) throw new Exception("in UI thread; log: " + Log() + err, error);
-        }
-
-        private static string Log()
-        {
-            string f = System.IO.Path.Combine(DrawingManagementCommon.Data.SystemVariable.PrivateDataFileFolder, "dms.log");
-            return System.IO.File.Exists(f) ? System.IO.File.ReadAllText(f) : "";
-        }
-
-        private static T Menu<T>(G0002P_Main main, string handler) where T : Form
-        {
-            typeof(G0002P_Main).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, EventArgs.Empty });
-            Ui.Until(() => Application.OpenForms.OfType<T>().Any(f => f.Visible));
-            Ui.Pump();
-            return Application.OpenForms.OfType<T>().First();
-        }
-
         private static C Ctl<C>(Form f, string name) where C : Control => (C)f.Controls.Find(name, true)[0];
 
         private static void Click(Form f, string name) => Ctl<Button>(f, name).PerformClick();
@@ -83,7 +47,7 @@ namespace DrawingManagementParking.Tests
         public void KSheetTakesTheLinesOfAnArrangementRequest()
         {
             SeedSheet("SK900002", "1", "admin");
-            OnMain((main, ui) =>
+            MainWindow.Run((main, ui) =>
             {
                 var form = new GP0002A_Shijisho("SK900002");
                 form.ShowForm(main, false);
@@ -118,7 +82,7 @@ namespace DrawingManagementParking.Tests
             {
                 ["HEADER_RECORD_ID"] = "SR900001", ["RECORD_ID"] = "M900001", ["KOUBAN"] = "1", ["ZUBAN"] = "B-100", ["SAGYO"] = "", ["A"] = "2", ["SORT_NO_GAMEN"] = 1,
             });
-            OnMain((main, ui) =>
+            MainWindow.Run((main, ui) =>
             {
                 var form = new GP0002R_Shijisho("SR900001");
                 form.ShowForm(main, false);
@@ -143,7 +107,7 @@ namespace DrawingManagementParking.Tests
             {
                 ["HEADER_RECORD_ID"] = "SK900001", ["KOUBAN"] = "1", ["ZUBAN"] = "A-001", ["ZOKUSEI_KAITEI_NO"] = "1", ["SORT_NO_GAMEN"] = 1,
             });
-            OnMain((main, ui) =>
+            MainWindow.Run((main, ui) =>
             {
                 var form = new GP0002A_Shijisho("SK900001");
                 form.ShowForm(main, false);
@@ -164,9 +128,9 @@ namespace DrawingManagementParking.Tests
         [Fact]
         public void KSheetIsNumberedSavedAndLoadedAgain()
         {
-            OnMain((main, ui) =>
+            MainWindow.Run((main, ui) =>
             {
-                var form = Menu<GP0002A_Shijisho>(main, "menuShijishoAirport_Click");
+                var form = MainWindow.Menu<GP0002A_Shijisho>(main, "menuShijishoAirport_Click");
                 Assert.True(form.IsShow, string.Join(",", ui.Shown));
                 form.DoSaiban();                                  // as the 作番台帳 does; nothing chosen: E0002
                 Assert.Equal("E0002", string.Join(",", ui.Shown));
@@ -214,9 +178,9 @@ namespace DrawingManagementParking.Tests
         [Fact]
         public void RSheetTakesAWorkNumberIsNumberedSavedAndLoadedAgain()
         {
-            OnMain((main, ui) =>
+            MainWindow.Run((main, ui) =>
             {
-                var form = Menu<GP0002R_Shijisho>(main, "menuShijishoRichu_Click");
+                var form = MainWindow.Menu<GP0002R_Shijisho>(main, "menuShijishoRichu_Click");
                 Assert.True(form.IsShow, string.Join(",", ui.Shown));
                 Ctl<TextBox>(form, "Txt_Sakuban").Text = "W10001";
                 Ctl<ComboBox>(form, "Cmb_SeihinKbn").SelectedValue = "S01";

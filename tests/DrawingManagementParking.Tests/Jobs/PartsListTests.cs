@@ -20,40 +20,6 @@ namespace DrawingManagementParking.Tests
 
         public void Dispose() => server.Stop();
 
-        private static string Log() { var f = Path.Combine(SystemVariable.PrivateDataFileFolder, "dms.log"); return File.Exists(f) ? File.ReadAllText(f) : ""; }
-
-        /// <summary>Runs the body on an STA thread with the main window open; rethrows what it threw</summary>
-        private static void OnMain(Action<G0002P_Main, Ui> body)
-        {
-            Exception error = null;
-            var thread = new Thread(() =>
-            {
-                using (var ui = new Ui())
-                {
-                    try
-                    {
-                        var main = new G0002P_Main(); main.Show(); Ui.Pump(); body(main, ui);
-                    }
-                    catch (Exception ex) { error = ex; }
-                }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(120000));
-            if (error != null) throw new Exception("in UI thread; log: " + Log(), error);
-        }
-
-        private static T Open<T>(Action open) where T : Form
-        {
-            open();
-            Ui.Until(() => Application.OpenForms.OfType<T>().Any(f => f.Visible));
-            Ui.Pump();
-            return Application.OpenForms.OfType<T>().Last(f => f.Visible);
-        }
-
-        private static T Menu<T>(G0002P_Main main, string handler) where T : Form => Open<T>(() =>
-            typeof(G0002P_Main).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, EventArgs.Empty }));
-
         private static T C<T>(Form f, string name) where T : Control => (T)f.Controls.Find(name, true)[0];
         private static object F(object o, string name) => o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         private static FarPoint.Win.Spread.SheetView Sheet(Form f, string name) => ((FarPoint.Win.Spread.FpSpread)F(f, name)).ActiveSheet;
@@ -62,7 +28,7 @@ namespace DrawingManagementParking.Tests
         /// <summary>K: a new list from the main window's menu, numbered</summary>
         private static GP0001A_Buhinhyo NewAirport(G0002P_Main main)
         {
-            var frm = Menu<GP0001A_Buhinhyo>(main, "menuBuhinhyoAirport_Click");
+            var frm = MainWindow.Menu<GP0001A_Buhinhyo>(main, "menuBuhinhyoAirport_Click");
             C<ComboBox>(frm, "Cmb_Seihin").SelectedIndex = 1;
             C<ComboBox>(frm, "Cmb_TechKbn").SelectedIndex = 1;
             C<TextBox>(frm, "Txt_Hinmei").Text = "Bridge";
@@ -75,9 +41,9 @@ namespace DrawingManagementParking.Tests
         [Fact]
         public void AirportPartsListIsNumberedSavedAndReopened()
         {
-            OnMain((main, ui) =>
+            MainWindow.Run((main, ui) =>
             {
-                var frm = Menu<GP0001A_Buhinhyo>(main, "menuBuhinhyoAirport_Click");
+                var frm = MainWindow.Menu<GP0001A_Buhinhyo>(main, "menuBuhinhyoAirport_Click");
                 C<ComboBox>(frm, "Cmb_Seihin").SelectedIndex = 1;
                 C<ComboBox>(frm, "Cmb_TechKbn").SelectedIndex = 1;
                 Click(frm, "Btn_Saiban");
@@ -90,7 +56,7 @@ namespace DrawingManagementParking.Tests
                 Sheet(frm, "Spr_Result").Cells[5, (int)F(frm, "colIdx_A")].Text = "2";
                 Click(frm, "Btn_SaveTemp");
                 frm.Close();
-                var again = Open<GP0001A_Buhinhyo>(() => CommonAction.OpenCustomUpdateGamen(main, id, "1").Wait(0));
+                var again = MainWindow.Open<GP0001A_Buhinhyo>(() => CommonAction.OpenCustomUpdateGamen(main, id, "1").Wait(0));
                 var sheet = Sheet(again, "Spr_Result");
                 Assert.Contains(Enumerable.Range(0, sheet.RowCount), r => sheet.Cells[r, (int)F(again, "colIdx_BUHIN")].Text == "Bolt");
                 Assert.Equal("Bridge", C<TextBox>(again, "Txt_Hinmei").Text);
@@ -130,7 +96,7 @@ namespace DrawingManagementParking.Tests
         [Fact]
         public void AirportPartsListImportsLinesFromExcel()
         {
-            OnMain((main, ui) =>
+            MainWindow.Run((main, ui) =>
             {
                 var frm = NewAirport(main);
                 var import = frm.GetType().GetMethod("importExcel", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -151,7 +117,7 @@ namespace DrawingManagementParking.Tests
         [Fact]
         public void AirportPartsListAttachesAndDownloadsFiles()
         {
-            OnMain((main, ui) =>
+            MainWindow.Run((main, ui) =>
             {
                 var frm = NewAirport(main);
                 string id = (string)F(frm, "receiveRecordId");
@@ -164,7 +130,7 @@ namespace DrawingManagementParking.Tests
                 frm.Close();
                 var stored = server.Store.Where("TBW_FILE", "RECORD_ID", id).Single();
                 Assert.Equal("spec", (string)stored["FILE_NAME"]);
-                var again = Open<GP0001A_Buhinhyo>(() => CommonAction.OpenCustomUpdateGamen(main, id, "1").Wait(0));
+                var again = MainWindow.Open<GP0001A_Buhinhyo>(() => CommonAction.OpenCustomUpdateGamen(main, id, "1").Wait(0));
                 var list = F(again, "ucUploadAddedFiles");
                 var fileSheet = ((FarPoint.Win.Spread.FpSpread)F(list, "Spd_FileRelated")).ActiveSheet;
                 Assert.Equal(1, fileSheet.RowCount);
@@ -181,7 +147,7 @@ namespace DrawingManagementParking.Tests
         [Fact]
         public void AirportPartsListLinesAreEdited()
         {
-            OnMain((main, ui) =>
+            MainWindow.Run((main, ui) =>
             {
                 var frm = NewAirport(main);
                 var sheet = Sheet(frm, "Spr_Result");
@@ -238,7 +204,7 @@ namespace DrawingManagementParking.Tests
         /// <summary>R: a new list numbered (name required), its main book chosen and its lines read; the revision changes against the stored drawings are listed</summary>
         private static GP0001R_Buhinhyo NewRemote(G0002P_Main main, Ui ui, List<Dictionary<string, string>> changes)
         {
-            var frm = Menu<GP0001R_Buhinhyo>(main, "menuBuhinhyoRichu_Click");
+            var frm = MainWindow.Menu<GP0001R_Buhinhyo>(main, "menuBuhinhyoRichu_Click");
             C<ComboBox>(frm, "Cmb_Seihin").SelectedIndex = 1;
             C<ComboBox>(frm, "Cmb_Bunsho").SelectedIndex = 1;
             Click(frm, "Btn_Saiban");
@@ -261,7 +227,7 @@ namespace DrawingManagementParking.Tests
         [Fact]
         public void RemotePartsListReadsLinesFromExcel()
         {
-            OnMain((main, ui) =>
+            MainWindow.Run((main, ui) =>
             {
                 var changes = new List<Dictionary<string, string>>();
                 var frm = NewRemote(main, ui, changes);
@@ -278,7 +244,7 @@ namespace DrawingManagementParking.Tests
         [Fact]
         public void RemotePartsListIsCheckedInAndReopened()
         {
-            OnMain((main, ui) =>
+            MainWindow.Run((main, ui) =>
             {
                 var frm = NewRemote(main, ui, new List<Dictionary<string, string>>());
                 string id = (string)F(frm, "receiveRecordId");
@@ -286,7 +252,7 @@ namespace DrawingManagementParking.Tests
                 Click(frm, "Btn_CheckIn");
                 Assert.True(frm.IsDisposed);
                 Assert.Equal(new[] { ".pdf", ".xlsx" }, server.Store.Where("TBW_FILE", "RECORD_ID", id).Select(f => (string)f["DOC_KIND_KBN"]).OrderBy(x => x));
-                var again = Open<GP0001R_Buhinhyo>(() => CommonAction.OpenCustomUpdateGamen(main, id, "1").Wait(0));
+                var again = MainWindow.Open<GP0001R_Buhinhyo>(() => CommonAction.OpenCustomUpdateGamen(main, id, "1").Wait(0));
                 Assert.Equal("rbom.xlsx", C<Label>(again, "Lbl_MainFile").Text);
                 var sheet = Sheet(again, "Spr_Result");
                 int buhin = (int)F(again, "colIdx_BUHIN"), rec = (int)F(again, "colIdx_RECORD_ID");
