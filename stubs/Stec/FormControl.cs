@@ -7,9 +7,6 @@ namespace Stec.FormControl
     /// <summary>画面の基本フォーム</summary>
     public class DmsForm : Form { }
 
-    /// <summary>コンボボックス</summary>
-    public class DmsComboBox : ComboBox { }
-
     /// <summary>入力補完付きコンボボックス</summary>
     public class DmsAutoCompleteCombo : ComboBox
     {
@@ -19,9 +16,6 @@ namespace Stec.FormControl
             this.AutoCompleteSource = AutoCompleteSource.ListItems;
         }
     }
-
-    /// <summary>日付入力</summary>
-    public class DmsDateTimePicker : DateTimePicker { }
 }
 
 namespace Stec.FormControl.Panel
