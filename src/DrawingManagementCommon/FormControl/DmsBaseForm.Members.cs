@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DrawingManagementCommon.Common;
 using DrawingManagementCommon.Const;
@@ -276,6 +278,45 @@ namespace DrawingManagementCommon.FormControl
         {
             base.OnShown(e);
             LoadVisibleAfter?.Invoke(this, new DmsGenericEventArgs());
+        }
+
+        /// <summary>
+        /// Mono (X11) では、表示中の画面を OwnedForms から外すと（RemoveOwnedForm、Owner = null）その X ウィンドウが
+        /// Mono の隠れた親ウィンドウの下へ移され、画面に出なくなる。外された画面をルートウィンドウの下へ戻す。
+        /// </summary>
+        protected override void OnControlRemoved(ControlEventArgs e)
+        {
+            base.OnControlRemoved(e);
+            if (e.Control is Form owned && owned.TopLevel && owned.IsHandleCreated) MonoX11.BackToRoot(owned);
+        }
+
+        /// <summary>Mono の X11 ドライバの内部（XplatUIX11、Hwnd）を使って X ウィンドウの親を見直す。Mono 以外では何もしない。</summary>
+        private static class MonoX11
+        {
+            private const BindingFlags Any = BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            private static readonly Type driver = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+            private static readonly Type hwnd = typeof(Form).Assembly.GetType("System.Windows.Forms.Hwnd");
+
+            [DllImport("libX11")] private static extern int XQueryTree(IntPtr display, IntPtr w, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+            [DllImport("libX11")] private static extern int XFree(IntPtr data);
+            [DllImport("libX11")] private static extern int XReparentWindow(IntPtr display, IntPtr w, IntPtr parent, int x, int y);
+
+            public static void BackToRoot(Form form)
+            {
+                if (driver == null || hwnd == null || Type.GetType("Mono.Runtime") == null) return;
+                object driverInUse = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetField("driver", Any).GetValue(null);
+                if (!driver.IsInstanceOfType(driverInUse)) return;
+                IntPtr display = (IntPtr)driver.GetField("DisplayHandle", Any).GetValue(null);
+                object window = hwnd.GetMethod("ObjectFromHandle", Any).Invoke(null, new object[] { form.Handle });
+                IntPtr whole = (IntPtr)hwnd.GetField("whole_window", Any).GetValue(window);
+                lock (driver.GetField("XlibLock", Any).GetValue(null))
+                {
+                    XQueryTree(display, whole, out IntPtr root, out IntPtr parent, out IntPtr children, out int count);
+                    if (children != IntPtr.Zero) XFree(children);
+                    if (parent == (IntPtr)driver.GetField("FosterParent", Any).GetValue(null))
+                        XReparentWindow(display, whole, (IntPtr)driver.GetField("RootWindow", Any).GetValue(null), form.Left, form.Top);
+                }
+            }
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)

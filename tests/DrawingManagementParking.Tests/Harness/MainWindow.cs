@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using DrawingManagementCommon.Data;
@@ -49,7 +50,21 @@ namespace DrawingManagementParking.Tests
             open();
             Ui.Until(() => Application.OpenForms.OfType<T>().Any(f => f.Visible));
             Ui.Pump();
-            return Application.OpenForms.OfType<T>().Last(f => f.Visible);
+            var form = Application.OpenForms.OfType<T>().Last(f => f.Visible);
+            Assert.True(Viewable(form), form.Name + " is not seen on the X display");
+            return form;
+        }
+
+        [DllImport("libX11")] private static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11")] private static extern int XGetWindowAttributes(IntPtr display, IntPtr w, byte[] attributes);
+        private static readonly IntPtr display = XOpenDisplay(IntPtr.Zero);
+
+        /// <summary>Whether the window and all its X parents are mapped (XWindowAttributes.map_state == IsViewable, 64-bit layout)</summary>
+        private static bool Viewable(Form form)
+        {
+            var attributes = new byte[256];
+            XGetWindowAttributes(display, form.Handle, attributes);
+            return BitConverter.ToInt32(attributes, 92) == 2;
         }
 
         /// <summary>The window of type T that a menu handler of the main window opens</summary>
