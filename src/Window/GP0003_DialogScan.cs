@@ -343,7 +343,7 @@ namespace DrawingManagementParking.Window
                 object selectFlg = this.Spd_FileList.ActiveSheet.Cells[e.Row, e.Column].Value;
 
                 // スプレッドをチェックしたときの処理
-                this.fileList.Rows[row][COLUMNS.SELECT_FLG.ToString()] = (bool)selectFlg == true ? "1" : "0";
+                this.fileList.Rows[row][COLUMNS.SELECT_FLG.ToString()] = Convert.ToBoolean(selectFlg) == true ? "1" : "0";
 
                 foreach (DataRow r in this.fileList.Rows)
                 {

@@ -80,7 +80,15 @@ namespace FarPoint.Win.Spread.CellType
         }
     }
 
-    public class RichTextCellType : TextCellType { }
+    /// <summary>RTF の値は書式を除いた文字を表示する。</summary>
+    public class RichTextCellType : TextCellType
+    {
+        internal override string Format(object value)
+        {
+            if (!(value is string s) || !s.StartsWith(@"{\rtf")) return base.Format(value);
+            using (var box = new RichTextBox { Rtf = s }) return box.Text;
+        }
+    }
 
     /// <summary>数値。値は double、表示は小数桁数に合わせる。</summary>
     public class NumberCellType : BaseCellType
@@ -206,7 +214,7 @@ namespace FarPoint.Win.Spread.CellType
             switch (EditorValue)
             {
                 case EditorValue.Index: return int.TryParse(s, out var i) && i >= 0 && i < Items.Length ? i : -1;
-                case EditorValue.ItemData: return ItemData == null ? -1 : Array.IndexOf(ItemData, s);
+                case EditorValue.ItemData: int d = ItemData == null ? -1 : Array.IndexOf(ItemData, s); return d >= 0 ? d : Array.IndexOf(Items, s);   // a value given as an item's text shows as that item
                 default: return Array.IndexOf(Items, s);
             }
         }

@@ -674,7 +674,7 @@ namespace FarPoint.Win.Spread
             switch (ct?.Kind)
             {
                 case EditorKind.Check:
-                    if (IsReadOnlyCell(s, e.RowIndex, e.ColumnIndex) && s.OperationMode != OperationMode.RowMode) return;
+                    if (IsReadOnlyCell(s, e.RowIndex, e.ColumnIndex) && s.OperationMode != OperationMode.RowMode && (s.OperationMode != OperationMode.SingleSelect || ct.ReadOnly)) return;   // an unlocked box of a selected row is ticked
                     if (s.Protect && s.dataArea.EffectiveLocked(e.RowIndex, e.ColumnIndex)) return;
                     s.dataArea.SetValue(e.RowIndex, e.ColumnIndex, !CheckBoxCellType.IsChecked(s.dataArea.GetValue(e.RowIndex, e.ColumnIndex)), true);
                     grid.InvalidateCell(e.ColumnIndex, e.RowIndex);

@@ -373,6 +373,8 @@ namespace FarPoint.Win.Spread
         private void BindTo(object source)
         {
             if (boundList is IBindingList old) old.ListChanged -= OnListChanged;
+            // the same list bound again keeps each item's row (its unbound cells)
+            var kept = ListBindingHelper.GetList(source, DataMember) == boundList && boundList != null ? modelRows.Where(r => r.DataItem != null).GroupBy(r => ItemKey(r.DataItem)).ToDictionary(k => k.Key, k => k.First()) : new Dictionary<object, Row>();
             if (Models.Data is GroupDataModel g) dataModel = g.TargetModel;
             boundList = null; boundProps = null;
             if (source == null) { foreach (var r in rows) r.DataItem = null; Changed(true); return; }
@@ -396,7 +398,7 @@ namespace FarPoint.Win.Spread
                     if (p != null && c.CellType == null) c.CellType = AutoCellType(p.PropertyType);
                 }
             rows.Clear(); modelRows.Clear();
-            foreach (var item in boundList) { var r = new Row(this) { DataItem = item }; rows.Add(r); modelRows.Add(r); }
+            foreach (var item in boundList) { var r = kept.TryGetValue(ItemKey(item), out var k) && kept.Remove(ItemKey(item)) ? k : new Row(this); r.DataItem = item; rows.Add(r); modelRows.Add(r); }
             if (boundList is IBindingList bl) bl.ListChanged += OnListChanged;
             activeRow = activeColumn = 0;
             selections.Clear();
@@ -581,7 +583,7 @@ namespace FarPoint.Win.Spread
         {
             if (!Valid(r, c)) return;
             var row = Rows[r]; var col = Columns[c];
-            if (row.Group != null) { row.Group.Text = Convert.ToString(value); return; }
+            if (row.Group != null) return;   // グループの見出し行はデータのセルではない
             var p = IsData && row.DataItem != null ? Sheet.BoundProperty(col) : null;
             if (p != null && !p.IsReadOnly)
             {
@@ -603,8 +605,8 @@ namespace FarPoint.Win.Spread
         {
             if (!Valid(r, c)) return null;
             var row = Rows[r]; var col = Columns[c];
-            return (row.cells.TryGetValue(col, out var d) ? d.CellType : null) ?? row.CellType ?? col.CellType
-                ?? (IsData ? Sheet.DefaultStyle.CellType : null);
+            return (row.cells.TryGetValue(col, out var d) ? d.CellType : null) ?? row.CellType
+                ?? (IsData ? col.CellType ?? Sheet.DefaultStyle.CellType : null);   // a column's cell type is not its header's
         }
 
         public bool EffectiveLocked(int r, int c)

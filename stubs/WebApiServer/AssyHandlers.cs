@@ -39,7 +39,7 @@ namespace WebApiServer
                 {
                     ["ASSY_CODE"] = a["ASSY_CODE"], ["ASSY_NAME"] = a["ASSY_NAME"], ["TOROKU_DATE"] = a["TOROKU_DATE"] ?? "", ["KOSHIN_DATE"] = a["KOSHIN_DATE"] ?? "",
                     ["MAKE_USER_ID"] = a["MAKE_USER_ID"] ?? "", ["UPD_USER_ID"] = a["UPD_USER_ID"] ?? "", ["KISHU"] = a["KISHU"] ?? "",
-                    ["DEL_FLG"] = (string)a["DEL_FLG"] == "1",
+                    ["DEL_FLG"] = a["DEL_FLG"] ?? "0",
                 });
             return ApiResponse.Ok(new JObject { ["AssySearchList"] = new JArray(list) });
         }

@@ -1,6 +1,7 @@
 // Stands in for the product's web API server: copy requests of kinds K (airport: CO_REQUEST_LOAD, API_NEW_COPY,
 // P0009Tenkai) and R (runway: G8002PR_CopyRequest, CopyRequestRegistApi, G8xxWebApi), drawing lines looked up by
-// drawing number (OSC_SELROZO_COPY_REQUEST RECORD). A request is a record of document type "3" with its header and lines.
+// drawing number (OSC_SELROZO_COPY_REQUEST RECORD), the output to the print machines and the PDFs it takes (OSC_SELROZO_COPY_REQUEST
+// PRINT, OSC_SELROZO_FILE_WRITE, DownloadApi, BC_172_RIS0080). A request is a record of document type "3" with its header and lines.
 using System;
 using System.Linq;
 using Newtonsoft.Json.Linq;
@@ -31,7 +32,47 @@ namespace WebApiServer
                 ["TitleKbnList"] = Kubun(s, "HYOSHI_TITLE"), ["YotoKbnList"] = Kubun(s, "HYOSHI_YOTO"),
             });
             server.Handlers["SYOHYO_000/RICHU_SEARCH"] = req => Sakuban(s, req);
+            // Output to print machine 1 or 2: its hot folder (TBM_SYSTEM BrainTechPath1/2, else a temporary folder) and the
+            // job settings every print sheet starts with; the drawings of the lines as PDF (their reference files)
+            server.Handlers["OSC_SELROZO_COPY_REQUEST/PRINT"] = req => ApiResponse.Ok(new JObject
+            {
+                ["BrainTechInfo"] = new JObject
+                {
+                    ["PATH"] = Sys(s, "BrainTechPath" + req.P("BrainTechOutputTo")) ?? System.IO.Path.Combine(System.IO.Path.GetTempPath(), "BrainTech", req.P("BrainTechOutputTo") ?? ""),
+                    ["COMMON_SETTING"] = Sys(s, "BrainTechCommonSetting") ?? "",
+                },
+            });
+            server.Handlers["OSC_SELROZO_FILE_WRITE/OUTPUT"] = req => server.Handlers["DownloadPdf"](req);
+            server.Handlers["OSC_SELROZO_COPY_REQUEST/UPDATE_BUSU_ZUMI"] = req =>
+            {
+                JObject header = s.Find(HEADER, "COPY_REQUEST_NO", req.P("COPY_REQUEST_NO"));
+                if (header == null) return ApiResponse.Message(RecordHandlers.NO_DATA);
+                header["INFO"]["BUSU_ZUMI"] = int.TryParse(req.P("BUSU_ZUMI"), out int zumi) ? zumi : 0;
+                return ApiResponse.Ok();
+            };
+            // The request sheet (印刷依頼書) and the cover, back cover and end sheet of a stored request, as PDF
+            server.Handlers["OSC_SELROZO_FILE_WRITE/PREVIEW"] = req => new ApiResponse { File = PartsListHandlers.TextPdf(Text(req.Params["CopyRequestHeaderInfo"] as JObject,
+                req.Params["CopyRequestMeisaiList"] as JArray)), FileName = "Preview.pdf" };
+            // The end sheet (末付) is made when it is asked for, so its queue is done ("2") for every stored request
+            server.Handlers["BC_172_RIS0080/SUETSUKE_CHECK"] = req => s.Find(HEADER, "COPY_REQUEST_NO", req.P("COPY_REQUEST_NO")) == null
+                ? ApiResponse.Message(RecordHandlers.NO_DATA) : ApiResponse.Ok(new JObject { ["QueStatus"] = "2" });
+            server.Handlers["DownloadApi/OUTPUT_PDF"] = req =>
+            {
+                JObject header = s.Find(HEADER, "COPY_REQUEST_NO", req.P("KEY_NO"));
+                if (header == null) return ApiResponse.Message(RecordHandlers.NO_DATA);
+                var info = (JObject)header["INFO"];
+                var lines = req.P("FileKbn") == "Hyoshi" ? new[] { "HYOSHI_TITLE", "HYOSHI_SAKUBAN", "HYOSHI_BUKKEN_NAME", "HYOSHI_KATASHIKI", "HYOSHI_YOTO" }.Select(k => (string)info[k] ?? "")
+                    : req.P("FileKbn") == "Suetsuke" ? Text(info, new JArray(s.Where(MEISAI, "REQUEST_RECORD_ID", (string)header["RECORD_ID"]).Select(m => m["INFO"]))) : new[] { (string)info["COPY_REQUEST_NO"] };
+                return new ApiResponse { File = PartsListHandlers.TextPdf(lines), FileName = req.P("FileKbn") + "_" + req.P("KEY_NO") + ".pdf" };
+            };
         }
+
+        private static string Sys(Store s, string key) => (string)s.Find("TBM_SYSTEM", "KEY", key)?["VALUE"];
+
+        /// <summary>A request as text: its header's values, then one line per drawing (number, work, name, kind, pages)</summary>
+        private static System.Collections.Generic.IEnumerable<string> Text(JObject header, JArray lines) =>
+            new[] { string.Join(" ", (header ?? new JObject()).Properties().Select(p => p.Value.ToString()).Where(v => !string.IsNullOrWhiteSpace(v))) }
+            .Concat((lines ?? new JArray()).OfType<JObject>().Select(m => string.Join(" ", new[] { "ZUBAN", "SAGYO", "HINMEI", "DOCUMENT_TYPE", "PAGECOUNT_TOTAL" }.Select(k => (string)m[k])))).Take(60);
 
         /// <summary>The codes of a kind (TBM_KUBUN: KUBUN_NAME, KUBUN_ID, KOMOKU_NAME) as KEY and LABEL_ID</summary>
         private static JArray Kubun(Store s, string kubun) =>
@@ -46,7 +87,7 @@ namespace WebApiServer
         }
 
         private static JArray Codes(params string[] idNames) =>
-            new JArray(Enumerable.Range(0, idNames.Length / 2).Select(i => new JObject { ["KOMOKU_ID"] = idNames[2 * i], ["KOMOKU_NAME"] = idNames[2 * i + 1] }));
+            new JArray(Enumerable.Range(0, idNames.Length / 2).Select(i => new JObject { ["KOMOKU_ID"] = idNames[2 * i], ["KOMOKU_NAME"] = idNames[2 * i + 1], ["WHERE"] = idNames[2 * i + 1] }));
 
         /// <summary>
         /// INIT: the code lists and the user's defaults; with RecordId_CopyRequest also the stored header, lines and
@@ -57,10 +98,10 @@ namespace WebApiServer
             var res = new JObject
             {
                 ["ProductKbnList"] = Codes("1", "新規", "2", "改訂", "3", "再発行"),
-                ["StatusKbnList"] = Codes("0", "未依頼", "1", "依頼中", "2", "受付済", "3", "出庫済", "9", "完了"),
+                ["StatusKbnList"] = Codes("0", "未依頼", "1", "依頼中", "2", "受付済", "3", "出庫済", "4", "完了"),
                 ["FutanCodeList"] = Codes(),
                 ["GroupIdList"] = new JObject(), ["KomokuIdList"] = new JObject(),
-                ["GenzukoUserFlg"] = (string)req.User?["ADMIN_FLG"] == "1" ? "1" : "0", ["TalrabexFlg"] = "0", ["ReadOnlyFlg"] = "0",
+                ["GenzukoUserFlg"] = (string)req.User?["ADMIN_FLG"] == "1" ? "1" : "0", ["TalrabexFlg"] = (Sys(s, "TalrabexPc") ?? "").Split(',').Contains(req.P("ConsoleName")) ? "1" : "0", ["ReadOnlyFlg"] = "0",
                 ["KiboNoki"] = DateTime.Today.AddDays(7).ToString("yyyy/MM/dd"), ["CoUserId"] = req.User?["USER_ID"],
                 ["CopyRequestMeisaiList"] = new JArray(),
             };
@@ -207,6 +248,7 @@ namespace WebApiServer
                 string no = s.NextId(HEADER, "COPY_REQUEST_NO", kind == "K" ? "CK" : kind == "R" ? "CR" : "CO");
                 header["COPY_REQUEST_NO"] = no;
                 header["IRAI_STATUS"] = "1";
+                header["HAKKO_DATE"] = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
                 record = new JObject
                 {
                     ["RECORD_ID"] = recordId, ["KANRI_NO"] = no, ["RECORD_NAME"] = no, ["KAITEI_NO"] = 1, ["APPROVED_KAITEI_NO"] = null,

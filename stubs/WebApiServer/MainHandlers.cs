@@ -26,7 +26,7 @@ namespace WebApiServer
             Store s = server.Store;
             server.Handlers["MainTree"] = req => Tree(s, req);
             server.Handlers["MainSearch"] = req => Search(s, req);
-            server.Handlers["CsvOutput"] = req => Csv(s, req);
+            server.Handlers["CsvOutput"] = req => (string)req.Body["PgId"] == "G8005P_SearchOnly" ? SearchHandlers.Csv(s, req) : Csv(s, req);
             server.Handlers["RecordEdit/SEND_TO_FOLDER"] = req => Membership(s, req, true);
             server.Handlers["RecordEdit/DEL_FROM_FOLDER"] = req => Membership(s, req, false);
             server.Handlers["TbmParking/PUBLIC_PRINT"] = req => LoadData(req);

@@ -46,7 +46,7 @@ namespace WebApiServer
             };
             if (req.P("ProcType") != "UPDATE") return ApiResponse.Ok(res);
             JObject record = s.Find("TBW_RECORD", "RECORD_ID", req.P("RECORD_ID"));
-            if (record == null || (string)record["BOM_KBN"] != kbn) return ApiResponse.Message(RecordHandlers.NO_DATA);
+            if (record == null || (string)record["DATA_KBN"] != kbn) return ApiResponse.Message(RecordHandlers.NO_DATA);
             int status = (string)record["STATUS"] == "APPROVED" ? 2 : (string)record["STATUS"] == "APPLY" ? 1 : 0;
             res["Record"] = new JObject
             {
@@ -62,7 +62,7 @@ namespace WebApiServer
             return ApiResponse.Ok(res);
         }
 
-        /// <summary>Numbers a new parts list: a record checked out to the user, with its first header row</summary>
+        /// <summary>Numbers a new parts list: a record checked out to the user in the folder of its kind (K 空港, R 離着陸帯), with its first header row</summary>
         private static ApiResponse Saiban(Store s, ApiRequest req)
         {
             string kbn = req.P("DataKbn");
@@ -73,7 +73,7 @@ namespace WebApiServer
             {
                 ["RECORD_ID"] = id, ["KANRI_NO"] = no, ["RECORD_NAME"] = no, ["ZUBAN"] = no, ["KAITEI_NO"] = 1, ["APPROVED_KAITEI_NO"] = null,
                 ["DATA_KBN"] = kbn, ["BOM_KBN"] = kbn, ["DOC_TYPE"] = "1", ["STATUS"] = "WORK", ["CHECKOUT_USER"] = req.User?["USER_ID"], ["MAKE_USER"] = req.User?["USER_ID"],
-                ["SEIHIN_TEXT"] = req.P("SEIHIN_TYPE"), ["ZOKUSEI_KAITEI_NO"] = "0",
+                ["SEIHIN_TEXT"] = req.P("SEIHIN_TYPE"), ["ZOKUSEI_KAITEI_NO"] = "0", ["FOLDER_ID"] = kbn == "K" ? "2" : "3", ["ZOKUSEI_GROUP_ID"] = "G01",
             });
             s.Table("TBW_E_BOM_HEADER").Add(new JObject
             {
@@ -260,7 +260,7 @@ namespace WebApiServer
         }
 
         /// <summary>A minimal PDF of text lines (ASCII shown; other characters as '?')</summary>
-        private static byte[] TextPdf(System.Collections.Generic.IEnumerable<string> lines)
+        internal static byte[] TextPdf(System.Collections.Generic.IEnumerable<string> lines)
         {
             var text = new StringBuilder("BT /F1 8 Tf 30 810 Td 10 TL\n");
             foreach (string l in lines)

@@ -1,9 +1,11 @@
 // Stands in for the product's web API server: the search window (its search items, saved conditions,
-// searches with the count check), display column settings and the direct search by management number.
+// searches with the count check, attribute value lists, CSV output of the hits), display column settings and the direct
+// search by management number.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Text;
 using Newtonsoft.Json.Linq;
 
 namespace WebApiServer
@@ -27,6 +29,9 @@ namespace WebApiServer
             server.Handlers["SEARCH_JOKEN/SAVE_JOKEN"] = req => SaveJoken(s, req);
             server.Handlers["COMMON_API/SAVE_PRODUCT_KBN"] = req => { UserRow(s, "TBW_SEARCH_USER", req)["PRODUCT_KBN"] = req.P("Datakbn"); return ApiResponse.Ok(); };
             server.Handlers["GetSearchListCount"] = req => Search(s, req);
+            // The values of one attribute; MessageId is read as a table here, so no message is null, not ""
+            server.Handlers["AttributeSelect"] = req => ApiResponse.Ok(new JObject
+                { ["ZokuseiSelectList"] = new JArray(s.Where("TBM_ZOKUSEI_SELECT", "KOMOKU_ID", req.P("ZOKUSEI_KOMOKU_ID"))), ["MessageId"] = JValue.CreateNull() });
             server.Handlers["WAD00161"] = req => EditSearchItems(s, req);
             server.Handlers["G0013_Customize"] = req => Customize(s, req);
             server.Handlers["RecordDelete"] = req => Delete(s, req);
@@ -82,7 +87,7 @@ namespace WebApiServer
                 return new JObject
                 {
                     ["SORT_KEY"] = e["SORT_KEY"].ToString(), ["ZOKUSEI_GROUP_ID"] = col["ZOKUSEI_GROUP_ID"], ["ZOKUSEI_KOMOKU_ID"] = e["ZOKUSEI_KOMOKU_ID"],
-                    ["ZOKUSEI_KOMOKU_NAME"] = col["ZOKUSEI_KOMOKU_NAME"], ["INPUT_TYPE"] = col["INPUT_TYPE"], ["ZOKUSEI_SELECT_CNT"] = "0",
+                    ["ZOKUSEI_KOMOKU_NAME"] = col["ZOKUSEI_KOMOKU_NAME"], ["INPUT_TYPE"] = col["INPUT_TYPE"], ["ZOKUSEI_SELECT_CNT"] = s.Where("TBM_ZOKUSEI_SELECT", "KOMOKU_ID", (string)e["ZOKUSEI_KOMOKU_ID"]).Count().ToString(),
                 };
             }));
         }
@@ -113,8 +118,7 @@ namespace WebApiServer
         /// </summary>
         private static ApiResponse Search(Store s, ApiRequest req)
         {
-            var conds = s.Where("TBW_SEARCH_JOKEN", "USER_ID", UserId(req)).Where(c => (string)c["FOLDER_ID"] == req.P("Folder_Id")).ToList();
-            var hits = s.Table("TBW_RECORD").Where(r => conds.All(c => Meets(r, c))).ToList();
+            var hits = Hits(s, req);
             int limit = (int?)s.Find("TBM_SYSTEM", "KEY", "SearchConfirmCount")?["VALUE"] ?? int.MaxValue;
             if (hits.Count > limit && req.P("ConfirmYes") != "1") return ApiResponse.Message("Q0001", hits.Count.ToString());
             var cols = DispColumns(s, req, "SEARCH_INIT", req.P("Folder_Id")).Where(c => (string)c["DISP_FLG"] == "1").ToList();
@@ -122,18 +126,42 @@ namespace WebApiServer
             {
                 var row = new JObject { ["RECORD_ID"] = r["RECORD_ID"], ["KAITEI_NO"] = r["KAITEI_NO"], ["STATUS_DISP"] = (string)r["HAIZU_FLG"] == "1" ? "013" : r["APPROVED_KAITEI_NO"]?.Type == JTokenType.Integer ? "002" : "001", ["PDF_STATUS"] = r["PDF_STATUS"] ?? "2",
                     ["LAYOUT_DATA"] = r["LAYOUT_DATA"] ?? "", ["RECORD_REV_NO"] = r["RECORD_REV_NO"] ?? r["KAITEI_NO"] };
-                foreach (JObject c in cols) row[(string)c["ZOKUSEI_KOMOKU_ID"]] = r[(string)c["ZOKUSEI_KOMOKU_ID"]]?.ToString() ?? "";
+                foreach (JObject c in cols) row[(string)c["ZOKUSEI_KOMOKU_ID"]] = Value(s, r, (string)c["ZOKUSEI_KOMOKU_ID"]) ?? "";
                 return row;
             }));
             return ApiResponse.Ok(new JObject { ["ResultList"] = rows });
         }
 
-        /// <summary>001 = / 002 ≠ / 003 &gt; / 004 ≥ (on or after) / 005 &lt; / 006 ≤ (on or before) / 007 starts / 008 contains / 009 ends / 010 empty / 011 not empty</summary>
-        private static bool Meets(JObject record, JObject cond)
+        private static List<JObject> Hits(Store s, ApiRequest req)
+        {
+            var conds = s.Where("TBW_SEARCH_JOKEN", "USER_ID", UserId(req)).Where(c => (string)c["FOLDER_ID"] == req.P("Folder_Id")).ToList();
+            return s.Table("TBW_RECORD").Where(r => conds.All(c => Meets(s, r, c))).ToList();
+        }
+
+        /// <summary>The search window's CSV output: its hits (no count check) in the columns it shows, headed by their names</summary>
+        public static ApiResponse Csv(Store s, ApiRequest req)
+        {
+            var cols = DispColumns(s, req, "SEARCH_INIT", req.P("Folder_Id")).Where(c => (string)c["DISP_FLG"] == "1").ToList();
+            string Line(IEnumerable<string> cells) => string.Join(",", cells.Select(v => "\"" + (v ?? "").Replace("\"", "\"\"") + "\"")) + "\r\n";
+            string csv = Line(cols.Select(c => (string)c["ZOKUSEI_KOMOKU_NAME"]))
+                + string.Concat(Hits(s, req).Select(r => Line(cols.Select(c => Value(s, r, (string)c["ZOKUSEI_KOMOKU_ID"])))));
+            return new ApiResponse { File = Encoding.UTF8.GetPreamble().Concat(Encoding.UTF8.GetBytes(csv)).ToArray(), FileName = "Search.csv" };
+        }
+
+        /// <summary>An attribute's current value: the record's own column, else the latest kept in TBW_ZOKUSEI up to its revision</summary>
+        private static string Value(Store s, JObject r, string id) => r[id]?.ToString() ?? (string)s.Where("TBW_ZOKUSEI", "RECORD_ID", (string)r["RECORD_ID"])
+            .Where(z => (string)z["ZOKUSEI_KOMOKU_ID"] == id && ((int?)z["KAITEI_NO"] ?? 0) <= ((int?)r["KAITEI_NO"] ?? 0)).OrderByDescending(z => (int?)z["KAITEI_NO"] ?? 0).FirstOrDefault()?["ZOKUSEI_VALUE"];
+
+        /// <summary>
+        /// 001 = / 002 ≠ / 003 &gt; / 004 ≥ (on or after) / 005 &lt; / 006 ≤ (on or before) / 007 starts / 008 contains / 009 ends / 010 empty / 011 not empty.
+        /// Values picked from the attribute's list come ';'-separated: any of them.
+        /// </summary>
+        private static bool Meets(Store s, JObject record, JObject cond)
         {
             string value = (string)cond["SEARCH_VALUE"] ?? "";
             if ((string)cond["SEARCH_OPE_KBN"] == "1") return value.Split(',').Contains((string)record["DATA_KBN"]);
-            string have = record[(string)cond["ZOKUSEI_KOMOKU_ID"] ?? ""]?.ToString() ?? "";
+            if (value.Contains(';')) return value.Split(';').Any(v => Meets(s, record, new JObject(cond) { ["SEARCH_VALUE"] = v }));
+            string have = Value(s, record, (string)cond["ZOKUSEI_KOMOKU_ID"] ?? "") ?? "";
             int cmp = decimal.TryParse(have, NumberStyles.Any, CultureInfo.InvariantCulture, out decimal a) && decimal.TryParse(value, NumberStyles.Any, CultureInfo.InvariantCulture, out decimal b)
                 ? a.CompareTo(b) : string.CompareOrdinal(have, value);
             switch ((string)cond["OPERATION"])

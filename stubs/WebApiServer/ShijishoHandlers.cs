@@ -27,7 +27,7 @@ namespace WebApiServer
             server.Handlers["ShijishoReference/LOAD_UPD"] = req => Load(s, req);
             // a line's drawing: its attributes, its latest revision, and the check before registering
             foreach (string api in new[] { "ShijishoReference", "WebAPI__Parking", "Drawing" })
-                server.Handlers[api + "/GET_ZOKUSEI"] = req => ApiResponse.Ok(new JObject { ["ZUBAN_ZOKUSEI_LIST"] = new JArray(Drawings(s, req.P("Zuban")).Select(r => Zokusei(s, r))) });
+                server.Handlers[api + "/GET_ZOKUSEI"] = req => ApiResponse.Ok(new JObject { ["ZUBAN_ZOKUSEI_LIST"] = new JArray(Drawings(s, req.P("Zuban")).Select(r => Zokusei(s, r, Kbn(req)))) });
             foreach (string api in new[] { "WebAPI__Parking", "Drawing" })
             {
                 // maker and model of the drawing's part; the assembly drawing (TBW_KOSEI parent) it belongs to
@@ -120,7 +120,9 @@ namespace WebApiServer
                 ["TOUROKU_KBN"] = h["TOUROKU_KBN"], ["TOROKU_NAME"] = h["TOROKU_NAME"],
                 ["CHECK_OUT"] = (string)(s.Find("TBW_RECORD", "RECORD_ID", (string)h["RECORD_ID"])?["CHECKOUT_USER"] ?? h["CHECK_OUT_USER"]) == (string)req.User?["USER_ID"] ? "1" : "0",
             };
-            res["ShijishoMeisai"] = new JArray(s.Where(M, "HEADER_RECORD_ID", (string)head["RECORD_ID"]).OrderBy(r => (int?)r["SORT_NO_GAMEN"] ?? 0));
+            // an R line's 指示区分 is saved by its name and shown by its id (KbnShijiKbnList KOMOKU_ID)
+            res["ShijishoMeisai"] = new JArray(s.Where(M, "HEADER_RECORD_ID", (string)head["RECORD_ID"]).OrderBy(r => (int?)r["SORT_NO_GAMEN"] ?? 0).Select(r => (JObject)r.DeepClone())
+                .Select(r => { var k = s.Where("TBM_KUBUN", "KBN", "KbnShijiKbnList").FirstOrDefault(x => r["SHIJI_KBN"] != null && (string)x["KUBUN_NAME"] == (string)r["SHIJI_KBN"]); if (k != null) r["SHIJI_KBN"] = k["KOMOKU_ID"]; return r; }));
             res["ShijishoAddedFiles"] = new JArray(s.Where(F, "RECORD_ID", (string)head["RECORD_ID"]));
             // 改訂変更一覧: lines whose drawing has a newer revision than the one the line was written with
             res["ZokuseiKaiteiChgList"] = new JArray(((JArray)res["ShijishoMeisai"]).Select(line => new { line, rec = s.Find("TBW_RECORD", "ZUBAN", (string)line["ZUBAN"]) })
@@ -224,11 +226,11 @@ namespace WebApiServer
 
         private static bool HasFile(Store s, JObject rec) => s.Where("TBW_FILE", "RECORD_ID", (string)rec["RECORD_ID"]).Any();
 
-        /// <summary>Attributes of a drawing for a line (its latest revision is the attribute revision)</summary>
-        private static JObject Zokusei(Store s, JObject rec) => new JObject
+        /// <summary>Attributes of a drawing for a line (its latest revision is the attribute revision; a parts list (type 1) is named as the kind names it)</summary>
+        private static JObject Zokusei(Store s, JObject rec, string kbn) => new JObject
         {
             ["RECORD_ID"] = rec["RECORD_ID"], ["KAITEI_NO"] = (string)rec["KAITEI_NO"], ["ZOKUSEI_KAITEI_NO"] = (string)rec["KAITEI_NO"],
-            ["HINMEI"] = rec["RECORD_NAME"] ?? "", ["KUMIZU_ZUBAN"] = "", ["KUMIZU_SAGYO"] = "", ["DOC_TYPE"] = rec["DOC_TYPE"] ?? "",
+            ["HINMEI"] = rec["RECORD_NAME"] ?? "", ["KUMIZU_ZUBAN"] = "", ["KUMIZU_SAGYO"] = "", ["DOC_TYPE"] = (string)rec["DOC_TYPE"] == "1" ? (kbn == "K" ? "部品表" : "(PF)部品表") : rec["DOC_TYPE"] ?? "",
             ["FILE_FLG"] = HasFile(s, rec) ? "1" : "0", ["SECURITY"] = "1", ["HYOJUN"] = rec["HYOJUN"] ?? "",
         };
 

@@ -584,9 +584,7 @@ namespace DrawingManagement.Window
                         dataRow["Value2"] = toDate.Text;
                     }
 
-                    // SelectedValue is null when nothing is selected, which makes ToString throw
-                    // here.
-                    dataRow["Joken"] = comboBox.SelectedValue.ToString();
+                    dataRow["Joken"] = Convert.ToString(comboBox.SelectedValue);
                     dt.Rows.Add(dataRow);
                 }
             }

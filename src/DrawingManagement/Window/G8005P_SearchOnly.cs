@@ -502,7 +502,7 @@ namespace DrawingManagement.Window
 
                 // Item code "010" clears and locks the keyword box whatever the input type. For
                 // any other item, the entry list decides below.
-                if(sel_obj.SelectedValue.ToString() == "010")
+                if(Convert.ToString(sel_obj.SelectedValue) == "010")
                 {
                     txt_obj.Text = string.Empty;
                     txt_obj.Enabled = false;

@@ -281,6 +281,15 @@ namespace DrawingManagementCommon.FormControl
         }
 
         /// <summary>
+        /// Mono のフォント自動拡縮は画面を縮めるとき画面の大きさだけを縮め、載っているコントロールは設計時の大きさのまま（下部の
+        /// 一覧・ボタンが切れる）。Mono では縮めず、画面も設計時の大きさのままにする。
+        /// </summary>
+        protected override void ScaleControl(System.Drawing.SizeF factor, BoundsSpecified specified)
+        {
+            if (Type.GetType("Mono.Runtime") == null || factor.Width >= 1 && factor.Height >= 1) base.ScaleControl(factor, specified);
+        }
+
+        /// <summary>
         /// Mono (X11) では、表示中の画面を OwnedForms から外すと（RemoveOwnedForm、Owner = null）その X ウィンドウが
         /// Mono の隠れた親ウィンドウの下へ移され、画面に出なくなる。外された画面をルートウィンドウの下へ戻す。
         /// </summary>

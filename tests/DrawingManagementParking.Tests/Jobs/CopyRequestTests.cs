@@ -7,6 +7,7 @@ using DrawingManagementParking.Common;
 using DrawingManagementParking.Data;
 using DrawingManagementParking.Window;
 using FarPoint.Win.Spread;
+using Newtonsoft.Json.Linq;
 using WebApiServer;
 using Xunit;
 
@@ -167,6 +168,37 @@ namespace DrawingManagementParking.Tests
             Assert.Equal(new[] { "E0062" }, ui.Shown);
             Assert.True(string.IsNullOrEmpty(Lines(form)[0].RECORD_ID));
         }
+
+        /// <summary>
+        /// A delivered request (status 3) is output to print machine 1 on the output PC: drawings (kind R: between its cover
+        /// sheets) and the print sheet listing them in the machine's folder; its request sheet goes to the printer
+        /// </summary>
+        [Theory]
+        [InlineData("K", "A-001", "R000001", "2", new[] { "0001A-001_-1.pdf", "CK000009-1.lst" })]
+        [InlineData("R", "B-001", "R000003", "1", new[] { "0001Hyoshi_CR000009-1.pdf", "0001UraByoshi_CR000009-1.pdf", "0002B-001_-1.pdf", "CR000009-1.lst" })]
+        public void DeliveredRequestIsOutputToThePrintMachineFolder(string kind, string zuban, string recordId, string kaitei, string[] files)
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "braintech-" + Guid.NewGuid().ToString("N")), no = "C" + kind + "000009";
+            var s = server.Store;
+            s.Table("TBM_SYSTEM").Add(new JObject { ["KEY"] = "BrainTechPath1", ["VALUE"] = dir });
+            s.Table("TBM_SYSTEM").Add(new JObject { ["KEY"] = "TalrabexPc", ["VALUE"] = Environment.MachineName });
+            s.Table("TBW_RECORD").Add(new JObject { ["RECORD_ID"] = "R000901", ["KANRI_NO"] = no, ["KAITEI_NO"] = 1, ["FOLDER_ID"] = "2", ["DATA_KBN"] = kind, ["DOC_TYPE"] = "3" });
+            s.Table("TBW_COPY_REQUEST_HEADER_N").Add(new JObject { ["RECORD_ID"] = "R000901", ["COPY_REQUEST_NO"] = no, ["INFO"] = new JObject { ["COPY_REQUEST_NO"] = no, ["IRAI_STATUS"] = "3",
+                ["BUSU_ALL"] = 2, ["SAKUBAN"] = "AB123", ["KIBO_NOKI"] = "2026/02/01", ["HAKKO_DATE"] = "2026/01/20", ["HYOSHI_FLG"] = kind == "R" ? "1" : "0", ["HYOSHI_TITLE"] = "完成図書", ["SEIHON_SIZE"] = "3" } });
+            s.Table("TBW_COPY_REQUEST_MEISAI_N").Add(new JObject { ["REQUEST_RECORD_ID"] = "R000901", ["INFO"] = new JObject { ["RECORD_ID"] = recordId, ["ZUBAN"] = zuban, ["KAITEI_NO"] = kaitei, ["SHORI_KBN"] = "出力する" } });
+            _ = CommonAction.OpenCustomUpdateGamen(main, "R000901", "3");
+            Ui.Until(() => Application.OpenForms.OfType<Form>().Any(f => f.Visible && f.Name.StartsWith("G8002P")));
+            var form = Application.OpenForms.OfType<Form>().Last(f => f.Name.StartsWith("G8002P"));
+            Find(form, "Txt_PrintBusu").Text = "1";
+            ((Button)Find(form, "Btn_Output1")).PerformClick();
+            Assert.Empty(ui.Shown);
+            Assert.Equal(files, System.IO.Directory.GetFiles(dir).Select(System.IO.Path.GetFileName).OrderBy(n => n));
+            Assert.Contains("=" + files[files.Length - 2] + ",PDF", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, no + "-1.lst")));
+            Assert.Equal(1, (int)s.Find("TBW_COPY_REQUEST_HEADER_N", "RECORD_ID", "R000901")["INFO"]["BUSU_ZUMI"]);
+            ((Button)Find(form, "Btn_Print")).PerformClick();  // the request sheet goes to the printer: none here
+            Assert.Equal("E0003", ui.Shown.Single());
+            System.IO.Directory.Delete(dir, true);
+        }
     
         private Form OpenOldKind()
         {
@@ -185,7 +217,9 @@ namespace DrawingManagementParking.Tests
             ((ComboBox)Find(form, "Cmb_ProductKbn")).SelectedIndex = 2;
             Find(form, "Txt_Sakuban").Text = "CD456";
             string kind = Find(form, "Cmb_ProductKbn").Text;
-            ((Button)Find(form, "Btn_Regist")).PerformClick();
+            var regist = (Button)Find(form, "Btn_Regist");
+            Assert.True(form.ClientRectangle.Contains(form.RectangleToClient(regist.RectangleToScreen(regist.ClientRectangle))));  // within the screen
+            regist.PerformClick();
             Assert.Equal("I0001", ui.Shown.Single());
             var header = server.Store.Find("TBW_COPY_REQUEST_HEADER_N", "RECORD_ID", "R000311")["INFO"];
             Assert.Equal(new[] { kind, "CD456" }, new[] { (string)header["PRODUCT_KBN_VALUE"], (string)header["SAKUBAN"] });
@@ -223,7 +257,9 @@ namespace DrawingManagementParking.Tests
             {
                 Assert.Equal("page1.tif", ((FpSpread)Find(scan, "Spd_FileList")).ActiveSheet.Cells[0, 0].Text);
                 ((Button)Find(scan, "Btn_Next")).PerformClick();  // nothing chosen
-                Field<System.Data.DataTable>(scan, "fileList").Rows[0]["SELECT_FLG"] = 1;
+                var files = (FpSpread)Find(scan, "Spd_FileList");  // the user ticks the file
+                typeof(FpSpread).GetMethod("Grid_CellContentClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(files, new object[] { null,
+                    new DataGridViewCellEventArgs(Enumerable.Range(0, files.ActiveSheet.ColumnCount).First(c => files.ActiveSheet.Columns[c].DataField == "SELECT_FLG"), 0) });
                 ((Button)Find(scan, "Btn_Next")).PerformClick();
             });
             ui.WhenOpen<GP0003_DialogRegist>(regist =>

@@ -128,6 +128,8 @@ namespace DrawingManagementParking.Tests
         [Fact]
         public void KSheetIsNumberedSavedAndLoadedAgain()
         {
+            SeedSheet("SK900004", "2", null);
+            server.Store.Table("TBW_SHIJISHO_MEISAI").Add(new Newtonsoft.Json.Linq.JObject { ["HEADER_RECORD_ID"] = "SK900004", ["KOUBAN"] = "1", ["ZUBAN"] = "B-100", ["SORT_NO_GAMEN"] = 1 });
             MainWindow.Run((main, ui) =>
             {
                 var form = MainWindow.Menu<GP0002A_Shijisho>(main, "menuShijishoAirport_Click");
@@ -142,10 +144,16 @@ namespace DrawingManagementParking.Tests
                 Ui.Pump();
                 Assert.Equal("E0002,I0001", string.Join(",", ui.Shown));
                 ui.Shown.Clear();
+                Click(form, "Btn_ShijishoNoYobidashi");                          // 再発行 with no number: E0001
+                Ctl<TextBox>(form, "Txt_ShijishoNoYobidashi").Text = "K-W10001-900";
+                Click(form, "Btn_ShijishoNoYobidashi");                          // the old sheet's lines come in
+                Assert.Equal("K-W10001-900", Ctl<TextBox>(form, "Txt_KanrenShijishoNo1").Text);
+                var lines = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai").ActiveSheet;
+                Assert.Equal("B-100", lines.Cells[0, Col(lines, "ZUBAN")].Text);
+                Assert.Equal("E0001", string.Join(",", ui.Shown));
                 ui.Shown.Clear();
                 Assert.Equal("PZ-10", Ctl<TextBox>(form, "Txt_Katashiki").Text);
                 Ctl<TextBox>(form, "Txt_HakkoRiyu").Text = "仕様変更";
-                var lines = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai").ActiveSheet;
                 lines.Cells[0, Col(lines, "ZUBAN")].Text = "A-001";             // typed: the drawing's attributes come in
                 Raise(Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai"), "Change", new FarPoint.Win.Spread.ChangeEventArgs(Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai"), 0, Col(lines, "ZUBAN")));
                 Assert.Equal("空港 配置図", lines.Cells[0, Col(lines, "HINMEI")].Text);
@@ -157,8 +165,8 @@ namespace DrawingManagementParking.Tests
                 Assert.Equal("I0001", string.Join(",", ui.Shown));
                 string id = form.PARAM_ID;
                 form.Close();
-                var again = new GP0002A_Shijisho(id);
-                again.ShowForm(main, false);
+                typeof(G0002P_Main).BaseType.GetField("selectedIds", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new[] { id });
+                var again = MainWindow.Menu<GP0002A_Shijisho>(main, "menuUpdateShiji_Click");   // the record list's menu
                 Ui.Until(() => again.IsShow);
                 Assert.Equal("仕様変更", Ctl<TextBox>(again, "Txt_HakkoRiyu").Text);
                 Assert.Equal("W10001", Ctl<TextBox>(again, "Txt_Sakuban").Text);
@@ -172,6 +180,58 @@ namespace DrawingManagementParking.Tests
                 Assert.Equal("ES0019,I0001", string.Join(",", ui.Shown));
                 Assert.True(again.IsDisposed);
                 Assert.Equal("2", (string)server.Store.Find("TBW_SHIJISHO_HEADER", "RECORD_ID", id)["TOUROKU_KBN"]);
+            });
+        }
+
+        [Fact]
+        public void KLineIsExpandedIntoItsPartsListMarkedAndPreviewed()
+        {
+            SeedSheet("SK900003", "1", "admin");
+            foreach (var (id, zuban, type) in new[] { ("SK900003", "K-W10001-900", "2"), ("R900901", "PL-900", "1"), ("R900902", "P-901", "0"), ("R900903", "P-903", "0") })
+                server.Store.Table("TBW_RECORD").Add(new Newtonsoft.Json.Linq.JObject { ["RECORD_ID"] = id, ["ZUBAN"] = zuban, ["RECORD_NAME"] = zuban, ["KAITEI_NO"] = 1, ["DOC_TYPE"] = type, ["DATA_KBN"] = "K" });
+            foreach (var (zuban, work, a) in new[] { ("P-901", "", "2"), ("P-902", "", ""), ("P-903", "X", "1") })   // P-902 is not used by work A
+                server.Store.Table("TBW_E_BOM_MEISAI").Add(new Newtonsoft.Json.Linq.JObject { ["BOM_ID"] = "R900901", ["ZUBAN"] = zuban, ["SAGYOU"] = work, ["SURYO_A"] = a });
+            MainWindow.Run((main, ui) =>
+            {
+                var form = new GP0002A_Shijisho("SK900003");
+                form.ShowForm(main, false);
+                Ui.Until(() => form.IsShow);
+                var spread = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai");
+                var lines = spread.ActiveSheet;
+                lines.Cells[0, Col(lines, "SAGYO")].Text = "A";
+                lines.Cells[0, Col(lines, "ZUBAN")].Text = "PL-900";
+                Raise(spread, "Change", new FarPoint.Win.Spread.ChangeEventArgs(spread, 0, Col(lines, "ZUBAN")));
+                ContextMenuStrip Menu(int row)
+                {
+                    Raise(spread, "CellClick", new FarPoint.Win.Spread.CellClickEventArgs(spread, row, 2, 1, 1, MouseButtons.Right, false, false));
+                    var menu = (ContextMenuStrip)typeof(GP0002A_Shijisho).GetField("context", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    menu.Close();
+                    return menu;
+                }
+                Assert.False(Menu(1).Items[5].Enabled);                          // a blank line: no expansion
+                Menu(0).Items[5].PerformClick();                                  // 品番展開
+                Assert.Equal("PL-900,P-901,P-903", string.Join(",", Enumerable.Range(0, 3).Select(i => lines.Cells[i, Col(lines, "ZUBAN")].Text)));
+                Assert.Equal("X", lines.Cells[2, Col(lines, "SAGYO")].Text);
+                Menu(1).Items[2].PerformClick();                                  // 手配取消
+                Assert.Equal("-1", lines.Cells[1, Col(lines, "A")].Text);
+                Ctl<TextBox>(form, "Txt_HakkoRiyu").Text = "部品追加";
+                string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "shiji-" + Guid.NewGuid().ToString("N") + ".pdf");
+                System.IO.File.WriteAllText(file, "%PDF-1.4");
+                form.Con_AddedFiles.addKanrenFile(new[] { file });                // dropped on the files list
+                Click(form, "Btn_TempSave");                                      // a mail group without its box ticked: E0001
+                Ctl<CheckBox>(form, "Chk_MaileHaishin").Checked = true;
+                Click(form, "Btn_TempSave");
+                Ui.Pump();
+                Assert.Equal("1", (string)server.Store.Where("TBW_SHIJISHO_MEISAI", "ZUBAN", "P-901").Single()["TEHAI_TORIKESHI_FLG"]);
+                Assert.Single(server.Store.Where("TBW_FILE", "RECORD_ID", "SK900003"));
+                var fnc = (DrawingManagementParking.Common.ShijishoCommonFunc)typeof(GP0002A_Shijisho).GetField("fnc", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                string folder = fnc.GetPdfConvertFolder();
+                Click(form, "Btn_PreviewPDF");                                     // no PDF viewer here: the PDF is made, opening it is logged
+                var pdf = System.IO.Directory.GetFiles(folder, "Preview_*.pdf").Single();
+                Assert.StartsWith("%PDF", System.IO.File.ReadAllText(pdf));
+                System.IO.Directory.Delete(folder, true);
+                System.IO.File.Delete(file);
+                Assert.Equal("E0001,I0001", string.Join(",", ui.Shown));
             });
         }
 
@@ -197,9 +257,9 @@ namespace DrawingManagementParking.Tests
                     Click(d, "Btn_Search");
                     Ctl<TextBox>(d, "Txt_Sakuban").Text = "W10001";
                     Click(d, "Btn_Search");
-                    var sheet = Ctl<FarPoint.Win.Spread.FpSpread>(d, "Spr_Result").ActiveSheet;
-                    sheet.Cells[0, 11].Value = true;                          // A
-                    sheet.Cells[0, 12].Value = true;                          // 物件名
+                    Ui.Pump();
+                    Press(Ctl<FarPoint.Win.Spread.FpSpread>(d, "Spr_Result"), 0, 11);   // A ticked
+                    Press(Ctl<FarPoint.Win.Spread.FpSpread>(d, "Spr_Result"), 0, 12);   // 物件名 ticked
                     Click(d, "Btn_Refer");
                 });
                 typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
@@ -215,9 +275,9 @@ namespace DrawingManagementParking.Tests
                     Click(d, "Btn_Search");                                   // no condition: refused
                     Ctl<TextBox>(d, "Txt_Kanribango").Text = "K200";
                     Click(d, "Btn_Search");
-                    var sheet = Ctl<FarPoint.Win.Spread.FpSpread>(d, "Spr_Result").ActiveSheet;
-                    sheet.Cells[0, 10].Value = true;                          // A
-                    sheet.Cells[0, 11].Value = true;                          // 物件名
+                    Ui.Pump();
+                    Press(Ctl<FarPoint.Win.Spread.FpSpread>(d, "Spr_Result"), 0, 10);   // A ticked
+                    Press(Ctl<FarPoint.Win.Spread.FpSpread>(d, "Spr_Result"), 0, 11);   // 物件名 ticked
                     Click(d, "Btn_Refer");
                 });
                 Click(form, "Btn_BKSetsubiSearch");
@@ -241,6 +301,46 @@ namespace DrawingManagementParking.Tests
                 Assert.Equal("追加工事", Ctl<TextBox>(again, "Txt_HakkoRiyu").Text);
                 Assert.Equal(1, again.Con_AddedFiles.AllRows.Rows.Count);
             });
+        }
+
+        [Fact]
+        public void RSheetOpenedFromTheRecordListTakesALineAndIsRegistered()
+        {
+            server.Store.Table("TBW_SHIJISHO_HEADER").Add(new Newtonsoft.Json.Linq.JObject
+            {
+                ["RECORD_ID"] = "SR900002", ["SHIJISHONO"] = "R-W10001-901", ["DATA_KBN"] = "R", ["TOUROKU_KBN"] = "1", ["KAITEI_NO"] = "1", ["CHECK_OUT_USER"] = "admin",
+                ["SAKUBAN"] = "W10001", ["MAGOBAN"] = "1", ["SEIHIN_KBN"] = "S01", ["BUNSHO_CODE"] = "B01", ["DAISU_A"] = "1",
+            });
+            server.Store.Table("TBW_RECORD").Add(new Newtonsoft.Json.Linq.JObject { ["RECORD_ID"] = "SR900002", ["ZUBAN"] = "R-W10001-901", ["DOC_TYPE"] = "2", ["DATA_KBN"] = "R", ["KAITEI_NO"] = 1, ["CHECKOUT_USER"] = "admin" });
+            server.Store.Table("TBW_SHIJISHO_MEISAI").Add(new Newtonsoft.Json.Linq.JObject   // a line as saved: its 指示区分 by name
+            {
+                ["HEADER_RECORD_ID"] = "SR900002", ["RECORD_ID"] = "R000003", ["KOUBAN"] = "1", ["ZUBAN"] = "B-001", ["SAGYO"] = "A", ["HINMEI"] = "操作マニュアル", ["A"] = "1", ["SHIJI_KBN"] = "手配", ["ZOKUSEI_KAITEI_NO"] = "1", ["SORT_NO_GAMEN"] = 1,
+            });
+            MainWindow.Run((main, ui) =>
+            {
+                typeof(G0002P_Main).BaseType.GetField("selectedIds", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new[] { "SR900002" });
+                var form = MainWindow.Menu<GP0002R_Shijisho>(main, "menuUpdateShiji_Click");   // the record list's menu
+                Ui.Until(() => form.IsShow);
+                Assert.Equal("R-W10001-901", Ctl<Label>(form, "Lbl_ShijishoNo").Text);
+                var spread = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai");
+                var lines = spread.ActiveSheet;
+                Assert.Equal("手配", lines.Cells[0, Col(lines, "SHIJI_KBN")].Text);
+                Click(form, "Btn_AddRow");
+                lines.Cells[1, Col(lines, "ZUBAN")].Text = "a-001";              // typed: upper-cased, the drawing's attributes come in
+                Raise(spread, "Change", new FarPoint.Win.Spread.ChangeEventArgs(spread, 1, Col(lines, "ZUBAN")));
+                Assert.Equal("空港 配置図", lines.Cells[1, Col(lines, "HINMEI")].Text);
+                lines.Cells[1, Col(lines, "A")].Text = "2";
+                lines.Cells[1, Col(lines, "SHIJI_KBN")].Text = "手配";
+                Click(form, "Btn_TempSave");
+                Click(form, "Btn_Regist");                                       // a drawing line without its work: EP0047
+                lines.Cells[1, Col(lines, "SAGYO")].Text = "A";
+                Click(form, "Btn_Regist");
+                Ui.Pump();
+                Assert.Equal("I0001,EP0047,I0001", string.Join(",", ui.Shown));
+                Assert.True(form.IsDisposed);
+            });
+            Assert.Equal("2", (string)server.Store.Find("TBW_SHIJISHO_HEADER", "RECORD_ID", "SR900002")["TOUROKU_KBN"]);
+            Assert.Equal("B-001,A-001", string.Join(",", server.Store.Where("TBW_SHIJISHO_MEISAI", "HEADER_RECORD_ID", "SR900002").Select(r => (string)r["ZUBAN"])));
         }
     }
 }

@@ -71,6 +71,19 @@ namespace DrawingManagementParking.Tests
             });
         }
 
+        /// <summary>K: an approved parts list of the store, opened from the record list, shows its lines read-only</summary>
+        [Fact]
+        public void AirportPartsListOfTheStoreOpensReadOnly()
+        {
+            MainWindow.Run((main, ui) =>
+            {
+                var frm = MainWindow.Open<GP0001A_Buhinhyo>(() => CommonAction.OpenCustomUpdateGamen(main, "R000301", "1").Wait(0));
+                var sheet = Sheet(frm, "Spr_Result");
+                Assert.Contains(Enumerable.Range(0, sheet.RowCount), r => sheet.Cells[r, (int)F(frm, "colIdx_Zuban")].Text == "S-110");
+                Assert.False(C<Button>(frm, "Btn_SaveTemp").Enabled);
+            });
+        }
+
         /// <summary>A parts list book (sheet 1): Z1 "M", the "No." heading, lines two rows below it; a struck-out line is left out</summary>
         private static string Book(bool form, params string[][] lines)
         {
@@ -179,6 +192,30 @@ namespace DrawingManagementParking.Tests
             });
         }
 
+        /// <summary>K: a line copied and pasted onto another, then moved under an assembly (the old line dropped); saved as shown</summary>
+        [Fact]
+        public void AirportPartsListLinesAreMoved()
+        {
+            MainWindow.Run((main, ui) =>
+            {
+                var frm = NewAirport(main);
+                var sheet = Sheet(frm, "Spr_Result");
+                int buhin = (int)F(frm, "colIdx_BUHIN");
+                var bolts = new Func<IEnumerable<int>>(() => Enumerable.Range(0, sheet.RowCount).Where(r => sheet.Cells[r, buhin].Text == "Bolt"));
+                sheet.Cells[7, buhin].Text = "Bolt";
+                sheet.SetActiveCell(7, 0);
+                Menu(F(frm, "contextMeisai"), 3);   // copy
+                sheet.SetActiveCell(8, 0);
+                Menu(F(frm, "contextMeisai"), 4);   // paste
+                Assert.Equal(2, bolts().Count());
+                sheet.SetActiveCell(7, 0);
+                Menu(F(frm, "contextMeisai"), 13);  // move under an assembly
+                Click(frm, "Btn_SaveTemp");
+                var lines = server.Store.Table("TBW_E_BOM_MEISAI").Where(l => (string)l["HINMEI"] == "Bolt");
+                Assert.Equal(new[] { "0", "1" }, lines.Select(l => (string)l["KUMIZU"]).OrderBy(k => k));
+            });
+        }
+
         /// <summary>An R parts list book: sheet "_表紙取込用_" (name, model) and "_明細取込用_" (lines: no., drawing, drawing revision, name)</summary>
         private static string RBook(params string[][] lines)
         {
@@ -233,10 +270,11 @@ namespace DrawingManagementParking.Tests
                 var frm = NewRemote(main, ui, changes);
                 Assert.Equal("1", changes.Single(c => c["ZUBAN"] == "B-001")["ZokuseiKaiteiNo"]);
                 Click(frm, "Btn_SaveTemp");
-                var lines = server.Store.Table("TBW_E_BOM_MEISAI");
+                string id = (string)F(frm, "receiveRecordId");
+                var lines = server.Store.Where("TBW_E_BOM_MEISAI", "BOM_ID", id).ToList();
                 Assert.Equal(new[] { "Arm", "Pin" }, lines.Select(l => (string)l["HINMEI"]));
                 Assert.Equal("1", (string)lines[0]["DELTA_NO"]);
-                Assert.Equal("LD-1", (string)server.Store.Table("TBW_E_BOM_HEADER").Single()["KATASHIKI"]);
+                Assert.Equal("LD-1", (string)server.Store.Find("TBW_E_BOM_HEADER", "BOM_ID", id)["KATASHIKI"]);
             });
         }
 

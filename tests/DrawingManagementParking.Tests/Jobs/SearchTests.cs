@@ -1,9 +1,11 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DrawingManagement.Window;
+using DrawingManagementCommon.Data;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementParking.Common;
 using DrawingManagementParking.Window;
@@ -46,7 +48,31 @@ namespace DrawingManagementParking.Tests
             return f;
         }
 
+        /// <summary>Answers the next file dialog with path (Mono's dialog: its file name box and Save button)</summary>
+        private static void ChooseFile(string path)
+        {
+            EventHandler idle = null;
+            Application.Idle += idle = (o, e) =>
+            {
+                var d = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && x.GetType().DeclaringType == typeof(CommonDialog));
+                if (d == null) return;
+                Application.Idle -= idle;
+                var dialog = d.GetType().GetField("owner", Any).GetValue(d);
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = path;
+                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            };
+        }
+
         private static DataTable Hits(G8005P_SearchOnly f) => (DataTable)Get<FpSpread>(f, "Spd_SearchOnly").DataSource;
+
+        /// <summary>Chooses one hit as a click on it does</summary>
+        private static void Choose(G8005P_SearchOnly f, int row)
+        {
+            var sheet = Get<FpSpread>(f, "Spd_SearchOnly").ActiveSheet;
+            sheet.ClearSelection();
+            sheet.AddSelection(row, 0, 1, 1);
+            Call(f, "getSelectedRecordIds", true);
+        }
 
         [Fact]
         public void SearchFindsTheRecordsThatMeetTheCondition()
@@ -54,6 +80,22 @@ namespace DrawingManagementParking.Tests
             var f = Search("2", "空港");
             Assert.Equal(new[] { "R000001", "R000002" }, Hits(f).Rows.Cast<DataRow>().Select(r => (string)r["RECORD_ID"]));
             Assert.Empty(ui.Shown);
+        }
+
+        [Fact]
+        public void PickedAttributeValuesFindTheirRecords()
+        {
+            server.Store.Table("TBW_SEARCH_ENTRY").Add(new JObject { ["USER_ID"] = "admin", ["ZOKUSEI_KOMOKU_ID"] = "K02", ["SORT_KEY"] = 1 });
+            var f = Open<G8005P_SearchOnly>(Keys.Control | Keys.F);
+            ui.WhenOpen<G0003P_Dialog>(d =>
+            {
+                foreach (int row in new[] { 0, 1 }) Get<FpSpread>(d, "spread").ActiveSheet.Cells[row, 0].Value = true;
+                Click(d, "Btn_Select");
+            });
+            Call(f, "Ptb_Item_Click", Get<PictureBox>(f, "Ptb_Item1"), EventArgs.Empty);
+            Assert.Equal("配置図;詳細図", Get<DmsTextBox>(f, "Txt_Item1").Text);
+            Click(f, "Btn_Search");
+            Assert.Equal(new[] { "R000001", "R000002" }, Hits(f).Rows.Cast<DataRow>().Select(r => (string)r["RECORD_ID"]));
         }
 
         [Fact]
@@ -75,8 +117,7 @@ namespace DrawingManagementParking.Tests
         {
             var f = Search("3", "B-");
             Call(f, "menuDelete_Click", null, EventArgs.Empty);
-            Get<FpSpread>(f, "Spd_SearchOnly").ActiveSheet.AddSelection(0, 0, 1, 1);
-            Call(f, "getSelectedRecordIds", true);
+            Choose(f, 0);
             Call(f, "menuDelete_Click", null, EventArgs.Empty);
             Assert.Null(server.Store.Find("TBW_RECORD", "RECORD_ID", "R000003"));
             Assert.Single(Hits(f).Rows);
@@ -84,16 +125,39 @@ namespace DrawingManagementParking.Tests
         }
 
         [Fact]
+        public void CsvOutputHoldsTheHits()
+        {
+            var f = Search("2", "空港");
+            string path = Path.Combine(SystemVariable.PrivateDataFileFolder, "hits.csv");
+            ChooseFile(path);
+            Call(f, "menuCsv_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "\"管理No\"", "\"A-001\"", "\"A-002\"" }, File.ReadAllLines(path).Select(l => l.Split(',')[0]));
+        }
+
+        [Fact]
+        public void UploadSendsTheEditedFilesOfTheChosenHitsButNoEmptyOne()
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(SystemVariable.PrivateDataFileFolder, "admin", "edit", "R000003")).FullName;
+            File.WriteAllText(Path.Combine(dir, "B-001.dwg"), "");
+            File.WriteAllText(Path.Combine(dir, "B-001_note.pdf"), "note");
+            var f = Search("3", "B-");
+            Choose(f, 0);
+            int before = server.Store.Table("TBW_FILE").Count;
+            Call(f, "menuFileUpload_Click", null, EventArgs.Empty);
+            File.WriteAllText(Path.Combine(dir, "B-001.dwg"), "drawing");
+            Call(f, "menuFileUpload_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "R000003/B-001", "R000003/B-001_note" }, server.Store.Table("TBW_FILE").Skip(before).Select(r => (string)r["RECORD_ID"] + "/" + r["FILE_NAME"]).OrderBy(n => n));
+            Assert.Equal(new[] { "E0102", "I0001", "I0001" }, ui.Shown);
+        }
+
+        [Fact]
         public void ProhibitionIsCancelledFromTheHits()
         {
             server.Store.Find("TBW_RECORD", "RECORD_ID", "R000003")["HAIZU_FLG"] = "1";
             var f = Search("3", "B-");
-            var sheet = Get<FpSpread>(f, "Spd_SearchOnly").ActiveSheet;
             foreach (int row in new[] { 1, 0 })
             {
-                sheet.ClearSelection();
-                sheet.AddSelection(row, 0, 1, 1);
-                Call(f, "getSelectedRecordIds", true);
+                Choose(f, row);
                 Call(f, "menuProhibitCancel_Click", null, EventArgs.Empty);
             }
             Assert.Equal("0", (string)server.Store.Find("TBW_RECORD", "RECORD_ID", "R000003")["HAIZU_FLG"]);
@@ -106,13 +170,21 @@ namespace DrawingManagementParking.Tests
             var f = Open<G8005P_SearchOnly>(Keys.Control | Keys.F);
             ui.WhenOpen<G8006P_EditSearchItem>(e =>
             {
+                Get<ListView>(e, "Lst_Group").Items[0].Selected = true;
+                foreach (int i in new[] { 1, 2 })
+                {
+                    Get<ListView>(e, "Lst_Selected").SelectedItems.Clear();
+                    Get<ListView>(e, "Lst_Selected").Items[i].Selected = true;
+                    Click(e, "Btn_Add");
+                }
                 Get<FpSpread>(e, "Spd_SearchItem").ActiveSheet.AddSelection(0, 0, 1, 1);
                 Click(e, "Btn_Del");
                 Click(e, "Btn_Save");
             });
             Click(f, "Btn_EditSearchItem");
-            Assert.Equal(new[] { "RECORD_NAME", "ZUBAN" }, server.Store.Where("TBW_SEARCH_ENTRY", "USER_ID", "admin").Select(r => (string)r["ZOKUSEI_KOMOKU_ID"]));
-            Assert.Equal("名称", Get<DmsLabel>(f, "Lbl_Item1").Text);
+            Assert.Equal(new[] { "RECORD_NAME", "ZUBAN", "K02", "K03" }, server.Store.Where("TBW_SEARCH_ENTRY", "USER_ID", "admin").Select(r => (string)r["ZOKUSEI_KOMOKU_ID"]));
+            Assert.Equal(new[] { "名称", "作成日" }, new[] { "Lbl_Item1", "Lbl_Item4" }.Select(l => Get<DmsLabel>(f, l).Text));
+            Assert.Empty(ui.Shown);
         }
 
         [Fact]

@@ -80,6 +80,18 @@ namespace DrawingManagementParking.Tests
         }
 
         [Fact]
+        public void AssemblyMasterIsSearchedByName()
+        {
+            server.Store.Find("TBM_ASSY", "ASSY_CODE", "AS2")["DEL_FLG"] = "1";
+            var list = FromMenu<M8001P_Assy>(main, "menuShijishoAssy");
+            Find(list, "Txt_ASSYName").Text = "駆動";
+            Click(list, "Btn_Search");
+            var sheet = ((FpSpread)Find(list, "Spr_AssyMaster")).ActiveSheet;
+            Assert.Equal(new[] { "AS2" }, Enumerable.Range(0, sheet.RowCount).Select(r => sheet.Cells[r, 0].Text));
+            Assert.True(Convert.ToBoolean(sheet.Cells[0, 7].Value));  // deleted
+        }
+
+        [Fact]
         public void AssemblyEntryIsAddedAndEdited()
         {
             var list = FromMenu<M8001P_Assy>(main, "menuShijishoAssy");
