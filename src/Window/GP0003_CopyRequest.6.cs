@@ -258,7 +258,7 @@ namespace DrawingManagementParking.Window
 			// current items.
 			if (productKbnList != null && productKbnList.Rows.Count > 0)
 			{
-				Cmb_ProductKbn.setDataTable(productKbnList, TBM_ZOKUSEI_SELECT.KOMOKU_ID.ToString(), TBM_ZOKUSEI_SELECT.KOMOKU_NAME.ToString());
+				Cmb_ProductKbn.setDataTable(productKbnList, TBM_ZOKUSEI_SELECT.KOMOKU_NAME.ToString(), TBM_ZOKUSEI_SELECT.KOMOKU_ID.ToString());
 			}
 
 			setGamenMod();

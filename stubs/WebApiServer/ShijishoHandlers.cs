@@ -145,10 +145,11 @@ namespace WebApiServer
                 ["BUNSHO_CODE"] = req.P("BunshoShuruiId"), ["KATASHIKI"] = sakuban["KATASHIKI"], ["NONYUSAKI"] = sakuban["NONYU_SAKI"],
                 ["HAKKO_NAME"] = req.User?["USER_NAME"], ["CHECK_OUT_USER"] = req.User?["USER_ID"], ["UPDATE_USER"] = req.User?["USER_ID"],
             });
-            // the sheet is also a record (document type 2) checked out to the user: its files and the main list's menus use it
+            // the sheet is also a record (document type 2) checked out to the user, in the folder of its kind (K 空港, R 離着陸帯):
+            // its files and the main list's menus use it
             s.Table("TBW_RECORD").Add(new JObject
             {
-                ["RECORD_ID"] = recordId, ["KANRI_NO"] = no, ["RECORD_NAME"] = no, ["ZUBAN"] = no, ["KAITEI_NO"] = 1, ["APPROVED_KAITEI_NO"] = 0,
+                ["RECORD_ID"] = recordId, ["KANRI_NO"] = no, ["RECORD_NAME"] = no, ["ZUBAN"] = no, ["KAITEI_NO"] = 1, ["APPROVED_KAITEI_NO"] = 0, ["FOLDER_ID"] = kbn == "K" ? "2" : "3",
                 ["DATA_KBN"] = kbn, ["DOC_TYPE"] = "2", ["STATUS"] = "", ["CHECKOUT_USER"] = req.User?["USER_ID"],
             });
             return ApiResponse.Ok(new JObject

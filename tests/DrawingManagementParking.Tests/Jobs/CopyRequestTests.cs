@@ -216,13 +216,12 @@ namespace DrawingManagementParking.Tests
             Assert.Equal("R000001", lines[0].GetType().GetProperty("RECORD_ID").GetValue(lines[0]));
             ((ComboBox)Find(form, "Cmb_ProductKbn")).SelectedIndex = 2;
             Find(form, "Txt_Sakuban").Text = "CD456";
-            string kind = Find(form, "Cmb_ProductKbn").Text;
             var regist = (Button)Find(form, "Btn_Regist");
             Assert.True(form.ClientRectangle.Contains(form.RectangleToClient(regist.RectangleToScreen(regist.ClientRectangle))));  // within the screen
             regist.PerformClick();
             Assert.Equal("I0001", ui.Shown.Single());
             var header = server.Store.Find("TBW_COPY_REQUEST_HEADER_N", "RECORD_ID", "R000311")["INFO"];
-            Assert.Equal(new[] { kind, "CD456" }, new[] { (string)header["PRODUCT_KBN_VALUE"], (string)header["SAKUBAN"] });
+            Assert.Equal(new[] { "改訂", "2", "CD456" }, new[] { (string)header["PRODUCT_KBN_VALUE"], (string)header["PRODUCT_KBN_ID"], (string)header["SAKUBAN"] });
         }
 
         [Fact]
