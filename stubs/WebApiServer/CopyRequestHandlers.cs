@@ -53,7 +53,6 @@ namespace WebApiServer
             // The request sheet (印刷依頼書) and the cover, back cover and end sheet of a stored request, as PDF
             server.Handlers["OSC_SELROZO_FILE_WRITE/PREVIEW"] = req => new ApiResponse { File = PartsListHandlers.TextPdf(Text(req.Params["CopyRequestHeaderInfo"] as JObject,
                 req.Params["CopyRequestMeisaiList"] as JArray)), FileName = "Preview.pdf" };
-            // The end sheet (末付) is made when it is asked for, so its queue is done ("2") for every stored request
             // The queue status of the request's installation sheet in the installation system (TBW_SUETSUKE_QUE; none: "0")
             server.Handlers["BC_172_RIS0080/SUETSUKE_CHECK"] = req => s.Find(HEADER, "COPY_REQUEST_NO", req.P("COPY_REQUEST_NO")) == null
                 ? ApiResponse.Message(RecordHandlers.NO_DATA)

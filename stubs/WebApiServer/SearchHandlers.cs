@@ -121,7 +121,7 @@ namespace WebApiServer
             var hits = Hits(s, req);
             int limit = (int?)s.Find("TBM_SYSTEM", "KEY", "SearchConfirmCount")?["VALUE"] ?? int.MaxValue;
             if (hits.Count > limit && req.P("ConfirmYes") != "1") return ApiResponse.Message("Q0001", hits.Count.ToString());
-            var cols = DispColumns(s, req, "SEARCH_INIT", req.P("Folder_Id")).Where(c => (string)c["DISP_FLG"] == "1").ToList();
+            var cols = ShownColumns(s, req);
             var rows = new JArray(hits.Select(r =>
             {
                 var row = new JObject { ["RECORD_ID"] = r["RECORD_ID"], ["KAITEI_NO"] = r["KAITEI_NO"], ["STATUS_DISP"] = (string)r["HAIZU_FLG"] == "1" ? "013" : r["APPROVED_KAITEI_NO"]?.Type == JTokenType.Integer ? "002" : "001", ["PDF_STATUS"] = r["PDF_STATUS"] ?? "2",
@@ -132,6 +132,9 @@ namespace WebApiServer
             return ApiResponse.Ok(new JObject { ["ResultList"] = rows });
         }
 
+        private static List<JObject> ShownColumns(Store s, ApiRequest req) =>
+            DispColumns(s, req, "SEARCH_INIT", req.P("Folder_Id")).Where(c => (string)c["DISP_FLG"] == "1").ToList();
+
         private static List<JObject> Hits(Store s, ApiRequest req)
         {
             var conds = s.Where("TBW_SEARCH_JOKEN", "USER_ID", UserId(req)).Where(c => (string)c["FOLDER_ID"] == req.P("Folder_Id")).ToList();
@@ -141,7 +144,7 @@ namespace WebApiServer
         /// <summary>The search window's CSV output: its hits (no count check) in the columns it shows, headed by their names</summary>
         public static ApiResponse Csv(Store s, ApiRequest req)
         {
-            var cols = DispColumns(s, req, "SEARCH_INIT", req.P("Folder_Id")).Where(c => (string)c["DISP_FLG"] == "1").ToList();
+            var cols = ShownColumns(s, req);
             string Line(IEnumerable<string> cells) => string.Join(",", cells.Select(v => "\"" + (v ?? "").Replace("\"", "\"\"") + "\"")) + "\r\n";
             string csv = Line(cols.Select(c => (string)c["ZOKUSEI_KOMOKU_NAME"]))
                 + string.Concat(Hits(s, req).Select(r => Line(cols.Select(c => Value(s, r, (string)c["ZOKUSEI_KOMOKU_ID"])))));

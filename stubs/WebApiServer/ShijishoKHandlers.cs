@@ -1,10 +1,8 @@
 // Stand-in handlers of the kind K instruction sheet (GP0002A_Shijisho): the PDF preview of the sheet as the
-// screen holds it (DOUGAI_SHIJISHO, written with PDFsharp) and the expansion of a parts-list line into the
+// screen holds it (DOUGAI_SHIJISHO) and the expansion of a parts-list line into the
 // parts list's lines (WEB_DP003, TBW_E_BOM_MEISAI rows of that parts list).
 using System.Linq;
 using Newtonsoft.Json.Linq;
-using PdfSharp.Drawing;
-using PdfSharp.Pdf;
 
 namespace WebApiServer
 {
@@ -20,7 +18,7 @@ namespace WebApiServer
         private static JObject[] Rows(JToken t) =>
             (t?.Type == JTokenType.String ? JToken.Parse((string)t) : t) is JArray a ? a.OfType<JObject>().ToArray() : new JObject[0];
 
-        /// <summary>A4 pages: the sheet's number and header values, then one text line per sheet line (item, drawing, work, name, quantities)</summary>
+        /// <summary>A PDF of the sheet's number and header values, then one text line per sheet line (item, drawing, work, name, quantities)</summary>
         private static ApiResponse Preview(ApiRequest req)
         {
             var head = req.Params["ShijishoHeader"] as JObject ?? new JObject();
@@ -29,22 +27,7 @@ namespace WebApiServer
             text.Add("");
             text.AddRange(Rows(req.Params["ShijishoMeisai"]).Where(r => !string.IsNullOrWhiteSpace((string)r["ZUBAN"]))
                 .Select(r => string.Join("  ", new[] { "KOUBAN", "ZUBAN", "SAGYO", "HINMEI", "A", "B", "C", "D" }.Select(c => (string)r[c] ?? ""))));
-            Stubs.PdfFonts.Register();
-            using (var doc = new PdfDocument())
-            {
-                doc.Options.NoCompression = true;                 // PDFsharp's deflated page streams fail their checksum under Mono
-                var font = new XFont("Stub", 9);
-                for (int i = 0; i < text.Count; i += 60)
-                {
-                    PdfPage page = doc.AddPage();
-                    using (XGraphics g = XGraphics.FromPdfPage(page))
-                        for (int j = i; j < text.Count && j < i + 60; j++)
-                            g.DrawString(text[j], font, XBrushes.Black, new XRect(40, 40 + (j - i) * 12, page.Width.Point - 80, 12), XStringFormats.TopLeft);
-                }
-                var mem = new System.IO.MemoryStream();
-                doc.Save(mem, false);
-                return new ApiResponse { File = mem.ToArray(), FileName = "Preview.pdf" };
-            }
+            return new ApiResponse { File = PartsListHandlers.TextPdf(text), FileName = "Preview.pdf" };
         }
 
         /// <summary>EXPAND_BUHINHYO: the lines of the parts list (RecordId) that have a quantity for the work (Sagyo: SURYO_&lt;work&gt;), in their order</summary>

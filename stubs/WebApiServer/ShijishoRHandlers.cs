@@ -13,14 +13,13 @@ namespace WebApiServer
             Store s = server.Store;
             server.Handlers["GP0002/EXPAND_BUHINHYO"] = req => server.Handlers["WEB_DP003/EXPAND_BUHINHYO"](req);
             // the revision number of a stored record may be edited unless another user has it checked out
-            if (!server.Handlers.ContainsKey("editKaiteiNoCheckbox"))
-                server.Handlers["editKaiteiNoCheckbox"] = req =>
-                {
-                    JObject r = s.Find("TBW_RECORD", "RECORD_ID", req.P("RECORD_ID"));
-                    if (r == null) return ApiResponse.Message(RecordHandlers.NO_DATA);
-                    string holder = (string)r["CHECKOUT_USER"];
-                    return ApiResponse.Ok(new JObject { ["ChangeableFlg"] = string.IsNullOrEmpty(holder) || holder == (string)req.User?["USER_ID"] ? 1 : 0 });
-                };
+            server.Handlers["editKaiteiNoCheckbox"] = req =>
+            {
+                JObject r = s.Find("TBW_RECORD", "RECORD_ID", req.P("RECORD_ID"));
+                if (r == null) return ApiResponse.Message(RecordHandlers.NO_DATA);
+                string holder = (string)r["CHECKOUT_USER"];
+                return ApiResponse.Ok(new JObject { ["ChangeableFlg"] = string.IsNullOrEmpty(holder) || holder == (string)req.User?["USER_ID"] ? 1 : 0 });
+            };
         }
     }
 }

@@ -312,7 +312,7 @@ namespace DrawingManagementCommon.FormControl
 
             public static void BackToRoot(Form form)
             {
-                if (driver == null || hwnd == null || Type.GetType("Mono.Runtime") == null) return;
+                if (driver == null || hwnd == null) return;
                 object driverInUse = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetField("driver", Any).GetValue(null);
                 if (!driver.IsInstanceOfType(driverInUse)) return;
                 IntPtr display = (IntPtr)driver.GetField("DisplayHandle", Any).GetValue(null);
