@@ -50,15 +50,7 @@ namespace DrawingManagementParking.Window
                     req.SetParams("SEI_GYAKU", PARAM_SEIGYAKU);
                     req.SetParams("DATA_KBN", dataKbn);
                     if (!req.DoPostAsync(true, "").Result || !string.IsNullOrWhiteSpace(req.ResMessageId)) return;
-                    DataTable list = req.DeserializeObject<DataTable>("ResultList") ?? new DataTable();
-                    sheet.ColumnCount = list.Columns.Count;
-                    sheet.RowCount = list.Rows.Count;
-                    for (int c = 0; c < list.Columns.Count; c++)
-                    {
-                        sheet.ColumnHeader.Cells[0, c].Text = DmsLanguage.GetText(list.Columns[c].ColumnName);
-                        for (int r = 0; r < list.Rows.Count; r++) sheet.Cells[r, c].Value = list.Rows[r][c];
-                    }
-                    sheet.OperationMode = OperationMode.ReadOnly;
+                    ScreenLayout.ReadOnlyTable(sheet, req.DeserializeObject<DataTable>("ResultList") ?? new DataTable());
                 }
             }
             catch (Exception ex)

@@ -162,17 +162,12 @@ namespace DrawingManagement.Window
         protected void setPreviewButtonControl(int pageCount)
         {
             this.pageCount = pageCount;
-            Btn_PrevPage.Enabled = pageCount > 1 && tiffCurPage > 0;
-            Btn_NextPage.Enabled = pageCount > 1 && tiffCurPage < pageCount - 1;
-            Lbl_Page.Text = pageCount > 0 ? (tiffCurPage + 1) + " / " + pageCount : "";
+            PreviewControls.ShowPage(Btn_PrevPage, Btn_NextPage, Lbl_Page, tiffCurPage, pageCount);
         }
 
         private void MovePage(int step)
         {
-            int page = tiffCurPage + step;
-            if (page < 0 || page >= pageCount) return;
-            tiffCurPage = page;
-            getPDFThumbnail();
+            if (PreviewControls.Step(ref tiffCurPage, step, pageCount)) getPDFThumbnail();
         }
 
         private void ShowRecord(int newIndex)
@@ -225,6 +220,22 @@ namespace DrawingManagement.Window
     /// </summary>
     internal static class PreviewControls
     {
+        /// <summary>ページ送りのボタンの使用可否とページ表示（page は 0 から）</summary>
+        public static void ShowPage(Button prev, Button next, Label label, int page, int pageCount)
+        {
+            prev.Enabled = pageCount > 1 && page > 0;
+            next.Enabled = pageCount > 1 && page < pageCount - 1;
+            label.Text = pageCount > 0 ? (page + 1) + " / " + pageCount : "";
+        }
+
+        /// <summary>step ページ先がページの範囲内ならそこへ進めて true</summary>
+        public static bool Step(ref int page, int step, int pageCount)
+        {
+            if (page + step < 0 || page + step >= pageCount) return false;
+            page += step;
+            return true;
+        }
+
         /// <summary>サムネイルの枠（画像と PDF 表示を重ねて置く）</summary>
         public static void Create(out Panel pnl, out PictureBox pic, out AxAcroPDF pdf)
         {

@@ -446,16 +446,12 @@ namespace DrawingManagement.Window
         protected void setPreviewButtonControl(int pageCount)
         {
             this.pageCount = pageCount;
-            Btn_PrevPage.Enabled = pageCount > 1 && tiffCurPage > 0;
-            Btn_NextPage.Enabled = pageCount > 1 && tiffCurPage < pageCount - 1;
-            Lbl_Page.Text = pageCount > 0 ? (tiffCurPage + 1) + " / " + pageCount : "";
+            PreviewControls.ShowPage(Btn_PrevPage, Btn_NextPage, Lbl_Page, tiffCurPage, pageCount);
         }
 
         private void MovePage(int step)
         {
-            if (tiffCurPage + step < 0 || tiffCurPage + step >= pageCount) return;
-            tiffCurPage += step;
-            getPDFThumbnail();
+            if (PreviewControls.Step(ref tiffCurPage, step, pageCount)) getPDFThumbnail();
         }
 
         #endregion

@@ -73,6 +73,19 @@ namespace DrawingManagement.Window
             for (int i = 0; i < headers.Length; i++) sheet.ColumnHeader.Cells[0, i].Text = headers[i];
         }
 
+        /// <summary>表の列（見出しは列名のラベル）と行をそのまま読取専用で表示する</summary>
+        public static void ReadOnlyTable(SheetView sheet, System.Data.DataTable list)
+        {
+            sheet.ColumnCount = list.Columns.Count;
+            sheet.RowCount = list.Rows.Count;
+            for (int c = 0; c < list.Columns.Count; c++)
+            {
+                sheet.ColumnHeader.Cells[0, c].Text = DmsLanguage.GetText(list.Columns[c].ColumnName);
+                for (int r = 0; r < list.Rows.Count; r++) sheet.Cells[r, c].Value = list.Rows[r][c];
+            }
+            sheet.OperationMode = OperationMode.ReadOnly;
+        }
+
         /// <summary>右寄せで横に並べたボタン列</summary>
         public static FlowLayoutPanel Buttons(string name, params Control[] buttons)
         {
