@@ -626,7 +626,7 @@ namespace DrawingManagementParking
                 }
 
                 // 全プロセスからBaseProcessNameに合致するプロセスを取得する
-                pEnm = Process.GetProcesses().AsEnumerable<Process>().Where(
+                pEnm = Process.GetProcessesByName(strBaseProcessName[0]).Where(
                     p => (p.ProcessName.Equals(strBaseProcessName[0]) &&
                          p.ProcessName.IndexOf("vshost") == -1));
 

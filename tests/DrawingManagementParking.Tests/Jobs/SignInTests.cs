@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
+using System.Diagnostics;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using DrawingManagement.Window;
 using DrawingManagementParking.Window;
@@ -65,7 +67,7 @@ namespace DrawingManagementParking.Tests
                 stayed = f.Visible;
                 f.DialogResult = DialogResult.Cancel;
             }));
-            Assert.True(stayed);
+            Assert.True(stayed, string.Join(",", ui.Shown));
             Assert.Equal(new[] { "E0001", "E0129" }, ui.Shown);
         }
 
@@ -111,6 +113,13 @@ namespace DrawingManagementParking.Tests
             Assert.True(reached, string.Join(",", ui.Shown));
             Assert.Equal("0", (string)server.Store.Find("TBM_USER", "USER_ID", "userreset")["RESET_PASSWORD_FLG"]);
             Assert.Equal(new[] { "EP0026" }, ui.Shown);
+        }
+
+        [Fact]
+        public void StartIsNotStoppedByProcessesEndingMeanwhile()
+        {
+            var churn = Task.Run(() => { for (int i = 0; i < 300; i++) Process.Start("true").WaitForExit(); });
+            while (!churn.IsCompleted) Assert.False(Program.getPrevInstance());
         }
 
         [Fact]
