@@ -197,6 +197,9 @@ namespace DrawingManagement.Window
                 if (!isLoaded) PreCheck();
                 initSpread();
                 initGamen(shinseiMode);
+                // コードで選んだ承認ルートは SelectionChangeCommitted を起こさないので、表示中のルートの承認者をここで埋める
+                string routeId = Cmb_ShoninRoute.SelectedValue?.ToString();
+                if (shinseiMode == MODE.REGISTER && Cmb_ShoninRoute.Enabled && !string.IsNullOrEmpty(routeId)) setShoninRoute(routeId);
             }
             catch (Exception ex)
             {

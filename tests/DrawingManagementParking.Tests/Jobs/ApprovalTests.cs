@@ -101,6 +101,25 @@ namespace DrawingManagementParking.Tests
         }
 
         [Fact]
+        public void LastRouteIsPreselectedWithItsApprovers()
+        {
+            Assert.True(OpenShinsei(new G0007P_Shinsei(new[] { "R000004" }), f =>
+            {
+                var sheet = ((DmsSpread)f.Controls.Find("Spr_ShoninList", true)[0]).ActiveSheet;
+                sheet.Cells[1, 2].Value = "1";
+                sheet.Cells[1, 3].Value = "user1";
+                ((CheckBox)f.Controls.Find("Chk_RegisterShoninRoute", true)[0]).Checked = true;
+                f.Controls.Find("Txt_ShoninRouteName", true)[0].Text = "route";
+                Click(f, "Btn_Shinsei");
+            }));
+            var app = server.Store.Table("TBW_SHONIN").Last();
+            Assert.True(OpenShinsei(new G0007P_Shinsei((string)app["REQUEST_ID"]), f => Click(f, "Btn_CancelShinsei")));
+            Assert.True(OpenShinsei(new G0007P_Shinsei(new[] { "R000004" }), f => { Click(f, "Btn_Shinsei"); if (f.Visible) f.Close(); }));
+            Assert.Equal("SHINSEI", Status("R000004"));
+            Assert.Equal("user1", (string)server.Store.Table("TBW_SHONIN").Last()["SHONIN_USER_ID_LV1"]);
+        }
+
+        [Fact]
         public void NoApproverOrNoRecordOrApprovedRecordIsRefused()
         {
             Apply();
