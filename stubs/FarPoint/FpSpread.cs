@@ -694,6 +694,8 @@ namespace FarPoint.Win.Spread
         {
             var s = ActiveSheet;
             if (s == null || IsReadOnlyCell(s, e.RowIndex, e.ColumnIndex)) { e.Cancel = true; return; }
+            // 編集するセルをアクティブセルにする (Mono はクリックで現在のセルを変えても CurrentCellChanged を起こさないことがある)
+            Grid_CurrentCellChanged(grid, EventArgs.Empty);
             var a = new EditModeStartingEventArgs(e.RowIndex, e.ColumnIndex);
             EditModeStarting?.Invoke(this, a);
             e.Cancel = a.Cancel;
@@ -783,9 +785,11 @@ namespace FarPoint.Win.Spread
             var s = ActiveSheet;
             if (s == null || grid.CurrentCell == null || syncing) return;
             int r = grid.CurrentCell.RowIndex, c = grid.CurrentCell.ColumnIndex;
-            if (r == lastRow && c == lastColumn) return;
-            if (lastRow >= 0) LeaveCell?.Invoke(this, new LeaveCellEventArgs(this, lastRow, lastColumn, r, c));
-            lastRow = r; lastColumn = c;
+            if (r != lastRow || c != lastColumn)
+            {
+                if (lastRow >= 0) LeaveCell?.Invoke(this, new LeaveCellEventArgs(this, lastRow, lastColumn, r, c));
+                lastRow = r; lastColumn = c;
+            }
             s.SetActiveFromView(r, c);
         }
 
@@ -879,6 +883,16 @@ namespace FarPoint.Win.Spread
 
             /// <summary>データ連結しない表なので、編集コントロールの追加などで現在のセルを戻させない (Mono は戻す)。</summary>
             protected override void OnBindingContextChanged(EventArgs e) { if (DataSource != null) base.OnBindingContextChanged(e); }
+
+            /// <summary>選択範囲の中の右クリックは選択を変えない (Mono は選び直す)。イベントだけ起こす。</summary>
+            protected override void OnMouseDown(MouseEventArgs e)
+            {
+                var hit = HitTest(e.X, e.Y);
+                if (e.Button != MouseButtons.Right || hit.RowIndex < 0 || hit.ColumnIndex < 0 || !this[hit.ColumnIndex, hit.RowIndex].Selected) { base.OnMouseDown(e); return; }
+                owner.OnMouseDown(e);
+                var rect = GetCellDisplayRectangle(hit.ColumnIndex, hit.RowIndex, false);
+                OnCellMouseDown(new DataGridViewCellMouseEventArgs(hit.ColumnIndex, hit.RowIndex, e.X - rect.X, e.Y - rect.Y, e));
+            }
 
             /// <summary>編集中のキーは編集用の入力マップ (WhenAncestorOfFocused) で処理する。</summary>
             protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

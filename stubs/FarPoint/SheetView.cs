@@ -429,11 +429,14 @@ namespace FarPoint.Win.Spread
             var present = new HashSet<object>(items.Select(ItemKey));
             rows.RemoveAll(r => r.DataItem != null && !present.Contains(ItemKey(r.DataItem)));
             modelRows.RemoveAll(r => r.DataItem != null && !present.Contains(ItemKey(r.DataItem)));
-            foreach (var item in items)
+            // 新しい項目は一覧で次に来る項目の行の前に置く (InsertAt で並べ替えた表もその順に出す)
+            for (int i = items.Count - 1; i >= 0; i--)
             {
-                if (keep.TryGetValue(ItemKey(item), out var r)) { r.DataItem = item; continue; }
-                var nr = new Row(this) { DataItem = item };
-                rows.Add(nr); modelRows.Add(nr);
+                if (keep.TryGetValue(ItemKey(items[i]), out var r)) { r.DataItem = items[i]; continue; }
+                var nr = keep[ItemKey(items[i])] = new Row(this) { DataItem = items[i] };
+                Row next = i + 1 < items.Count ? keep[ItemKey(items[i + 1])] : null;
+                int at = rows.IndexOf(next), modelAt = modelRows.IndexOf(next);
+                rows.Insert(at < 0 ? rows.Count : at, nr); modelRows.Insert(modelAt < 0 ? modelRows.Count : modelAt, nr);
             }
             if (activeRow >= rows.Count) activeRow = Math.Max(0, rows.Count - 1);
             RaiseModel(SheetDataModelEventType.DataChanged, -1, -1);

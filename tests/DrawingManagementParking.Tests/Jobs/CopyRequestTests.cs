@@ -160,6 +160,25 @@ namespace DrawingManagementParking.Tests
             Assert.DoesNotContain(server.Store.Table("TBW_RECORD"), r => (string)r["DATA_KBN"] == "R" && (string)r["DOC_TYPE"] == "3");
         }
 
+        /// <summary>The grid's current cell moved while the spread redrew its rows (as Mono does on a click), then the user types into it</summary>
+        [Fact]
+        public void DrawingNumberTypedIntoTheGridIsLookedUp()
+        {
+            var form = FromMenu<G8002PA_CopyRequest_N>(main, "menuCopyRequestAirport");
+            var spr = (FpSpread)Find(form, "Spr_Detail");
+            var grid = (DataGridView)typeof(FpSpread).GetField("grid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(spr);
+            var syncing = typeof(FpSpread).GetField("syncing", BindingFlags.Instance | BindingFlags.NonPublic);
+            int col = Enumerable.Range(0, spr.ActiveSheet.ColumnCount).First(c => spr.ActiveSheet.Columns[c].DataField == "ZUBAN");
+            syncing.SetValue(spr, true);
+            grid.CurrentCell = grid[col, 0];
+            syncing.SetValue(spr, false);
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "A-001";
+            grid.EndEdit();
+            Ui.Pump(200);
+            Assert.Equal("R000001", Lines(form)[0].RECORD_ID);
+        }
+
         [Fact]
         public void UnknownDrawingNumberShowsNoData()
         {

@@ -150,6 +150,21 @@ namespace DrawingManagementParking.Tests
         }
 
         [Fact]
+        public void RightClickInsideTheSelectionKeepsIt()
+        {
+            Open();
+            List("Tree_System", "1");
+            Select(0);
+            Sheet.AddSelection(1, -1, 1, -1);
+            Ui.Pump();
+            var grid = (DataGridView)typeof(FpSpread).GetField("grid", All).GetValue(main.Controls.Find("sprResult", true)[0]);
+            var cell = grid.GetCellDisplayRectangle(1, 1, false);
+            typeof(DataGridView).GetMethod("OnMouseDown", All).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
+            Call("UpdateSelection");
+            Assert.Equal(2, Field<string[]>("selectedIds").Length);
+        }
+
+        [Fact]
         public void TheLanguageSwitchRelabelsTheMenus()
         {
             Open();

@@ -188,6 +188,26 @@ namespace DrawingManagementParking.Tests
         }
 
         [Fact]
+        public void MovedSearchItemIsShownInItsNewPlace()
+        {
+            var f = Open<G8005P_SearchOnly>(Keys.Control | Keys.F);
+            string[] shown = null;
+            ui.WhenOpen<G8006P_EditSearchItem>(e =>
+            {
+                var sheet = Get<FpSpread>(e, "Spd_SearchItem").ActiveSheet;
+                sheet.SetActiveCell(1, 0);
+                sheet.AddSelection(1, 0, 1, 1);
+                Click(e, "Btn_Up");
+                shown = Enumerable.Range(0, sheet.RowCount).Select(r => (string)sheet.GetDataRow(r)["ZOKUSEI_KOMOKU_ID"]).ToArray();
+                Click(e, "Btn_Save");
+            });
+            Click(f, "Btn_EditSearchItem");
+            var saved = server.Store.Where("TBW_SEARCH_ENTRY", "USER_ID", "admin").Select(r => (string)r["ZOKUSEI_KOMOKU_ID"]).ToArray();
+            Assert.Equal(new[] { "RECORD_NAME", "KANRI_NO", "ZUBAN" }, saved);
+            Assert.Equal(saved, shown);
+        }
+
+        [Fact]
         public void TwentySearchItemsTakeNoMore()
         {
             for (int i = 1; i <= 20; i++) server.Store.Table("TBW_SEARCH_ENTRY").Add(new JObject { ["USER_ID"] = "admin", ["ZOKUSEI_KOMOKU_ID"] = "K01", ["SORT_KEY"] = i });
