@@ -1,6 +1,6 @@
 // Stands in for the product's web API server: copy requests of kinds K (airport: CO_REQUEST_LOAD, API_NEW_COPY,
 // P0009Tenkai) and R (runway: G8002PR_CopyRequest, CopyRequestRegistApi, G8xxWebApi), drawing lines looked up by
-// drawing number (OSC_SELROZO_COPY_REQUEST RECORD), the output to the print machines and the PDFs it takes (OSC_SELROZO_COPY_REQUEST
+// drawing number (OSC_SELROZO_COPY_REQUEST RECORD), the output to the print machines and the files it takes (OSC_SELROZO_COPY_REQUEST
 // PRINT, OSC_SELROZO_FILE_WRITE, DownloadApi, BC_172_RIS0080). A request is a record of document type "3" with its header and lines.
 using System;
 using System.Linq;
@@ -33,16 +33,16 @@ namespace WebApiServer
             });
             server.Handlers["SYOHYO_000/RICHU_SEARCH"] = req => Sakuban(s, req);
             // Output to print machine 1 or 2: its hot folder (TBM_SYSTEM BrainTechPath1/2, else a temporary folder) and the
-            // job settings every print sheet starts with; the drawings of the lines as PDF (their reference files)
+            // job settings every print sheet starts with; the drawings of the lines as their files (PDF or TIFF)
             server.Handlers["OSC_SELROZO_COPY_REQUEST/PRINT"] = req => ApiResponse.Ok(new JObject
             {
                 ["BrainTechInfo"] = new JObject
                 {
-                    ["PATH"] = Sys(s, "BrainTechPath" + req.P("BrainTechOutputTo")) ?? System.IO.Path.Combine(System.IO.Path.GetTempPath(), "BrainTech", req.P("BrainTechOutputTo") ?? ""),
+                    ["PATH"] = Folder(s, "BrainTechPath" + req.P("BrainTechOutputTo")) ?? System.IO.Path.Combine(System.IO.Path.GetTempPath(), "BrainTech", req.P("BrainTechOutputTo") ?? ""),
                     ["COMMON_SETTING"] = Sys(s, "BrainTechCommonSetting") ?? "",
                 },
             });
-            server.Handlers["OSC_SELROZO_FILE_WRITE/OUTPUT"] = req => server.Handlers["DownloadPdf"](req);
+            server.Handlers["OSC_SELROZO_FILE_WRITE/OUTPUT"] = req => server.Handlers["DmsDownload"](req);
             server.Handlers["OSC_SELROZO_COPY_REQUEST/UPDATE_BUSU_ZUMI"] = req =>
             {
                 JObject header = s.Find(HEADER, "COPY_REQUEST_NO", req.P("COPY_REQUEST_NO"));
@@ -70,6 +70,10 @@ namespace WebApiServer
 
         private static string Sys(Store s, string key) => (string)s.Find("TBM_SYSTEM", "KEY", key)?["VALUE"];
 
+        /// <summary>A folder setting (TBM_SYSTEM); a relative one lies under the store folder. None: null</summary>
+        internal static string Folder(Store s, string key) =>
+            Sys(s, key) is string path ? System.IO.Path.GetFullPath(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(s.FileDir), path)) : null;
+
         /// <summary>A request as text: its header's values, then one line per drawing (number, work, name, kind, pages)</summary>
         private static System.Collections.Generic.IEnumerable<string> Text(JObject header, JArray lines) =>
             new[] { string.Join(" ", (header ?? new JObject()).Properties().Select(p => p.Value.ToString()).Where(v => !string.IsNullOrWhiteSpace(v))) }
@@ -91,8 +95,9 @@ namespace WebApiServer
             new JArray(Enumerable.Range(0, idNames.Length / 2).Select(i => new JObject { ["KOMOKU_ID"] = idNames[2 * i], ["KOMOKU_NAME"] = idNames[2 * i + 1], ["WHERE"] = idNames[2 * i + 1] }));
 
         /// <summary>
-        /// INIT: the code lists and the user's defaults; with RecordId_CopyRequest also the stored header, lines and
-        /// revision (an unknown request: no such data).
+        /// INIT: the code lists and the user's defaults (the output PCs of TalrabexPc, localhost: the machine the server runs
+        /// on; for a new request what the user entered last time); with RecordId_CopyRequest also the stored header, lines
+        /// and revision (an unknown request: no such data).
         /// </summary>
         private static ApiResponse Load(Store s, ApiRequest req)
         {
@@ -102,16 +107,16 @@ namespace WebApiServer
                 ["StatusKbnList"] = Codes("0", "未依頼", "1", "依頼中", "2", "受付済", "3", "出庫済", "4", "完了"),
                 ["FutanCodeList"] = Codes(),
                 ["GroupIdList"] = new JObject(), ["KomokuIdList"] = new JObject(),
-                ["GenzukoUserFlg"] = (string)req.User?["ADMIN_FLG"] == "1" ? "1" : "0", ["TalrabexFlg"] = (Sys(s, "TalrabexPc") ?? "").Split(',').Contains(req.P("ConsoleName")) ? "1" : "0", ["ReadOnlyFlg"] = "0",
+                ["GenzukoUserFlg"] = (string)req.User?["ADMIN_FLG"] == "1" ? "1" : "0", ["TalrabexFlg"] = (Sys(s, "TalrabexPc") ?? "").Split(',').Select(pc => pc == "localhost" ? Environment.MachineName : pc).Contains(req.P("ConsoleName")) ? "1" : "0", ["ReadOnlyFlg"] = "0",
                 ["KiboNoki"] = DateTime.Today.AddDays(7).ToString("yyyy/MM/dd"), ["CoUserId"] = req.User?["USER_ID"],
                 ["CopyRequestMeisaiList"] = new JArray(),
             };
-            // What the user entered last time (request kind, telephone, delivery place)
-            JObject last = s.Find("TBW_COPY_REQUEST_ZENKAI", "USER_ID", (string)req.User?["USER_ID"]);
-            res["ZenkaitiKbnValue"] = res["ZenkaitiValue"] = last?["PRODUCT_KBN_VALUE"];
+            // What the user entered last time (request kind, telephone, delivery place): for a new request only
+            string recordId = req.P("RecordId_CopyRequest"), shijisho = req.P("RecordId_Shijisho");
+            JObject last = string.IsNullOrEmpty(recordId) ? s.Find("TBW_COPY_REQUEST_ZENKAI", "USER_ID", (string)req.User?["USER_ID"]) : null;
+            res["ZenkaitiKbnValue"] = res["ZenkaitiValue"] = (string)last?["PRODUCT_KBN_VALUE"] ?? "";
             res["ZenkaitiHaifuValue"] = last?["HAIFUSAKI"];
             res["ZenkaitiHaitatsuValue"] = last?["HAITATSUSAKI"];
-            string recordId = req.P("RecordId_CopyRequest"), shijisho = req.P("RecordId_Shijisho");
             if (string.IsNullOrEmpty(recordId) && !string.IsNullOrEmpty(shijisho))
             {
                 // From an instruction sheet: its lines' drawings (TBW_SHIJISHO_MEISAI of the sheet) with the work symbol

@@ -1,7 +1,8 @@
 // Stands in for the product's web API server: registering scanned returns of copy requests. The scan and staging
-// folders the client uses (T_AP_CP0002LoadController NYUKO_SELECT; TBM_SYSTEM keys NyukoScanPath/NyukoRegistPath,
-// else folders of the user under the temporary folder), the registration sheet's attributes (GP0004 P001), the
-// attributes of known drawing numbers (GP0004 P004) and the registration of one scanned file (GP0003 P003).
+// folders the client uses (T_AP_CP0002LoadController NYUKO_SELECT; TBM_SYSTEM keys NyukoScanPath/NyukoRegistPath, a
+// relative one under the store folder, else folders of the user under the temporary folder), the registration sheet's
+// attributes (GP0004 P001), the attributes of known drawing numbers (GP0004 P004) and the registration of one scanned
+// file (GP0003 P003).
 using System;
 using System.IO;
 using System.Linq;
@@ -31,7 +32,7 @@ namespace WebApiServer
         }
 
         private static string Folder(Store s, ApiRequest req, string key) =>
-            (string)s.Find("TBM_SYSTEM", "KEY", key)?["VALUE"] ?? Path.Combine(Path.GetTempPath(), "DmsNyuko", (string)req.User?["USER_ID"] ?? "", key == "NyukoScanPath" ? "scan" : "regist");
+            CopyRequestHandlers.Folder(s, key) ?? Path.Combine(Path.GetTempPath(), "DmsNyuko", (string)req.User?["USER_ID"] ?? "", key == "NyukoScanPath" ? "scan" : "regist");
 
         private static JObject Column(string id, string name, string inputType, int length, string must) => new JObject
         {

@@ -69,7 +69,7 @@ namespace DrawingManagementParking.Tests
             FillHeader(form);
             ((Button)Find(form, "Btn_Regist")).PerformClick();
             Assert.Contains("I0001", ui.Shown);
-            var record = server.Store.Table("TBW_RECORD").Single(r => (string)r["DOC_TYPE"] == "3" && (string)r["DATA_KBN"] != "OLD");
+            var record = server.Store.Table("TBW_RECORD").Last(r => (string)r["DOC_TYPE"] == "3");
             Assert.Equal("R", (string)record["DATA_KBN"]);
 
             _ = CommonAction.OpenCustomUpdateGamen(main, (string)record["RECORD_ID"], "3");
@@ -93,7 +93,7 @@ namespace DrawingManagementParking.Tests
             FillHeader(form);
             ((Button)Find(form, "Btn_Regist")).PerformClick();
             Assert.Contains("I0001", ui.Shown);
-            var record = server.Store.Table("TBW_RECORD").Single(r => (string)r["DOC_TYPE"] == "3" && (string)r["DATA_KBN"] != "OLD");
+            var record = server.Store.Table("TBW_RECORD").Last(r => (string)r["DOC_TYPE"] == "3");
             Assert.Equal("K", (string)record["DATA_KBN"]);
 
             _ = CommonAction.OpenCustomUpdateGamen(main, (string)record["RECORD_ID"], "3");
@@ -157,7 +157,7 @@ namespace DrawingManagementParking.Tests
             Find(form, "Txt_Sakuban").Text = "";
             ((Button)Find(form, "Btn_Regist")).PerformClick();
             Assert.Equal(new[] { "EP0044" }, ui.Shown.Distinct());
-            Assert.DoesNotContain(server.Store.Table("TBW_RECORD"), r => (string)r["DATA_KBN"] == "R" && (string)r["DOC_TYPE"] == "3");
+            Assert.Single(server.Store.Table("TBW_RECORD"), r => (string)r["DATA_KBN"] == "R" && (string)r["DOC_TYPE"] == "3");  // the seed's
         }
 
         [Fact]
@@ -170,31 +170,26 @@ namespace DrawingManagementParking.Tests
         }
 
         /// <summary>
-        /// A delivered request (status 3) is output to print machine 1 on the output PC: drawings (kind R: between its cover
-        /// sheets) and the print sheet listing them in the machine's folder; its request sheet goes to the printer
+        /// A delivered seed request (status 3) is output to print machine 1 on the output PC (the machine the server runs on):
+        /// its PDF and TIFF drawings (kind R: between its cover sheets) and the print sheet listing them in the machine's
+        /// folder under the server's store; its request sheet goes to the printer
         /// </summary>
         [Theory]
-        [InlineData("K", "A-001", "R000001", "2", new[] { "0001A-001_-1.pdf", "CK000009-1.lst" })]
-        [InlineData("R", "B-001", "R000003", "1", new[] { "0001Hyoshi_CR000009-1.pdf", "0001UraByoshi_CR000009-1.pdf", "0002B-001_-1.pdf", "CR000009-1.lst" })]
-        public void DeliveredRequestIsOutputToThePrintMachineFolder(string kind, string zuban, string recordId, string kaitei, string[] files)
+        [InlineData("R000312", "CK000001", new[] { "0001A-001_-1.pdf", "0002A-002_-1.tif", "CK000001-1.lst" })]
+        [InlineData("R000313", "CR000001", new[] { "0001Hyoshi_CR000001-1.pdf", "0001UraByoshi_CR000001-1.pdf", "0002B-001_-1.pdf", "0003B-003_-1.tif", "CR000001-1.lst" })]
+        public void DeliveredRequestIsOutputToThePrintMachineFolder(string recordId, string no, string[] files)
         {
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "braintech-" + Guid.NewGuid().ToString("N")), no = "C" + kind + "000009";
             var s = server.Store;
-            s.Table("TBM_SYSTEM").Add(new JObject { ["KEY"] = "BrainTechPath1", ["VALUE"] = dir });
-            s.Table("TBM_SYSTEM").Add(new JObject { ["KEY"] = "TalrabexPc", ["VALUE"] = Environment.MachineName });
-            s.Table("TBW_RECORD").Add(new JObject { ["RECORD_ID"] = "R000901", ["KANRI_NO"] = no, ["KAITEI_NO"] = 1, ["FOLDER_ID"] = "2", ["DATA_KBN"] = kind, ["DOC_TYPE"] = "3" });
-            s.Table("TBW_COPY_REQUEST_HEADER_N").Add(new JObject { ["RECORD_ID"] = "R000901", ["COPY_REQUEST_NO"] = no, ["INFO"] = new JObject { ["COPY_REQUEST_NO"] = no, ["IRAI_STATUS"] = "3",
-                ["BUSU_ALL"] = 2, ["SAKUBAN"] = "AB123", ["KIBO_NOKI"] = "2026/02/01", ["HAKKO_DATE"] = "2026/01/20", ["HYOSHI_FLG"] = kind == "R" ? "1" : "0", ["HYOSHI_TITLE"] = "完成図書", ["SEIHON_SIZE"] = "3" } });
-            s.Table("TBW_COPY_REQUEST_MEISAI_N").Add(new JObject { ["REQUEST_RECORD_ID"] = "R000901", ["INFO"] = new JObject { ["RECORD_ID"] = recordId, ["ZUBAN"] = zuban, ["KAITEI_NO"] = kaitei, ["SHORI_KBN"] = "出力する" } });
-            _ = CommonAction.OpenCustomUpdateGamen(main, "R000901", "3");
+            string dir = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(s.FileDir), "BrainTech", "1");
+            _ = CommonAction.OpenCustomUpdateGamen(main, recordId, "3");
             Ui.Until(() => Application.OpenForms.OfType<Form>().Any(f => f.Visible && f.Name.StartsWith("G8002P")));
             var form = Application.OpenForms.OfType<Form>().Last(f => f.Name.StartsWith("G8002P"));
             Find(form, "Txt_PrintBusu").Text = "1";
             ((Button)Find(form, "Btn_Output1")).PerformClick();
             Assert.Empty(ui.Shown);
             Assert.Equal(files, System.IO.Directory.GetFiles(dir).Select(System.IO.Path.GetFileName).OrderBy(n => n));
-            Assert.Contains("=" + files[files.Length - 2] + ",PDF", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, no + "-1.lst")));
-            Assert.Equal(1, (int)s.Find("TBW_COPY_REQUEST_HEADER_N", "RECORD_ID", "R000901")["INFO"]["BUSU_ZUMI"]);
+            Assert.Contains("=" + files[files.Length - 2] + ",TIFF", System.IO.File.ReadAllText(System.IO.Path.Combine(dir, no + "-1.lst")));
+            Assert.Equal(1, (int)s.Find("TBW_COPY_REQUEST_HEADER_N", "RECORD_ID", recordId)["INFO"]["BUSU_ZUMI"]);
             ((Button)Find(form, "Btn_Print")).PerformClick();  // the request sheet goes to the printer: none here
             Assert.Equal("E0003", ui.Shown.Single());
             System.IO.Directory.Delete(dir, true);
@@ -241,13 +236,24 @@ namespace DrawingManagementParking.Tests
             Assert.Equal(new[] { "R000001", "R000003" }, server.Store.Where("TBW_COPY_REQUEST_MEISAI_N", "REQUEST_RECORD_ID", "R000311").Select(m => (string)m["INFO"]["RECORD_ID"]));
         }
 
+        /// <summary>A stored request reopens with its own product kind, not the one the user saved last on another request</summary>
+        [Fact]
+        public void StoredRequestReopensWithItsOwnProductKind()
+        {
+            var form = FromMenu<G8002PA_CopyRequest_N>(main, "menuCopyRequestAirport");
+            EnterZuban(form, 0, "A-001");
+            FillHeader(form);
+            Find(form, "Cmb_ProductKbn").Text = "改訂";
+            ((Button)Find(form, "Btn_Regist")).PerformClick();
+            Assert.Equal("改訂", (string)server.Store.Table("TBW_COPY_REQUEST_HEADER_N").Last()["INFO"]["PRODUCT_KBN_VALUE"]);
+            Assert.Equal("新規", Find(OpenOldKind(), "Cmb_ProductKbn").Text);
+        }
+
         /// <summary>P22: a returned copy scanned into the folder the server names is registered to the request's drawing</summary>
         [Fact]
         public void ScannedReturnIsRegisteredToTheDrawingOfTheRequest()
         {
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "nyuko-" + Guid.NewGuid().ToString("N"));
-            server.Store.Table("TBM_SYSTEM").Add(new Newtonsoft.Json.Linq.JObject { ["KEY"] = "NyukoScanPath", ["VALUE"] = dir + "/scan" });
-            server.Store.Table("TBM_SYSTEM").Add(new Newtonsoft.Json.Linq.JObject { ["KEY"] = "NyukoRegistPath", ["VALUE"] = dir + "/regist" });
+            string dir = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(server.Store.FileDir), "Nyuko");  // the seed's folders
             System.IO.Directory.CreateDirectory(dir + "/scan");
             System.IO.File.WriteAllBytes(dir + "/scan/page1.tif", server.Store.ReadFile("F000003.tif"));
             server.Store.Find("TBW_COPY_REQUEST_HEADER_N", "RECORD_ID", "R000311")["INFO"]["IRAI_STATUS"] = "2";  // returns awaited
