@@ -176,7 +176,7 @@ namespace DrawingManagementParking.Tests
         /// </summary>
         [Theory]
         [InlineData("R000312", "CK000001", new[] { "0001A-001_-1.pdf", "0002A-002_-1.tif", "CK000001-1.lst" })]
-        [InlineData("R000313", "CR000001", new[] { "0001Hyoshi_CR000001-1.pdf", "0001UraByoshi_CR000001-1.pdf", "0002B-001_-1.pdf", "0003B-003_-1.tif", "CR000001-1.lst" })]
+        [InlineData("R000313", "CR000001", new[] { "0001Hyoshi_CR000001-1.pdf", "0001UraByoshi_CR000001-1.pdf", "0002B-001_-1.pdf", "0003D-001_-1.tif", "CR000001-1.lst" })]
         public void DeliveredRequestIsOutputToThePrintMachineFolder(string recordId, string no, string[] files)
         {
             var s = server.Store;
