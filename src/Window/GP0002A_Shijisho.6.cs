@@ -424,10 +424,6 @@ namespace DrawingManagementParking.Window
                 string charBPara = sheet.Rows[i].ItemArray[7].ToString().Normalize(NormalizationForm.FormKD);
                 string charAPara = sheet.Rows[i].ItemArray[8].ToString().Normalize(NormalizationForm.FormKD);
 
-                rows[TBW_SHIJISHO_MEISAI.UCHISU_A_FLG.ToString()] = IsUchisuu(charAPara) ? "1" : "0";
-                rows[TBW_SHIJISHO_MEISAI.UCHISU_B_FLG.ToString()] = IsUchisuu(charBPara) ? "1" : "0";
-                rows[TBW_SHIJISHO_MEISAI.UCHISU_C_FLG.ToString()] = IsUchisuu(charCPara) ? "1" : "0";
-                rows[TBW_SHIJISHO_MEISAI.UCHISU_D_FLG.ToString()] = IsUchisuu(charDPara) ? "1" : "0";
                 rows[TBW_SHIJISHO_MEISAI.D.ToString()] = charDPara;  //5
                 rows[TBW_SHIJISHO_MEISAI.C.ToString()] = charCPara;  //6;
                 rows[TBW_SHIJISHO_MEISAI.B.ToString()] = charBPara;  //7;
@@ -444,6 +440,10 @@ namespace DrawingManagementParking.Window
 
                 // 空行か確認
                 if (IsEmpty(rows)) break;
+                rows[TBW_SHIJISHO_MEISAI.UCHISU_A_FLG.ToString()] = IsUchisuu(charAPara) ? "1" : "0";
+                rows[TBW_SHIJISHO_MEISAI.UCHISU_B_FLG.ToString()] = IsUchisuu(charBPara) ? "1" : "0";
+                rows[TBW_SHIJISHO_MEISAI.UCHISU_C_FLG.ToString()] = IsUchisuu(charCPara) ? "1" : "0";
+                rows[TBW_SHIJISHO_MEISAI.UCHISU_D_FLG.ToString()] = IsUchisuu(charDPara) ? "1" : "0";
 
                 // その他条件
                 rows[TBW_SHIJISHO_MEISAI.RECORD_ID.ToString()] = recordIdShijishoHeader;

@@ -671,19 +671,19 @@ namespace DrawingManagementParking.Window
             this.checkAssyName();
 
             //機種の桁数チェック
-            if (string.IsNullOrWhiteSpace(Cmb_Kishu.Text))
+            if (!string.IsNullOrWhiteSpace(Cmb_Kishu.Text))
             {
               Validator.ValidateLength(DmsLanguage.GetText(LabelId.KISHU.ToString()), Cmb_Kishu, 1024);
             }
 
             /*-------- 备考 ------------------------------------------------- issue : 315 --------*/
-            if (string.IsNullOrWhiteSpace(Txt_Biko.Text))
+            if (!string.IsNullOrWhiteSpace(Txt_Biko.Text))
             {
               Validator.ValidateLength(DmsLanguage.GetText(LabelId.KISHU.ToString()), Txt_Biko, 256);
             }
 
             /*-------- 特記事項 ------------------------------------------------- issue : 315 --------*/
-            if (string.IsNullOrWhiteSpace(Txt_Tokkijiko.Text))
+            if (!string.IsNullOrWhiteSpace(Txt_Tokkijiko.Text))
             {
               Validator.ValidateLength(DmsLanguage.GetText(LabelId.KISHU.ToString()), Txt_Tokkijiko, 3000);
             }

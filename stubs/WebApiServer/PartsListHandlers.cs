@@ -30,9 +30,10 @@ namespace WebApiServer
         private static JArray Rows(Store s, string table, string recordId) =>
             new JArray(s.Where(table, "BOM_ID", recordId).Select(r => { var c = (JObject)r.DeepClone(); c.Remove("BOM_ID"); return c; }));
 
-        /// <summary>Combo lists (TBM_ZOKUSEI_SELECT by KOMOKU_ID) in both column forms the screens read (VALUE/TEXT, KEY/VALUE1)</summary>
+        /// <summary>Combo lists (TBM_ZOKUSEI_SELECT by KOMOKU_ID: VALUE code, TEXT name) in both column forms the screens bind:
+        /// GP0001A shows VALUE and keeps TEXT, GP0001R shows KEY and keeps VALUE1, so both show the name and keep the code</summary>
         private static JArray Select(Store s, string komoku) => new JArray(s.Where("TBM_ZOKUSEI_SELECT", "KOMOKU_ID", komoku)
-            .Select(r => new JObject { ["VALUE"] = r["VALUE"], ["TEXT"] = r["TEXT"], ["KEY"] = r["VALUE"], ["VALUE1"] = r["TEXT"] }));
+            .Select(r => new JObject { ["VALUE"] = r["TEXT"], ["TEXT"] = r["VALUE"], ["KEY"] = r["TEXT"], ["VALUE1"] = r["VALUE"] }));
 
         /// <summary>NEW: combos and the user's last product; UPDATE: also the record, header, revisions and lines</summary>
         private static ApiResponse Load(Store s, ApiRequest req)
@@ -201,7 +202,7 @@ namespace WebApiServer
             var list = s.Where("TBW_FILE", "RECORD_ID", req.P("RecordId")).Where(f => (string)f["ATTACH_FLG"] == "1")
                 .OrderBy(f => (int?)f["SORT_KEY"] ?? 0).Select(f => new JObject
                 {
-                    ["RECORD_ID"] = f["RECORD_ID"], ["KAITEI_NO"] = f["KAITEI_NO"], ["ID"] = "", ["FILE_ID"] = f["FILE_ID"], ["FILE_NAME"] = f["FILE_NAME"],
+                    ["RECORD_ID"] = f["RECORD_ID"], ["RECORD_NAME"] = s.Find("TBW_RECORD", "RECORD_ID", (string)f["RECORD_ID"])?["RECORD_NAME"], ["KAITEI_NO"] = f["KAITEI_NO"], ["ID"] = "", ["FILE_ID"] = f["FILE_ID"], ["FILE_NAME"] = f["FILE_NAME"],
                     ["FILE_NAME_DISP"] = (string)f["FILE_NAME"] + (string)f["DOC_KIND_KBN"], ["DOC_KIND_KBN"] = f["DOC_KIND_KBN"], ["OI_NO"] = "",
                     ["FILE_MAKE_TIME"] = f["FILE_MAKE_TIME"], ["FILE_MAKE_USER_NAME"] = f["FILE_MAKE_USER_NAME"], ["LOCAL_PATH"] = "",
                     ["SORT_KEY"] = (int?)f["SORT_KEY"] ?? 0, ["DEL_FLG"] = "0", ["MOD_FLG"] = "0",

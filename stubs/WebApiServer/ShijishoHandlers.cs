@@ -92,7 +92,7 @@ namespace WebApiServer
             var res = new JObject();
             foreach (string list in new[] { "SeihinList", "BunshoList", "BadCodeList", "KbnHaifuDefNameList", "KbnShijiKbnList", "KbnKanriCodeList", "KbnGenpinShoriList" })
                 res[list] = Kubun(s, list, kbn);
-            res["MailHaishinGroupList"] = new JArray(s.Table("TBM_USER_GROUP"));
+            res["MailHaishinGroupList"] = new JArray(s.Table("TBM_USER_GROUP").Where(r => r["GROUP_CODE"] != null));   // the mail groups only
             res["AssyCodeList"] = new JArray(s.Table("TBM_ASSY"));
             // 前回値: what this user chose on the last sheet of this kind
             var last = s.Table(H).LastOrDefault(r => (string)r["DATA_KBN"] == kbn && (string)r["UPDATE_USER"] == (string)req.User?["USER_ID"]);

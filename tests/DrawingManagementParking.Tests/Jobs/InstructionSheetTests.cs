@@ -235,6 +235,94 @@ namespace DrawingManagementParking.Tests
             });
         }
 
+        /// <summary>A PDF made by the preview of an open sheet (no PDF viewer here: opening it is logged)</summary>
+        private static string PreviewPdf(Form form, string folder)
+        {
+            Click(form, "Btn_PreviewPDF");
+            string pdf = System.IO.File.ReadAllText(System.IO.Directory.GetFiles(folder, "Preview_*.pdf").Single());
+            System.IO.Directory.Delete(folder, true);
+            return pdf;
+        }
+
+        private static string Folder(Form form) => ((DrawingManagementParking.Common.ShijishoCommonFunc)form.GetType()
+            .GetField("fnc", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).GetPdfConvertFolder();
+
+        [Fact]
+        public void KSheetWithAnExcelAttachmentIsPreviewed()
+        {
+            SeedSheet("SK900005", "1", "admin");
+            server.Store.Table("TBW_RECORD").Add(new Newtonsoft.Json.Linq.JObject { ["RECORD_ID"] = "SK900005", ["ZUBAN"] = "K-W10001-900", ["RECORD_NAME"] = "K-W10001-900", ["KAITEI_NO"] = 1, ["DOC_TYPE"] = "2", ["DATA_KBN"] = "K" });
+            server.Store.Table("TBW_FILE").Add(new Newtonsoft.Json.Linq.JObject { ["FILE_ID"] = "F900005", ["RECORD_ID"] = "SK900005", ["KAITEI_NO"] = 1, ["FILE_NAME"] = "spec", ["DOC_KIND_KBN"] = ".xlsx", ["ATTACH_FLG"] = "1" });
+            var book = new NPOI.XSSF.UserModel.XSSFWorkbook();
+            book.CreateSheet("spec").CreateRow(0).CreateCell(0).SetCellValue("spec");
+            using (var bytes = new System.IO.MemoryStream()) { book.Write(bytes); server.Store.SaveFile("F900005.xlsx", bytes.ToArray()); }
+            MainWindow.Run((main, ui) =>
+            {
+                var form = new GP0002A_Shijisho("SK900005");
+                form.ShowForm(main, false);
+                Ui.Until(() => form.IsShow);
+                Ctl<TextBox>(form, "Txt_HakkoRiyu").Text = "仕様書添付";
+                Ctl<CheckBox>(form, "Chk_MaileHaishin").Checked = true;
+                Assert.StartsWith("%PDF", PreviewPdf(form, Folder(form)));
+                Assert.Empty(ui.Shown);
+            });
+        }
+
+        [Fact]
+        public void KSheetImportsTheLinesOfAnExcelBook()
+        {
+            SeedSheet("SK900006", "1", "admin");
+            var book = new NPOI.XSSF.UserModel.XSSFWorkbook();
+            var sheet = book.CreateSheet("指示書");
+            sheet.CreateRow(0).CreateCell(32).SetCellValue("仕上");
+            sheet.CreateRow(8).CreateCell(3).SetCellValue("No.");
+            foreach (var (row, zuban) in new[] { (10, "A-001"), (11, "B-100") })
+            {
+                var cells = sheet.CreateRow(row);
+                cells.CreateCell(8).SetCellValue("1");
+                cells.CreateCell(10).SetCellValue(zuban);
+            }
+            sheet.CreateRow(33).CreateCell(2).SetCellValue("1");                  // 配布6, below the lines
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "shiji-" + Guid.NewGuid().ToString("N") + ".xlsx");
+            using (var file = System.IO.File.Create(path)) book.Write(file);
+            MainWindow.Run((main, ui) =>
+            {
+                var form = new GP0002A_Shijisho("SK900006");
+                form.ShowForm(main, false);
+                Ui.Until(() => form.IsShow);
+                PropertyPreviewTests.ChooseFile(path);
+                Click(form, "Btn_ImportShijishoExcel");
+                var lines = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai").ActiveSheet;
+                Assert.Equal("A-001,B-100", string.Join(",", Enumerable.Range(0, lines.RowCount).Select(i => lines.Cells[i, Col(lines, "ZUBAN")].Text)));
+                Assert.Equal("I0001", string.Join(",", ui.Shown));
+            });
+            System.IO.File.Delete(path);
+        }
+
+        [Fact]
+        public void KSheetOffersTheMailGroupsOnly()
+        {
+            MainWindow.Run((main, ui) =>
+            {
+                var groups = Ctl<ComboBox>(MainWindow.Menu<GP0002A_Shijisho>(main, "menuShijishoAirport_Click"), "Cmb_MailHaishinGroup");
+                Assert.Equal("設計G,製造G", string.Join(",", groups.Items.Cast<object>().Select(groups.GetItemText)));
+            });
+        }
+
+        [Fact]
+        public void RSheetIsPreviewed()
+        {
+            MainWindow.Run((main, ui) =>
+            {
+                var form = new GP0002R_Shijisho("SR000001");
+                form.ShowForm(main, false);
+                Ui.Until(() => form.IsShow);
+                Ctl<TextBox>(form, "Txt_HakkoRiyu").Text = "追加工事";
+                Assert.Contains("R-W10002-001", PreviewPdf(form, Folder(form)));
+                Assert.Equal("I0001", string.Join(",", ui.Shown));                   // saved before it is previewed
+            });
+        }
+
         [Fact]
         public void RSheetTakesAWorkNumberIsNumberedSavedAndLoadedAgain()
         {

@@ -71,6 +71,21 @@ namespace DrawingManagementParking.Tests
             });
         }
 
+        /// <summary>K and R: the header combos show the products' names; the numbered list keeps the chosen product's code</summary>
+        [Fact]
+        public void PartsListCombosShowNamesAndKeepCodes()
+        {
+            MainWindow.Run((main, ui) =>
+            {
+                var frm = NewAirport(main);
+                Assert.Equal("PBB", C<ComboBox>(frm, "Cmb_Seihin").Text);
+                Assert.Equal("01", (string)server.Store.Find("TBW_E_BOM_HEADER", "BOM_ID", (string)F(frm, "receiveRecordId"))["SEIHIN_TYPE"]);
+                var remote = MainWindow.Menu<GP0001R_Buhinhyo>(main, "menuBuhinhyoRichu_Click");
+                C<ComboBox>(remote, "Cmb_Seihin").SelectedIndex = 1;
+                Assert.Equal("PBB", C<ComboBox>(remote, "Cmb_Seihin").Text);
+            });
+        }
+
         /// <summary>K: an approved parts list of the store, opened from the record list, shows its lines read-only</summary>
         [Fact]
         public void AirportPartsListOfTheStoreOpensReadOnly()

@@ -45,7 +45,7 @@ namespace DrawingManagementParking.Tests
             c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
 
         /// <summary>Answers the next file dialog with path (Mono's dialog: its file name box and Open button)</summary>
-        private static void ChooseFile(string path)
+        internal static void ChooseFile(string path)
         {
             EventHandler idle = null;
             idle = (o, e) =>

@@ -92,6 +92,23 @@ namespace DrawingManagementParking.Tests
         }
 
         [Fact]
+        public void AssemblyEntryWithAnOverLongNoteIsRefused()
+        {
+            var list = FromMenu<M8001P_Assy>(main, "menuShijishoAssy");
+            ui.WhenOpen<M8001P_AssyMaintenance>(f =>
+            {
+                Find(f, "Txt_AssyCode").Text = "AS8";
+                Find(f, "Txt_AssyName").Text = "搬送部";
+                Find(f, "Txt_Biko").Text = new string('x', 300);   // 備考: 256 at most
+                Click(f, "Btn_Regist");
+                f.Close();
+            });
+            Click(list, "Btn_NewAdd");
+            Assert.Equal("E0004", ui.Shown.Distinct().Single());
+            Assert.Null(server.Store.Find("TBM_ASSY", "ASSY_CODE", "AS8"));
+        }
+
+        [Fact]
         public void AssemblyEntryIsAddedAndEdited()
         {
             var list = FromMenu<M8001P_Assy>(main, "menuShijishoAssy");
