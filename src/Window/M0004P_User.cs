@@ -53,7 +53,7 @@ namespace DrawingManagementParking.Window
                                              ,{ LabelId.LaBe_0000000154.ToString(),      nameof(TBM_USER.MAIL_ADDRESS),    "0",   "0"}
                                              ,{ LabelId.LaBe_0000000596.ToString(),      nameof(TBM_USER.USER_FURIGANA),   "120",   "1"}
                                              ,{ LabelId.LaBe_0000000049.ToString(),      nameof(TBM_USER.ROLL_UPDATE_FLG), "50",  "1"}
-                                             ,{ LabelId.LaBe_0000000946.ToString(),      nameof(TBM_USER_PRINT.PRINT_CONTROL_ID),   "80",  "1"}
+                                             ,{ LabelId.LaBe_0000000946.ToString(),      nameof(TBM_USER_PRINT.PRINT_CONTROL),   "80",  "1"}
                                              ,{ LabelId.LaBe_0000000208.ToString(),      nameof(TBM_ROLL.ROLL_NAME),       "120",   "1"}
                                              ,{ LabelId.LaBe_0000000286.ToString(),      nameof(TBM_USER_GROUP.GROUP_NAME),"120",   "1"}
                                              ,{ LabelId.LaBe_0000000094.ToString(),      nameof(COMMON.DEL_FLG),           "50",   "0"}
@@ -610,7 +610,7 @@ namespace DrawingManagementParking.Window
                         registRow[nameof(TBM_USER.MAIL_ADDRESS)] = user[nameof(TBM_USER.MAIL_ADDRESS)];
                         registRow[nameof(TBM_USER.ADMIN_FLG)] = user[nameof(TBM_USER.ADMIN_FLG)];
                         registRow[nameof(TBM_USER.ROLL_UPDATE_FLG)] = user[nameof(TBM_USER.ROLL_UPDATE_FLG)];
-                        registRow[nameof(TBM_USER_PRINT.PRINT_CONTROL_ID)] = user[nameof(TBM_USER_PRINT.PRINT_CONTROL_ID)]; // ユーザ印刷設定
+                        registRow[nameof(TBM_USER_PRINT.PRINT_CONTROL_ID)] = user[nameof(TBM_USER_PRINT.PRINT_CONTROL)]; // ユーザ印刷設定
                         registRow[nameof(TBM_USER.ROLL_ID)] = user[nameof(TBM_USER.ROLL_ID)];
                         registRow[nameof(TBM_USER.USER_FURIGANA)] = user[nameof(TBM_USER.USER_FURIGANA)];
                         registRow[nameof(COMMON.DEL_FLG)] = user[nameof(COMMON.DEL_FLG)];

@@ -49,6 +49,8 @@ namespace WebApiServer
         private static ApiResponse UserLogin(Store s, ApiRequest req)
         {
             JObject user = s.Find("TBM_USER", "USER_ID", req.P("UserId"));
+            // a deleted or locked user signs in no more
+            if (user != null && ("1".Equals((string)user["DEL_FLG"]) || "1".Equals((string)user["KOZA_LOCK_KBN"]))) return ApiResponse.Message(LOGIN_FAILED);
             if (req.P("Ticket") != null)
             {
                 bool valid = user != null && s.Sessions.TryGetValue(req.P("Ticket"), out var id) && id == (string)user["USER_ID"]

@@ -72,7 +72,7 @@ namespace WebApiServer
             {
                 ["USER"] = new JArray(row),
                 ["RollList"] = new JArray(rolls),
-                ["PrintControlList"] = new JArray(),
+                ["PrintControlList"] = new JArray(s.Where("TBM_KUBUN", "KUBUN_NAME", "PRINT_CONTROL")),
             });
         }
 

@@ -202,8 +202,8 @@ namespace DrawingManagement.Window
                     switch (procType)
                     {
                         case "INIT": doRequestCompProcInit(req); break;
-                        case "INSERT_GROUP": doRequestCompInsertZokuseiGroup(req); break;
-                        case "UPDATE_GROUP_NAME": doRequestCompProcUpdateZokuseiGroup(req); break;
+                        case "INSERT_GROUP": doRequestCompInsertZokuseiGroup(req); ReselectGroup(); break;
+                        case "UPDATE_GROUP_NAME": doRequestCompProcUpdateZokuseiGroup(req); ReselectGroup(); break;
                         case "UPDATE_SET":
                             ReadSets(req);
                             int row = Spr_Komoku.ActiveSheet.ActiveRowIndex;
@@ -269,6 +269,13 @@ namespace DrawingManagement.Window
                 if (selectKey != null && (item.Name == selectKey || item.Text == selectKey)) item.Selected = true;
             }
             if (Lst_Group.SelectedItems.Count == 0) ShowKomokuList();
+        }
+
+        /// <summary>選んでいるグループを選び直す（画面毎の応答の取り込みの後、その内容でグループを表示する）</summary>
+        private void ReselectGroup()
+        {
+            if (Lst_Group.SelectedItems.Count > 0)
+                Lst_Group_ItemSelectionChanged(Lst_Group, new ListViewItemSelectionChangedEventArgs(Lst_Group.SelectedItems[0], Lst_Group.SelectedItems[0].Index, true));
         }
 
         /// <summary>選んだグループでの各項目の使用・必須を表示する</summary>

@@ -315,12 +315,12 @@ namespace DrawingManagement.Window
             root.Expand();
 
             foreach (string col in Enum.GetNames(typeof(COLUMNS_USER)).Concat(new[] { nameof(TBM_USER_MEMBER.GROUP_ID), nameof(TBM_USER_GROUP.GROUP_NAME), nameof(COMMON.DEL_FLG), "DEL_FLG_DISP" }))
-                if (!receiveUserList.Columns.Contains(col)) receiveUserList.Columns.Add(col);
+                if (!receiveUserList.Columns.Contains(col)) receiveUserList.Columns.Add(col, col == "DEL_FLG_DISP" ? typeof(bool) : typeof(string));   // the delete tick holds a bool
             foreach (DataRow u in receiveUserList.Rows)
             {
                 u[nameof(COLUMNS_USER.NOW_GROUP_ID)] = u[nameof(TBM_USER_MEMBER.GROUP_ID)].ToString();
                 u[nameof(COLUMNS_USER.ADD_GROUP_ID)] = u[nameof(COLUMNS_USER.DEL_GROUP_ID)] = u[nameof(COLUMNS_USER.ADD_USER)] = u[nameof(COLUMNS_USER.DEL_USER)] = "";
-                u["DEL_FLG_DISP"] = "1".Equals(u[nameof(COMMON.DEL_FLG)].ToString()).ToString();
+                u["DEL_FLG_DISP"] = "1".Equals(u[nameof(COMMON.DEL_FLG)].ToString());
                 refreshNowGroup(u);
             }
             receiveUserList = SortKana(receiveUserList);

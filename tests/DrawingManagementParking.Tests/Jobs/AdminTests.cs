@@ -28,9 +28,10 @@ namespace DrawingManagementParking.Tests
             form.Dispose();
         }
 
-        private static void AddUser(Ui ui, string id, string password) => ui.WhenOpen<M0004P_Dialog>(d =>
+        private static void AddUser(Ui ui, string id, string password, int printControl = 0) => ui.WhenOpen<M0004P_Dialog>(d =>
         {
             Type(d, "Txt_UserId", id); Type(d, "Txt_UserName", "New " + id); Type(d, "Txt_Password", password);
+            Find<ComboBox>(d, "Cmb_PrintControl").SelectedIndex = printControl;
             Click(d, "Btn_Regist");
             if (d.Visible) d.Close();
         });
@@ -43,6 +44,14 @@ namespace DrawingManagementParking.Tests
             var user = server.Store.Find("TBM_USER", "USER_ID", "user9");
             Assert.Equal("New user9", (string)user["USER_NAME"]);
             Assert.True(DrawingManagementCommon.Data.UserInfo.GetInstance().Authenticate("user9", "Abcdefgh12", "JPN", "Test"));
+        }
+
+        [Fact]
+        public void PrintControlChosenForAnAddedUserIsSaved()
+        {
+            AddUser(ui, "user7", "Abcdefgh12", 1);
+            Show(new M0004P_User(), ui, f => { Click(f, "Btn_AddUser"); Click(f, "Btn_Regist"); if (f.Visible) f.Close(); });
+            Assert.Equal("1", (string)server.Store.Find("TBM_USER", "USER_ID", "user7")["PRINT_CONTROL"]);
         }
 
         [Fact]
@@ -73,6 +82,24 @@ namespace DrawingManagementParking.Tests
             Show(new M0004P_User(), ui, f => { Disable(f, "admin"); Disable(f, "user1"); Click(f, "Btn_Regist"); if (f.Visible) f.Close(); });
             Assert.Equal("1", (string)server.Store.Find("TBM_USER", "USER_ID", "user1")["DEL_FLG"]);
             Assert.Null((string)server.Store.Find("TBM_USER", "USER_ID", "admin")["DEL_FLG"]);
+            Assert.Equal(new[] { AdminHandlers.CANT_DELETE_SELF }, ui.Shown);
+        }
+
+        [Fact]
+        public void TickingDeleteOnOneselfShowsTheRefusal()
+        {
+            Show(new M0004P_User(), ui, f =>
+            {
+                var spread = Find<DmsSpread>(f, "Spr_User");
+                var rows = ((System.Data.DataTable)spread.DataSource).Rows.Cast<System.Data.DataRow>().ToList();
+                int row = rows.FindIndex(r => (string)r["USER_ID"] == "admin");
+                int column = Enumerable.Range(0, spread.ActiveSheet.ColumnCount).First(c => spread.ActiveSheet.Columns[c].DataField == "DEL_FLG_DISP");
+                spread.ActiveSheet.SetActiveCell(row, column);   // as the click on the box does
+                typeof(FarPoint.Win.Spread.FpSpread).GetMethod("Grid_CellContentClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(spread, new object[] { null, new DataGridViewCellEventArgs(column, row) });
+                Assert.False((bool)spread.ActiveSheet.Cells[row, column].Value);
+                f.Close();
+            });
             Assert.Equal(new[] { AdminHandlers.CANT_DELETE_SELF }, ui.Shown);
         }
 
@@ -120,6 +147,14 @@ namespace DrawingManagementParking.Tests
         }
 
         [Fact]
+        public void OwnAccountSaveKeepsThePrintControl()
+        {
+            server.Store.Find("TBM_USER", "USER_ID", "admin")["PRINT_CONTROL"] = "1";
+            Show(new M0004P_Dialog { LoginUserEdit = true }, ui, f => { Type(f, "Txt_UserName", "Chief"); Click(f, "Btn_Regist"); if (f.Visible) f.Close(); });
+            Assert.Equal("1", (string)server.Store.Find("TBM_USER", "USER_ID", "admin")["PRINT_CONTROL"]);
+        }
+
+        [Fact]
         public void AttributeGroupIsAddedAndATakenNameIsRefused()
         {
             Show(new M0003P_Zokusei(), ui, f =>
@@ -132,6 +167,24 @@ namespace DrawingManagementParking.Tests
             });
             Assert.Equal(new[] { "図面", "文書", "部品" }, server.Store.Table("TBM_ZOKUSEI_GROUP").Select(g => (string)g["ZOKUSEI_GROUP_NAME"]));
             Assert.Equal(new[] { "EP0006" }, ui.Shown);
+        }
+
+        [Fact]
+        public void AttributeGroupKeepsItsDataKindAfterAddAndRename()
+        {
+            Show(new M0003P_Zokusei(), ui, f =>
+            {
+                var kind = (ComboBox)typeof(M0003P_Zokusei).GetField("Cmb_DataKbn", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f);
+                Type(f, "Txt_GroupName", "部品");
+                kind.SelectedValue = "R";
+                Click(f, "Btn_AddGroup");
+                Assert.Equal("R", kind.SelectedValue);
+                Type(f, "Txt_GroupName", "部品2");
+                Click(f, "Btn_UpdateGroup");
+                f.Close();
+            });
+            Assert.Equal("R", (string)server.Store.Find("TBM_ZOKUSEI_GROUP", "ZOKUSEI_GROUP_NAME", "部品2")["DATA_KBN"]);
+            Assert.Empty(ui.Shown);
         }
     }
 }

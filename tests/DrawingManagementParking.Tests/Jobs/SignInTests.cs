@@ -69,6 +69,23 @@ namespace DrawingManagementParking.Tests
             Assert.Equal(new[] { "E0001", "E0129" }, ui.Shown);
         }
 
+        [Fact]
+        public void DeletedOrLockedUserIsRefused()
+        {
+            server.Store.Find("TBM_USER", "USER_ID", "user1")["DEL_FLG"] = "1";
+            server.Store.Find("TBM_USER", "USER_ID", "userreset")["KOZA_LOCK_KBN"] = "1";
+            bool stayed = false;
+            RunMain(() => ui.WhenOpen<G0001_Login>(f =>
+            {
+                Type(f, "Txt_UserId", "user1"); Type(f, "Txt_Password", "user123"); Click(f, "Btn_Ok");
+                Type(f, "Txt_UserId", "userreset"); Type(f, "Txt_Password", "reset123"); Click(f, "Btn_Ok");
+                stayed = f.Visible;
+                f.DialogResult = DialogResult.Cancel;
+            }));
+            Assert.True(stayed);
+            Assert.Equal(new[] { "E0129", "E0129" }, ui.Shown);
+        }
+
         /// <summary>Signs in through the login window as the user</summary>
         private void LogIn(string userId, string password) =>
             ui.WhenOpen<G0001_Login>(f => { Type(f, "Txt_UserId", userId); Type(f, "Txt_Password", password); Click(f, "Btn_Ok"); });
