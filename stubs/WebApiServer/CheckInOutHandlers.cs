@@ -22,7 +22,7 @@ namespace WebApiServer
         {
             Store s = server.Store;
             server.Handlers["RecordEdit/CHECKOUT"] = req => Each(s, req, r => CheckOut(s, req, r, false), "DownloadFiles");
-            server.Handlers["RecordEdit/CHECKOUT_CANCEL"] = req => Each(s, req, r => Mine(req, r) ? Set(r, "CHECKOUT_USER", null) : CHANGED, null);
+            server.Handlers["RecordEdit/CHECKOUT_CANCEL"] = req => Each(s, req, r => CancelCheckOut(s, req, r), null);
             server.Handlers["RecordEdit/CHECKIN"] = req => Each(s, req, r => CheckIn(s, req, r, true), null);
             server.Handlers["RecordEdit/CHECKIN_NO_ATTRIBUTE"] = req => Each(s, req, r => CheckIn(s, req, r, false), null);
             server.Handlers["RecordEdit/HAITA_LOCK"] = req => Haita(s, req, true);
@@ -145,6 +145,7 @@ namespace WebApiServer
         {
             if (r["CHECKOUT_USER"]?.Type == JTokenType.String && !Mine(req, r)) return OTHER_USER;
             if ((string)r["HAIZU_FLG"] == "1") return CHANGED;
+            if (!Mine(req, r)) r.Remove("PRE_KAITEI_NO");
             if (countUp)
             {
                 // 版数アップ: the next revision starts with a copy of the current revision's files
@@ -156,10 +157,24 @@ namespace WebApiServer
                     if (data != null) s.SaveFile(id + (string)f["DOC_KIND_KBN"], data);
                     s.Table("TBW_FILE").Add(new JObject(f) { ["FILE_ID"] = id, ["KAITEI_NO"] = now + 1 });
                 }
+                r["PRE_KAITEI_NO"] = now;
                 r["KAITEI_NO"] = now + 1;
             }
             r["CHECKOUT_USER"] = User(req);
             return null;
+        }
+
+        /// <summary>Check-out cancel: the user's own check-out ends; a revision the check-out counted up (PRE_KAITEI_NO) is dropped with its files</summary>
+        private static string CancelCheckOut(Store s, ApiRequest req, JObject r)
+        {
+            if (!Mine(req, r)) return CHANGED;
+            if (r["PRE_KAITEI_NO"] != null)
+            {
+                s.Table("TBW_FILE").RemoveAll(f => (string)f["RECORD_ID"] == (string)r["RECORD_ID"] && (int?)f["KAITEI_NO"] == (int?)r["KAITEI_NO"]);
+                r["KAITEI_NO"] = (int)r["PRE_KAITEI_NO"];
+                r.Remove("PRE_KAITEI_NO");
+            }
+            return Set(r, "CHECKOUT_USER", null);
         }
 
         /// <summary>Check-in: the user's own check-out ends; with attributes, every required attribute must hold a value</summary>
@@ -297,6 +312,17 @@ namespace WebApiServer
                 if (row != null && CadExtensions(s).Contains(((string)row["DOC_KIND_KBN"] ?? "").ToLower())) row["CONVERT_OUTPUT_STATUS"] = "0";
             }
             return res;
+        }
+
+        /// <summary>
+        /// A new main file (uploaded without FILE_ID) replaces the revision's file of its name and kind and the PDF made from that;
+        /// a CAD file waits for its PDF
+        /// </summary>
+        internal static void ReplaceMainFile(Store s, JObject file)
+        {
+            s.Table("TBW_FILE").RemoveAll(f => (string)f["RECORD_ID"] == (string)file["RECORD_ID"] && (int?)f["KAITEI_NO"] == (int?)file["KAITEI_NO"]
+                && (string)f["FILE_NAME"] == (string)file["FILE_NAME"] && ((string)f["DOC_KIND_KBN"] == (string)file["DOC_KIND_KBN"] || f["SOURCE_FILE_ID"] != null));
+            if (CadExtensions(s).Contains(((string)file["DOC_KIND_KBN"] ?? "").ToLower())) file["CONVERT_OUTPUT_STATUS"] = "0";
         }
 
         /// <summary>

@@ -110,6 +110,7 @@ namespace WebApiServer
                     ["FILE_NAME"] = (string)info["FILE_NAME"] ?? Path.GetFileNameWithoutExtension(name),
                     ["DOC_KIND_KBN"] = ext, ["MAIN_FILE_FLG"] = (string)info["MAIN_FILE_FLG"] ?? "0",
                 };
+                if (string.IsNullOrEmpty((string)info["FILE_ID"]) && (string)row["MAIN_FILE_FLG"] == "1") CheckInOutHandlers.ReplaceMainFile(s, row);
                 s.Table("TBW_FILE").Add(row);
                 uploaded.Add(row);
             }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
 using System.Drawing;
@@ -159,9 +160,7 @@ namespace DrawingManagement.Window
                 List<DmsRecordFile> errors = req.DeserializeObject<List<DmsRecordFile>>(REQ_PARAMS.ErrorRecords) ?? new List<DmsRecordFile>();
                 foreach (DmsRecordFile file in getOpenTargetList(req) ?? new List<DmsRecordFile>())
                 {
-                    if (file.DowonloadEditFile(this, false, false))
-                        Process.Start(new ProcessStartInfo(Path.Combine(file.Hidden_EditFilePath, file.Hidden_FileName)) { UseShellExecute = true });
-                    else errors.Add(file);
+                    if (!file.DowonloadEditFile(this, false, false) || !OpenEditFile(file)) errors.Add(file);
                 }
                 if (errors.Count > 0) DmsCommand.ShowError(errors, errors.Count > 1, req.ProcName);
                 return true;
@@ -180,6 +179,21 @@ namespace DrawingManagement.Window
 
         /// <summary>メイン画面</summary>
         protected DmsBaseForm getMainForm(DmsBaseForm frm) => DmsCommand.GetInstance().GetMainForm(frm);
+
+        /// <summary>取得した編集用ファイルを関連付けられたアプリケーションで開く。開けなければ（E0108）偽を返し、他のファイルの取得は続ける。</summary>
+        private bool OpenEditFile(DmsRecordFile file)
+        {
+            try
+            {
+                Process.Start(new ProcessStartInfo(Path.Combine(file.Hidden_EditFilePath, file.Hidden_FileName)) { UseShellExecute = true });
+                return true;
+            }
+            catch (Win32Exception)
+            {
+                file.MessageId = "E0108";
+                return false;
+            }
+        }
 
         /// <summary>チェックボックスの値を表に写して行の表示を直す</summary>
         private void Spd_CountUpList_ButtonClicked(object sender, EditorNotifyEventArgs e)

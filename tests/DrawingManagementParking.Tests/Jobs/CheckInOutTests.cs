@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DrawingManagement.Common;
 using DrawingManagement.Window;
+using DrawingManagementCommon.Files;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lock;
 using DrawingManagementParking.Common;
@@ -43,16 +44,21 @@ namespace DrawingManagementParking.Tests
             return frm;
         }
 
-        [Fact]
-        public void NumbersDroppedDrawingAndChecksItInAsPdf()
+        /// <summary>The stand-in AutoCAD sits where App.config points, relative to the program's folder (the repo root)</summary>
+        private void UseStandInAutoCad()
         {
-            // The stand-in AutoCAD sits where App.config points, relative to the program's folder (the repo root)
             Environment.CurrentDirectory = dir;
             Directory.CreateDirectory(Path.Combine(dir, "stubs", "CadConverter"));
             System.Diagnostics.Process.Start("ln", $"-s \"{Path.Combine(Repo(), "stubs", "CadConverter", "bin")}\" \"{Path.Combine(dir, "stubs", "CadConverter", "bin")}\"").WaitForExit();
             var cad = new CadToPdf();
             Assert.True(cad.GetPdfConvertScript());
             cad.GetInitFile();
+        }
+
+        [Fact]
+        public void NumbersDroppedDrawingAndChecksItInAsPdf()
+        {
+            UseStandInAutoCad();
             string drawing = Path.Combine(dir, "plan.dwg");
             File.WriteAllText(drawing, "drawing");
 
@@ -143,10 +149,52 @@ namespace DrawingManagementParking.Tests
 
                 Assert.True(DmsCommand.GetInstance().ProcCheckoutCancel(owner, new[] { "R000001" }));
                 Assert.Equal(JTokenType.Null, Record("R000001")["CHECKOUT_USER"].Type);
+                Assert.Equal(2, (int)Record("R000001")["KAITEI_NO"]);
+                Assert.DoesNotContain(server.Store.Where("TBW_FILE", "RECORD_ID", "R000001"), f => (int)f["KAITEI_NO"] == 3);
                 ui.Shown.Clear();
                 Assert.False(DmsCommand.GetInstance().ProcCheckout(owner, new string[0]));
                 Assert.Equal(new[] { "E0002" }, ui.Shown);
             }
+        }
+
+        /// <summary>Checks the records out on the count-up screen, counting up and opening their files</summary>
+        private void CheckOutOpening(DmsBaseForm owner, params string[] ids)
+        {
+            ui.WhenOpen<G0017P_CheckCountUp>(f =>
+            {
+                foreach (DataRow row in Get<DataTable>(f, "countUpList").Rows) { row["UP_FLG"] = "1"; row["OPEN_FLG"] = "1"; }
+                Click(f, "Btn_CheckOut");
+                if (!f.IsDisposed) f.Close();
+            });
+            Assert.True(DmsCommand.GetInstance().ProcCheckout(owner, ids));
+        }
+
+        [Fact]
+        public void NextCheckOutHandsBackTheCheckedInDrawingAndItsPdf()
+        {
+            UseStandInAutoCad();
+            JObject drawing = server.Store.Find("TBW_FILE", "FILE_ID", "F000003");
+            drawing["DOC_KIND_KBN"] = ".dwg"; drawing["CONVERT_OUTPUT_STATUS"] = "1";
+            server.Store.SaveFile("F000003.dwg", new byte[] { 1 });
+            using (var owner = new DmsBaseForm())
+            {
+                CheckOutOpening(owner, "R000002");
+                File.WriteAllText(DmsCheckInUpload.GetEditFiles("R000002").Single(), "edited");
+                Assert.True(DmsCommand.GetInstance().ProcCheckIn(owner, new[] { "R000002" }));
+                var files = server.Store.Where("TBW_FILE", "RECORD_ID", "R000002").Where(f => (int)f["KAITEI_NO"] == 2).OrderBy(f => (string)f["DOC_KIND_KBN"]).ToList();
+                Assert.Equal(new[] { ".dwg", ".pdf" }, files.Select(f => (string)f["DOC_KIND_KBN"]));
+                Assert.Equal((string)files[0]["FILE_ID"], (string)files[1]["SOURCE_FILE_ID"]);
+                CheckOutOpening(owner, "R000002");
+                Assert.Equal("edited", File.ReadAllText(DmsCheckInUpload.GetEditFiles("R000002").Single()));
+            }
+        }
+
+        [Fact]
+        public void FileThatCantBeOpenedLeavesTheOtherDownloadsGoing()
+        {
+            using (var owner = new DmsBaseForm()) CheckOutOpening(owner, "R000001", "R000002");
+            Assert.Single(DmsCheckInUpload.GetEditFiles("R000001"));
+            Assert.Single(DmsCheckInUpload.GetEditFiles("R000002"));
         }
 
         [Fact]
