@@ -483,7 +483,7 @@ namespace DrawingManagementParking.Window
 
                 // The visibility is read after initPublishMenuFileDropDown, so it reflects
                 // canPublishSendto. Every later publish enable is gated on it.
-                bool publishVisible = menuSendToPublish.Visible;
+                bool publishVisible = menuSendToPublish.Available;
                 if (publishVisible)
                 {
                     // "Remove from publish" stays visible only while a folder under the publish

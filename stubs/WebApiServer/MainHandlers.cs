@@ -140,7 +140,7 @@ namespace WebApiServer
         /// <summary>
         /// A folder's records: a system folder holds the records of it and its sub-folders (FOLDER_ID), a work/common
         /// folder those put in it (TBW_FOLDER_RECORD), a to-do root the user's records in that state, a search folder
-        /// those matching its KEYWORD. Keyword: any column contains it. CustomSort: column -> ASC/DESC.
+        /// those matching its KEYWORD. Keyword: a column the list shows contains it. CustomSort: column -> ASC/DESC.
         /// </summary>
         private static List<JObject> Records(Store s, ApiRequest req, out List<JObject> columns)
         {
@@ -171,14 +171,9 @@ namespace WebApiServer
                 }
                 rows = s.Table("TBW_RECORD").Where(r => ids.Contains((string)r["FOLDER_ID"]));
             }
-            List<JObject> list = rows.Where(r => Matches(r, req.P("Keyword"))).Distinct().ToList();
-            var groups = list.Select(r => (string)r["ZOKUSEI_GROUP_ID"]).Append((string)folder?["ZOKUSEI_GROUP_ID"]).Where(g => g != null).Distinct().ToList();
-            columns = s.Table("TBM_ZOKUSEI_KOMOKU").Where(k => groups.Contains((string)k["ZOKUSEI_GROUP_ID"]))
-                .GroupBy(k => (string)k["ZOKUSEI_KOMOKU_ID"]).Select(g => g.First())
-                .OrderBy(k => groups.IndexOf((string)k["ZOKUSEI_GROUP_ID"])).ThenBy(k => (int?)k["SORT_KEY"] ?? 0).ToList();
-            // Every record's own columns first (named by their label, else the id shows)
-            columns.InsertRange(0, new[] { "KANRI_NO", "RECORD_NAME", "KAITEI_NO" }.Select(id => new JObject
-                { ["ZOKUSEI_KOMOKU_ID"] = id, ["ZOKUSEI_KOMOKU_NAME"] = (string)s.Find("TBM_LABEL", "LABEL_ID", id)?["LABEL"] ?? id }));
+            List<JObject> all = rows.Distinct().ToList();
+            var groups = all.Select(r => (string)r["ZOKUSEI_GROUP_ID"]).Append((string)folder?["ZOKUSEI_GROUP_ID"]).Where(g => g != null).Distinct().ToList();
+            List<JObject> list = Listed(s, req, all, groups, "MAIN_INIT", (string)folder?["ZOKUSEI_GROUP_ID"] ?? folderId, out columns);
             if (req.Params["CustomSort"] is JObject sort && sort.Properties().Any())
             {
                 IOrderedEnumerable<JObject> sorted = null;
@@ -194,13 +189,47 @@ namespace WebApiServer
             return list;
         }
 
+        /// <summary>
+        /// A list's columns: every record's own columns, then the attributes of the groups, as the display setting (config, key) orders,
+        /// widens and hides them; and the records that show the keyword in one of them.
+        /// </summary>
+        internal static List<JObject> Listed(Store s, ApiRequest req, List<JObject> records, List<string> groups, string config, string key, out List<JObject> columns)
+        {
+            // Every record's own columns first (named by their label, else the id shows)
+            var all = new[] { "KANRI_NO", "RECORD_NAME", "KAITEI_NO" }.Select(id => new JObject
+                { ["ZOKUSEI_KOMOKU_ID"] = id, ["ZOKUSEI_KOMOKU_NAME"] = (string)s.Find("TBM_LABEL", "LABEL_ID", id)?["LABEL"] ?? id })
+                .Concat(s.Table("TBM_ZOKUSEI_KOMOKU").Where(k => groups.Contains((string)k["ZOKUSEI_GROUP_ID"]))
+                    .GroupBy(k => (string)k["ZOKUSEI_KOMOKU_ID"]).Select(g => g.First())
+                    .OrderBy(k => groups.IndexOf((string)k["ZOKUSEI_GROUP_ID"])).ThenBy(k => (int?)k["SORT_KEY"] ?? 0));
+            List<JObject> disp = SearchHandlers.DispColumns(s, req, config, key);
+            List<JObject> displayed = all.Select(c => (c, set: disp.FirstOrDefault(d => (string)d["ZOKUSEI_KOMOKU_ID"] == (string)c["ZOKUSEI_KOMOKU_ID"])))
+                .Where(p => (string)p.set?["DISP_FLG"] != "0").OrderBy(p => p.set == null ? -1 : disp.IndexOf(p.set))
+                .Select(p => new JObject(p.c) { ["WIDTH"] = p.set?["WIDTH"] ?? p.c["WIDTH"] }).ToList();
+            columns = displayed;
+            string keyword = req.P("Keyword");
+            return records.Where(r => string.IsNullOrWhiteSpace(keyword)
+                || displayed.Any(c => (Shown(s, r, (string)c["ZOKUSEI_KOMOKU_ID"]) ?? "").IndexOf(keyword, StringComparison.OrdinalIgnoreCase) >= 0)).ToList();
+        }
+
+        /// <summary>What a list shows in a column: the revision number as last set (G8012P), else the record's column or its kept attribute value</summary>
+        private static string Shown(Store s, JObject r, string id) =>
+            id == "KAITEI_NO" ? (string)r["DISP_KAITEI_NO"] ?? r["KAITEI_NO"]?.ToString() : SearchHandlers.Value(s, r, id);
+
+        /// <summary>The list's columns as the client reads them</summary>
+        internal static JArray ColumnList(List<JObject> columns) => new JArray(columns.Select(k => new JObject
+        {
+            ["ZOKUSEI_GROUP_ID"] = k["ZOKUSEI_GROUP_ID"], ["ZOKUSEI_KOMOKU_ID"] = k["ZOKUSEI_KOMOKU_ID"], ["ZOKUSEI_KOMOKU_NAME"] = k["ZOKUSEI_KOMOKU_NAME"],
+            ["INPUT_TYPE"] = k["INPUT_TYPE"], ["WIDTH"] = k["WIDTH"] ?? 100, ["RECORD_SORT_NO"] = k["SORT_KEY"] ?? 0,
+        }));
+
         private static bool Matches(JObject r, string keyword) =>
             string.IsNullOrWhiteSpace(keyword) || r.Properties().Any(p => p.Value.Type != JTokenType.Null && p.Value.ToString().IndexOf(keyword, StringComparison.OrdinalIgnoreCase) >= 0);
 
-        /// <summary>The list row: the record's columns, its status image and its folder's path</summary>
-        private static JObject Row(Store s, JObject r)
+        /// <summary>The list row: the record's columns, the values the list's columns show, its status image and its folder's path</summary>
+        internal static JObject Row(Store s, JObject r, List<JObject> columns)
         {
             var row = new JObject(r.Properties().Where(p => p.Value.Type != JTokenType.Object && p.Value.Type != JTokenType.Array).Select(p => new JProperty(p)));
+            foreach (JObject c in columns) row[(string)c["ZOKUSEI_KOMOKU_ID"]] = Shown(s, r, (string)c["ZOKUSEI_KOMOKU_ID"]) ?? "";
             row["RECORD_VER_ID"] = r["RECORD_VER_ID"] ?? r["RECORD_ID"] + "-" + r["KAITEI_NO"];
             row["PDF_STATUS"] = r["PDF_STATUS"] ?? "2";
             row["STATUS_DISP"] = RecordStatus(r);
@@ -223,12 +252,8 @@ namespace WebApiServer
             string path = folder == null ? null : req.P("RootFolderName") + "\\" + PathOf(s, req.P("Folder_Id"));
             return ApiResponse.Ok(new JObject
             {
-                ["ColumnList"] = new JArray(columns.Select(k => new JObject
-                {
-                    ["ZOKUSEI_GROUP_ID"] = k["ZOKUSEI_GROUP_ID"], ["ZOKUSEI_KOMOKU_ID"] = k["ZOKUSEI_KOMOKU_ID"], ["ZOKUSEI_KOMOKU_NAME"] = k["ZOKUSEI_KOMOKU_NAME"],
-                    ["INPUT_TYPE"] = k["INPUT_TYPE"], ["WIDTH"] = k["WIDTH"] ?? 100, ["RECORD_SORT_NO"] = k["SORT_KEY"] ?? 0,
-                })),
-                ["ResultList"] = new JArray(list.Select(r => Row(s, r))),
+                ["ColumnList"] = ColumnList(columns),
+                ["ResultList"] = new JArray(list.Select(r => Row(s, r, columns))),
                 ["FolderPath"] = path,
                 ["IsLocked"] = (string)folder?["LOCK_FLG"] == "1" ? "1" : "0",
             });
@@ -243,7 +268,7 @@ namespace WebApiServer
             string Cell(string v) => "\"" + (v ?? "").Replace("\"", "\"\"") + "\"";
             var csv = new StringBuilder();
             csv.AppendLine(string.Join(",", fields.Select(f => Cell(f.name))));
-            foreach (JObject r in list) csv.AppendLine(string.Join(",", fields.Select(f => Cell((string)r[f.id]))));
+            foreach (JObject r in list) csv.AppendLine(string.Join(",", fields.Select(f => Cell(Shown(s, r, f.id)))));
             return new ApiResponse { File = Encoding.UTF8.GetPreamble().Concat(Encoding.UTF8.GetBytes(csv.ToString())).ToArray(), FileName = "Main.csv" };
         }
         #endregion

@@ -97,11 +97,18 @@ namespace WebApiServer
                 });
             }
             var rireki = Ids(req.Params["RecordIdList"]).SelectMany(id => s.Where("TBW_RIREKI", "RECORD_ID", id))
-                .OrderByDescending(h => (string)h["RIREKI_DATE"]).Select(h => new JObject(h) { ["KAITEI_NO_DISP"] = h["KAITEI_NO"] });
+                .OrderByDescending(h => (string)h["RIREKI_DATE"]).Select(h => new JObject(h) { ["KAITEI_NO_DISP"] = RevisionShown(s, h) });
             return ApiResponse.Ok(new JObject
             {
                 ["PropertiesList"] = list, ["RecordRireki"] = new JArray(rireki), ["Sysdate"] = Now(), ["HaitaList"] = new JArray(), ["ErrorRecords"] = errors,
             });
+        }
+
+        /// <summary>A history row's revision as shown: at the record's current revision the number as last set (G8012P)</summary>
+        private static string RevisionShown(Store s, JObject h)
+        {
+            JObject r = s.Find("TBW_RECORD", "RECORD_ID", (string)h["RECORD_ID"]);
+            return ((int?)r?["KAITEI_NO"] == (int?)h["KAITEI_NO"] ? (string)r?["DISP_KAITEI_NO"] : null) ?? h["KAITEI_NO"]?.ToString();
         }
 
         /// <summary>ZOKUSEISETP: the record's attribute settings (value, UPDATE_DISABLED_FLG); TYPE_PROHIBIT: why it was withdrawn, if it was</summary>

@@ -44,7 +44,7 @@ namespace WebApiServer
             ["PublishList"] = new JArray(s.Table(FOLDERS).OrderBy(f => (int?)f["LV"] ?? 0).ThenBy(f => (int?)f["SORT_KEY"] ?? 0).Select(f => new JObject
             {
                 ["FOLDER_ID"] = f["FOLDER_ID"], ["PARENT_FOLDER_ID"] = f["PFOLDER_ID"], ["FOLDER_NAME"] = f["FOLDER_NAME"],
-                ["FOLDER_TYPE"] = "PUBLISH_FILE_LINKAGE", ["ZOKUSEI_GROUP_ID"] = s.Find(FOLDERS, "FOLDER_ID", (string)f["ROOT_FOLDER_ID"])?["ZOKUSEI_GROUP_ID"],
+                ["FOLDER_TYPE"] = "PUBLISH_FILE_LINKAGE", ["FOLDER_OWNER"] = "PUBLISH_INIT", ["ZOKUSEI_GROUP_ID"] = s.Find(FOLDERS, "FOLDER_ID", (string)f["ROOT_FOLDER_ID"])?["ZOKUSEI_GROUP_ID"],
             })),
         });
 
@@ -78,21 +78,20 @@ namespace WebApiServer
             return ApiResponse.Ok();
         }
 
-        /// <summary>The records of a publish folder (those with the keyword) as the main list shows them</summary>
+        /// <summary>
+        /// The records of a publish folder (those with the keyword) as the main list shows them: the root folder's attributes, as its
+        /// display setting (PUBLISH_INIT, keyed by the root folder) shows them
+        /// </summary>
         private static ApiResponse List(Store s, ApiRequest req)
         {
-            string keyword = req.P("Keyword");
-            var rows = s.Where(RECORDS, "FOLDER_ID", req.P("Folder_Id")).Select(p => s.Find("TBW_RECORD", "RECORD_ID", (string)p["RECORD_ID"])).Where(r => r != null)
-                .Where(r => string.IsNullOrWhiteSpace(keyword) || r.Properties().Any(p => p.Value.ToString().Contains(keyword)))
-                .Select(r => new JObject(r) { ["STATUS_DISP"] = r["APPROVED_KAITEI_NO"]?.Type == JTokenType.Integer ? "002" : "001", ["PDF_STATUS"] = r["PDF_STATUS"] ?? "2" });
             JObject folder = s.Find(FOLDERS, "FOLDER_ID", req.P("Folder_Id"));
             var group = (string)s.Find(FOLDERS, "FOLDER_ID", (string)folder?["ROOT_FOLDER_ID"])?["ZOKUSEI_GROUP_ID"];
+            var records = s.Where(RECORDS, "FOLDER_ID", req.P("Folder_Id")).Select(p => s.Find("TBW_RECORD", "RECORD_ID", (string)p["RECORD_ID"])).Where(r => r != null).ToList();
+            var rows = MainHandlers.Listed(s, req, records, new List<string> { group }, "PUBLISH_INIT", (string)folder?["ROOT_FOLDER_ID"], out List<JObject> columns)
+                .Select(r => MainHandlers.Row(s, r, columns));
             return ApiResponse.Ok(new JObject
             {
-                ["ColumnList"] = new JArray(s.Where("TBM_ZOKUSEI_KOMOKU", "ZOKUSEI_GROUP_ID", group).Select(k => new JObject
-                {
-                    ["ZOKUSEI_GROUP_ID"] = k["ZOKUSEI_GROUP_ID"], ["ZOKUSEI_KOMOKU_ID"] = k["ZOKUSEI_KOMOKU_ID"], ["ZOKUSEI_KOMOKU_NAME"] = k["ZOKUSEI_KOMOKU_NAME"], ["WIDTH"] = 100,
-                })),
+                ["ColumnList"] = MainHandlers.ColumnList(columns),
                 ["ResultList"] = new JArray(rows),
                 ["FolderPath"] = req.P("RootFolderName") + "\\" + folder?["FOLDER_NAME"],
                 ["IsLocked"] = "0",
@@ -121,7 +120,8 @@ namespace WebApiServer
                     return ApiResponse.Ok(res);
                 case "PUBLISH_FOLDER_LIST_DTL":
                     JObject root = s.Find(FOLDERS, "FOLDER_ID", folderId);
-                    if (root == null) return ApiResponse.Message(RecordHandlers.NO_DATA);
+                    // A new folder not yet entered (no id) has no settings yet
+                    if (root == null && !string.IsNullOrEmpty(folderId)) return ApiResponse.Message(RecordHandlers.NO_DATA);
                     return ApiResponse.Ok(new JObject
                     {
                         ["ZokuseiGroupList"] = new JArray(s.Table("TBM_ZOKUSEI_GROUP").Select(g => new JObject { ["ZOKUSEI_GROUP_ID"] = g["ZOKUSEI_GROUP_ID"], ["ZOKUSEI_GROUP_NAME"] = g["ZOKUSEI_GROUP_NAME"] })),
@@ -131,7 +131,7 @@ namespace WebApiServer
                             ["FOLDER_ID"] = folderId, ["USER_GROUP_ID"] = p["USER_GROUP_ID"],
                             ["USER_GROUP_NAME"] = UserGroups(s).FirstOrDefault(g => (string)g["USER_GROUP_ID"] == (string)p["USER_GROUP_ID"])?["USER_GROUP_NAME"],
                         })),
-                        ["PublishZokuseiGroupId"] = root["ZOKUSEI_GROUP_ID"],
+                        ["PublishZokuseiGroupId"] = root?["ZOKUSEI_GROUP_ID"],
                     });
                 case "PUBLISH_FOLDER_DEL":
                     if (s.Find(FOLDERS, "FOLDER_ID", folderId) == null) return ApiResponse.Message(RecordHandlers.NO_DATA);

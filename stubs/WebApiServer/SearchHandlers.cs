@@ -152,7 +152,7 @@ namespace WebApiServer
         }
 
         /// <summary>An attribute's current value: the record's own column, else the latest kept in TBW_ZOKUSEI up to its revision</summary>
-        private static string Value(Store s, JObject r, string id) => r[id]?.ToString() ?? (string)s.Where("TBW_ZOKUSEI", "RECORD_ID", (string)r["RECORD_ID"])
+        internal static string Value(Store s, JObject r, string id) => r[id]?.ToString() ?? (string)s.Where("TBW_ZOKUSEI", "RECORD_ID", (string)r["RECORD_ID"])
             .Where(z => (string)z["ZOKUSEI_KOMOKU_ID"] == id && ((int?)z["KAITEI_NO"] ?? 0) <= ((int?)r["KAITEI_NO"] ?? 0)).OrderByDescending(z => (int?)z["KAITEI_NO"] ?? 0).FirstOrDefault()?["ZOKUSEI_VALUE"];
 
         /// <summary>
@@ -207,7 +207,7 @@ namespace WebApiServer
         /// The columns of a list (CONFIG_ID, KEY_ID) in their order: the user's own setting, else the common one
         /// (USER_ID ""), else every column shown in the default order.
         /// </summary>
-        private static List<JObject> DispColumns(Store s, ApiRequest req, string config, string key, bool common = false)
+        internal static List<JObject> DispColumns(Store s, ApiRequest req, string config, string key, bool common = false)
         {
             var settings = s.Where("TBW_DISP_SETTING", "CONFIG_ID", config).Where(r => (string)r["KEY_ID"] == (key ?? "")).ToList();
             var mine = common ? new List<JObject>() : settings.Where(r => (string)r["USER_ID"] == UserId(req)).ToList();

@@ -40,7 +40,7 @@ namespace DrawingManagement.Window
         {
             NEW, OPEN, SAVEAS, PRINT, PROPERTIES, QUICK_OPEN, DRAWING_VIEWER, COPY_PATH, SEND_MAIL, BAR0,
             TEMP_FOLDER_REFLECT, FOLDER_PASTE, FOLDER_DELETE, BAR1, SEITENKAI, GYAKUTENKAI, BAR2,
-            CHECKIN, CHECKOUT, CHECKOUT_CANCEL, BAR3, SHINSEI, BAR4, CSV, DISPCUSTOM, FOLDER_REFRESH,
+            CHECKOUT, CHECKIN, CHECKOUT_CANCEL, BAR3, SHINSEI, BAR4, CSV, DISPCUSTOM, FOLDER_REFRESH,
         }
 
         #region 変数
@@ -450,20 +450,23 @@ namespace DrawingManagement.Window
         #region 検索・一覧
         /// <summary>
         /// フォルダのレコード一覧を検索する（MainSearch）。node が null なら最後のフォルダ。
-        /// 根（FOLDER_ID "0"）と isSearchStop は一覧を空にするだけ。
+        /// 一覧を持たないノード（ToDo 以外の根・ID の無いノード）と isSearchStop は一覧を空にするだけ。
         /// </summary>
         protected virtual void search(DmsNodeItem node, bool confirmYes = false, Dictionary<string, string> customSort = null, bool isSearchStop = false)
         {
             node = node ?? lastSearchFolder;
             if (node == null) return;
             lastSearchFolder = node;
-            if (isSearchStop || string.IsNullOrWhiteSpace(node.FOLDER_ID) || node.FOLDER_ID == "0")
+            if (isSearchStop || !HasList(node))
             {
                 clearResultList(node);
                 return;
             }
             SearchCore(node, confirmYes, customSort, false);
         }
+
+        /// <summary>ノードが一覧を持つか（ToDo の根・レコードはその状態のレコードを一覧にする）</summary>
+        private bool HasList(DmsNodeItem node) => TreeOf(node.FOLDER_TYPE) == Tree_Todo || !string.IsNullOrWhiteSpace(node.FOLDER_ID) && node.FOLDER_ID != "0";
 
         private void SearchCore(DmsNodeItem node, bool confirmYes, Dictionary<string, string> customSort, bool isAsyncRefresh)
         {
@@ -786,7 +789,7 @@ namespace DrawingManagement.Window
                 isRefresh = true;
                 Application.UseWaitCursor = true;
                 DmsNodeItem node = currentSearchFolder;
-                if (node != null && !string.IsNullOrWhiteSpace(node.FOLDER_ID) && node.FOLDER_ID != "0") SearchCore(node, true, null, true);
+                if (node != null && HasList(node)) SearchCore(node, true, null, true);
                 foreach (FOLDER_TYPE folderType in folderTypes.Distinct())
                 {
                     if (!refreshTree(folderType, isAsyncRefresh: true)) break;

@@ -59,7 +59,7 @@ namespace DrawingManagement.Window
         protected int recordNoIdx = (int)COLUMNS.RECORD_NO;
         /// <summary>コンボボックスを設定している間 true（選択の変更を無視する）</summary>
         protected bool initFlg;
-        /// <summary>チェックインして ToDo の表示が変わった</summary>
+        /// <summary>チェックインして ToDo の表示が変わった（閉じるとメイン画面が一覧と ToDo を表示し直す）</summary>
         public bool isTodoRefresh { get; protected set; }
 
         private DataTable recordList = new DataTable();
@@ -91,6 +91,13 @@ namespace DrawingManagement.Window
             Name = "G0005_SaibanToroku";
             ClientSize = new Size(1200, 600);
             SetCustomTitle(DmsLanguage.GetText("採番登録"));
+        }
+
+        /// <summary>閉じたとき、チェックインしていればメイン画面の一覧と ToDo を読み直す</summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (isTodoRefresh) Application.OpenForms.OfType<G0002_Main>().FirstOrDefault()?.Refresh(DmsCommonConstValue.FOLDER_TYPE.TodoUnregisterd);
         }
 
         private void G0005_SaibanToroku_Load(object sender, EventArgs e)

@@ -76,7 +76,7 @@ namespace DrawingManagement.Window
         protected bool _isRefresh;
         private bool isLoaded;
 
-        /// <summary>申請・承認などで内容が変わったか（呼び出し元が一覧を表示し直す）</summary>
+        /// <summary>申請・承認などで内容が変わったか（閉じるとメイン画面が一覧と ToDo を表示し直す）</summary>
         public bool isRefresh => _isRefresh;
         /// <summary>事前チェックのメッセージ</summary>
         public string PreMessageId { get; protected set; }
@@ -189,6 +189,13 @@ namespace DrawingManagement.Window
         }
 
         #endregion
+
+        /// <summary>閉じたとき、内容が変わっていればメイン画面の一覧と ToDo を読み直す</summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (_isRefresh) Application.OpenForms.OfType<G0002_Main>().FirstOrDefault()?.Refresh(DmsCommonConstValue.FOLDER_TYPE.TodoShisei);
+        }
 
         private void G0007_Shinsei_Load(object sender, EventArgs e)
         {
