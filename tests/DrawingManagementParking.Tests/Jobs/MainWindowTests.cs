@@ -54,6 +54,9 @@ namespace DrawingManagementParking.Tests
         /// <summary>A click on the folder's node</summary>
         private void List(string tree, string folderId) => Call("Tree_System_NodeMouseClick", Tree(tree), new TreeNodeMouseClickEventArgs(Node(tree, folderId), MouseButtons.Left, 1, 0, 0));
         private void Select(int row) { Sheet.ClearSelection(); if (row >= 0) Sheet.AddSelection(row, -1, 1, -1); Call("UpdateSelection"); }
+        private int Row(string recordId) => Enumerable.Range(0, Sheet.RowCount).First(r => (string)Sheet.GetDataRow(r)["RECORD_ID"] == recordId);
+        private object Own(string name, object args = null) => typeof(G0002P_Main).GetMethod(name, All).Invoke(main, new[] { this, args ?? EventArgs.Empty });
+        private void Keyword(string text) { ((TextBox)main.Controls.Find("Txt_Keyword", true)[0]).Text = text; ((Button)main.Controls.Find("Btn_Search", true)[0]).PerformClick(); }
         private int Stored(params string[] folders) => server.Store.Table("TBW_RECORD").Count(r => folders.Contains((string)r["FOLDER_ID"]));
 
         [Fact]
@@ -102,6 +105,110 @@ namespace DrawingManagementParking.Tests
             Open("user1");
             Call("menuSystem_DropDownOpening", this, EventArgs.Empty);
             Assert.False(Field<ToolStripMenuItem>("menuZokuseiMaster").Enabled);
+        }
+
+        [Fact]
+        public void APartsListCanBeCheckedOutFromTheListMenu()
+        {
+            Open();
+            List("Tree_System", "2");
+            Select(Row("R000301"));
+            var cMenu = Field<ContextMenuStrip>("cMenu");
+            Call("Menu_Opening", cMenu, new CancelEventArgs());
+            ToolStripItem Item(string key) => cMenu.Items[Field<Dictionary<Enum, int>>("mainContextIdxList").First(k => k.Key.ToString() == key).Value];
+            Assert.True(Item("CHECKOUT").Enabled);
+            Assert.False(Item("CHECKIN").Enabled);
+        }
+
+        [Fact]
+        public void TheFileMenuSendsToPublishAndRemovesOnlyInThePublishTree()
+        {
+            Open();
+            List("Tree_System", "2");
+            Select(0);
+            Call("menuFile_DropDownOpening", this, EventArgs.Empty);
+            ToolStripItem Item(string name) => (ToolStripItem)typeof(G0002P_Main).GetField(name, All).GetValue(main);
+            Assert.True(Item("menuSendToPublish").Enabled);
+            Assert.False(Item("menuDelFromPublish").Available);
+        }
+
+        [Fact]
+        public void AToDoRootListsItsRecords()
+        {
+            Open();
+            Call("Tree_System_NodeMouseClick", Tree("Tree_Todo"), new TreeNodeMouseClickEventArgs(Tree("Tree_Todo").TreeNode[0], MouseButtons.Left, 1, 0, 0));
+            Assert.Equal("R000004", Sheet.GetDataRow(Row("R000004"))["RECORD_ID"]);
+        }
+
+        [Fact]
+        public void AttributeValuesShowAndTheKeywordFindsWhatIsShown()
+        {
+            Open();
+            List("Tree_System", "2");
+            Assert.Equal("配置図（第2版）", Sheet.GetDataRow(Row("R000001"))["K02"]);
+            Keyword("G01");
+            Assert.Equal(0, Sheet.RowCount);
+            Keyword("2024/04");
+            Assert.Equal("R000001", Sheet.GetDataRow(0)["RECORD_ID"]);
+            Assert.Equal(1, Sheet.RowCount);
+        }
+
+        [Fact]
+        public void TheDisplaySettingHidesAColumn()
+        {
+            Open();
+            List("Tree_System", "2");
+            ui.WhenOpen<G0013_DispCustom>(f =>
+            {
+                SheetView setting = ((FpSpread)f.Controls.Find("Spr_Setting", true)[0]).ActiveSheet;
+                setting.Cells[Enumerable.Range(0, setting.RowCount).First(r => (string)setting.Rows[r].Tag == "K02"), 0].Value = false;
+                ((Button)f.Controls.Find("Btn_Regist", true)[0]).PerformClick();
+            });
+            Call("menuSetDisp_Click", this, EventArgs.Empty);
+            var shown = Enumerable.Range(0, Sheet.ColumnCount).Where(c => Sheet.Columns[c].Visible).Select(c => Sheet.Columns[c].DataField).ToList();
+            Assert.Contains("K01", shown);
+            Assert.DoesNotContain("K02", shown);
+        }
+
+        [Fact]
+        public void CtrlOInTheOpenDirectSearchOpensNoOther()
+        {
+            Open();
+            var ctrlO = new KeyEventArgs(Keys.Control | Keys.O);
+            var search = MainWindow.Open<G8004P_DirectSearch>(() => Own("Form_KeyDown", ctrlO));
+            typeof(G8004P_DirectSearch).GetMethod("Form_KeyDown", All).Invoke(search, new object[] { search, ctrlO });
+            Ui.Pump();
+            Assert.Single(Application.OpenForms.OfType<G8004P_DirectSearch>());
+        }
+
+        [Fact]
+        public void AChangedRevisionNumberShowsInTheList()
+        {
+            Open();
+            List("Tree_System", "2");
+            Select(Row("R000002"));
+            ui.WhenOpen<G8012P_EditKaiteiNo>(f => { f.Controls.Find("Txt_RegKaiteiNo", true)[0].Text = "B"; ((Button)f.Controls.Find("Btn_Regist", true)[0]).PerformClick(); });
+            Own("menuEditKaiteiNo_Click");
+            List("Tree_System", "2");
+            Assert.Equal("B", Sheet.GetDataRow(Row("R000002"))["KAITEI_NO"]);
+        }
+
+        [Fact]
+        public void AnApplicationShowsInTheToDoTreeAtOnce()
+        {
+            Open();
+            List("Tree_System", "3");
+            Select(Row("R000004"));
+            ui.WhenOpen<G0007P_Shinsei>(f =>
+            {
+                var sheet = ((FpSpread)f.Controls.Find("Spr_ShoninList", true)[0]).ActiveSheet;
+                sheet.Cells[1, 2].Value = "1";
+                sheet.Cells[1, 3].Value = "user1";
+                ((Button)f.Controls.Find("Btn_Shinsei", true)[0]).PerformClick();
+                if (f.Visible) f.Close();
+            });
+            Call("menuShinsei_Click", this, EventArgs.Empty);
+            Assert.Contains(Nodes(Tree("Tree_Todo").TreeNode), n => n.Parent?.Name == "ROOT_TodoShisei" && n.RECORD_ID == "R000004");
         }
 
         [Fact]

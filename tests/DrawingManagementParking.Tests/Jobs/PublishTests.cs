@@ -77,6 +77,23 @@ namespace DrawingManagementParking.Tests
             Assert.Equal(new[] { "R000002" }, Published("PF000002"));
         }
 
+        [Fact]
+        public void APublishFolderListsItsRecordsWithTheirValuesAndRemovesThem()
+        {
+            Send(new[] { "R000001", "R000002" }, "0", "PF000002");
+            var tree = (UcCommonTree)Get(main, "Tree_Publish");
+            Call(main, "Tree_System_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(tree.TreeControl.Nodes.Find("PF000002", true)[0], MouseButtons.Left, 1, 0, 0));
+            var sheet = ((FarPoint.Win.Spread.FpSpread)main.Controls.Find("sprResult", true)[0]).ActiveSheet;
+            Assert.Equal(new[] { "A-001", "配置図（第2版）" }, new[] { sheet.GetDataRow(0)["KANRI_NO"], sheet.GetDataRow(0)["K02"] });
+            sheet.AddSelection(0, -1, 1, -1);
+            var menu = (ContextMenuStrip)Get(main, "cMenu");
+            Call(main, "Menu_Opening", menu, new System.ComponentModel.CancelEventArgs());
+            Assert.True(menu.Items.Cast<ToolStripItem>().Single(i => i.Text == DrawingManagementCommon.Lang.DmsLanguage.GetText(DrawingManagementCommon.Lang.LabelId.MnuDelFromPublish)).Available);
+            Call(main, "menuDelFromPublish_Click", null, EventArgs.Empty);
+            Ui.Until(() => sheet.RowCount == 1);
+            Assert.Equal(new[] { "R000002" }, Published("PF000002"));
+        }
+
         /// <summary>The publish folder settings as the main menu opens them; act runs on the open screen</summary>
         private void Settings(Action<M8002P_PublishFolder, TreeView> act)
         {
@@ -99,6 +116,7 @@ namespace DrawingManagementParking.Tests
             });
             Assert.Equal(new[] { "改名" }, server.Store.Table("TBM_PUBLISH_FOLDER").Select(r => (string)r["FOLDER_NAME"]));
             Assert.Contains("QP0007", ui.Shown);
+            Assert.DoesNotContain("E0062", ui.Shown);
         }
 
         [Fact]
