@@ -106,6 +106,7 @@ namespace DrawingManagementParking.Tests
         {
             Settings((f, tree) =>
             {
+                tree.SelectedNode = tree.Nodes[0];
                 ((Button)Get(f, "Btn_AddFolder")).PerformClick();
                 Call(f, "Lst_PublishFolder_AfterLabelEdit", tree, new NodeLabelEditEventArgs(tree.SelectedNode, "新規"));
                 TreeNode added = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "新規");
