@@ -212,6 +212,25 @@ namespace DrawingManagementParking.Tests
         }
 
         [Fact]
+        public void ANumberedRecordShowsInTheListOnceCheckedIn()
+        {
+            Open();
+            List("Tree_System", "2");
+            int before = Sheet.RowCount;
+            string file = System.IO.Path.Combine(SystemVariable.PrivateDataFileFolder, "memo.txt");
+            System.IO.File.WriteAllText(file, "memo");
+            var numbering = new G0005P_SaibanToroku { prmZokuseiGroupId = "G01", prmFolderId = "2", prmFileList = new[] { file } };
+            numbering.Show(main);
+            Ui.Pump();
+            var table = (System.Data.DataTable)((FpSpread)numbering.Controls.Find("Spd_SaibanList", true)[0]).DataSource;
+            table.Rows[0]["FILE_COMMENT"] = "first";
+            ((Button)numbering.Controls.Find("Btn_Saiban", true)[0]).PerformClick();
+            ((Button)numbering.Controls.Find("Btn_CheckinAll", true)[0]).PerformClick();
+            Assert.True(numbering.IsDisposed);
+            Assert.Equal(before + 1, Sheet.RowCount);
+        }
+
+        [Fact]
         public void ClosingWithAnotherWindowOpenAsksFirst()
         {
             Open();
