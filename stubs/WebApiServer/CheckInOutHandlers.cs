@@ -166,7 +166,7 @@ namespace WebApiServer
         private static string CheckIn(Store s, ApiRequest req, JObject r, bool attributes)
         {
             if (!Mine(req, r)) return CHANGED;
-            if (attributes && s.Where("TBM_ZOKUSEI_KOMOKU", "ZOKUSEI_GROUP_ID", (string)r["ZOKUSEI_GROUP_ID"])
+            if (attributes && PropertyHandlers.Komoku(s, (string)r["ZOKUSEI_GROUP_ID"])
                     .Any(k => (string)k["MUST_INPUT_FLG"] == "1" && string.IsNullOrWhiteSpace((string)r[(string)k["ZOKUSEI_KOMOKU_ID"]])))
                 return "E0002";
             r["CHECKOUT_USER"] = null;
@@ -212,7 +212,7 @@ namespace WebApiServer
         private static ApiResponse SaibanInit(Store s, ApiRequest req)
         {
             string group = req.P("ZokuseiGroupId") ?? "";
-            var columns = s.Where("TBM_ZOKUSEI_KOMOKU", "ZOKUSEI_GROUP_ID", group).OrderBy(k => (int?)k["SORT_KEY"] ?? 0);
+            var columns = PropertyHandlers.Komoku(s, group);
             var records = Ids(req, "RecordIds").Select(id => s.Find("TBW_RECORD", "RECORD_ID", id)).Where(r => r != null)
                 .Select(r => new JObject(r) { ["RECORD_NO"] = r["KANRI_NO"] });
             return ApiResponse.Ok(new JObject
@@ -238,7 +238,7 @@ namespace WebApiServer
             {
                 string group = (string)row["ZokuseiGroupId"] ?? "";
                 if (string.IsNullOrEmpty(group) && s.Find("TBM_ZOKUSEI_GROUP", "ZOKUSEI_GROUP_ID", group) == null) group = Sys(s, "DefaultZokuseiGroupId");
-                var komoku = s.Where("TBM_ZOKUSEI_KOMOKU", "ZOKUSEI_GROUP_ID", group).ToList();
+                var komoku = PropertyHandlers.Komoku(s, group).ToList();
                 string missing = komoku.Where(k => (string)k["MUST_INPUT_FLG"] == "1" && string.IsNullOrWhiteSpace((string)row[(string)k["ZOKUSEI_KOMOKU_ID"]]))
                     .Select(k => (string)k["ZOKUSEI_KOMOKU_NAME"]).FirstOrDefault();
                 if (missing != null)

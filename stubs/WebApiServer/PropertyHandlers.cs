@@ -39,8 +39,15 @@ namespace WebApiServer
             : (string)s.Where("TBW_ZOKUSEI", "RECORD_ID", (string)r["RECORD_ID"]).Where(z => (string)z["ZOKUSEI_KOMOKU_ID"] == komokuId && ((int?)z["KAITEI_NO"] ?? 0) <= kaitei)
                 .OrderByDescending(z => (int?)z["KAITEI_NO"] ?? 0).FirstOrDefault()?["ZOKUSEI_VALUE"] ?? (string)r[komokuId] ?? "";
 
-        private static IEnumerable<JObject> Komoku(Store s, JObject record) =>
-            s.Where("TBM_ZOKUSEI_KOMOKU", "ZOKUSEI_GROUP_ID", (string)record["ZOKUSEI_GROUP_ID"]).OrderBy(k => (int?)k["SORT_KEY"] ?? 0);
+        private static IEnumerable<JObject> Komoku(Store s, JObject record) => Komoku(s, (string)record["ZOKUSEI_GROUP_ID"]);
+
+        /// <summary>A group's attribute items, with MUST_INPUT_FLG and UPDATE_DISABLED_FLG where the attribute master keeps them (TBM_ZOKUSEI_SET)</summary>
+        public static IEnumerable<JObject> Komoku(Store s, string group) =>
+            s.Where("TBM_ZOKUSEI_KOMOKU", "ZOKUSEI_GROUP_ID", group).OrderBy(k => (int?)k["SORT_KEY"] ?? 0).Select(k =>
+            {
+                JObject set = s.Where("TBM_ZOKUSEI_SET", "ZOKUSEI_GROUP_ID", group).FirstOrDefault(x => (string)x["ZOKUSEI_KOMOKU_ID"] == (string)k["ZOKUSEI_KOMOKU_ID"]);
+                return new JObject(k) { ["MUST_INPUT_FLG"] = set?["MUST_INPUT_FLG"] ?? "0", ["UPDATE_DISABLED_FLG"] = set?["UPDATE_DISABLED_FLG"] ?? "0" };
+            });
 
         private static JArray Files(Store s, string recordId, int kaitei) => new JArray(s.Where("TBW_FILE", "RECORD_ID", recordId)
             .Where(f => (int?)f["KAITEI_NO"] == kaitei).OrderByDescending(f => (string)f["MAIN_FILE_FLG"]).Select(f => new JObject(f) { ["DEL_FLG"] = "0" }));

@@ -84,7 +84,6 @@ namespace DrawingManagementParking.Tests
         [Fact]
         public void NumberingNeedsRequiredAttributesAndCheckInAComment()
         {
-            server.Store.Find("TBM_ZOKUSEI_KOMOKU", "ZOKUSEI_KOMOKU_ID", "K02")["MUST_INPUT_FLG"] = "1";
             string file = Path.Combine(dir, "memo.txt");
             File.WriteAllText(file, "memo");
             var frm = OpenSaiban(file);
@@ -93,7 +92,7 @@ namespace DrawingManagementParking.Tests
             Click(frm, "Btn_Saiban");
             Assert.Equal(new[] { "E0002" }, ui.Shown);
             Assert.Equal(records, server.Store.Table("TBW_RECORD").Count);
-            table.Rows[0]["K02"] = "name";
+            table.Rows[0]["K01"] = "Z-1";
             Click(frm, "Btn_Saiban");
             Click(frm, "Btn_CheckinAll");
             Assert.Equal(new[] { "E0002" }, ui.Shown.Distinct());
@@ -115,6 +114,7 @@ namespace DrawingManagementParking.Tests
                 var frm = new G0005P_SaibanToroku { prmZokuseiGroupId = "G01", PublishFolderId = "PF000001" };
                 frm.Show();
                 Ui.Pump();
+                ((DataTable)Get<DmsSpread>(frm, "Spd_SaibanList").DataSource).Rows[0]["K01"] = "Z-1";
                 Click(frm, "Btn_Saiban");
                 string id = (string)server.Store.Find("TBW_RECORD", "KANRI_NO", "G01-000001")["RECORD_ID"];
                 Assert.Contains(server.Store.Where("TBW_PUBLISH_RECORD", "FOLDER_ID", "PF000001"), r => (string)r["RECORD_ID"] == id);
@@ -147,6 +147,17 @@ namespace DrawingManagementParking.Tests
                 Assert.False(DmsCommand.GetInstance().ProcCheckout(owner, new string[0]));
                 Assert.Equal(new[] { "E0002" }, ui.Shown);
             }
+        }
+
+        /// <summary>A record whose required attribute (図番, as the attribute master sets it) is empty isn't checked in</summary>
+        [Fact]
+        public void CheckInNeedsRequiredAttributes()
+        {
+            Record("R000002")["CHECKOUT_USER"] = "admin";
+            Record("R000002")["K01"] = "";
+            using (var owner = new DmsBaseForm())
+                Assert.False(DmsCommand.GetInstance().ProcCheckInOnly(owner, new[] { "R000002" }));
+            Assert.Equal("admin", (string)Record("R000002")["CHECKOUT_USER"]);
         }
 
         [Fact]
