@@ -168,7 +168,8 @@ namespace FarPoint.Win.Spread.CellType
         {
             if (string.IsNullOrWhiteSpace(text)) return null;
             if (DateTime.TryParseExact(text, Pattern, CultureInfo.CurrentCulture, DateTimeStyles.None, out var d)) return d;
-            return DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out d) ? (object)d : null;
+            // Not a date: refused (the grid's commit raises FpSpread.Error) and the cell keeps its value
+            return DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out d) ? (object)d : throw new FormatException(text);
         }
     }
 

@@ -587,7 +587,7 @@ namespace DrawingManagement.Window
                 {
                     DataRow row = table.Rows[r];
                     string komokuId = Col(row, nameof(TBW_ZOKUSEI.ZOKUSEI_KOMOKU_ID));
-                    string value = sheet.Cells[r, 1].Value?.ToString() ?? "";
+                    string value = sheet.Cells[r, 1].Text;
                     if (komokuId == "" || sheet.Cells[r, 1].Locked || value == Col(row, nameof(COLUMNS.ZOKUSEI_VALUE))) continue;
                     row[nameof(COLUMNS.ZOKUSEI_VALUE)] = value;
                     DataRow group = groups.Rows.Cast<DataRow>().FirstOrDefault(g => Col(g, nameof(TBW_ZOKUSEI.ZOKUSEI_GROUP_ID)) == Col(row, nameof(TBW_ZOKUSEI.ZOKUSEI_GROUP_ID)));
