@@ -22,8 +22,9 @@ namespace WebApiServer
 
         /// <summary>
         /// RecordsInfo: record ids (IsSourceId "1") or record files. A record opens at its approved revision
-        /// (APPROVED_KAITEI_NO); asked for another revision it opens the approved one instead (DispChangeRecords);
-        /// without an approved revision it can't be shown (DispUnableRecords); an unknown record is an error.
+        /// (APPROVED_KAITEI_NO), one in work not yet approved at its current revision, with or without a file;
+        /// asked for another revision it still opens that one (DispChangeRecords); an approved revision without
+        /// a file can't be shown (DispUnableRecords); an unknown record is an error.
         /// </summary>
         private static ApiResponse CurrentRecordInfo(Store s, ApiRequest req)
         {
@@ -39,11 +40,11 @@ namespace WebApiServer
                     errors.Add(new JObject { ["RECORD_ID"] = recordId, ["MessageId"] = NO_DATA });
                     continue;
                 }
-                int? approved = (int?)record["APPROVED_KAITEI_NO"];
-                JObject file = approved == null ? null : MainFile(s, recordId, approved.Value);
-                if (file == null) unable.Add(RecordFile(record, null, asked));
-                else if (asked != null && asked != approved) change.Add(RecordFile(record, file, approved));
-                else open.Add(RecordFile(record, file, approved));
+                int? approved = (int?)record["APPROVED_KAITEI_NO"], kaitei = approved ?? (int?)record["KAITEI_NO"];
+                JObject file = kaitei == null ? null : MainFile(s, recordId, kaitei.Value);
+                if (file == null && approved != null) unable.Add(RecordFile(record, null, asked));
+                else if (asked != null && asked != kaitei) change.Add(RecordFile(record, file, kaitei));
+                else open.Add(RecordFile(record, file, kaitei));
             }
             return ApiResponse.Ok(new JObject
             {

@@ -71,7 +71,7 @@ namespace DrawingManagementParking.Tests
         public void ShowsAttributesFilesAndHistory()
         {
             var form = OpenProperty("R000001");
-            Assert.Equal(new[] { "図番", "品名", "作成日" }, Col(Sheet(form, "Spd_Common"), 0).Take(3));
+            Assert.Equal(new[] { "図番*", "品名", "作成日" }, Col(Sheet(form, "Spd_Common"), 0).Take(3));
             Assert.Equal(new[] { "A-001", "配置図（第2版）", "2024/04/01" }, Col(Sheet(form, "Spd_Common"), 1).Take(3));
             Assert.Equal(new[] { "A-001" }, Col(Sheet(form, "Spd_FileMain"), 0));
             Assert.Equal(new[] { "改訂", "登録" }, Col(Sheet(form, "Spd_Rireki"), 3));
@@ -83,15 +83,15 @@ namespace DrawingManagementParking.Tests
         public void SavesEditedAttributesAndFiles()
         {
             Record("R000001")["CHECKOUT_USER"] = "admin";
-            server.Store.Find("TBM_ZOKUSEI_KOMOKU", "ZOKUSEI_KOMOKU_ID", "K02")["MUST_INPUT_FLG"] = "1";
             var form = OpenProperty("R000001");
             SheetView common = Sheet(form, "Spd_Common");
-            common.Cells[1, 1].Value = "";
+            common.Cells[0, 1].Value = "";
+            common.Cells[1, 1].Value = "配置図（第3版）";
             Get<Button>(form, "Btn_Save").PerformClick();
             Assert.Contains("E0002", ui.Shown);
             Assert.Null(Record("R000001")["K02"]);
 
-            common.Cells[1, 1].Value = "配置図（第3版）";
+            common.Cells[0, 1].Value = "A-001";
             string added = Path.Combine(Path.GetTempPath(), "p11-note.txt"), replaced = Path.Combine(Path.GetTempPath(), "p11-A-001.pdf");
             File.WriteAllText(added, "memo");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "files", "F000201.pdf"), replaced, true);
@@ -112,6 +112,22 @@ namespace DrawingManagementParking.Tests
             Assert.Equal("memo", File.ReadAllText(Path.Combine(server.Store.FileDir, (string)server.Store.Find("TBW_FILE", "FILE_NAME", "p11-note")["FILE_ID"] + ".txt")));
         }
 
+        /// <summary>A date typed into its cell is saved as yyyy/MM/dd; a bad date is refused and the old one kept</summary>
+        [Fact]
+        public void SavesADateInItsFormAndRefusesABadOne()
+        {
+            Record("R000001")["CHECKOUT_USER"] = "admin";
+            var form = OpenProperty("R000001");
+            var spread = Get<FpSpread>(form, "Spd_Common");
+            void Type(string text) { spread.ActiveSheet.SetActiveCell(2, 1); spread.StartCellEditing(null, false); spread.EditingControl.Text = text; spread.StopCellEditing(); Ui.Pump(100); }
+            Type("2025/13/45");
+            Assert.Equal("2024/04/01", spread.ActiveSheet.Cells[2, 1].Text);
+            Type("2025/02/20");
+            Get<Button>(form, "Btn_Save").PerformClick();
+            Ui.Until(() => ui.Shown.Contains("I0001"));
+            Assert.Equal("2025/02/20", (string)Record("R000001")["K03"]);
+        }
+
         /// <summary>Saving what another user changed meanwhile is refused (E0114) and the record is read again</summary>
         [Fact]
         public void RefusesRecordChangedMeanwhile()
@@ -124,6 +140,16 @@ namespace DrawingManagementParking.Tests
             Get<Button>(form, "Btn_Save").PerformClick();
             Assert.Contains("E0114", ui.Shown);
             Assert.Null(Record("R000001")["K02"]);
+        }
+
+        /// <summary>A record in work, not yet approved, opens at its current revision: its properties and its reference PDF</summary>
+        [Fact]
+        public void OpensARecordInWork()
+        {
+            Record("R000003")["APPROVED_KAITEI_NO"] = null;
+            Assert.Equal(new[] { "B-001" }, Col(Sheet(OpenProperty("R000003"), "Spd_FileMain"), 0));
+            DmsCommand.GetInstance().OpenRefFile(main, new[] { "R000003" });
+            Assert.Equal("R000003", Open<GP0004_TifPreview>().RecordId);
         }
 
         /// <summary>A history entry opens that revision's attributes</summary>
