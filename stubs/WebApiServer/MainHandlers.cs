@@ -169,7 +169,11 @@ namespace WebApiServer
                     n = ids.Count;
                     foreach (JObject f in s.Table("TBM_FOLDER").Where(f => ids.Contains((string)f["PARENT_FOLDER_ID"])).ToList()) ids.Add((string)f["FOLDER_ID"]);
                 }
-                rows = s.Table("TBW_RECORD").Where(r => ids.Contains((string)r["FOLDER_ID"]));
+                // An item-list folder stands for its attribute group: the records numbered from it get the group and no folder
+                var itemGroups = s.Table("TBM_FOLDER").Where(f => ids.Contains((string)f["FOLDER_ID"]) && TypeName(f["FOLDER_TYPE"]) == "ItemList")
+                    .Select(f => (string)f["ZOKUSEI_GROUP_ID"]).Where(g => !string.IsNullOrEmpty(g)).ToList();
+                rows = s.Table("TBW_RECORD").Where(r => ids.Contains((string)r["FOLDER_ID"])
+                    || string.IsNullOrEmpty((string)r["FOLDER_ID"]) && itemGroups.Contains((string)r["ZOKUSEI_GROUP_ID"]));
             }
             List<JObject> list = rows.Where(r => Matches(r, req.P("Keyword"))).Distinct().ToList();
             var groups = list.Select(r => (string)r["ZOKUSEI_GROUP_ID"]).Append((string)folder?["ZOKUSEI_GROUP_ID"]).Where(g => g != null).Distinct().ToList();

@@ -70,6 +70,24 @@ namespace DrawingManagementParking.Tests
             Assert.Equal(1, Sheet.RowCount);
         }
 
+        /// <summary>A record numbered (発行) with the item-list folder 空港 selected is listed in 空港</summary>
+        [Fact]
+        public void RecordNumberedFromAnItemListFolderIsListedThere()
+        {
+            Open();
+            List("Tree_System", "2");
+            ui.WhenOpen<G0005P_SaibanToroku>(f =>
+            {
+                var spread = (DrawingManagementCommon.FormControl.DmsSpread)f.Controls.Find("Spd_SaibanList", true)[0];
+                ((System.Data.DataTable)spread.DataSource).Rows[0]["K01"] = "Z-1";
+                ((Button)f.Controls.Find("Btn_Saiban", true)[0]).PerformClick();
+                f.Close();
+            });
+            Call("menuAdd_Click", this, EventArgs.Empty);
+            List("Tree_System", "2");
+            Assert.Contains(Enumerable.Range(0, Sheet.RowCount), r => (string)Sheet.GetDataRow(r)["KANRI_NO"] == "G01-000001");
+        }
+
         [Fact]
         public void RecordsGoIntoTheWorkFolderAndOutAgain()
         {
