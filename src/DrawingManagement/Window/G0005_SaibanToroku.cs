@@ -81,7 +81,7 @@ namespace DrawingManagement.Window
             Spd_SaibanList.AllowDrop = true;
             Spd_SaibanList.DragEnter += (s, e) => e.Effect = e.Data.GetDataPresent(DataFormats.FileDrop) ? DragDropEffects.Copy : DragDropEffects.None;
             Spd_SaibanList.DragDrop += Spd_SaibanList_DragDrop;
-            Btn_AddRow = ScreenLayout.Button("Btn_AddRow", LabelId.ROW_ADD_FLG, (s, e) => AddListRow(null, "", "0"));
+            Btn_AddRow = ScreenLayout.Button("Btn_AddRow", LabelId.ROW_ADD_FLG, (s, e) => { AddListRow(null, "", "0"); setEnabledControl(); });
             Btn_DelRow = ScreenLayout.Button("Btn_DelRow", LabelId.ROW_DELETE_FLG, Btn_DelRow_Click);
             Btn_Saiban = ScreenLayout.Button("Btn_Saiban", "採番", Btn_Saiban_Click);
             Btn_CheckinAll = ScreenLayout.Button("Btn_CheckinAll", "一括チェックイン", (s, e) => Btn_CheckinAll_Click(s, e));

@@ -100,6 +100,21 @@ namespace DrawingManagementParking.Tests
             frm.Close();
         }
 
+        /// <summary>A row added after a numbering is numbered too</summary>
+        [Fact]
+        public void NumbersARowAddedAfterANumbering()
+        {
+            var frm = OpenSaiban();
+            var table = (DataTable)Get<DmsSpread>(frm, "Spd_SaibanList").DataSource;
+            table.Rows[0]["K01"] = "Z-1";
+            Click(frm, "Btn_Saiban");
+            Click(frm, "Btn_AddRow");
+            table.Rows[1]["K01"] = "Z-2";
+            Click(frm, "Btn_Saiban");
+            Assert.Equal("Z-2", (string)server.Store.Find("TBW_RECORD", "KANRI_NO", "G01-000002")?["K01"]);
+            frm.Close();
+        }
+
         [Fact]
         public void ExternalUsersNewNumbersGoToThePublishFolder()
         {
