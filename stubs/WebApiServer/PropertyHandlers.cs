@@ -102,6 +102,8 @@ namespace WebApiServer
                     }),
                     ["KANREN_FILE_LIST"] = Files(s, id, kaitei),
                 });
+                // A record without files (numbered, not yet checked in) has no list: Json.NET types an empty first one as an array the screen can't read
+                if (!list.Last["KANREN_FILE_LIST"].HasValues) ((JObject)list.Last).Remove("KANREN_FILE_LIST");
             }
             var rireki = Ids(req.Params["RecordIdList"]).SelectMany(id => s.Where("TBW_RIREKI", "RECORD_ID", id))
                 .OrderByDescending(h => (string)h["RIREKI_DATE"]).Select(h => new JObject(h) { ["KAITEI_NO_DISP"] = h["KAITEI_NO"] });

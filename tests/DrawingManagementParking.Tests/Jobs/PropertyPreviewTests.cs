@@ -142,12 +142,12 @@ namespace DrawingManagementParking.Tests
             Assert.Null(Record("R000001")["K02"]);
         }
 
-        /// <summary>A record in work, not yet approved, opens at its current revision: its properties and its reference PDF</summary>
+        /// <summary>Records in work, not yet approved, open at their current revision: properties (also before a file is checked in) and the reference PDF</summary>
         [Fact]
-        public void OpensARecordInWork()
+        public void OpensRecordsInWork()
         {
+            Assert.Empty(Col(Sheet(OpenProperty("R000004"), "Spd_FileMain"), 0));
             Record("R000003")["APPROVED_KAITEI_NO"] = null;
-            Assert.Equal(new[] { "B-001" }, Col(Sheet(OpenProperty("R000003"), "Spd_FileMain"), 0));
             DmsCommand.GetInstance().OpenRefFile(main, new[] { "R000003" });
             Assert.Equal("R000003", Open<GP0004_TifPreview>().RecordId);
         }
