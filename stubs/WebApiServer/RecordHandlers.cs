@@ -23,8 +23,8 @@ namespace WebApiServer
         /// <summary>
         /// RecordsInfo: record ids (IsSourceId "1") or record files. A record opens at its approved revision
         /// (APPROVED_KAITEI_NO), one in work not yet approved at its current revision, with or without a file;
-        /// asked for another revision it still opens that one (DispChangeRecords); an approved revision without
-        /// a file can't be shown (DispUnableRecords); an unknown record is an error.
+        /// asked for another revision it opens the approved (or current) one instead (DispChangeRecords); an
+        /// approved revision without a file can't be shown (DispUnableRecords); an unknown record is an error.
         /// </summary>
         private static ApiResponse CurrentRecordInfo(Store s, ApiRequest req)
         {
