@@ -242,6 +242,7 @@ namespace DrawingManagementParking.Tests
             Ui.Pump();
             var table = (System.Data.DataTable)((FpSpread)numbering.Controls.Find("Spd_SaibanList", true)[0]).DataSource;
             table.Rows[0]["FILE_COMMENT"] = "first";
+            table.Rows[0]["K01"] = "Z-1";
             ((Button)numbering.Controls.Find("Btn_Saiban", true)[0]).PerformClick();
             ((Button)numbering.Controls.Find("Btn_CheckinAll", true)[0]).PerformClick();
             Assert.True(numbering.IsDisposed);
