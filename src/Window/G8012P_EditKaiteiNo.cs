@@ -232,7 +232,7 @@ namespace DrawingManagementParking.Window
                             //登録失敗
                             if (conn.ResMessageId.Equals("E0014"))
                             {
-                                // 「{1}」できません。
+                                // 「{0}」できません。
                                 // 登録
                                 DMSMessageBox.ShowMessage("E0014", DmsLanguage.GetText(LabelId.btn_regist));
                             }
