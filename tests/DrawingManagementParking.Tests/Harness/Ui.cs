@@ -50,6 +50,33 @@ namespace DrawingManagementParking.Tests
 
         private readonly List<EventHandler> waiting = new List<EventHandler>();
 
+        /// <summary>Answers the next open or save file dialog with the path, through the dialog's own file name box and button</summary>
+        public void WhenFileDialog(string path)
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
+                if (form == null) return;
+                Application.Idle -= idle;
+                object dialog = Field(form, "owner");
+                ((ComboBox)Field(dialog, "fileNameComboBox")).Text = path;
+                ((Button)Field(dialog, "openSaveButton")).PerformClick();
+            };
+            Application.Idle += idle;
+            waiting.Add(idle);
+        }
+
+        private static object Field(object o, string name)
+        {
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                if (f != null) return f.GetValue(o);
+            }
+            return null;
+        }
+
         /// <summary>Pumps the message loop until the condition holds (fails after the timeout)</summary>
         public static void Until(Func<bool> condition, int timeoutMs = 15000)
         {

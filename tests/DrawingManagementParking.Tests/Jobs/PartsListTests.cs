@@ -126,6 +126,32 @@ namespace DrawingManagementParking.Tests
             });
         }
 
+        /// <summary>K: the lines written by CSV output (its dialog's filter, its headings) are read back by CSV import</summary>
+        [Fact]
+        public void AirportPartsListCsvOutputIsImportedBack()
+        {
+            MainWindow.Run((main, ui) =>
+            {
+                var frm = NewAirport(main);
+                int buhin = (int)F(frm, "colIdx_BUHIN"), kumizu = (int)F(frm, "colIdx_KUMIZU");
+                Sheet(frm, "Spr_Result").Cells[5, buhin].Text = "Bolt";   // an assembly line
+                Sheet(frm, "Spr_Result").Cells[8, buhin].Text = "Nut";
+                Sheet(frm, "Spr_Result").Cells[8, (int)F(frm, "colIdx_A")].Text = "2";
+                string csv = Path.Combine(SystemVariable.PrivateDataFileFolder, "bom.csv");
+                File.Delete(csv);
+                ui.WhenFileDialog(csv);
+                Click(frm, "Btn_OutputCSV");
+                Ui.Until(() => File.Exists(csv));
+                var other = NewAirport(main);
+                ui.WhenFileDialog(csv);
+                Click(other, "Btn_ImportCSV");
+                Assert.Equal("I0001", ui.Shown.Last());
+                var sheet = Sheet(other, "Spr_Result");
+                var kinds = new[] { "Bolt", "Nut" }.Select(p => sheet.Cells[Enumerable.Range(0, sheet.RowCount).Single(r => sheet.Cells[r, buhin].Text == p), kumizu].Text);
+                Assert.Equal(new[] { "1", "0" }, kinds);
+            });
+        }
+
         /// <summary>K: a file dropped on the attachment list is kept with the saved list and downloaded again from the reopened one</summary>
         [Fact]
         public void AirportPartsListAttachesAndDownloadsFiles()
