@@ -149,6 +149,16 @@ namespace DrawingManagementParking.Tests
             Assert.Contains(Nodes(Tree("Tree_Todo").TreeNode), n => n.Parent?.Name == "ROOT_TodoShonin" && n.RECORD_ID == "R000002");
         }
 
+        /// <summary>At the window's opening width every top-level menu, Help last, has its place on the menu bar</summary>
+        [Fact]
+        public void TheTopLevelMenusFitTheMenuBar()
+        {
+            Open();
+            var items = main.MainMenuStrip.Items.Cast<ToolStripItem>().ToList();
+            Assert.Equal("menuHelp", items.Last().Name);
+            Assert.All(items, i => Assert.True(i.Placement == ToolStripItemPlacement.Main, i.Text));
+        }
+
         [Fact]
         public void TheLanguageSwitchRelabelsTheMenus()
         {
