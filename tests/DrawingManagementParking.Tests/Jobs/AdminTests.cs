@@ -55,14 +55,20 @@ namespace DrawingManagementParking.Tests
             Assert.Contains("E0002", ui.Shown);
         }
 
-        /// <summary>Edits the user in the list with the dialog: ticks its delete flag</summary>
-        private void Disable(Form f, string userId)
+        /// <summary>Selects the user's row in the list, as a click on the row does</summary>
+        private static void SelectUser(Form f, string userId)
         {
             var spread = Find<DmsSpread>(f, "Spr_User");
             var rows = ((System.Data.DataTable)spread.DataSource).Rows.Cast<System.Data.DataRow>().ToList();
             spread.ActiveSheet.ClearSelection();
             spread.ActiveSheet.AddSelection(rows.FindIndex(r => (string)r["USER_ID"] == userId), 0, 1, 1);
-            typeof(DrawingManagement.Window.M0004_User).GetMethod("setButtonControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(f, null);   // as a click on the row does
+            typeof(DrawingManagement.Window.M0004_User).GetMethod("setButtonControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(f, null);
+        }
+
+        /// <summary>Edits the user in the list with the dialog: ticks its delete flag</summary>
+        private void Disable(Form f, string userId)
+        {
+            SelectUser(f, userId);
             ui.WhenOpen<M0004P_Dialog>(d => { Find<CheckBox>(d, "Chk_DelFlg").Checked = true; Click(d, "Btn_Regist"); if (d.Visible) d.Close(); });
             Click(f, "Btn_EditUser");
         }
@@ -74,6 +80,23 @@ namespace DrawingManagementParking.Tests
             Assert.Equal("1", (string)server.Store.Find("TBM_USER", "USER_ID", "user1")["DEL_FLG"]);
             Assert.Null((string)server.Store.Find("TBM_USER", "USER_ID", "admin")["DEL_FLG"]);
             Assert.Equal(new[] { AdminHandlers.CANT_DELETE_SELF }, ui.Shown);
+        }
+
+        /// <summary>An existing user opened from the list comes with its data and its ID can't be changed</summary>
+        [Fact]
+        public void EditedUserKeepsItsId()
+        {
+            bool idEnabled = true;
+            string id = null;
+            Show(new M0004P_User(), ui, f =>
+            {
+                SelectUser(f, "user1");
+                ui.WhenOpen<M0004P_Dialog>(d => { id = Find<Control>(d, "Txt_UserId").Text; idEnabled = Find<Control>(d, "Txt_UserId").Enabled; d.Close(); });
+                Click(f, "Btn_EditUser");
+                f.Close();
+            });
+            Assert.Equal("user1", id);
+            Assert.False(idEnabled);
         }
 
         [Fact]
