@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DrawingManagementCommon;
 using DrawingManagementCommon.Data;
@@ -50,31 +51,22 @@ namespace DrawingManagementParking.Tests
 
         private readonly List<EventHandler> waiting = new List<EventHandler>();
 
-        /// <summary>Answers the next open or save file dialog with the path, through the dialog's own file name box and button</summary>
+        /// <summary>Answers the next open or save file dialog with the path (Mono's dialog: its file name box and Open/Save button)</summary>
         public void WhenFileDialog(string path)
         {
+            const BindingFlags inside = BindingFlags.NonPublic | BindingFlags.Instance;
             EventHandler idle = null;
             idle = (s, e) =>
             {
-                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm");
+                var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal && f.GetType().DeclaringType == typeof(CommonDialog));
                 if (form == null) return;
                 Application.Idle -= idle;
-                object dialog = Field(form, "owner");
-                ((ComboBox)Field(dialog, "fileNameComboBox")).Text = path;
-                ((Button)Field(dialog, "openSaveButton")).PerformClick();
+                var dialog = form.GetType().GetField("owner", inside).GetValue(form);
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", inside).GetValue(dialog)).Text = path;
+                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", inside).Invoke(dialog, new object[] { null, EventArgs.Empty });
             };
             Application.Idle += idle;
             waiting.Add(idle);
-        }
-
-        private static object Field(object o, string name)
-        {
-            for (var t = o.GetType(); t != null; t = t.BaseType)
-            {
-                var f = t.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-                if (f != null) return f.GetValue(o);
-            }
-            return null;
         }
 
         /// <summary>Pumps the message loop until the condition holds (fails after the timeout)</summary>

@@ -86,6 +86,16 @@ namespace DrawingManagementParking.Tests
             Assert.True(counted);
         }
 
+        /// <summary>The assembly's drawings, S-120 (approved at revision 1, revision 2 in work) with them, each download as its own drawing</summary>
+        [Fact]
+        public void EachDrawingOfTheAssemblyIsItsOwn()
+        {
+            string[] ids = { "R000101", "R000102", "R000103", "R000104", "R000105" };
+            Assert.True(DrawingManagement.Common.DmsCommand.GetInstance().DownloadOnlyRefFile(main, ids, out var files, out _));
+            var drawn = files.Select(f => System.IO.File.ReadAllText(System.IO.Path.Combine(f.Hidden_PdfPath, f.Hidden_PdfFileName)).Split('(', ')')[1].Split(' ')[1]);
+            Assert.Equal(new[] { "S-100", "S-110", "S-120", "S-121", "S-200" }, drawn);
+        }
+
         /// <summary>The row menu item at index, after the menu's Opening has set which items apply</summary>
         private static ToolStripItem Menu<T>(int index) where T : Form
         {
