@@ -69,11 +69,17 @@ namespace WebApiServer
                 res.Json["AssyMasterInfo"] = new JObject { ["ASSY_CODE"] = req.P("AssyCode") };
                 return res;
             }
-            var info = new JObject { ["ASSY_CODE"] = assy["ASSY_CODE"] };
-            foreach (string f in Fields) info[f] = (string)assy[f] ?? (f == "HAIFU_HIKAE" ? "1" : "");
-            res.Json["AssyMasterInfo"] = info;
+            res.Json["AssyMasterInfo"] = Entry(assy);
             if (req.P("IsNeedHaita") == "1") res.Json["HaitaList"] = Lock(s, req, (string)assy["ASSY_CODE"]);
             return res;
+        }
+
+        /// <summary>An entry with every field the maintenance saves (the sheets' assembly list too)</summary>
+        internal static JObject Entry(JObject assy)
+        {
+            var info = new JObject { ["ASSY_CODE"] = assy["ASSY_CODE"] };
+            foreach (string f in Fields) info[f] = (string)assy[f] ?? (f == "HAIFU_HIKAE" ? "1" : "");
+            return info;
         }
 
         /// <summary>New (IsRegist "1"): adds the entry (an existing code: EXISTS) and locks it; else updates it (gone: NO_MASTER)</summary>

@@ -93,7 +93,7 @@ namespace WebApiServer
             foreach (string list in new[] { "SeihinList", "BunshoList", "BadCodeList", "KbnHaifuDefNameList", "KbnShijiKbnList", "KbnKanriCodeList", "KbnGenpinShoriList" })
                 res[list] = Kubun(s, list, kbn);
             res["MailHaishinGroupList"] = new JArray(s.Table("TBM_USER_GROUP"));
-            res["AssyCodeList"] = new JArray(s.Table("TBM_ASSY"));
+            res["AssyCodeList"] = new JArray(s.Table("TBM_ASSY").Select(AssyHandlers.Entry));
             // 前回値: what this user chose on the last sheet of this kind
             var last = s.Table(H).LastOrDefault(r => (string)r["DATA_KBN"] == kbn && (string)r["UPDATE_USER"] == (string)req.User?["USER_ID"]);
             res["ZenkaitiValue"] = (string)last?["SEIHIN_NAME"] ?? "";

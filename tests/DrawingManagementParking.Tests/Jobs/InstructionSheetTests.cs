@@ -303,6 +303,23 @@ namespace DrawingManagementParking.Tests
             });
         }
 
+        /// <summary>R: an assembly chosen on a new sheet brings what the assembly master saved for it</summary>
+        [Fact]
+        public void RSheetTakesTheChosenAssembly()
+        {
+            var assy = server.Store.Find("TBM_ASSY", "ASSY_CODE", "AS2");
+            assy["TOKKIJIKO"] = "取扱注意";
+            assy["HAIFU_1_NAME"] = "工場";
+            MainWindow.Run((main, ui) =>
+            {
+                var form = MainWindow.Menu<GP0002R_Shijisho>(main, "menuShijishoRichu_Click");
+                Ctl<ComboBox>(form, "Cmb_AssyCode").SelectedValue = "AS2";
+                Assert.Empty(ui.Shown);
+                Assert.Equal("取扱注意", Ctl<TextBox>(form, "Txt_Tokki").Text);
+                Assert.Equal("工場", Ctl<TextBox>(form, "Txt_Haifu2Name").Text);
+            });
+        }
+
         [Fact]
         public void RSheetOpenedFromTheRecordListTakesALineAndIsRegistered()
         {
