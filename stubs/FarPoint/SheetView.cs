@@ -419,7 +419,15 @@ namespace FarPoint.Win.Spread
         /// <summary>データソース側の行の増減を表示行に合わせる。</summary>
         private void OnListChanged(object sender, ListChangedEventArgs e)
         {
-            if (e.ListChangedType == ListChangedType.ItemChanged) { Changed(false); return; }
+            if (e.ListChangedType == ListChangedType.ItemChanged)
+            {
+                // 項目の置き換え (list[i] = 新しい項目) は、一覧から消えた項目の行を新しい項目の行にする
+                object item = e.NewIndex >= 0 && e.NewIndex < boundList.Count ? boundList[e.NewIndex] : null;
+                var listed = new HashSet<object>(boundList.Cast<object>().Select(ItemKey));
+                var gone = item == null ? null : modelRows.FirstOrDefault(r => r.DataItem != null && !listed.Contains(ItemKey(r.DataItem)));
+                if (gone != null) gone.DataItem = item;
+                Changed(false); return;
+            }
             if (e.ListChangedType == ListChangedType.PropertyDescriptorAdded || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted
                 || e.ListChangedType == ListChangedType.PropertyDescriptorChanged)
             { boundProps = ListBindingHelper.GetListItemProperties(boundList); Changed(true); return; }

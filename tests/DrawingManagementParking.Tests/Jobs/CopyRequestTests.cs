@@ -160,23 +160,30 @@ namespace DrawingManagementParking.Tests
             Assert.Single(server.Store.Table("TBW_RECORD"), r => (string)r["DATA_KBN"] == "R" && (string)r["DOC_TYPE"] == "3");  // the seed's
         }
 
-        /// <summary>The grid's current cell moved while the spread redrew its rows (as Mono does on a click), then the user types into it</summary>
+        /// <summary>
+        /// A drawing number typed into the grid is looked up and shown each time: first after the grid's current cell moved while
+        /// the spread redrew its rows (as Mono does on a click), then typed again into the same cell
+        /// </summary>
         [Fact]
-        public void DrawingNumberTypedIntoTheGridIsLookedUp()
+        public void DrawingNumberTypedIntoTheGridIsLookedUpEachTime()
         {
             var form = FromMenu<G8002PA_CopyRequest_N>(main, "menuCopyRequestAirport");
             var spr = (FpSpread)Find(form, "Spr_Detail");
             var grid = (DataGridView)typeof(FpSpread).GetField("grid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(spr);
             var syncing = typeof(FpSpread).GetField("syncing", BindingFlags.Instance | BindingFlags.NonPublic);
-            int col = Enumerable.Range(0, spr.ActiveSheet.ColumnCount).First(c => spr.ActiveSheet.Columns[c].DataField == "ZUBAN");
+            int Column(string field) => Enumerable.Range(0, spr.ActiveSheet.ColumnCount).First(c => spr.ActiveSheet.Columns[c].DataField == field);
             syncing.SetValue(spr, true);
-            grid.CurrentCell = grid[col, 0];
+            grid.CurrentCell = grid[Column("ZUBAN"), 0];
             syncing.SetValue(spr, false);
-            grid.BeginEdit(true);
-            grid.EditingControl.Text = "A-001";
-            grid.EndEdit();
-            Ui.Pump(200);
-            Assert.Equal("R000001", Lines(form)[0].RECORD_ID);
+            foreach (string zuban in new[] { "A-001", "A-002" })
+            {
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = zuban;
+                grid.EndEdit();
+                Ui.Pump(200);
+            }
+            Assert.Equal("R000002", Lines(form)[0].RECORD_ID);
+            Assert.Equal("空港 詳細図", spr.ActiveSheet.Cells[0, Column("HINMEI")].Text);
         }
 
         [Fact]
