@@ -278,6 +278,7 @@ namespace DrawingManagementParking.Common
 				{
 					RECORD_ID = recFile.RECORD_ID,
 					KAITEI_NO = recFile.KAITEI_NO ?? 0,
+					DOC_KIND_KBN = recFile.DOC_KIND_KBN,
 					FILE_NAME = GetRecordDispName(recFile)
 				};
 				// Each file is downloaded as a PDF before a preview opens. A continuable failure
@@ -333,6 +334,7 @@ namespace DrawingManagementParking.Common
 				{
 					RECORD_ID = recFile.RECORD_ID,
 					KAITEI_NO = recFile.KAITEI_NO ?? 0,
+					DOC_KIND_KBN = recFile.DOC_KIND_KBN,
 					FILE_NAME = GetRecordDispName(recFile)
 				};
 				if (tmpFile.DownloadPdf(frm, false, true))

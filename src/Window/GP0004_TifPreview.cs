@@ -236,8 +236,8 @@ namespace DrawingManagementParking.Window
             }
             else
             {
-                Pic_Thumbnail.LoadAsync(pdfPath);
                 imgSrc = Image.FromFile(pdfPath);
+                Pic_Thumbnail.Image = new Bitmap(imgSrc);
             }
             Pic_Thumbnail.Click += new EventHandler(Pic_Thumbnail_ImageClick);
             Pic_Thumbnail.Show();
@@ -466,8 +466,8 @@ namespace DrawingManagementParking.Window
             }
             else
             {
-                this.Pic_Thumbnail.Image = (Image)imgSrc.Clone();
-                this.Pic_Thumbnail.Image.SelectActiveFrame(new System.Drawing.Imaging.FrameDimension(this.Pic_Thumbnail.Image.FrameDimensionsList[0]), pageIdx);
+                imgSrc.SelectActiveFrame(new System.Drawing.Imaging.FrameDimension(imgSrc.FrameDimensionsList[0]), pageIdx);
+                this.Pic_Thumbnail.Image = new Bitmap(imgSrc);
             }
 
             if (rotate != 0)

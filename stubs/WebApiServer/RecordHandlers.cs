@@ -42,7 +42,7 @@ namespace WebApiServer
                 int? approved = (int?)record["APPROVED_KAITEI_NO"];
                 JObject file = approved == null ? null : MainFile(s, recordId, approved.Value);
                 if (file == null) unable.Add(RecordFile(record, null, asked));
-                else if (asked != null && asked != approved) change.Add(RecordFile(record, file, approved));
+                else if (asked != null && asked != approved) { change.Add(RecordFile(record, file, approved)); open.Add(RecordFile(record, file, approved)); }
                 else open.Add(RecordFile(record, file, approved));
             }
             return ApiResponse.Ok(new JObject

@@ -167,7 +167,8 @@ namespace DrawingManagement.Window
 
         private void MovePage(int step)
         {
-            if (PreviewControls.Step(ref tiffCurPage, step, pageCount)) getPDFThumbnail();
+            if (PreviewControls.Step(ref tiffCurPage, step, pageCount) && !PreviewControls.ShowFrame(Pic_Thumbnail, tiffCurPage)) getPDFThumbnail();
+            setPreviewButtonControl(pageCount);
         }
 
         private void ShowRecord(int newIndex)
@@ -236,11 +237,20 @@ namespace DrawingManagement.Window
             return true;
         }
 
+        /// <summary>複数ページの画像（TIFF）を表示していれば、その page ページを表示して true</summary>
+        public static bool ShowFrame(PictureBox pic, int page)
+        {
+            if (pic.Image == null || pic.Image.GetFrameCount(FrameDimension.Page) < 2) return false;
+            pic.Image.SelectActiveFrame(FrameDimension.Page, page);
+            pic.Invalidate();
+            return true;
+        }
+
         /// <summary>サムネイルの枠（画像と PDF 表示を重ねて置く）</summary>
         public static void Create(out Panel pnl, out PictureBox pic, out AxAcroPDF pdf)
         {
             pnl = new Panel { Name = "Pnl_Thumbnail", Dock = DockStyle.Fill, BorderStyle = BorderStyle.FixedSingle };
-            pic = new PictureBox { Name = "Pic_Thumbnail", Dock = DockStyle.Fill, SizeMode = PictureBoxSizeMode.Zoom, Cursor = Cursors.Hand };
+            pic = new PictureBox { Name = "Pic_Thumbnail", Dock = DockStyle.Fill, SizeMode = PictureBoxSizeMode.Zoom, Cursor = Cursors.Hand, WaitOnLoad = true };
             pdf = new AxAcroPDF { Name = "Pdf_Thumbnail", Dock = DockStyle.Fill, Visible = false };
             pnl.Controls.Add(pic);
             pnl.Controls.Add(pdf);

@@ -162,7 +162,7 @@ namespace DrawingManagement.Window
             GamenId = DmsCommonConstValue.FormId.G0004;
             ClientSize = new Size(1050, 610);
             SetCustomTitle(DmsLanguage.GetText(LabelId.MenubarLabel_0001));
-            Shown += (s, e) => G0004_Property_Shown(s, e);
+            Shown += (s, e) => { G0004_Property_Shown(s, e); if (isShow) getPDFThumbnail(); };
         }
 
         #region 読み込み
@@ -291,7 +291,7 @@ namespace DrawingManagement.Window
             setControl();
             initContextMenu();
             tiffCurPage = 0;
-            getPDFThumbnail();
+            if (Visible) getPDFThumbnail();
         }
 
         /// <summary>表示中のレコードの履歴</summary>
@@ -451,7 +451,8 @@ namespace DrawingManagement.Window
 
         private void MovePage(int step)
         {
-            if (PreviewControls.Step(ref tiffCurPage, step, pageCount)) getPDFThumbnail();
+            if (PreviewControls.Step(ref tiffCurPage, step, pageCount) && !PreviewControls.ShowFrame(Pic_Thumbnail, tiffCurPage)) getPDFThumbnail();
+            setPreviewButtonControl(pageCount);
         }
 
         #endregion

@@ -1,25 +1,27 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Drawing.Printing;
+using System.IO;
 using System.Linq;
 using DrawingManagement.Common;
 using DrawingManagementCommon.Lang;
 
 namespace DrawingManagementCommon.Print
 {
-    /// <summary>印刷する PDF 1件</summary>
+    /// <summary>印刷する PDF（または TIFF）1件</summary>
     public class DmsPrintItem
     {
         /// <summary>レコードID</summary>
         public string RECORD_ID { get; set; }
         /// <summary>改訂№</summary>
         public int KAITEI_NO { get; set; }
-        /// <summary>PDF のパス</summary>
+        /// <summary>PDF（または TIFF）のパス</summary>
         public string FilePath { get; set; }
     }
 
     /// <summary>
-    /// PDF の印刷。各ページを画像にして既定のプリンタへ送る。プリンタが無い場合は印刷しない。
+    /// PDF の印刷。各ページ（TIFF は各フレーム）を画像にして既定のプリンタへ送る。プリンタが無い場合は印刷しない。
     /// </summary>
     public static class DmsPrint
     {
@@ -27,7 +29,7 @@ namespace DrawingManagementCommon.Print
         public static bool PrintPdf(List<DmsPrintItem> items)
         {
             var pages = (items ?? new List<DmsPrintItem>())
-                .SelectMany(i => Enumerable.Range(0, PDFiumApi.GetMaxPage(i.FilePath)).Select(p => (i.FilePath, p))).ToList();
+                .SelectMany(i => Enumerable.Range(0, PageCount(i.FilePath)).Select(p => (i.FilePath, p))).ToList();
             if (pages.Count == 0) return false;
             if (PrinterSettings.InstalledPrinters.Count == 0)
             {
@@ -40,7 +42,7 @@ namespace DrawingManagementCommon.Print
                 doc.PrintPage += (s, e) =>
                 {
                     var (path, page) = pages[next++];
-                    using (Image img = PDFiumApi.GetPDFPageImage(path, page, 2.0))
+                    using (Image img = PageImage(path, page))
                     {
                         if (img != null)
                         {
@@ -54,6 +56,26 @@ namespace DrawingManagementCommon.Print
                 doc.Print();
             }
             return true;
+        }
+
+        private static bool IsPdf(string path) => Path.GetExtension(path).ToLowerInvariant() == ".pdf";
+
+        /// <summary>PDF のページ数、TIFF のフレーム数</summary>
+        private static int PageCount(string path)
+        {
+            if (IsPdf(path)) return PDFiumApi.GetMaxPage(path);
+            using (Image img = Image.FromFile(path)) return img.GetFrameCount(FrameDimension.Page);
+        }
+
+        /// <summary>PDF の page ページ、TIFF の page フレームの画像</summary>
+        private static Image PageImage(string path, int page)
+        {
+            if (IsPdf(path)) return PDFiumApi.GetPDFPageImage(path, page, 2.0);
+            using (Image img = Image.FromFile(path))
+            {
+                img.SelectActiveFrame(FrameDimension.Page, page);
+                return new Bitmap(img);
+            }
         }
     }
 }

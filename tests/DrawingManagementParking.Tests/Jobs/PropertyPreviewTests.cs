@@ -140,6 +140,25 @@ namespace DrawingManagementParking.Tests
             var dialog = Open<G0004P_Dialog>();
             Assert.Equal("1", dialog.KaiteiNo);
             Assert.Equal(new[] { "A-001", "配置図", "2024/04/01" }, Col(Sheet(dialog, "Spd_Property"), 1));
+            Assert.NotNull(Get<PictureBox>(dialog, "Pic_Thumbnail").Image);
+        }
+
+        /// <summary>The first record shown counts its PDF's pages and steps on with ▶</summary>
+        [Fact]
+        public void PagesFirstRecord()
+        {
+            var form = OpenProperty("R000201");
+            Assert.Equal("1 / 3", Get<Label>(form, "Lbl_Page").Text);
+            Assert.True(Get<Button>(form, "Btn_NextPage").Enabled);
+        }
+
+        /// <summary>A TIFF drawing's thumbnail steps to its next frame</summary>
+        [Fact]
+        public void PagesTiffThumbnail()
+        {
+            var form = OpenProperty("R000202");
+            Get<Button>(form, "Btn_NextPage").PerformClick();
+            Assert.Equal("2 / 2", Get<Label>(form, "Lbl_Page").Text);
         }
 
         /// <summary>A PDF drawing in one preview window: pages, zoom, rotation, fit, and printing (no printer here: its message)</summary>
@@ -165,6 +184,22 @@ namespace DrawingManagementParking.Tests
             Assert.Contains("E0003", ui.Shown);
         }
 
+        /// <summary>A TIFF drawing opened as its reference file shows its frames as pages</summary>
+        [Fact]
+        public void PreviewsTiffPages()
+        {
+            DmsCommand.GetInstance().OpenRefFile(main, new[] { "R000202" });
+            Assert.Equal("/ 2", Get<Label>(Open<GP0004_TifPreview>(), "Lbl_MaxPage").Text);
+        }
+
+        /// <summary>Printing a TIFF drawing from the main window goes as far as a PDF's (no printer here: its message)</summary>
+        [Fact]
+        public void PrintsTiffDrawing()
+        {
+            DmsCommand.GetInstance().PrintRefFile(main, new[] { "R000202" });
+            Assert.Contains("E0003", ui.Shown);
+        }
+
         /// <summary>Several drawings (a TIFF and a PDF) in the multi-window preview, as the drawing viewer menu opens them</summary>
         [Fact]
         public void PreviewsSeveralDrawings()
@@ -177,6 +212,8 @@ namespace DrawingManagementParking.Tests
             Assert.Equal("/ 2", Get<Label>(tif, "Lbl_MaxPage").Text);
             Raise(Get<Button>(tif, "Btn_NextPrevPage"), "OnClick", EventArgs.Empty);
             Assert.Equal("2", Get<Control>(tif, "Txt_JumpPage").Text);
+            Raise(Get<Button>(tif, "Btn_RightRotate"), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+            Assert.True(Get<PictureBox>(tif, "Pic_Thumbnail").Image.Height > Get<PictureBox>(tif, "Pic_Thumbnail").Image.Width);
             Assert.Equal("/ 3", Get<Label>((Form)multi.MdiChildren.First(f => f != tif), "Lbl_MaxPage").Text);
         }
     }
