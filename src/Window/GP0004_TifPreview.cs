@@ -466,8 +466,9 @@ namespace DrawingManagementParking.Window
             }
             else
             {
-                imgSrc.SelectActiveFrame(new System.Drawing.Imaging.FrameDimension(imgSrc.FrameDimensionsList[0]), pageIdx);
-                this.Pic_Thumbnail.Image = new Bitmap(imgSrc);
+                this.Pic_Thumbnail.Image = (Image)imgSrc.Clone();
+                this.Pic_Thumbnail.Image.SelectActiveFrame(new System.Drawing.Imaging.FrameDimension(this.Pic_Thumbnail.Image.FrameDimensionsList[0]), pageIdx);
+                this.Pic_Thumbnail.Image = new Bitmap(this.Pic_Thumbnail.Image);
             }
 
             if (rotate != 0)

@@ -250,7 +250,7 @@ namespace DrawingManagement.Window
         public static void Create(out Panel pnl, out PictureBox pic, out AxAcroPDF pdf)
         {
             pnl = new Panel { Name = "Pnl_Thumbnail", Dock = DockStyle.Fill, BorderStyle = BorderStyle.FixedSingle };
-            pic = new PictureBox { Name = "Pic_Thumbnail", Dock = DockStyle.Fill, SizeMode = PictureBoxSizeMode.Zoom, Cursor = Cursors.Hand, WaitOnLoad = true };
+            pic = new PictureBox { Name = "Pic_Thumbnail", Dock = DockStyle.Fill, SizeMode = PictureBoxSizeMode.Zoom, Cursor = Cursors.Hand };
             pdf = new AxAcroPDF { Name = "Pdf_Thumbnail", Dock = DockStyle.Fill, Visible = false };
             pnl.Controls.Add(pic);
             pnl.Controls.Add(pdf);
