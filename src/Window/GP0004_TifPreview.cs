@@ -236,8 +236,8 @@ namespace DrawingManagementParking.Window
             }
             else
             {
-                Pic_Thumbnail.LoadAsync(pdfPath);
                 imgSrc = Image.FromFile(pdfPath);
+                Pic_Thumbnail.Image = new Bitmap(imgSrc);
             }
             Pic_Thumbnail.Click += new EventHandler(Pic_Thumbnail_ImageClick);
             Pic_Thumbnail.Show();
@@ -468,6 +468,7 @@ namespace DrawingManagementParking.Window
             {
                 this.Pic_Thumbnail.Image = (Image)imgSrc.Clone();
                 this.Pic_Thumbnail.Image.SelectActiveFrame(new System.Drawing.Imaging.FrameDimension(this.Pic_Thumbnail.Image.FrameDimensionsList[0]), pageIdx);
+                this.Pic_Thumbnail.Image = new Bitmap(this.Pic_Thumbnail.Image);
             }
 
             if (rotate != 0)

@@ -43,7 +43,7 @@ namespace WebApiServer
                 int? approved = (int?)record["APPROVED_KAITEI_NO"], kaitei = approved ?? (int?)record["KAITEI_NO"];
                 JObject file = kaitei == null ? null : MainFile(s, recordId, kaitei.Value);
                 if (file == null && approved != null) unable.Add(RecordFile(record, null, asked));
-                else if (asked != null && asked != kaitei) change.Add(RecordFile(record, file, kaitei));
+                else if (asked != null && asked != kaitei) { change.Add(RecordFile(record, file, kaitei)); open.Add(RecordFile(record, file, kaitei)); }
                 else open.Add(RecordFile(record, file, kaitei));
             }
             return ApiResponse.Ok(new JObject

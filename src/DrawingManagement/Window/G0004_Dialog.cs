@@ -167,7 +167,8 @@ namespace DrawingManagement.Window
 
         private void MovePage(int step)
         {
-            if (PreviewControls.Step(ref tiffCurPage, step, pageCount)) getPDFThumbnail();
+            if (PreviewControls.Step(ref tiffCurPage, step, pageCount) && !PreviewControls.ShowFrame(Pic_Thumbnail, tiffCurPage)) getPDFThumbnail();
+            setPreviewButtonControl(pageCount);
         }
 
         private void ShowRecord(int newIndex)
@@ -233,6 +234,15 @@ namespace DrawingManagement.Window
         {
             if (page + step < 0 || page + step >= pageCount) return false;
             page += step;
+            return true;
+        }
+
+        /// <summary>複数ページの画像（TIFF）を表示していれば、その page ページを表示して true</summary>
+        public static bool ShowFrame(PictureBox pic, int page)
+        {
+            if (pic.Image == null || pic.Image.GetFrameCount(FrameDimension.Page) < 2) return false;
+            pic.Image.SelectActiveFrame(FrameDimension.Page, page);
+            pic.Invalidate();
             return true;
         }
 
