@@ -421,11 +421,9 @@ namespace FarPoint.Win.Spread
         {
             if (e.ListChangedType == ListChangedType.ItemChanged)
             {
-                // 項目の置き換え (list[i] = 新しい項目) は、一覧から消えた項目の行を新しい項目の行にする
-                object item = e.NewIndex >= 0 && e.NewIndex < boundList.Count ? boundList[e.NewIndex] : null;
-                var listed = new HashSet<object>(boundList.Cast<object>().Select(ItemKey));
-                var gone = item == null ? null : modelRows.FirstOrDefault(r => r.DataItem != null && !listed.Contains(ItemKey(r.DataItem)));
-                if (gone != null) gone.DataItem = item;
+                // 項目の置き換え (list[i] = 新しい項目) は、その位置の行の項目が一覧から消えていれば新しい項目にする
+                var row = e.NewIndex >= 0 && e.NewIndex < boundList.Count ? modelRows.Where(r => r.DataItem != null).ElementAtOrDefault(e.NewIndex) : null;
+                if (row != null && !boundList.Cast<object>().Any(i => Equals(ItemKey(i), ItemKey(row.DataItem)))) row.DataItem = boundList[e.NewIndex];
                 Changed(false); return;
             }
             if (e.ListChangedType == ListChangedType.PropertyDescriptorAdded || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted

@@ -180,14 +180,16 @@ namespace WebApiServer
             return ApiResponse.Ok(new JObject { ["ZubanInfo"] = rows });
         }
 
-        /// <summary>RECORD: the record of that drawing (or catalogue) number and data kind; none: no such data</summary>
+        /// <summary>RECORD: the record of that drawing (or catalogue) number and data kind, with the work symbol sent; none: no such data</summary>
         private static ApiResponse Line(Store s, ApiRequest req)
         {
             string zuban = req.P("Zuban"), kind = req.P("DataKbn");
             JObject record = s.Table("TBW_RECORD").FirstOrDefault(r => ((string)r["ZUBAN"] ?? (string)r["KANRI_NO"]) == zuban
                 && (kind == null || (string)r["DATA_KBN"] == kind) && (string)r["DOC_TYPE"] != DOC_TYPE);
             if (record == null) return ApiResponse.Message(RecordHandlers.NO_DATA);
-            return ApiResponse.Ok(new JObject { ["DocumentInfo"] = DocumentInfo(record, 0) });
+            JObject line = DocumentInfo(record, 0);
+            line["SAGYO"] = req.P("Sagyo");
+            return ApiResponse.Ok(new JObject { ["DocumentInfo"] = line });
         }
 
         /// <summary>
