@@ -28,8 +28,10 @@ namespace DrawingManagementParking.Tests
             return ((FpSpread)form.Controls.Find("Spr_Result", true)[0]).ActiveSheet;
         }
 
-        /// <summary>Whether the screen is still adding the rows of an expansion (its 展開中 panel shows)</summary>
-        private static bool Expanding<T>() where T : Form => Application.OpenForms.OfType<T>().First(f => f.Visible).Controls.Find("Pnl_Cancel", true)[0].Visible;
+        /// <summary>Whether the screen has added all rows of the row's expansion (it marks the row as acquired last)</summary>
+        private static bool Expanded<T>(SheetView sheet, int row) where T : DrawingManagement.Window.TenkaiForm =>
+            sheet.Cells[row, (int)typeof(DrawingManagement.Window.TenkaiForm).GetField("intAcquiredColumn", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .GetValue(Application.OpenForms.OfType<T>().First(f => f.Visible))].Text == "1";
 
         private static string[] Col(SheetView sheet, int col) => Enumerable.Range(0, sheet.RowCount).Select(r => sheet.Cells[r, col].Text).ToArray();
 
@@ -41,7 +43,7 @@ namespace DrawingManagementParking.Tests
             SheetView sheet = Sheet<G0009P_SeiTenkai>();
             Assert.Equal(new[] { "S-100" }, Col(sheet, 0));
             Click(sheet, 0);
-            Ui.Until(() => sheet.RowCount > 1 && !Expanding<G0009P_SeiTenkai>());
+            Ui.Until(() => Expanded<G0009P_SeiTenkai>(sheet, 0));
             Assert.Equal(new[] { "S-100", "S-110", "S-120", "S-121" }, Col(sheet, 0));
             Assert.Equal(new[] { "0", "1", "1", "2" }, Col(sheet, 7));
         }
@@ -54,7 +56,7 @@ namespace DrawingManagementParking.Tests
             SheetView sheet = Sheet<G0010P_GyakuTenkai>();
             Assert.Equal(new[] { "S-121" }, Col(sheet, 0));
             Click(sheet, 0);
-            Ui.Until(() => sheet.RowCount > 1 && !Expanding<G0010P_GyakuTenkai>());
+            Ui.Until(() => Expanded<G0010P_GyakuTenkai>(sheet, 0));
             // S-121 is used by S-120 (itself used by S-100, and by whatever else other seed files hang on it) and by S-200
             var rows = Col(sheet, 0).Zip(Col(sheet, 6), (z, id) => z + "/" + id).Zip(Col(sheet, 7), (a, lv) => a + "/" + lv).ToList();
             Assert.Equal(new[] { "S-121/R000104/0", "S-120/R000103/1", "S-100/R000101/2" }, rows.Take(3));
