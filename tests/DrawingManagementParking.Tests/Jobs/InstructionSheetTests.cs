@@ -290,7 +290,7 @@ namespace DrawingManagementParking.Tests
                 var form = new GP0002A_Shijisho("SK900006");
                 form.ShowForm(main, false);
                 Ui.Until(() => form.IsShow);
-                PropertyPreviewTests.ChooseFile(path);
+                ui.WhenFileDialog(path);
                 Click(form, "Btn_ImportShijishoExcel");
                 var lines = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai").ActiveSheet;
                 Assert.Equal("A-001,B-100", string.Join(",", Enumerable.Range(0, lines.RowCount).Select(i => lines.Cells[i, Col(lines, "ZUBAN")].Text)));

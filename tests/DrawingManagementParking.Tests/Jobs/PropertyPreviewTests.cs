@@ -44,22 +44,6 @@ namespace DrawingManagementParking.Tests
         private static void Raise(Control c, string method, EventArgs e) =>
             c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
 
-        /// <summary>Answers the next file dialog with path (Mono's dialog: its file name box and Open button)</summary>
-        internal static void ChooseFile(string path)
-        {
-            EventHandler idle = null;
-            idle = (o, e) =>
-            {
-                var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && x.GetType().DeclaringType == typeof(CommonDialog));
-                if (f == null) return;
-                Application.Idle -= idle;
-                var dialog = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = path;
-                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
-            };
-            Application.Idle += idle;
-        }
-
         private static G0004P_Property OpenProperty(string id)
         {
             CommonAction.OpenProperty(new[] { id }, false).Wait();
@@ -100,7 +84,7 @@ namespace DrawingManagementParking.Tests
             tab.SelectedTab = tab.TabPages["Page_File"];
             Ui.Pump();
             Sheet(form, "Spd_FileMain").SetActiveCell(0, 0);
-            ChooseFile(replaced);
+            ui.WhenFileDialog(replaced);
             Get<FpSpread>(form, "Spd_FileMain").ContextMenuStrip.Items[1].PerformClick();   // 編集: replace the main file
             Get<Button>(form, "Btn_Save").PerformClick();
             Ui.Until(() => ui.Shown.Contains("I0001"));

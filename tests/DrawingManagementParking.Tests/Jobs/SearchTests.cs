@@ -48,21 +48,6 @@ namespace DrawingManagementParking.Tests
             return f;
         }
 
-        /// <summary>Answers the next file dialog with path (Mono's dialog: its file name box and Save button)</summary>
-        private static void ChooseFile(string path)
-        {
-            EventHandler idle = null;
-            Application.Idle += idle = (o, e) =>
-            {
-                var d = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.Modal && x.GetType().DeclaringType == typeof(CommonDialog));
-                if (d == null) return;
-                Application.Idle -= idle;
-                var dialog = d.GetType().GetField("owner", Any).GetValue(d);
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(dialog)).Text = path;
-                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Any).Invoke(dialog, new object[] { null, EventArgs.Empty });
-            };
-        }
-
         private static DataTable Hits(G8005P_SearchOnly f) => (DataTable)Get<FpSpread>(f, "Spd_SearchOnly").DataSource;
 
         /// <summary>Chooses one hit as a click on it does</summary>
@@ -129,7 +114,7 @@ namespace DrawingManagementParking.Tests
         {
             var f = Search("2", "空港");
             string path = Path.Combine(SystemVariable.PrivateDataFileFolder, "hits.csv");
-            ChooseFile(path);
+            ui.WhenFileDialog(path);
             Call(f, "menuCsv_Click", null, EventArgs.Empty);
             Assert.Equal(new[] { "\"管理No\"", "\"A-001\"", "\"A-002\"" }, File.ReadAllLines(path).Select(l => l.Split(',')[0]));
         }
