@@ -486,7 +486,7 @@ namespace DrawingManagement.Window
                     req.SetParams("ConfirmYes", confirmYes || isAsyncRefresh || customSort != null ? "1" : "0");
                     if (customSort != null) req.SetParams("CustomSort", customSort);
                     if (!req.DoPostAsync(!isAsyncRefresh, "").Result) return;
-                    if (DmsMessage.IsCanContinu(req.ResMessageId)) refreshSpr(node, req, string.Empty, isAsyncRefresh);
+                    if (DmsMessage.IsCanContinu(req.ResMessageId)) refreshSpr(node, req, node.RECORD_ID, isAsyncRefresh);
                     else if (!isAsyncRefresh) DMSMessageBox.ShowMessage(req.ResMessageId, req.ResMessageArgs);
                 }
             }

@@ -159,6 +159,15 @@ namespace DrawingManagementParking.Tests
         }
 
         [Fact]
+        public void AToDoRecordIsSelectedInItsRootsList()
+        {
+            Open();
+            DmsNodeItem record = Nodes(Tree("Tree_Todo").TreeNode).First(n => n.RECORD_ID == "R000004");
+            Call("Tree_System_NodeMouseClick", Tree("Tree_Todo"), new TreeNodeMouseClickEventArgs(record, MouseButtons.Left, 1, 0, 0));
+            Assert.Equal(new[] { "R000004" }, Field<string[]>("selectedIds"));
+        }
+
+        [Fact]
         public void AttributeValuesShowAndTheKeywordFindsWhatIsShown()
         {
             Open();
