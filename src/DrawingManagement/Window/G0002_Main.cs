@@ -625,6 +625,7 @@ namespace DrawingManagement.Window
         {
             try
             {
+                Txt_Keyword.ResetErrorColor();
                 StatusMessage = "";
                 DrawingManagementCommon.Validation.Validator.ValidateLength(DmsLanguage.GetText("LblKeyword"), Txt_Keyword, 256);
                 DmsNodeItem node = lastSearchFolder ?? currentSearchFolder;

@@ -73,6 +73,19 @@ namespace DrawingManagementParking.Tests
             Assert.Equal(1, Sheet.RowCount);
         }
 
+        [Fact]
+        public void AGoodSearchAfterARefusedKeywordClearsItsErrorColour()
+        {
+            Open();
+            List("Tree_System", "2");
+            Control box = main.Controls.Find("Txt_Keyword", true)[0];
+            var colour = box.BackColor;
+            Keyword(new string('a', 260));
+            Assert.Equal("E0004", ui.Shown.Last());
+            Keyword("");
+            Assert.Equal(colour, box.BackColor);
+        }
+
         /// <summary>A record numbered (発行) with the item-list folder 空港 selected is listed in 空港</summary>
         [Fact]
         public void RecordNumberedFromAnItemListFolderIsListedThere()
