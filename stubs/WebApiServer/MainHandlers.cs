@@ -140,11 +140,10 @@ namespace WebApiServer
         /// <summary>
         /// A folder's records: a system folder holds the records of it and its sub-folders (FOLDER_ID), a work/common
         /// folder those put in it (TBW_FOLDER_RECORD), a to-do root the user's records in that state, a search folder
-        /// those matching its KEYWORD. Keyword: a column the list shows contains it. CustomSort: column -> ASC/DESC.
+        /// those matching its KEYWORD.
         /// </summary>
-        private static List<JObject> Records(Store s, ApiRequest req, out List<JObject> columns)
+        private static List<JObject> FolderRecords(Store s, string folderId, string type, string user)
         {
-            string folderId = req.P("Folder_Id"), type = req.P("Folder_Type"), user = (string)req.User?["USER_ID"];
             JObject folder = s.Find("TBM_FOLDER", "FOLDER_ID", folderId);
             IEnumerable<JObject> rows;
             if (TodoTypes.Contains(type))
@@ -175,9 +174,33 @@ namespace WebApiServer
                 rows = s.Table("TBW_RECORD").Where(r => ids.Contains((string)r["FOLDER_ID"])
                     || string.IsNullOrEmpty((string)r["FOLDER_ID"]) && itemGroups.Contains((string)r["ZOKUSEI_GROUP_ID"]));
             }
-            List<JObject> all = rows.Distinct().ToList();
-            var groups = all.Select(r => (string)r["ZOKUSEI_GROUP_ID"]).Append((string)folder?["ZOKUSEI_GROUP_ID"]).Where(g => g != null).Distinct().ToList();
-            List<JObject> list = Listed(s, req, all, groups, "MAIN_INIT", (string)folder?["ZOKUSEI_GROUP_ID"] ?? folderId, out columns);
+            return rows.Distinct().ToList();
+        }
+
+        /// <summary>The attribute groups a list shows: its records' groups and its folder's group</summary>
+        private static List<string> Groups(List<JObject> records, JObject folder) =>
+            records.Select(r => (string)r["ZOKUSEI_GROUP_ID"]).Append((string)folder?["ZOKUSEI_GROUP_ID"]).Where(g => g != null).Distinct().ToList();
+
+        /// <summary>
+        /// The ids of the columns the lists under a MAIN_INIT display-setting key can show (G0013 offers these): those of the folders
+        /// whose group, else id, is the key, or where no folder is, those of the to-do lists of that id
+        /// </summary>
+        internal static HashSet<string> MainColumnIds(Store s, ApiRequest req, string key)
+        {
+            string user = (string)req.User?["USER_ID"];
+            var folders = s.Table("TBM_FOLDER").Where(f => ((string)f["ZOKUSEI_GROUP_ID"] ?? (string)f["FOLDER_ID"]) == key).ToList();
+            var groups = folders.Count > 0 ? folders.SelectMany(f => Groups(FolderRecords(s, (string)f["FOLDER_ID"], TypeName(f["FOLDER_TYPE"]), user), f))
+                : TodoTypes.SelectMany(t => Groups(FolderRecords(s, key, t, user), null));
+            return new HashSet<string>(Columns(s, groups.Distinct().ToList()).Select(c => (string)c["ZOKUSEI_KOMOKU_ID"]));
+        }
+
+        /// <summary>A folder's records (FolderRecords), those showing the keyword in a column the list shows, sorted by CustomSort: column -> ASC/DESC</summary>
+        private static List<JObject> Records(Store s, ApiRequest req, out List<JObject> columns)
+        {
+            string folderId = req.P("Folder_Id");
+            JObject folder = s.Find("TBM_FOLDER", "FOLDER_ID", folderId);
+            List<JObject> all = FolderRecords(s, folderId, req.P("Folder_Type"), (string)req.User?["USER_ID"]);
+            List<JObject> list = Listed(s, req, all, Groups(all, folder), "MAIN_INIT", (string)folder?["ZOKUSEI_GROUP_ID"] ?? folderId, out columns);
             if (req.Params["CustomSort"] is JObject sort && sort.Properties().Any())
             {
                 IOrderedEnumerable<JObject> sorted = null;
@@ -199,12 +222,7 @@ namespace WebApiServer
         /// </summary>
         internal static List<JObject> Listed(Store s, ApiRequest req, List<JObject> records, List<string> groups, string config, string key, out List<JObject> columns)
         {
-            // Every record's own columns first (named by their label, else the id shows)
-            var all = new[] { "KANRI_NO", "RECORD_NAME", "KAITEI_NO" }.Select(id => new JObject
-                { ["ZOKUSEI_KOMOKU_ID"] = id, ["ZOKUSEI_KOMOKU_NAME"] = (string)s.Find("TBM_LABEL", "LABEL_ID", id)?["LABEL"] ?? id })
-                .Concat(s.Table("TBM_ZOKUSEI_KOMOKU").Where(k => groups.Contains((string)k["ZOKUSEI_GROUP_ID"]))
-                    .GroupBy(k => (string)k["ZOKUSEI_KOMOKU_ID"]).Select(g => g.First())
-                    .OrderBy(k => groups.IndexOf((string)k["ZOKUSEI_GROUP_ID"])).ThenBy(k => (int?)k["SORT_KEY"] ?? 0));
+            var all = Columns(s, groups);
             List<JObject> disp = SearchHandlers.DispColumns(s, req, config, key);
             List<JObject> displayed = all.Select(c => (c, set: disp.FirstOrDefault(d => (string)d["ZOKUSEI_KOMOKU_ID"] == (string)c["ZOKUSEI_KOMOKU_ID"])))
                 .Where(p => (string)p.set?["DISP_FLG"] != "0").OrderBy(p => p.set == null ? -1 : disp.IndexOf(p.set))
@@ -214,6 +232,14 @@ namespace WebApiServer
             return records.Where(r => string.IsNullOrWhiteSpace(keyword)
                 || displayed.Any(c => (Shown(s, r, (string)c["ZOKUSEI_KOMOKU_ID"]) ?? "").IndexOf(keyword, StringComparison.OrdinalIgnoreCase) >= 0)).ToList();
         }
+
+        /// <summary>Every record's own columns first (named by their label, else the id shows), then the attributes of the groups</summary>
+        private static IEnumerable<JObject> Columns(Store s, List<string> groups) =>
+            new[] { "KANRI_NO", "RECORD_NAME", "KAITEI_NO" }.Select(id => new JObject
+                { ["ZOKUSEI_KOMOKU_ID"] = id, ["ZOKUSEI_KOMOKU_NAME"] = (string)s.Find("TBM_LABEL", "LABEL_ID", id)?["LABEL"] ?? id })
+                .Concat(s.Table("TBM_ZOKUSEI_KOMOKU").Where(k => groups.Contains((string)k["ZOKUSEI_GROUP_ID"]))
+                    .GroupBy(k => (string)k["ZOKUSEI_KOMOKU_ID"]).Select(g => g.First())
+                    .OrderBy(k => groups.IndexOf((string)k["ZOKUSEI_GROUP_ID"])).ThenBy(k => (int?)k["SORT_KEY"] ?? 0));
 
         /// <summary>What a list shows in a column: the revision number as last set (G8012P), else the record's column or its kept attribute value</summary>
         private static string Shown(Store s, JObject r, string id) =>

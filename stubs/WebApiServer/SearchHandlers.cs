@@ -261,7 +261,10 @@ namespace WebApiServer
                     s.Table("TBW_DISP_SETTING").Add(new JObject(c) { ["CONFIG_ID"] = config, ["KEY_ID"] = key, ["USER_ID"] = user });
                 return ApiResponse.Ok();
             }
-            return ApiResponse.Ok(new JObject { ["ColumnList"] = new JArray(DispColumns(s, req, config, key, req.P("ADMIN_FLG") == "1")) });
+            // The main list's setting offers the columns its lists can show
+            HashSet<string> listed = config == "MAIN_INIT" ? MainHandlers.MainColumnIds(s, req, key) : null;
+            return ApiResponse.Ok(new JObject { ["ColumnList"] = new JArray(DispColumns(s, req, config, key, req.P("ADMIN_FLG") == "1")
+                .Where(c => listed?.Contains((string)c["ZOKUSEI_KOMOKU_ID"]) != false)) });
         }
     }
 }

@@ -211,6 +211,22 @@ namespace DrawingManagementParking.Tests
         }
 
         [Fact]
+        public void TheDisplaySettingOffersTheListsOwnColumns()
+        {
+            Open();
+            List("Tree_System", "2");
+            List<string> offered = null;
+            ui.WhenOpen<G0013_DispCustom>(f =>
+            {
+                SheetView setting = ((FpSpread)f.Controls.Find("Spr_Setting", true)[0]).ActiveSheet;
+                offered = Enumerable.Range(0, setting.RowCount).Select(r => (string)setting.Rows[r].Tag).ToList();
+                f.Close();
+            });
+            Call("menuSetDisp_Click", this, EventArgs.Empty);
+            Assert.Equal(((Dictionary<string, int>)Call("getColWidthList")).Keys, offered);
+        }
+
+        [Fact]
         public void CtrlOInTheOpenDirectSearchOpensNoOther()
         {
             Open();
