@@ -13,6 +13,22 @@ namespace DrawingManagementCommon.FormControl
         [Category("Dms"), DefaultValue(true)]
         public bool FirstBlank { get; set; } = true;
 
+        /// <summary>空の文字を入れると、空欄の選択肢がなければ何も選ばない（ComboBox は空の文字では選択を外さない）</summary>
+        public override string Text
+        {
+            get => base.Text;
+            set
+            {
+                base.Text = value;
+                if (value == "" && SelectedIndex >= 0 && GetItemText(SelectedItem) != "")
+                {
+                    // Mono は選択を外すと表の位置（0 未満にならない）に合わせて先頭を選び直す。二度目で外れる
+                    SelectedIndex = -1;
+                    SelectedIndex = -1;
+                }
+            }
+        }
+
         /// <summary>選択肢と入力を空にする</summary>
         public void Init()
         {

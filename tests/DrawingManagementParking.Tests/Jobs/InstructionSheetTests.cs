@@ -294,6 +294,7 @@ namespace DrawingManagementParking.Tests
                 Click(form, "Btn_ImportShijishoExcel");
                 var lines = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai").ActiveSheet;
                 Assert.Equal("A-001,B-100", string.Join(",", Enumerable.Range(0, lines.RowCount).Select(i => lines.Cells[i, Col(lines, "ZUBAN")].Text)));
+                Assert.Equal("設計G", Ctl<ComboBox>(form, "Cmb_MailHaishinGroup").Text);
                 Assert.Equal("I0001", string.Join(",", ui.Shown));
             });
             System.IO.File.Delete(path);
@@ -306,6 +307,38 @@ namespace DrawingManagementParking.Tests
             {
                 var groups = Ctl<ComboBox>(MainWindow.Menu<GP0002A_Shijisho>(main, "menuShijishoAirport_Click"), "Cmb_MailHaishinGroup");
                 Assert.Equal("設計G,製造G", string.Join(",", groups.Items.Cast<object>().Select(groups.GetItemText)));
+            });
+        }
+
+        /// <summary>K and R: メール配信 unticked (QP0002 Yes) leaves no group and is saved off; ticked again, a group is chosen</summary>
+        [Fact]
+        public void MailDistributionIsSwitchedOffAndOnAgain()
+        {
+            SeedSheet("SK900007", "1", "admin");
+            MainWindow.Run((main, ui) =>
+            {
+                foreach (var (form, id) in new (DrawingManagementCommon.FormControl.DmsBaseForm, string)[] { (new GP0002A_Shijisho("SK900007"), "SK900007"), (new GP0002R_Shijisho("SR000001"), "SR000001") })
+                {
+                    form.ShowForm(main, false);
+                    Ui.Until(() => form.Visible);
+                    Ctl<TextBox>(form, "Txt_HakkoRiyu").Text = "配信なし";
+                    var mail = Ctl<CheckBox>(form, "Chk_MaileHaishin");
+                    var group = Ctl<ComboBox>(form, "Cmb_MailHaishinGroup");
+                    mail.Checked = true;
+                    group.SelectedValue = "G2";                        // not the first, where Mono goes back
+                    MethodInfo click = typeof(CheckBox).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+                    click.Invoke(mail, new object[] { EventArgs.Empty });                      // unticked as a click does
+                    Click(form, "Btn_TempSave");
+                    Ui.Pump();
+                    Assert.Equal("QP0002,I0001", string.Join(",", ui.Shown));
+                    ui.Shown.Clear();
+                    var head = server.Store.Find("TBW_SHIJISHO_HEADER", "RECORD_ID", id);
+                    Assert.Equal("0,", (string)head["TEHAI_SHIJIMAIL_FLG"] + "," + (string)head["MAIL_GROUP_ID"]);
+                    click.Invoke(mail, new object[] { EventArgs.Empty });
+                    group.SelectedValue = "G1";
+                    Assert.Equal("設計G", group.Text);
+                    form.Close();
+                }
             });
         }
 
