@@ -157,10 +157,10 @@ namespace DrawingManagementCommon.FormControl
                 DateTimeFormatInfo f = CultureInfo.CurrentCulture.DateTimeFormat;
                 switch (format)
                 {
-                    case DateTimePickerFormat.Custom: return string.IsNullOrEmpty(customFormat) ? f.ShortDatePattern : customFormat;
+                    case DateTimePickerFormat.Custom: return string.IsNullOrEmpty(customFormat) ? DmsCommonConstValue.Common.DATE_FORMAT : customFormat;
                     case DateTimePickerFormat.Long: return f.LongDatePattern;
                     case DateTimePickerFormat.Time: return f.LongTimePattern;
-                    default: return f.ShortDatePattern;
+                    default: return DmsCommonConstValue.Common.DATE_FORMAT;
                 }
             }
         }
@@ -173,10 +173,10 @@ namespace DrawingManagementCommon.FormControl
             {
                 string text = Text.Trim();
                 if (text.Length == 0) return null;
-                if (DateTime.TryParseExact(text, Pattern, CultureInfo.CurrentCulture, DateTimeStyles.None, out DateTime d)) return d;
+                if (DateTime.TryParseExact(text, Pattern, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime d)) return d;
                 return DateTime.TryParse(text, out d) ? d : (DateTime?)null;
             }
-            set { Text = value.HasValue ? value.Value.ToString(Pattern) : ""; }
+            set { Text = value.HasValue ? value.Value.ToString(Pattern, CultureInfo.InvariantCulture) : ""; }
         }
 
         /// <summary>解釈できる日付は離れるときに書式を揃える</summary>
