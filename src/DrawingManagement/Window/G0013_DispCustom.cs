@@ -14,6 +14,7 @@ using DrawingManagementCommon.Message;
 using DrawingManagementCommon.Trans;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
+using Stec.Common.Exception;
 
 namespace DrawingManagement.Window
 {
@@ -187,7 +188,10 @@ namespace DrawingManagement.Window
                 for (int r = 0; r < sheet.RowCount; r++)
                 {
                     object disp = sheet.Cells[r, (int)COLUMNS.DISP_FLG].Value;
-                    list.Rows.Add(sheet.Rows[r].Tag?.ToString(), disp is bool b && b ? "1" : "0", sheet.Cells[r, (int)COLUMNS.WIDTH].Text, (r + 1).ToString());
+                    string width = sheet.Cells[r, (int)COLUMNS.WIDTH].Text;
+                    // 幅が数値でない（空の）列があれば保存しない
+                    if (!int.TryParse(width, out _)) throw new LogicException("E0006", sheet.Cells[r, (int)COLUMNS.ZOKUSEI_KOMOKU_NAME].Text, width);
+                    list.Rows.Add(sheet.Rows[r].Tag?.ToString(), disp is bool b && b ? "1" : "0", width, (r + 1).ToString());
                 }
                 using (DmsWebRequest req = NewRequest(ProcDefine.REGIST))
                 {

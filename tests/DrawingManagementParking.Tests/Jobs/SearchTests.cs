@@ -233,6 +233,21 @@ namespace DrawingManagementParking.Tests
         }
 
         [Fact]
+        public void WidthThatIsNoNumberIsRefusedAndTheSearchWindowStillOpens()
+        {
+            var f = Search("2", "空港");
+            Click(f, "Btn_EditDispItem");
+            var d = Application.OpenForms.OfType<G0013P_DispCustom>().Single();
+            Get<FpSpread>(d, "Spr_Setting").ActiveSheet.Cells[1, 2].Text = "abc";
+            Click(d, "Btn_Regist");
+            d.Close();
+            f.Close();
+            Open<G8005P_SearchOnly>(Keys.Control | Keys.F);
+            Assert.Empty(server.Store.Table("TBW_DISP_SETTING"));
+            Assert.Equal(new[] { "E0006" }, ui.Shown);
+        }
+
+        [Fact]
         public void DirectSearchOpensTheRecordByItsNumber()
         {
             var f = Open<G8004P_DirectSearch>(Keys.Control | Keys.O);
