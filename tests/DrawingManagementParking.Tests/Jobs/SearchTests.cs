@@ -84,6 +84,18 @@ namespace DrawingManagementParking.Tests
         }
 
         [Fact]
+        public void DateRangeFindsTheRecordsInIt()
+        {
+            server.Store.Table("TBW_SEARCH_ENTRY").Add(new JObject { ["USER_ID"] = "admin", ["ZOKUSEI_KOMOKU_ID"] = "K03", ["SORT_KEY"] = 1 });
+            var f = Open<G8005P_SearchOnly>(Keys.Control | Keys.F);
+            Get<DmsDate>(f, "Dtp_From1").Value = new DateTime(2024, 4, 1);
+            Get<DmsDate>(f, "Dtp_To1").Value = new DateTime(2024, 4, 30);
+            Click(f, "Btn_Search");
+            Assert.Equal(new[] { "R000001" }, Hits(f).Rows.Cast<DataRow>().Select(r => (string)r["RECORD_ID"]));
+            Assert.Empty(ui.Shown);
+        }
+
+        [Fact]
         public void ManyHitsAskFirstAndAnEmptyConditionIsRefused()
         {
             ui.Answer = DialogResult.No;
@@ -218,6 +230,21 @@ namespace DrawingManagementParking.Tests
             Click(d, "Btn_Regist");
             Assert.False(Hits(f).Columns.Contains("KANRI_NO"));
             Assert.True(Hits(f).Columns.Contains("RECORD_NAME"));
+        }
+
+        [Fact]
+        public void WidthThatIsNoNumberIsRefusedAndTheSearchWindowStillOpens()
+        {
+            var f = Search("2", "空港");
+            Click(f, "Btn_EditDispItem");
+            var d = Application.OpenForms.OfType<G0013P_DispCustom>().Single();
+            Get<FpSpread>(d, "Spr_Setting").ActiveSheet.Cells[1, 2].Text = "abc";
+            Click(d, "Btn_Regist");
+            d.Close();
+            f.Close();
+            Open<G8005P_SearchOnly>(Keys.Control | Keys.F);
+            Assert.Empty(server.Store.Table("TBW_DISP_SETTING"));
+            Assert.Equal(new[] { "E0006" }, ui.Shown);
         }
 
         [Fact]
