@@ -68,7 +68,7 @@ namespace WebApiServer
                 var kinds = new[] { "Buhinhyo", "Shijisho", "CopyRequest", "Mokuroku" };
                 var res = new JObject();
                 for (int k = 0; k < kinds.Length; k++)
-                    res[kinds[k]] = new JArray(ids.Where(id => (string)s.Find("TBW_RECORD", "RECORD_ID", id)?["GAMEN_KBN"] == (k + 1).ToString()));
+                    res[kinds[k]] = new JArray(ids.Where(id => (string)s.Find("TBW_RECORD", "RECORD_ID", id)?["DOC_TYPE"] == (k + 1).ToString()));
                 return ApiResponse.Ok(res);
             };
 

@@ -53,16 +53,16 @@ namespace DrawingManagementCommon.Const
 
         /// <summary>
         /// 画面ID。名前に番号を持つ画面はその番号を値とする（ID58 = 58、_55 = 55 …）。
-        /// 二重起動チェックで同じ画面として比べる名前（メニュー、画面自身の GamenId、CommonAction の画面番号）は同じ値をとる。
+        /// 二重起動チェックで同じ画面として比べる名前（メニュー、画面自身の GamenId、CommonAction の画面番号、G0017P が閉じる画面の D 番号）は同じ値をとる。
         /// 同じ値の名前は ToString() がどれか一つを返すため、画面毎の権限は数値で照合すること。
         /// </summary>
         public enum FormId
         {
             IdZero = 0,
             Zero = IdZero,
-            D00000027 = 27,
-            D00000028 = 28,
-            D00000029 = 29,
+            D00000027 = ID41,
+            D00000028 = ID42,
+            D00000029 = ID43,
             Id_36 = 36,
             ID41 = 41,
             GP0002A = ID41,
@@ -76,8 +76,8 @@ namespace DrawingManagementCommon.Const
             MnuCopyRequest = ID43,
             No043 = 43,
             ID46 = G9001,
-            D00000048 = 48,
-            D00000049 = 49,
+            D00000048 = ID55,
+            D00000049 = ID56,
             D00000052 = 52,
             ID55 = 55,
             _55 = ID55,
@@ -88,8 +88,8 @@ namespace DrawingManagementCommon.Const
             ID58 = 58,
             MnuZumenMokuroku = ID58,
             ID59 = SearchOnly,
-            D00000062 = 62,
-            D00000063 = 63,
+            D00000062 = ID67,
+            D00000063 = ID68,
             ID67 = 67,
             GP0001A = ID67,
             GP0001A_BUHINHYO = ID67,

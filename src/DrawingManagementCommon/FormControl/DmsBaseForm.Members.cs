@@ -328,6 +328,25 @@ namespace DrawingManagementCommon.FormControl
             }
         }
 
+        /// <summary>
+        /// 画面を閉じる。Mono の Form.Close() は、画面が使用不可（他の画面の ShowDialog 中は Mono がその他の画面を使用不可にする）か
+        /// 他の画面がモーダルでアクティブだと WM_CLOSE を捨てて閉じないため、そのときは .NET どおり閉じるイベントを起こして破棄する。
+        /// </summary>
+        public new void Close()
+        {
+            Form active = ActiveForm;
+            if (Type.GetType("Mono.Runtime") == null || !IsHandleCreated || Enabled && (active == null || active == this || !active.Modal))
+            {
+                base.Close();
+                return;
+            }
+            var closing = new FormClosingEventArgs(CloseReason.UserClosing, false);
+            OnFormClosing(closing);
+            if (closing.Cancel) return;
+            OnFormClosed(new FormClosedEventArgs(CloseReason.UserClosing));
+            Dispose();
+        }
+
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             foreach (DmsBaseForm child in ChildWindows.ToList()) if (!child.IsDisposed) child.Close();

@@ -172,6 +172,27 @@ namespace DrawingManagementParking.Tests
             }
         }
 
+        /// <summary>A parts list, an R sheet and a copy request, each open read-only in its screen, checked out with count-up from
+        /// the main window: each screen is closed and opened again once, the parts list and the sheet editable</summary>
+        [Fact]
+        public void CountUpReopensTheOpenScreensOfTheRecords()
+        {
+            Record("SR000001")["CHECKOUT_USER"] = null;
+            MainWindow.Run((main, ui) =>
+            {
+                Form Open<T>(string id, string kind) where T : Form => MainWindow.Open<T>(() => CommonAction.OpenCustomUpdateGamen(main, id, kind).Wait(0));
+                bool Editable<T>(string button) where T : Form => ((Button)Assert.Single(Application.OpenForms.OfType<T>()).Controls.Find(button, true)[0]).Enabled;
+                var old = new[] { Open<GP0001A_Buhinhyo>("R000301", "1"), Open<GP0002R_Shijisho>("SR000001", "2"), Open<G8002PA_CopyRequest_N>("R000312", "3") };
+                Assert.False(Editable<GP0001A_Buhinhyo>("Btn_SaveTemp") || Editable<GP0002R_Shijisho>("Btn_TempSave"));
+                ui.WhenOpen<G0017P_CheckCountUp>(f => { foreach (DataRow r in Get<DataTable>(f, "countUpList").Rows) r["UP_FLG"] = "1"; Click(f, "Btn_CheckOut"); });
+                Assert.True(DmsCommand.GetInstance().ProcCheckout(main, new[] { "R000301", "SR000001", "R000312" }));
+                Ui.Pump();
+                Assert.All(old, f => Assert.True(f.IsDisposed));
+                Assert.True(Editable<GP0001A_Buhinhyo>("Btn_SaveTemp") && Editable<GP0002R_Shijisho>("Btn_TempSave"));
+                Assert.Single(Application.OpenForms.OfType<G8002PA_CopyRequest_N>());
+            });
+        }
+
         /// <summary>Checks the records out on the count-up screen, counting up and opening their files</summary>
         private void CheckOutOpening(DmsBaseForm owner, params string[] ids)
         {
