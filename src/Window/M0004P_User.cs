@@ -563,6 +563,9 @@ namespace DrawingManagementParking.Window
                 registUser.Columns.Add(nameof(TBM_USER_P.FALSE_COUNT));                      // 連続ログイン間違い回数
                 registUser.Columns.Add(nameof(TBM_USER_P.FALSE_LOGIN_DATE));                 // ログイン間違い日時
                 registUser.Columns.Add(nameof(TBM_USER_P.LAST_LOGIN_DATE));                  // 最終ログイン日時
+                registUser.Columns.Add(nameof(TBM_USER_P.NIDANKAI_KBN));                     // 二段階認証
+                registUser.Columns.Add(nameof(TBM_USER_P.KOZA_LOCK_KBN));                    // アカウントロック
+                registUser.Columns.Add(nameof(TBM_USER_P.RESET_KBN));                        // パスワードリセット
 
 
                 // ***ユーザー画面情報のリストを作る*********
@@ -621,6 +624,9 @@ namespace DrawingManagementParking.Window
                         registRow[nameof(TBM_USER_P.FALSE_COUNT)] = user[nameof(TBM_USER_P.FALSE_COUNT)];
                         registRow[nameof(TBM_USER_P.FALSE_LOGIN_DATE)] = user[nameof(TBM_USER_P.FALSE_LOGIN_DATE)];
                         registRow[nameof(TBM_USER_P.LAST_LOGIN_DATE)] = user[nameof(TBM_USER_P.LAST_LOGIN_DATE)];
+                        registRow[nameof(TBM_USER_P.NIDANKAI_KBN)] = user[nameof(TBM_USER_P.NIDANKAI_KBN)];
+                        registRow[nameof(TBM_USER_P.KOZA_LOCK_KBN)] = user[nameof(TBM_USER_P.KOZA_LOCK_KBN)];
+                        registRow[nameof(TBM_USER_P.RESET_KBN)] = user[nameof(TBM_USER_P.RESET_KBN)];
                         registUser.Rows.Add(registRow);
                     }
 

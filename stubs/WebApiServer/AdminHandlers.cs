@@ -63,7 +63,7 @@ namespace WebApiServer
                     ["ACCESS_NO_FLG"] = u["ACCESS_NO_FLG"] ?? "0", ["UNLOCK_FLG"] = "0", ["SSO_RELATION"] = u["SSO_RELATION"] ?? "0",
                     ["NIDANKAI_KBN"] = u["TWO_FACTOR_FLG"] ?? "0", ["KOZA_LOCK_KBN"] = u["KOZA_LOCK_KBN"] ?? "0", ["RESET_KBN"] = u["RESET_PASSWORD_FLG"] ?? "0",
                     ["PASSWORD_CHANGE_DATE"] = u["PASSWORD_CHANGE_DATE"] ?? "", ["MAIL_CONFIRM_KBN"] = "1", ["CHG_USER_PASS_FLG"] = "",
-                    ["LAST_PASSWORD_UPDATE_DATE"] = u["PASSWORD_CHANGE_DATE"] ?? "", ["FALSE_COUNT"] = "0", ["FALSE_LOGIN_DATE"] = "",
+                    ["LAST_PASSWORD_UPDATE_DATE"] = u["PASSWORD_CHANGE_DATE"] ?? "", ["FALSE_COUNT"] = u["FALSE_COUNT"] ?? "0", ["FALSE_LOGIN_DATE"] = u["FALSE_LOGIN_DATE"] ?? "",
                     ["LAST_LOGIN_DATE"] = u["LOGIN_DATE"] ?? "", ["LAST_LOGIN_DATE_DISP"] = u["LOGIN_DATE"] ?? "",
                     ["GROUP_ID"] = string.Join(GROUP_SEPARATOR, groups),
                     ["GROUP_NAME"] = string.Join(",", groups.Select(g => (string)s.Find("TBM_USER_GROUP", "GROUP_ID", g)?["GROUP_NAME"])),
@@ -131,6 +131,12 @@ namespace WebApiServer
                 row["ROLL_ID"] = V(u, "ROLL_ID");
                 row["DEL_FLG"] = V(u, "DEL_FLG") ?? "0";
                 row["ACCESS_NO_FLG"] = V(u, "ACCESS_NO_FLG") ?? "0";
+                row["TWO_FACTOR_FLG"] = V(u, "NIDANKAI_KBN") ?? "0";
+                row["RESET_PASSWORD_FLG"] = V(u, "RESET_KBN") ?? "0";
+                // unticking the lock or the unlock flag lifts a lock, and the misses count anew
+                string locked = V(u, "UNLOCK_FLG") == "1" ? "0" : V(u, "KOZA_LOCK_KBN") ?? "0";
+                if (locked == "0" && "1".Equals((string)row["KOZA_LOCK_KBN"])) row["FALSE_COUNT"] = "0";
+                row["KOZA_LOCK_KBN"] = locked;
                 string password = V(u, "PASSWORD");
                 if (!string.IsNullOrEmpty(password) && password != (string)row["PASSWORD"])
                 {

@@ -59,13 +59,25 @@ namespace WebApiServer
             }
             if (user == null || !UserHandlers.PasswordMatches(user, req.P("Password")))
             {
+                if (user != null) CountMiss(s, user);
                 return ApiResponse.Message(LOGIN_FAILED);
             }
+            user["FALSE_COUNT"] = "0";
             if ("1".Equals((string)user["TWO_FACTOR_FLG"]))
             {
                 return IssueCode(s, user);
             }
             return LoginAnswer(s, user);
+        }
+
+        /// <summary>A wrong password: one more miss in a row; the policy's MISS_LOGIN_COUNT misses lock the account</summary>
+        private static void CountMiss(Store s, JObject user)
+        {
+            int.TryParse((string)user["FALSE_COUNT"], out int misses);
+            user["FALSE_COUNT"] = (++misses).ToString(CultureInfo.InvariantCulture);
+            user["FALSE_LOGIN_DATE"] = DateTime.Now.ToString(DATE_FORMAT, CultureInfo.InvariantCulture);
+            if (int.TryParse((string)s.Table("TBM_PASSWORD_POLICY").FirstOrDefault()?["MISS_LOGIN_COUNT"], out int limit) && limit > 0 && misses >= limit)
+                user["KOZA_LOCK_KBN"] = "1";
         }
 
         /// <summary>Issues a two-factor code, "mails" it (TBW_MAIL and the console) and answers IP0001 with its key and time</summary>

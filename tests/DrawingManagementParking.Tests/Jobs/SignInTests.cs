@@ -88,6 +88,15 @@ namespace DrawingManagementParking.Tests
             Assert.Equal(new[] { "E0129", "E0129" }, ui.Shown);
         }
 
+        [Fact]
+        public void MissesInARowLockTheUserAndARightPasswordBetweenStartsThemAnew()
+        {
+            server.Store.Table("TBM_PASSWORD_POLICY")[0]["MISS_LOGIN_COUNT"] = "3";
+            var tries = new[] { "x", "x", "user123", "x", "x", "user123", "x", "x", "x", "user123" };
+            Assert.Equal(new[] { false, false, true, false, false, true, false, false, false, false },
+                tries.Select(p => DrawingManagementCommon.Data.UserInfo.GetInstance().Authenticate("user1", p, "JPN", "Program")).ToArray());
+        }
+
         /// <summary>Signs in through the login window as the user</summary>
         private void LogIn(string userId, string password) =>
             ui.WhenOpen<G0001_Login>(f => { Type(f, "Txt_UserId", userId); Type(f, "Txt_Password", password); Click(f, "Btn_Ok"); });
