@@ -29,7 +29,7 @@ namespace WebApiServer
             server.Handlers["CsvOutput"] = req => (string)req.Body["PgId"] == "G8005P_SearchOnly" ? SearchHandlers.Csv(s, req) : Csv(s, req);
             server.Handlers["RecordEdit/SEND_TO_FOLDER"] = req => Membership(s, req, true);
             server.Handlers["RecordEdit/DEL_FROM_FOLDER"] = req => Membership(s, req, false);
-            server.Handlers["TbmParking/PUBLIC_PRINT"] = req => LoadData(req);
+            server.Handlers["TbmParking/PUBLIC_PRINT"] = req => LoadData(s, req);
             server.Handlers["TbmParking/REQUEST_READ"] = req => ApiResponse.Ok(new JObject
             {
                 ["RequestList"] = new JArray(RequestRecords(s, req.P("RequestId")).Select(r => new JObject { ["RECORD_ID"] = r["RECORD_ID"] })),
@@ -294,14 +294,18 @@ namespace WebApiServer
             return ApiResponse.Ok(new JObject { ["ErrorRecords"] = errors });
         }
 
-        /// <summary>Load data: the user's print right (USER_PRINT) and, when the password has an expiry date (PASSWORD_LIMIT yyyy/MM/dd), the days left</summary>
-        private static ApiResponse LoadData(ApiRequest req)
+        /// <summary>Load data: the user's print control (PRINT_CONTROL, as the user master saves it) and, when the password
+        /// change date plus the policy's PASS_YUKOKIGEN days lies within TEXT_MESSAGE_DISP_DATE days, the days left</summary>
+        private static ApiResponse LoadData(Store s, ApiRequest req)
         {
-            var res = new JObject { ["UserPrint"] = (string)req.User?["USER_PRINT"] ?? "1", ["MessageFlg"] = "0" };
-            if (DateTime.TryParseExact((string)req.User?["PASSWORD_LIMIT"], "yyyy/MM/dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime limit))
+            var res = new JObject { ["UserPrint"] = (string)req.User?["PRINT_CONTROL"] ?? "", ["MessageFlg"] = "0" };
+            JObject policy = s.Table("TBM_PASSWORD_POLICY").FirstOrDefault();
+            if (DateTime.TryParseExact((string)req.User?["PASSWORD_CHANGE_DATE"], "yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime changed)
+                && int.TryParse((string)policy?["PASS_YUKOKIGEN"], out int validDays) && int.TryParse((string)policy?["TEXT_MESSAGE_DISP_DATE"], out int noticeDays)
+                && (changed.Date.AddDays(validDays) - DateTime.Today).Days <= noticeDays)
             {
                 res["MessageFlg"] = "1";
-                res["DaysLeft"] = Math.Max(0, (limit - DateTime.Today).Days).ToString();
+                res["DaysLeft"] = Math.Max(0, (changed.Date.AddDays(validDays) - DateTime.Today).Days).ToString();
             }
             return ApiResponse.Ok(res);
         }

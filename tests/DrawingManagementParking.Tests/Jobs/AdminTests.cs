@@ -91,6 +91,27 @@ namespace DrawingManagementParking.Tests
             Assert.Equal(new[] { AdminHandlers.CANT_DELETE_SELF }, ui.Shown);
         }
 
+        [Fact]
+        public void TwoFactorAndLockTickedInTheDialogAreSaved()
+        {
+            Show(new M0004P_User(), ui, f =>
+            {
+                SelectUser(f, "user1");
+                ui.WhenOpen<M0004P_Dialog>(d => { Find<CheckBox>(d, "Chk_Nidankai").Checked = Find<CheckBox>(d, "Chk_AccountLock").Checked = true; Click(d, "Btn_Regist"); });
+                Click(f, "Btn_EditUser");
+                Click(f, "Btn_Regist");
+            });
+            var user1 = server.Store.Find("TBM_USER", "USER_ID", "user1");
+            Assert.Equal(new[] { "1", "1" }, new[] { (string)user1["TWO_FACTOR_FLG"], (string)user1["KOZA_LOCK_KBN"] });
+        }
+
+        [Fact]
+        public void PrintControlSavedForTheUserDecidesThePrintMenusAtLoad()
+        {
+            server.Store.Find("TBM_USER", "USER_ID", "admin")["PRINT_CONTROL"] = "0";
+            MainWindow.Run((main, _) => Assert.False(((DrawingManagementParking.Common.DmsCommandParking)DrawingManagement.Common.DmsCommand.GetInstance()).IsUserPrintOk()));
+        }
+
         /// <summary>An existing user opened from the list comes with its data and its ID can't be changed</summary>
         [Fact]
         public void EditedUserKeepsItsId()
