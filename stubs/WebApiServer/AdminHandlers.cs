@@ -42,7 +42,7 @@ namespace WebApiServer
         private static string V(JObject row, string key) => row[key]?.Type == JTokenType.Null ? null : (string)row[key];
 
         /// <summary>Rolls: TBM_ROLL, and any role that only has rights (TBM_ROLL_PG)</summary>
-        private static List<JObject> Rolls(Store s) => s.Table("TBM_ROLL").Concat(s.Table("TBM_ROLL_PG").Select(r => (string)r["ROLL_ID"]).Distinct()
+        public static List<JObject> Rolls(Store s) => s.Table("TBM_ROLL").Concat(s.Table("TBM_ROLL_PG").Select(r => (string)r["ROLL_ID"]).Distinct()
             .Where(id => s.Find("TBM_ROLL", "ROLL_ID", id) == null).Select(id => new JObject { ["ROLL_ID"] = id, ["ROLL_NAME"] = id })).ToList();
 
         private static ApiResponse LoadUsers(Store s)

@@ -66,12 +66,10 @@ namespace WebApiServer
                 ["DEL_FLG"] = u["DEL_FLG"] ?? "0", ["RESET_KBN"] = u["RESET_PASSWORD_FLG"] ?? "0", ["SSO_RELATION"] = u["SSO_RELATION"] ?? "0",
                 ["PRINT_CONTROL"] = u["PRINT_CONTROL"] ?? "", ["NIDANKAI_KBN"] = u["TWO_FACTOR_FLG"] ?? "0", ["KOZA_LOCK_KBN"] = u["KOZA_LOCK_KBN"] ?? "0",
             };
-            var rolls = s.Table("TBM_ROLL_PG").Select(r => (string)r["ROLL_ID"]).Distinct()
-                .Select(id => new JObject { ["ROLL_ID"] = id, ["ROLL_NAME"] = id });
             return ApiResponse.Ok(new JObject
             {
                 ["USER"] = new JArray(row),
-                ["RollList"] = new JArray(rolls),
+                ["RollList"] = new JArray(AdminHandlers.Rolls(s)),
                 ["PrintControlList"] = new JArray(s.Where("TBM_KUBUN", "KUBUN_NAME", "PRINT_CONTROL")),
             });
         }

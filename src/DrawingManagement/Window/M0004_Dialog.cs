@@ -258,7 +258,7 @@ namespace DrawingManagement.Window
         {
             if (!isNewUser || AllUserId == null || !AllUserId.Contains(userId)) return true;
             Txt_UserId.SetErrorColor();
-            DMSMessageBox.ShowMessage(this, "E0002", userId);
+            DMSMessageBox.ShowMessage(this, "E0009", userId);
             return false;
         }
 

@@ -146,7 +146,7 @@ namespace DrawingManagement.Window
                 && !(userList.Columns.Contains(nameof(COMMON.DEL_FLG)) && u[nameof(COMMON.DEL_FLG)].ToString() == "1"));
             if (used)
             {
-                DMSMessageBox.ShowMessage(this, "E0002", row[nameof(TBM_ROLL.ROLL_NAME)]);
+                DMSMessageBox.ShowMessage(this, "E0094", row[nameof(TBM_ROLL.ROLL_NAME)]);
                 return;
             }
             if (row[nameof(M0004_User.COLUMNS_ROLLPG.STORE)].ToString() == "1") editRollPg.Rows.Remove(row);

@@ -61,7 +61,7 @@ namespace DrawingManagementParking.Tests
             Show(new M0004P_User(), ui, f => { Click(f, "Btn_AddUser"); AddUser(ui, "user1", "Abcdefgh12"); Click(f, "Btn_AddUser"); Click(f, "Btn_Regist"); if (f.Visible) f.Close(); });
             Assert.Null(server.Store.Find("TBM_USER", "USER_ID", "user8"));
             Assert.Equal("一般 太郎", (string)server.Store.Find("TBM_USER", "USER_ID", "user1")["USER_NAME"]);
-            Assert.Contains("E0002", ui.Shown);
+            Assert.Contains("E0009", ui.Shown);
         }
 
         /// <summary>Selects the user's row in the list, as a click on the row does</summary>
