@@ -211,9 +211,13 @@ namespace WebApiServer
                 string komokuId = req.P("ZOKUSEI_KOMOKU_ID");
                 if (s.Find("TBM_ZOKUSEI_GROUP", "ZOKUSEI_GROUP_ID", groupId) == null || string.IsNullOrEmpty(komokuId)) return ApiResponse.Message("E0010");
                 JObject set = s.Table("TBM_ZOKUSEI_SET").FirstOrDefault(x => (string)x["ZOKUSEI_GROUP_ID"] == groupId && (string)x["ZOKUSEI_KOMOKU_ID"] == komokuId);
-                if (set == null) s.Table("TBM_ZOKUSEI_SET").Add(set = new JObject { ["ZOKUSEI_GROUP_ID"] = groupId, ["ZOKUSEI_KOMOKU_ID"] = komokuId });
-                set["MUST_INPUT_FLG"] = req.P("MUST_INPUT_FLG") ?? "0";
-                set["UPDATE_DISABLED_FLG"] = req.P("UPDATE_DISABLED_FLG") ?? "0";
+                if (req.P("USE_FLG") == "0") s.Table("TBM_ZOKUSEI_SET").Remove(set);
+                else
+                {
+                    if (set == null) s.Table("TBM_ZOKUSEI_SET").Add(set = new JObject { ["ZOKUSEI_GROUP_ID"] = groupId, ["ZOKUSEI_KOMOKU_ID"] = komokuId });
+                    set["MUST_INPUT_FLG"] = req.P("MUST_INPUT_FLG") ?? "0";
+                    set["UPDATE_DISABLED_FLG"] = req.P("UPDATE_DISABLED_FLG") ?? "0";
+                }
                 res["ZokuseiSetList"] = new JArray(s.Table("TBM_ZOKUSEI_SET"));
                 return ApiResponse.Ok(res);
             }

@@ -133,6 +133,7 @@ namespace DrawingManagement.Window
             Btn_AddGroup.Enabled = writable;
             Btn_UpdateGroup.Enabled = writable && Lst_Group.SelectedItems.Count > 0;
             Txt_GroupName.Enabled = writable;
+            Spr_Komoku.ActiveSheet.Columns[(int)KOMOKU_COLUMNS.USE_FLG].Locked = !writable;
         }
 
         /// <summary>処理毎の要求パラメータ（グループ名・選んだグループと項目・設定）を加える</summary>
@@ -150,7 +151,9 @@ namespace DrawingManagement.Window
                 case "UPDATE_SET":
                     req.SetParams(REQ_PARAMS.ZOKUSEI_GROUP_ID, getGroup_GroupId());
                     req.SetParams(REQ_PARAMS.ZOKUSEI_KOMOKU_ID, SelectedKomokuId());
-                    req.SetParams(REQ_PARAMS.USE_FLG, "1");
+                    // an item not yet in the group is added; one in it stays only while its 使用 is ticked
+                    int row = Spr_Komoku.ActiveSheet.ActiveRowIndex;
+                    req.SetParams(REQ_PARAMS.USE_FLG, isTemp || row >= 0 && Equals(Spr_Komoku.ActiveSheet.Cells[row, (int)KOMOKU_COLUMNS.USE_FLG].Value, true) ? "1" : "0");
                     req.SetParams(REQ_PARAMS.MUST_INPUT_FLG, Chk_MustInput.Checked ? "1" : "0");
                     break;
             }
