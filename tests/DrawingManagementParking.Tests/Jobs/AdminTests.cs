@@ -61,7 +61,7 @@ namespace DrawingManagementParking.Tests
             Show(new M0004P_User(), ui, f => { Click(f, "Btn_AddUser"); AddUser(ui, "user1", "Abcdefgh12"); Click(f, "Btn_AddUser"); Click(f, "Btn_Regist"); if (f.Visible) f.Close(); });
             Assert.Null(server.Store.Find("TBM_USER", "USER_ID", "user8"));
             Assert.Equal("一般 太郎", (string)server.Store.Find("TBM_USER", "USER_ID", "user1")["USER_NAME"]);
-            Assert.Contains("E0002", ui.Shown);
+            Assert.Contains("E0009", ui.Shown);
         }
 
         /// <summary>Selects the user's row in the list, as a click on the row does</summary>
@@ -89,6 +89,27 @@ namespace DrawingManagementParking.Tests
             Assert.Equal("1", (string)server.Store.Find("TBM_USER", "USER_ID", "user1")["DEL_FLG"]);
             Assert.Null((string)server.Store.Find("TBM_USER", "USER_ID", "admin")["DEL_FLG"]);
             Assert.Equal(new[] { AdminHandlers.CANT_DELETE_SELF }, ui.Shown);
+        }
+
+        [Fact]
+        public void TwoFactorAndLockTickedInTheDialogAreSaved()
+        {
+            Show(new M0004P_User(), ui, f =>
+            {
+                SelectUser(f, "user1");
+                ui.WhenOpen<M0004P_Dialog>(d => { Find<CheckBox>(d, "Chk_Nidankai").Checked = Find<CheckBox>(d, "Chk_AccountLock").Checked = true; Click(d, "Btn_Regist"); });
+                Click(f, "Btn_EditUser");
+                Click(f, "Btn_Regist");
+            });
+            var user1 = server.Store.Find("TBM_USER", "USER_ID", "user1");
+            Assert.Equal(new[] { "1", "1" }, new[] { (string)user1["TWO_FACTOR_FLG"], (string)user1["KOZA_LOCK_KBN"] });
+        }
+
+        [Fact]
+        public void PrintControlSavedForTheUserDecidesThePrintMenusAtLoad()
+        {
+            server.Store.Find("TBM_USER", "USER_ID", "admin")["PRINT_CONTROL"] = "0";
+            MainWindow.Run((main, _) => Assert.False(((DrawingManagementParking.Common.DmsCommandParking)DrawingManagement.Common.DmsCommand.GetInstance()).IsUserPrintOk()));
         }
 
         /// <summary>An existing user opened from the list comes with its data and its ID can't be changed</summary>
