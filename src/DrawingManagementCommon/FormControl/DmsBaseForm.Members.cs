@@ -270,6 +270,7 @@ namespace DrawingManagementCommon.FormControl
 
         protected override void OnLoad(EventArgs e)
         {
+            if (Type.GetType("Mono.Runtime") != null) LayOutTablesAsDesigned();
             base.OnLoad(e);
             Form_Load(this, e);
         }
@@ -281,12 +282,33 @@ namespace DrawingManagementCommon.FormControl
         }
 
         /// <summary>
-        /// Mono のフォント自動拡縮は画面を縮めるとき画面の大きさだけを縮め、載っているコントロールは設計時の大きさのまま（下部の
-        /// 一覧・ボタンが切れる）。Mono では縮めず、画面も設計時の大きさのままにする。
+        /// Mono のフォント自動拡縮はパネルやボタンを縮めても TableLayoutPanel の固定の行・列（SizeType.Absolute）を縮めない（.NET は縮める）。
+        /// 縮んだパネルに収まらない行のボタン・入力欄がパネルの外に出て見えず、押せない。Mono では画面も子も拡縮せず、設計時の大きさのままにする。
         /// </summary>
         protected override void ScaleControl(System.Drawing.SizeF factor, BoundsSpecified specified)
         {
-            if (Type.GetType("Mono.Runtime") == null || factor.Width >= 1 && factor.Height >= 1) base.ScaleControl(factor, specified);
+            if (Type.GetType("Mono.Runtime") == null) base.ScaleControl(factor, specified);
+        }
+
+        protected override bool ScaleChildren => Type.GetType("Mono.Runtime") == null;
+
+        /// <summary>
+        /// TableLayoutPanel は固定の高さの行（SizeType.Absolute）に載るコントロールを行の高さまで縮める（設計で行より高いボタンが潰れて文字が出ない）。
+        /// Mono の TableLayoutPanel は一度配置するまで各コントロールの位置（GetPositionFromControl）を返せない。固定の行を載るコントロールの
+        /// 設計時の高さまで広げてから配置する。
+        /// </summary>
+        private void LayOutTablesAsDesigned()
+        {
+            FieldInfo designed = typeof(Control).GetField("explicit_bounds", BindingFlags.Instance | BindingFlags.NonPublic);
+            List<TableLayoutPanel> tables = AllControls(this).OfType<TableLayoutPanel>().ToList();
+            foreach (TableLayoutPanel table in tables)
+                foreach (Control c in table.Controls)
+                {
+                    int row = table.GetRow(c);
+                    if (row < 0 || row >= table.RowStyles.Count || table.GetRowSpan(c) > 1 || table.RowStyles[row].SizeType != SizeType.Absolute) continue;
+                    table.RowStyles[row].Height = Math.Max(table.RowStyles[row].Height, ((System.Drawing.Rectangle)designed.GetValue(c)).Height + c.Margin.Vertical);
+                }
+            foreach (TableLayoutPanel table in tables) table.PerformLayout();
         }
 
         /// <summary>

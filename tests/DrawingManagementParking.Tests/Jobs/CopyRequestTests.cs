@@ -210,6 +210,8 @@ namespace DrawingManagementParking.Tests
             _ = CommonAction.OpenCustomUpdateGamen(main, recordId, "3");
             Ui.Until(() => Application.OpenForms.OfType<Form>().Any(f => f.Visible && f.Name.StartsWith("G8002P")));
             var form = Application.OpenForms.OfType<Form>().Last(f => f.Name.StartsWith("G8002P"));
+            var panel = Find(form, "Pnl_SimpleInfo");   // the print and output buttons lie inside their panel, where they are seen and clicked
+            Assert.All(new[] { "Btn_Print", "Btn_Output1", "Btn_Output2" }, b => Assert.True(panel.RectangleToScreen(panel.ClientRectangle).Contains(Find(form, b).RectangleToScreen(Find(form, b).ClientRectangle)), b));
             Find(form, "Txt_PrintBusu").Text = "1";
             ((Button)Find(form, "Btn_Output1")).PerformClick();
             Assert.Empty(ui.Shown);
