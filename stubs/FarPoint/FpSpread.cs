@@ -590,7 +590,7 @@ namespace FarPoint.Win.Spread
             return (DataGridViewContentAlignment)(1 << (vi * 4 + hi));
         }
 
-        /// <summary>結合したセルを一つの枠に描く。背景画像を持つセル型は画像も描く。</summary>
+        /// <summary>結合したセルを一つの枠に描く。背景画像を持つセル型は画像も描く。余白 (CellPadding) のあるセルは中身を余白の内側に描く。</summary>
         private void Grid_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
             var s = ActiveSheet;
@@ -618,6 +618,19 @@ namespace FarPoint.Win.Spread
                 int x = pic.AlignHorz == HorizontalAlignment.Left ? b.X + 1 : pic.AlignHorz == HorizontalAlignment.Right ? b.Right - w - 1 : b.X + (b.Width - w) / 2;
                 e.Graphics.DrawImage(img, x, b.Y + (b.Height - h) / 2, w, h);
                 e.PaintContent(e.ClipBounds);
+                e.Handled = true;
+                return;
+            }
+            var pad = s.dataArea.Data(e.RowIndex, e.ColumnIndex)?.CellPadding;
+            if (pad != null && pad.Left + pad.Top + pad.Right + pad.Bottom != 0)
+            {
+                e.PaintBackground(e.ClipBounds, true);
+                var b = e.CellBounds;   // Mono はチェックボックスをセル全体の中央に描くので、余白の内側の中央へずらす
+                var inner = grid.Rows.SharedRow(e.RowIndex).Cells[e.ColumnIndex] is DataGridViewCheckBoxCell
+                    ? new Rectangle(b.X + (pad.Left - pad.Right) / 2, b.Y + (pad.Top - pad.Bottom) / 2, b.Width, b.Height)
+                    : new Rectangle(b.X + pad.Left, b.Y + pad.Top, b.Width - pad.Left - pad.Right, b.Height - pad.Top - pad.Bottom);
+                new DataGridViewCellPaintingEventArgs(grid, e.Graphics, e.ClipBounds, inner, e.RowIndex, e.ColumnIndex, e.State, e.Value, e.FormattedValue,
+                    e.ErrorText, e.CellStyle, e.AdvancedBorderStyle, e.PaintParts).PaintContent(e.ClipBounds);
                 e.Handled = true;
             }
         }

@@ -46,6 +46,7 @@ namespace DrawingManagementParking.Tests
             Ui.Until(() => Expanded<G0009P_SeiTenkai>(sheet, 0));
             Assert.Equal(new[] { "S-100", "S-110", "S-120", "S-121" }, Col(sheet, 0));
             Assert.Equal(new[] { "0", "1", "1", "2" }, Col(sheet, 7));
+            Assert.True(BoxLeft(sheet, 3) > BoxLeft(sheet, 2), "S-121 drawn indented under S-120");
         }
 
         /// <summary>Reverse: the drawings that use a part, up to the top assemblies</summary>
@@ -110,10 +111,25 @@ namespace DrawingManagementParking.Tests
             return menu.Items[index];
         }
 
+        private static DataGridView Grid(SheetView sheet) =>
+            Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.Find("Spr_Result", true)).OfType<FpSpread>().First(s => s.ActiveSheet == sheet).Controls.OfType<DataGridView>().First();
+
+        /// <summary>Where the expand column's check box is drawn in a row (its level's indent): the first dark pixel across the cell's middle</summary>
+        private static int BoxLeft(SheetView sheet, int row)
+        {
+            var grid = Grid(sheet);
+            var cell = grid.GetCellDisplayRectangle(1, row, false);
+            using (var bmp = new System.Drawing.Bitmap(grid.Width, grid.Height))
+            {
+                grid.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, grid.Width, grid.Height));
+                return Enumerable.Range(cell.Left + 1, cell.Width - 2).First(x => bmp.GetPixel(x, cell.Top + cell.Height / 2).GetBrightness() < 0.5f);
+            }
+        }
+
         /// <summary>Clicks the expand column of a row</summary>
         private static void Click(SheetView sheet, int row)
         {
-            var grid = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.Find("Spr_Result", true)).OfType<FpSpread>().First(s => s.ActiveSheet == sheet).Controls.OfType<DataGridView>().First();
+            var grid = Grid(sheet);
             typeof(DataGridView).GetMethod("OnCellMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(1, row, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
         }
     }
