@@ -328,10 +328,10 @@ namespace WebApiServer
             JObject policy = s.Table("TBM_PASSWORD_POLICY").FirstOrDefault();
             if (DateTime.TryParseExact((string)req.User?["PASSWORD_CHANGE_DATE"], "yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime changed)
                 && int.TryParse((string)policy?["PASS_YUKOKIGEN"], out int validDays) && int.TryParse((string)policy?["TEXT_MESSAGE_DISP_DATE"], out int noticeDays)
-                && (changed.Date.AddDays(validDays) - DateTime.Today).Days <= noticeDays)
+                && (changed.Date.AddDays(validDays) - DateTime.Today).Days is int daysLeft && daysLeft <= noticeDays)
             {
                 res["MessageFlg"] = "1";
-                res["DaysLeft"] = Math.Max(0, (changed.Date.AddDays(validDays) - DateTime.Today).Days).ToString();
+                res["DaysLeft"] = Math.Max(0, daysLeft).ToString();
             }
             return ApiResponse.Ok(res);
         }

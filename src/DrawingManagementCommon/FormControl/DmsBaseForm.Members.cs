@@ -20,6 +20,9 @@ namespace DrawingManagementCommon.FormControl
     /// </summary>
     public partial class DmsBaseForm
     {
+        /// <summary>Mono で動いているとき true</summary>
+        private static readonly bool OnMono = Type.GetType("Mono.Runtime") != null;
+
         /// <summary>表示後の通知のハンドラ</summary>
         public delegate void LoadVisibleAfterHandler(object sender, DmsGenericEventArgs e);
 
@@ -270,7 +273,7 @@ namespace DrawingManagementCommon.FormControl
 
         protected override void OnLoad(EventArgs e)
         {
-            if (Type.GetType("Mono.Runtime") != null) LayOutTablesAsDesigned();
+            if (OnMono) LayOutTablesAsDesigned();
             base.OnLoad(e);
             Form_Load(this, e);
         }
@@ -287,10 +290,10 @@ namespace DrawingManagementCommon.FormControl
         /// </summary>
         protected override void ScaleControl(System.Drawing.SizeF factor, BoundsSpecified specified)
         {
-            if (Type.GetType("Mono.Runtime") == null) base.ScaleControl(factor, specified);
+            if (!OnMono) base.ScaleControl(factor, specified);
         }
 
-        protected override bool ScaleChildren => Type.GetType("Mono.Runtime") == null;
+        protected override bool ScaleChildren => !OnMono;
 
         /// <summary>
         /// TableLayoutPanel は固定の高さの行（SizeType.Absolute）に載るコントロールを行の高さまで縮める（設計で行より高いボタンが潰れて文字が出ない）。
@@ -357,7 +360,7 @@ namespace DrawingManagementCommon.FormControl
         public new void Close()
         {
             Form active = ActiveForm;
-            if (Type.GetType("Mono.Runtime") == null || !IsHandleCreated || Enabled && (active == null || active == this || !active.Modal))
+            if (!OnMono || !IsHandleCreated || Enabled && (active == null || active == this || !active.Modal))
             {
                 base.Close();
                 return;
