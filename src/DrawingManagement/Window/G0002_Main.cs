@@ -310,7 +310,7 @@ namespace DrawingManagement.Window
 
         /// <summary>
         /// ツリーを一覧から作り直す。根（FOLDER_ID "0"）の下に、親フォルダIDの親の下へノードを置く。
-        /// 一覧に出しているフォルダ・最後のフォルダは作り直したノードに付け替える。
+        /// 一覧に出しているフォルダ・最後のフォルダは作り直したノード（無くなったノードはその根）に付け替える。
         /// </summary>
         protected void BuildTree(UcCommonTree tree)
         {
@@ -351,7 +351,8 @@ namespace DrawingManagement.Window
         }
 
         private static DmsNodeItem FindSame(UcCommonTree tree, DmsNodeItem node) =>
-            node == null ? null : AllNodes(tree.TreeNode).FirstOrDefault(n => n != node && n.Name == node.Name && n.FOLDER_TYPE == node.FOLDER_TYPE);
+            node == null ? null : AllNodes(tree.TreeNode).FirstOrDefault(n => n != node && n.Name == node.Name && n.FOLDER_TYPE == node.FOLDER_TYPE)
+                ?? (node.TreeView == null && node.Parent != null ? FindSame(tree, RootOf(node) as DmsNodeItem) : null);
 
         /// <summary>ノードの右クリックメニュー（ツリー毎）。最後の項目は「最新の情報に更新」。</summary>
         private ContextMenuStrip CreateNodeMenu(UcCommonTree tree, DmsNodeItem node)

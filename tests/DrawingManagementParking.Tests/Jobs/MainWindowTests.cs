@@ -267,6 +267,32 @@ namespace DrawingManagementParking.Tests
             Assert.Contains(Nodes(Tree("Tree_Todo").TreeNode), n => n.Parent?.Name == "ROOT_TodoShisei" && n.RECORD_ID == "R000004");
         }
 
+        /// <summary>A ToDo record shown from its node, applied for there and the application cancelled: the tree follows both</summary>
+        [Fact]
+        public void AToDoRecordAppliedForAndCancelledIsBackUnderItsRoot()
+        {
+            Open();
+            DmsNodeItem Record(string root) => Nodes(Tree("Tree_Todo").TreeNode).FirstOrDefault(n => n.Parent?.Name == root && n.RECORD_ID == "R000004");
+            DmsNodeItem record = Record("ROOT_TodoUnregisterd");
+            Call("Tree_System_NodeMouseClick", Tree("Tree_Todo"), new TreeNodeMouseClickEventArgs(record, MouseButtons.Left, 1, 0, 0));
+            ui.WhenOpen<G0007P_Shinsei>(f =>
+            {
+                var sheet = ((FpSpread)f.Controls.Find("Spr_ShoninList", true)[0]).ActiveSheet;
+                sheet.Cells[1, 2].Value = "1";
+                sheet.Cells[1, 3].Value = "user1";
+                ((Button)f.Controls.Find("Btn_Shinsei", true)[0]).PerformClick();
+                if (f.Visible) f.Close();
+            });
+            Call("Tree_Todo_Shinsei", record, EventArgs.Empty);
+            Assert.NotNull(Record("ROOT_TodoShisei"));
+            using var cancel = new G0007P_Shinsei((string)server.Store.Table("TBW_SHONIN").Last()["REQUEST_ID"]);
+            Assert.True(main.openG0007(cancel));
+            ui.WhenOpen<G0007P_Shinsei>(f => { ((Button)f.Controls.Find("Btn_CancelShinsei", true)[0]).PerformClick(); if (f.Visible) f.Close(); });
+            cancel.ShowDialog();
+            Assert.NotNull(Record("ROOT_TodoUnregisterd"));
+            Assert.Null(Record("ROOT_TodoShisei"));
+        }
+
         [Fact]
         public void ANumberedRecordShowsInTheListOnceCheckedIn()
         {
