@@ -164,7 +164,6 @@ namespace DrawingManagement.Window
                 {
                     clearResultList(node);
                     currentSearchFolder = node;
-                    Lbl_DispFullPath.Text = node.FullPath;
                     SetNodeSelectStatus();
                 }
                 return true;
