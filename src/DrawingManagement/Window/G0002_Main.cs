@@ -924,7 +924,10 @@ namespace DrawingManagement.Window
             Item(SPR_CONTEXT_MENU.FOLDER_PASTE).Enabled = !isRefresh && isTempSelect && !isLockedFolderFlg && copiedRecordIds.Count > 0;
             Item(SPR_CONTEXT_MENU.FOLDER_DELETE).Enabled = count > 0 && isTempSelect && !isLockedFolderFlg;
             Item(SPR_CONTEXT_MENU.CSV).Enabled = !isRefresh && sprResult.ActiveSheet.RowCount > 0;
-            Item(SPR_CONTEXT_MENU.DISPCUSTOM).Enabled = Item(SPR_CONTEXT_MENU.FOLDER_REFRESH).Enabled = !isRefresh && currentSearchFolder != null;
+            // 表示設定は表示メニューの「表示設定」と同じ可否
+            menuDisp_DropDownOpening(menu, e);
+            Item(SPR_CONTEXT_MENU.DISPCUSTOM).Enabled = !isRefresh && menuSetDisp.Enabled;
+            Item(SPR_CONTEXT_MENU.FOLDER_REFRESH).Enabled = !isRefresh && currentSearchFolder != null;
         }
 
         private void menuOpen_Click(object sender, EventArgs e) => RecordCommand(ids => cmd.OpenRefFile(this, ids));
