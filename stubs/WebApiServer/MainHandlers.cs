@@ -234,7 +234,7 @@ namespace WebApiServer
         }
 
         /// <summary>Every record's own columns first (named by their label, else the id shows), then the attributes of the groups</summary>
-        private static IEnumerable<JObject> Columns(Store s, List<string> groups) =>
+        internal static IEnumerable<JObject> Columns(Store s, List<string> groups) =>
             new[] { "KANRI_NO", "RECORD_NAME", "KAITEI_NO" }.Select(id => new JObject
                 { ["ZOKUSEI_KOMOKU_ID"] = id, ["ZOKUSEI_KOMOKU_NAME"] = (string)s.Find("TBM_LABEL", "LABEL_ID", id)?["LABEL"] ?? id })
                 .Concat(s.Table("TBM_ZOKUSEI_KOMOKU").Where(k => groups.Contains((string)k["ZOKUSEI_GROUP_ID"]))

@@ -98,6 +98,10 @@ namespace WebApiServer
             });
         }
 
+        /// <summary>The ids of the columns a root folder's publish lists show (its display setting, PUBLISH_INIT keyed by the root folder, offers these)</summary>
+        internal static HashSet<string> ColumnIds(Store s, string rootId) => new HashSet<string>(MainHandlers.Columns(s,
+            new List<string> { (string)s.Find(FOLDERS, "FOLDER_ID", rootId)?["ZOKUSEI_GROUP_ID"] }).Select(c => (string)c["ZOKUSEI_KOMOKU_ID"]));
+
         /// <summary>User groups as TBM_USER_GROUP keeps them (GROUP_ID/GROUP_NAME)</summary>
         private static IEnumerable<JObject> UserGroups(Store s) => s.Table("TBM_USER_GROUP").Where(g => g["GROUP_ID"] != null)
             .Select((g, i) => new JObject { ["USER_GROUP_ID"] = g["GROUP_ID"], ["USER_GROUP_NAME"] = g["GROUP_NAME"], ["SORT_KEY"] = g["SORT_KEY"] ?? i + 1 });

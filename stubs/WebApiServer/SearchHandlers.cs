@@ -261,8 +261,8 @@ namespace WebApiServer
                     s.Table("TBW_DISP_SETTING").Add(new JObject(c) { ["CONFIG_ID"] = config, ["KEY_ID"] = key, ["USER_ID"] = user });
                 return ApiResponse.Ok();
             }
-            // The main list's setting offers the columns its lists can show
-            HashSet<string> listed = config == "MAIN_INIT" ? MainHandlers.MainColumnIds(s, req, key) : null;
+            // The main and publish lists' settings offer the columns their lists can show
+            HashSet<string> listed = config == "MAIN_INIT" ? MainHandlers.MainColumnIds(s, req, key) : config == "PUBLISH_INIT" ? PublishHandlers.ColumnIds(s, key) : null;
             return ApiResponse.Ok(new JObject { ["ColumnList"] = new JArray(DispColumns(s, req, config, key, req.P("ADMIN_FLG") == "1")
                 .Where(c => listed?.Contains((string)c["ZOKUSEI_KOMOKU_ID"]) != false)) });
         }
