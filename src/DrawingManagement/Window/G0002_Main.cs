@@ -164,7 +164,6 @@ namespace DrawingManagement.Window
                 {
                     clearResultList(node);
                     currentSearchFolder = node;
-                    Lbl_DispFullPath.Text = node.FullPath;
                     SetNodeSelectStatus();
                 }
                 return true;
@@ -310,7 +309,7 @@ namespace DrawingManagement.Window
 
         /// <summary>
         /// ツリーを一覧から作り直す。根（FOLDER_ID "0"）の下に、親フォルダIDの親の下へノードを置く。
-        /// 一覧に出しているフォルダ・最後のフォルダは作り直したノードに付け替える。
+        /// 一覧に出しているフォルダ・最後のフォルダは作り直したノード（無くなったノードはその根）に付け替える。
         /// </summary>
         protected void BuildTree(UcCommonTree tree)
         {
@@ -351,7 +350,8 @@ namespace DrawingManagement.Window
         }
 
         private static DmsNodeItem FindSame(UcCommonTree tree, DmsNodeItem node) =>
-            node == null ? null : AllNodes(tree.TreeNode).FirstOrDefault(n => n != node && n.Name == node.Name && n.FOLDER_TYPE == node.FOLDER_TYPE);
+            node == null ? null : AllNodes(tree.TreeNode).FirstOrDefault(n => n != node && n.Name == node.Name && n.FOLDER_TYPE == node.FOLDER_TYPE)
+                ?? (node.TreeView == null && node.Parent != null ? FindSame(tree, RootOf(node) as DmsNodeItem) : null);
 
         /// <summary>ノードの右クリックメニュー（ツリー毎）。最後の項目は「最新の情報に更新」。</summary>
         private ContextMenuStrip CreateNodeMenu(UcCommonTree tree, DmsNodeItem node)
@@ -924,7 +924,10 @@ namespace DrawingManagement.Window
             Item(SPR_CONTEXT_MENU.FOLDER_PASTE).Enabled = !isRefresh && isTempSelect && !isLockedFolderFlg && copiedRecordIds.Count > 0;
             Item(SPR_CONTEXT_MENU.FOLDER_DELETE).Enabled = count > 0 && isTempSelect && !isLockedFolderFlg;
             Item(SPR_CONTEXT_MENU.CSV).Enabled = !isRefresh && sprResult.ActiveSheet.RowCount > 0;
-            Item(SPR_CONTEXT_MENU.DISPCUSTOM).Enabled = Item(SPR_CONTEXT_MENU.FOLDER_REFRESH).Enabled = !isRefresh && currentSearchFolder != null;
+            // 表示設定は表示メニューの「表示設定」と同じ可否
+            menuDisp_DropDownOpening(menu, e);
+            Item(SPR_CONTEXT_MENU.DISPCUSTOM).Enabled = !isRefresh && menuSetDisp.Enabled;
+            Item(SPR_CONTEXT_MENU.FOLDER_REFRESH).Enabled = !isRefresh && currentSearchFolder != null;
         }
 
         private void menuOpen_Click(object sender, EventArgs e) => RecordCommand(ids => cmd.OpenRefFile(this, ids));
