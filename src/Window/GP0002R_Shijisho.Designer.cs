@@ -1990,7 +1990,7 @@ namespace DrawingManagementParking.Window
             this.Btn_TehaiIraiImport.Name = "Btn_TehaiIraiImport";
             this.Btn_TehaiIraiImport.Size = new Size(54, 28);
             this.Btn_TehaiIraiImport.TabIndex = 1;
-            this.Btn_TehaiIraiImport.Click += new System.EventHandler(this.Btn_TehaiIraiImport_Click);
+            this.Btn_TehaiIraiImport.Click += new System.EventHandler(this.Btn_Siyo_Click);
             // 
             // Lbl_RowAddDel
             // 

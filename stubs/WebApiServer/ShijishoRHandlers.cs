@@ -1,8 +1,9 @@
 // Stand-in handlers of the kind R instruction sheet (GP0002R_Shijisho) beyond those it shares with kind K
 // (ShijishoHandlers): the expansion of a parts-list line (GP0002/EXPAND_BUHINHYO), which answers as the
 // K sheet's expansion does (WEB_DP003/EXPAND_BUHINHYO: the parts list's lines for the line's work), the PDF
-// preview (Shijisho_Preview), made as the K sheet's (DOUGAI_SHIJISHO), and the check the line menu makes
-// before it offers editing a line's revision number (editKaiteiNoCheckbox).
+// preview (Shijisho_Preview), made as the K sheet's (DOUGAI_SHIJISHO), the import of an arrangement request's
+// lines (ASSY_PARKING_SHIJI/SIYO_IMPORT), answered as the K sheet's (CommonController/SIYO_IMPORT), and the
+// check the line menu makes before it offers editing a line's revision number (editKaiteiNoCheckbox).
 using Newtonsoft.Json.Linq;
 
 namespace WebApiServer
@@ -14,6 +15,7 @@ namespace WebApiServer
             Store s = server.Store;
             server.Handlers["GP0002/EXPAND_BUHINHYO"] = req => server.Handlers["WEB_DP003/EXPAND_BUHINHYO"](req);
             server.Handlers["Shijisho_Preview"] = req => server.Handlers["DOUGAI_SHIJISHO"](req);
+            server.Handlers["ASSY_PARKING_SHIJI/SIYO_IMPORT"] = req => server.Handlers["CommonController/SIYO_IMPORT"](req);
             // the revision number of a stored record may be edited unless another user has it checked out
             server.Handlers["editKaiteiNoCheckbox"] = req =>
             {

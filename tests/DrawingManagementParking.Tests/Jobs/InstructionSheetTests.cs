@@ -70,6 +70,29 @@ namespace DrawingManagementParking.Tests
             });
         }
 
+        /// <summary>R: 手配依頼取込 over a line already there (QS0004 Yes) brings the chosen request's lines</summary>
+        [Fact]
+        public void RSheetTakesTheLinesOfAnArrangementRequest()
+        {
+            MainWindow.Run((main, ui) =>
+            {
+                var form = new GP0002R_Shijisho("SR000001");
+                form.ShowForm(main, false);
+                Ui.Until(() => form.IsShow);
+                ui.WhenOpen<GP0002_RicchuDialog>(d =>
+                {
+                    Ctl<TextBox>(d, "Txt_Sakuban").Text = "W10001";
+                    Click(d, "Btn_Search");
+                    Press(Ctl<FarPoint.Win.Spread.FpSpread>(d, "Spr_SakubanList"), 0, 0);   // 取込
+                });
+                Click(form, "Btn_TehaiIraiImport");
+                Assert.Equal("QS0004,I0001", string.Join(",", ui.Shown));
+                var lines = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai").ActiveSheet;
+                Assert.Equal("B-100,B-200", string.Join(",", Enumerable.Range(0, 2).Select(i => lines.Cells[i, Col(lines, "ZUBAN")].Text)));
+                Assert.Equal("T0001", Ctl<TextBox>(form, "Txt_Tehaiseqno").Text);
+            });
+        }
+
         [Fact]
         public void RLineArrangementIsCancelledFromTheLineMenu()
         {
