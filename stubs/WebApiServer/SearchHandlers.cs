@@ -157,7 +157,7 @@ namespace WebApiServer
 
         /// <summary>
         /// 001 = / 002 ≠ / 003 &gt; / 004 ≥ (on or after) / 005 &lt; / 006 ≤ (on or before) / 007 starts / 008 contains / 009 ends / 010 empty / 011 not empty.
-        /// Values picked from the attribute's list come ';'-separated: any of them.
+        /// Values picked from the attribute's list come ';'-separated: any of them. A record without the value meets none of 003-006 (as a NULL in SQL).
         /// </summary>
         private static bool Meets(Store s, JObject record, JObject cond)
         {
@@ -165,6 +165,7 @@ namespace WebApiServer
             if ((string)cond["SEARCH_OPE_KBN"] == "1") return value.Split(',').Contains((string)record["DATA_KBN"]);
             if (value.Contains(';')) return value.Split(';').Any(v => Meets(s, record, new JObject(cond) { ["SEARCH_VALUE"] = v }));
             string have = Value(s, record, (string)cond["ZOKUSEI_KOMOKU_ID"] ?? "") ?? "";
+            if (have.Length == 0 && new[] { "003", "004", "005", "006" }.Contains((string)cond["OPERATION"])) return false;
             int cmp = decimal.TryParse(have, NumberStyles.Any, CultureInfo.InvariantCulture, out decimal a) && decimal.TryParse(value, NumberStyles.Any, CultureInfo.InvariantCulture, out decimal b)
                 ? a.CompareTo(b) : string.CompareOrdinal(have, value);
             switch ((string)cond["OPERATION"])

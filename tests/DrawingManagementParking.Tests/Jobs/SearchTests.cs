@@ -96,6 +96,17 @@ namespace DrawingManagementParking.Tests
         }
 
         [Fact]
+        public void DateWithOnlyItsToSideLeavesTheRecordsWithoutTheDate()
+        {
+            server.Store.Table("TBW_SEARCH_ENTRY").Add(new JObject { ["USER_ID"] = "admin", ["ZOKUSEI_KOMOKU_ID"] = "K03", ["SORT_KEY"] = 1 });
+            var f = Open<G8005P_SearchOnly>(Keys.Control | Keys.F);
+            Get<DmsDate>(f, "Dtp_To1").Value = new DateTime(2024, 12, 31);
+            Click(f, "Btn_Search");
+            Assert.Equal(new[] { "R000001" }, Hits(f).Rows.Cast<DataRow>().Select(r => (string)r["RECORD_ID"]));
+            Assert.Empty(ui.Shown);
+        }
+
+        [Fact]
         public void ManyHitsAskFirstAndAnEmptyConditionIsRefused()
         {
             ui.Answer = DialogResult.No;
