@@ -196,6 +196,7 @@ namespace DrawingManagementCommon.FormControl
             menu.Items.Add("クリア", null, (s, e) => { if (!ReadOnly && Enabled) Text = ""; });
             menu.Opening += (s, e) => { e.Cancel = ReadOnly || !Enabled; DateTime? v = Value; if (v.HasValue) calendar.SetDate(v.Value); };
             calendar.DateSelected += (s, e) => { Value = e.Start; menu.Close(); };
+            ContextMenu = null;   // Mono の TextBox は自前の ContextMenu を持ち、ContextMenuStrip より先に出す
             ContextMenuStrip?.Dispose();
             ContextMenuStrip = menu;
         }
