@@ -21,6 +21,8 @@ namespace FarPoint.Win.Spread
         private int activeSheetIndex;
         private bool pending, pendingStructure, syncing;
         private int lastRow = -1, lastColumn = -1;
+        private readonly HScrollBar columnBar = new HScrollBar { Dock = DockStyle.Bottom, Visible = false, SmallChange = 1, LargeChange = 1 };
+        private int scrolled;   // 左へスクロールして隠した列の数 (固定列の後の表示列のうち)
 
         public FpSpread()
         {
@@ -66,7 +68,10 @@ namespace FarPoint.Win.Spread
             grid.DragOver += (s, e) => OnDragOver(e);
             grid.DragDrop += (s, e) => OnDragDrop(e);
             grid.DragLeave += (s, e) => OnDragLeave(e);
+            grid.Resize += (s, e) => SyncColumnView();
+            columnBar.Scroll += (s, e) => { scrolled = e.NewValue; SyncColumnView(); };
             Controls.Add(grid);
+            Controls.Add(columnBar);
         }
 
         // ---- シート ----
@@ -241,7 +246,6 @@ namespace FarPoint.Win.Spread
                     var col = s.columns[c]; var gc = grid.Columns[c];
                     gc.HeaderText = s.ColumnHeader.HeaderText(c);
                     gc.Width = Math.Max(gc.MinimumWidth, (int)col.Width);
-                    gc.Visible = col.Visible;
                     gc.Frozen = c < frozenCols;
                     gc.Resizable = col.Resizable ? DataGridViewTriState.True : DataGridViewTriState.False;
                 }
@@ -307,10 +311,67 @@ namespace FarPoint.Win.Spread
             row.Cells[c] = cell;
         }
 
+        /// <summary>縦は表のスクロールバー、横は列単位のスクロールバー (columnBar, SyncColumnView)。</summary>
         private void SyncScrollBars()
         {
-            bool h = hPolicy != ScrollBarPolicy.Never, v = vPolicy != ScrollBarPolicy.Never;
-            grid.ScrollBars = h && v ? ScrollBars.Both : h ? ScrollBars.Horizontal : v ? ScrollBars.Vertical : ScrollBars.None;
+            grid.ScrollBars = vPolicy != ScrollBarPolicy.Never ? ScrollBars.Vertical : ScrollBars.None;
+            SyncColumnView();
+        }
+
+        /// <summary>
+        /// 横スクロール: Spread と同じく列単位で、固定列を残してその後の表示列の左から scrolled 列を隠す。Mono の表は横スクロール値の
+        /// 画素位置を含む列から描くため、はみ出しが先頭の列の幅より狭いと動かず、固定列も一緒に流れてしまう。
+        /// </summary>
+        private void SyncColumnView()
+        {
+            var s = ActiveSheet;
+            if (s == null || grid.ColumnCount < s.ColumnCount) return;
+            var cols = ScrollColumns(s, out int frozen, out int room);
+            int first = cols.Count, used = 0;   // 最後の列まで収まる最初の列
+            while (first > 0 && used + grid.Columns[cols[first - 1]].Width <= room) used += grid.Columns[cols[--first]].Width;
+            int max = Math.Max(0, Math.Min(first, cols.Count - 1));
+            scrolled = Math.Max(0, Math.Min(scrolled, max));
+            bool was = syncing;
+            syncing = true;
+            try { for (int c = 0; c < s.ColumnCount; c++) grid.Columns[c].Visible = s.columns[c].Visible && (c < frozen || scrolled == 0 || c >= cols[scrolled]); }
+            finally { syncing = was; }
+            columnBar.Maximum = max;
+            columnBar.Value = scrolled;
+            columnBar.Enabled = max > 0;
+            columnBar.Visible = hPolicy == ScrollBarPolicy.Always || (hPolicy == ScrollBarPolicy.AsNeeded && max > 0);
+        }
+
+        /// <summary>横にスクロールする列 (固定列の後の表示列) と、それらを出せる幅。</summary>
+        private List<int> ScrollColumns(SheetView s, out int frozen, out int room)
+        {
+            int f = frozen = Math.Min(s.FrozenColumnCount, s.ColumnCount);
+            room = grid.ClientSize.Width - (grid.RowHeadersVisible ? grid.RowHeadersWidth : 0) - 2
+                - (grid.Controls.OfType<VScrollBar>().Any(b => b.Visible) ? SystemInformation.VerticalScrollBarWidth : 0)
+                - Enumerable.Range(0, f).Where(c => s.columns[c].Visible).Sum(c => grid.Columns[c].Width);
+            return Enumerable.Range(f, s.ColumnCount - f).Where(c => s.columns[c].Visible).ToList();
+        }
+
+        /// <summary>列が左右に隠れていれば出す (left: その列を左端にする)。</summary>
+        private void RevealColumn(int column, bool left)
+        {
+            var s = ActiveSheet;
+            if (s == null || grid.ColumnCount < s.ColumnCount) return;
+            var cols = ScrollColumns(s, out _, out int room);
+            int i = cols.IndexOf(column);
+            if (i < 0) return;
+            if (left || i < scrolled) scrolled = i;
+            while (scrolled < i && Enumerable.Range(scrolled, i - scrolled + 1).Sum(k => grid.Columns[cols[k]].Width) > room) scrolled++;
+            SyncColumnView();
+        }
+
+        /// <summary>左へ動くキーの行き先 (Home・Ctrl は先頭) が左に隠れていれば出す (表は隠れた列へは動けない)。</summary>
+        internal void RevealLeftward(bool toFirst)
+        {
+            var s = ActiveSheet;
+            if (s == null || grid.CurrentCell == null) return;
+            var cols = ScrollColumns(s, out _, out _);
+            int i = toFirst ? 0 : cols.FindLastIndex(c => c < grid.CurrentCell.ColumnIndex);
+            if (i >= 0 && i < scrolled) RevealColumn(cols[i], true);
         }
 
         private void SetCurrentCell(SheetView s)
@@ -383,16 +444,13 @@ namespace FarPoint.Win.Spread
         {
             if (!IsHandleCreated) return;
             Flush();
-            if (column < 0 || column >= grid.ColumnCount || !grid.Columns[column].Visible || grid.Columns[column].Frozen) return;
-            try { grid.FirstDisplayedScrollingColumnIndex = column; } catch (InvalidOperationException) { }
+            RevealColumn(column, position == HorizontalPosition.Left);
         }
 
         public void ShowCell(int rowViewportIndex, int columnViewportIndex, int row, int column, VerticalPosition vertical, HorizontalPosition horizontal)
         {
             ShowRow(rowViewportIndex, row, vertical);
-            if (!IsHandleCreated || column < 0 || column >= grid.ColumnCount) return;
-            var rect = grid.GetCellDisplayRectangle(column, -1, false);
-            if (rect.Width < grid.Columns[column].Width || horizontal != HorizontalPosition.Nearest) ShowColumn(columnViewportIndex, column, horizontal);
+            ShowColumn(columnViewportIndex, column, horizontal);
         }
 
         public void SetViewportLeftColumn(int columnViewportIndex, int column) => ShowColumn(columnViewportIndex, column, HorizontalPosition.Left);
@@ -401,7 +459,7 @@ namespace FarPoint.Win.Spread
         public void SetActiveViewport(int rowViewportIndex, int columnViewportIndex) { }
         public void SetActiveViewport(int rowViewportIndex, int columnViewportIndex, int rowCount) { }
         public int GetViewportTopRow(int rowViewportIndex) => IsHandleCreated ? Math.Max(0, grid.FirstDisplayedScrollingRowIndex) : 0;
-        public int GetViewportLeftColumn(int columnViewportIndex) => IsHandleCreated ? Math.Max(0, grid.FirstDisplayedScrollingColumnIndex) : 0;
+        public int GetViewportLeftColumn(int columnViewportIndex) => ActiveSheet == null ? 0 : ScrollColumns(ActiveSheet, out _, out _).ElementAtOrDefault(scrolled);
 
         // ---- 編集 ----
         public Control EditingControl => grid.EditingControl;
@@ -804,6 +862,7 @@ namespace FarPoint.Win.Spread
                 lastRow = r; lastColumn = c;
             }
             s.SetActiveFromView(r, c);
+            if (MouseButtons == MouseButtons.None) RevealColumn(c, false);   // キー操作で動いた先を出す (クリックした列は動かさない)
         }
 
         /// <summary>表の選択をシートの選択範囲にする (行全体は Column = -1)。</summary>
@@ -916,6 +975,22 @@ namespace FarPoint.Win.Spread
                     if (action != null && owner.DoAction(action)) return true;
                 }
                 return base.ProcessCmdKey(ref msg, keyData);
+            }
+
+            private static readonly System.Reflection.FieldInfo monoFirstColumn = typeof(DataGridView).GetField("first_col_index", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+            /// <summary>横は FpSpread が列を隠してスクロールするので、Mono の表が描き始める列 (first_col_index) は先頭のままにする。</summary>
+            protected override void OnScroll(ScrollEventArgs e)
+            {
+                monoFirstColumn?.SetValue(this, 0);
+                base.OnScroll(e);
+            }
+
+            /// <summary>左へ動くキーは、行き先の列が左に隠れていれば先に出す。</summary>
+            protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+            {
+                if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Home || e.KeyData == (Keys.Shift | Keys.Tab)) owner.RevealLeftward(e.KeyCode == Keys.Home || e.Control);
+                return base.ProcessDataGridViewKey(e);
             }
 
             /// <summary>上下移動のドラッグ (Alt+上下キーで行を一つ動かす)。</summary>
