@@ -41,7 +41,7 @@ namespace WebApiServer
             string coUser = (string)r["CHECKOUT_USER"];
             return new JObject
             {
-                ["RECORD_ID"] = id, ["ZUBAN"] = r["ZUBAN"], ["RECORD_NAME"] = r["RECORD_NAME"], ["KAITEI_NO"] = r["KAITEI_NO"],
+                ["RECORD_ID"] = id, ["ZUBAN"] = r["ZUBAN"], ["RECORD_NAME"] = r["RECORD_NAME"], ["KAITEI_NO"] = (string)r["DISP_KAITEI_NO"] ?? r["KAITEI_NO"]?.ToString(),
                 ["RECORDNAME_FULLPATH"] = r["RECORD_NAME"], ["SORT_KEY"] = 0,
                 ["STATUS"] = approved ? "2" : "0", ["STATUS_NAME"] = approved ? "承認済" : "未承認",
                 ["CO_USER_NAME"] = coUser == null ? "" : (string)s.Find("TBM_USER", "USER_ID", coUser)?["USER_NAME"] ?? coUser,

@@ -49,6 +49,18 @@ namespace DrawingManagementParking.Tests
             Assert.True(BoxLeft(sheet, 3) > BoxLeft(sheet, 2), "S-121 drawn indented under S-120");
         }
 
+        /// <summary>The revision shows as 改訂No変更 set it (as the list shows it), not the internal number</summary>
+        [Fact]
+        public void ShowsTheRevisionAsSet()
+        {
+            server.Store.Find("TBW_RECORD", "RECORD_ID", "R000103")["DISP_KAITEI_NO"] = "2A";
+            CommonAction.OpenG0009("R000101", false).Wait();
+            SheetView sheet = Sheet<G0009P_SeiTenkai>();
+            Click(sheet, 0);
+            Ui.Until(() => Expanded<G0009P_SeiTenkai>(sheet, 0));
+            Assert.Equal("S-120/2A", sheet.Cells[2, 0].Text + "/" + sheet.Cells[2, 3].Text);
+        }
+
         /// <summary>Reverse: the drawings that use a part, up to the top assemblies</summary>
         [Fact]
         public void ReverseExpandsParents()
