@@ -142,13 +142,15 @@ namespace WebApiServer
         /// <summary>
         /// Saves PropertiesList: changed attribute values (MOD_FLG "1") at the record's revision, file comments and deletions
         /// (DEL_FLG "1"), the uploaded files (new or replacing FILE_ID); CheckInFlg "1" also checks the record in. Only a record
-        /// the user has checked out is saved; others come back in ErrorRecords.
+        /// the user has checked out is saved; others come back in ErrorRecords. The screen sends all its records: only one with a
+        /// change (an item, a file added, removed or re-commented, or the check-in) gets a new update date and a history row.
         /// </summary>
         private static ApiResponse Update(Store s, ApiRequest req)
         {
             string user = (string)req.User?["USER_ID"];
             bool checkIn = req.P("CheckInFlg") == "1";
             var errors = new JArray(); var saved = new HashSet<string>();
+            var uploading = new HashSet<string>((req.Body["Files"] as JArray ?? new JArray()).Select(m => (string)m["RECORD_ID"]));
             foreach (JObject row in (req.Params["PropertiesList"] as JArray ?? new JArray()).OfType<JObject>())
             {
                 string id = (string)row["RECORD_ID"];
@@ -159,24 +161,31 @@ namespace WebApiServer
                     continue;
                 }
                 int kaitei = (int?)r["KAITEI_NO"] ?? 0;
+                bool changed = checkIn || uploading.Contains(id);
                 foreach (JObject item in (row["KOMOKU_LIST"] as JArray ?? new JArray()).SelectMany(g => g["ZOKUSEI_KOMOKU_LIST"] as JArray ?? new JArray()).OfType<JObject>()
                     .Where(i => (string)i["MOD_FLG"] == "1"))
                 {
                     s.Table("TBW_ZOKUSEI").RemoveAll(z => (string)z["RECORD_ID"] == id && (int?)z["KAITEI_NO"] == kaitei && (string)z["ZOKUSEI_KOMOKU_ID"] == (string)item["ZOKUSEI_KOMOKU_ID"]);
                     s.Table("TBW_ZOKUSEI").Add(new JObject { ["RECORD_ID"] = id, ["KAITEI_NO"] = kaitei, ["ZOKUSEI_KOMOKU_ID"] = item["ZOKUSEI_KOMOKU_ID"], ["ZOKUSEI_VALUE"] = item["ZOKUSEI_VALUE"] ?? "" });
                     r[(string)item["ZOKUSEI_KOMOKU_ID"]] = item["ZOKUSEI_VALUE"] ?? "";
+                    changed = true;
                 }
                 foreach (JObject f in (row["KANREN_FILE_LIST"] as JArray ?? new JArray()).OfType<JObject>().Where(f => !string.IsNullOrEmpty((string)f["FILE_ID"])))
                 {
-                    if ((string)f["DEL_FLG"] == "1") s.Table("TBW_FILE").RemoveAll(x => (string)x["FILE_ID"] == (string)f["FILE_ID"] && (string)x["RECORD_ID"] == id);
-                    else if (s.Find("TBW_FILE", "FILE_ID", (string)f["FILE_ID"]) is JObject stored) stored["FILE_COMMENT"] = f["FILE_COMMENT"];
+                    if ((string)f["DEL_FLG"] == "1") changed |= s.Table("TBW_FILE").RemoveAll(x => (string)x["FILE_ID"] == (string)f["FILE_ID"] && (string)x["RECORD_ID"] == id) > 0;
+                    else if (s.Find("TBW_FILE", "FILE_ID", (string)f["FILE_ID"]) is JObject stored && ((string)stored["FILE_COMMENT"] ?? "") != ((string)f["FILE_COMMENT"] ?? ""))
+                    {
+                        stored["FILE_COMMENT"] = f["FILE_COMMENT"];
+                        changed = true;
+                    }
                 }
+                saved.Add(id);
+                if (!changed) continue;
                 string now = Now();
                 r["UPDATE_DATETIME"] = now;
                 r["UPDATE_USER_ID"] = user;
                 if (checkIn) { r["CHECKOUT_USER"] = null; r["CHECKIN_DATE"] = now; r["CHECKIN_USER_ID"] = user; }
                 s.Table("TBW_RIREKI").Add(new JObject { ["RECORD_ID"] = id, ["KAITEI_NO"] = kaitei, ["RIREKI_DATE"] = now, ["TANTO_USER"] = UserName(s, user), ["PROC_NAIYO"] = req.Body["ProcName"] });
-                saved.Add(id);
             }
             JObject res = new JObject();
             if (req.Files.Count > 0)

@@ -96,6 +96,24 @@ namespace DrawingManagementParking.Tests
             Assert.Equal("memo", File.ReadAllText(Path.Combine(server.Store.FileDir, (string)server.Store.Find("TBW_FILE", "FILE_NAME", "p11-note")["FILE_ID"] + ".txt")));
         }
 
+        /// <summary>Two records open, only the first changed: only it gets a history row (保存) and a new update date</summary>
+        [Fact]
+        public void SavesHistoryOnlyForTheChangedRecord()
+        {
+            Record("R000001")["CHECKOUT_USER"] = Record("R000002")["CHECKOUT_USER"] = "admin";
+            int Rows(string id) => server.Store.Where("TBW_RIREKI", "RECORD_ID", id).Count();
+            int before1 = Rows("R000001"), before2 = Rows("R000002");
+            CommonAction.OpenProperty(new[] { "R000001", "R000002" }, false).Wait();
+            var form = Open<G0004P_Property>();
+            Assert.Equal("A-001", Sheet(form, "Spd_Common").Cells[0, 1].Text);
+            Sheet(form, "Spd_Common").Cells[1, 1].Value = "配置図（第3版）";
+            Get<Button>(form, "Btn_Save").PerformClick();
+            Ui.Until(() => ui.Shown.Contains("I0001"));
+            Assert.Equal(new[] { before1 + 1, before2 }, new[] { Rows("R000001"), Rows("R000002") });
+            Assert.NotNull(Record("R000001")["UPDATE_DATETIME"]);
+            Assert.Null(Record("R000002")["UPDATE_DATETIME"]);
+        }
+
         /// <summary>A date typed into its cell is saved as yyyy/MM/dd; a bad date is refused and the old one kept</summary>
         [Fact]
         public void SavesADateInItsFormAndRefusesABadOne()
