@@ -255,17 +255,20 @@ namespace DrawingManagementParking.Tests
             Open();
             List("Tree_System", "3");
             Select(Row("R000004"));
-            ui.WhenOpen<G0007P_Shinsei>(f =>
-            {
-                var sheet = ((FpSpread)f.Controls.Find("Spr_ShoninList", true)[0]).ActiveSheet;
-                sheet.Cells[1, 2].Value = "1";
-                sheet.Cells[1, 3].Value = "user1";
-                ((Button)f.Controls.Find("Btn_Shinsei", true)[0]).PerformClick();
-                if (f.Visible) f.Close();
-            });
+            ApplyToUser1WhenAsked();
             Call("menuShinsei_Click", this, EventArgs.Empty);
             Assert.Contains(Nodes(Tree("Tree_Todo").TreeNode), n => n.Parent?.Name == "ROOT_TodoShisei" && n.RECORD_ID == "R000004");
         }
+
+        /// <summary>The application dialog, when it opens, applies to user1</summary>
+        private void ApplyToUser1WhenAsked() => ui.WhenOpen<G0007P_Shinsei>(f =>
+        {
+            var sheet = ((FpSpread)f.Controls.Find("Spr_ShoninList", true)[0]).ActiveSheet;
+            sheet.Cells[1, 2].Value = "1";
+            sheet.Cells[1, 3].Value = "user1";
+            ((Button)f.Controls.Find("Btn_Shinsei", true)[0]).PerformClick();
+            if (f.Visible) f.Close();
+        });
 
         /// <summary>A ToDo record shown from its node, applied for there and the application cancelled: the tree follows both</summary>
         [Fact]
@@ -275,14 +278,7 @@ namespace DrawingManagementParking.Tests
             DmsNodeItem Record(string root) => Nodes(Tree("Tree_Todo").TreeNode).FirstOrDefault(n => n.Parent?.Name == root && n.RECORD_ID == "R000004");
             DmsNodeItem record = Record("ROOT_TodoUnregisterd");
             Call("Tree_System_NodeMouseClick", Tree("Tree_Todo"), new TreeNodeMouseClickEventArgs(record, MouseButtons.Left, 1, 0, 0));
-            ui.WhenOpen<G0007P_Shinsei>(f =>
-            {
-                var sheet = ((FpSpread)f.Controls.Find("Spr_ShoninList", true)[0]).ActiveSheet;
-                sheet.Cells[1, 2].Value = "1";
-                sheet.Cells[1, 3].Value = "user1";
-                ((Button)f.Controls.Find("Btn_Shinsei", true)[0]).PerformClick();
-                if (f.Visible) f.Close();
-            });
+            ApplyToUser1WhenAsked();
             Call("Tree_Todo_Shinsei", record, EventArgs.Empty);
             Assert.NotNull(Record("ROOT_TodoShisei"));
             using var cancel = new G0007P_Shinsei((string)server.Store.Table("TBW_SHONIN").Last()["REQUEST_ID"]);

@@ -84,7 +84,7 @@ namespace DrawingManagementParking.Tests
         }
 
         [Fact]
-        public void DateRangeFindsTheRecordsInIt()
+        public void DateRangeFindsTheRecordsInItAndAnOpenEndNoneWithoutTheDate()
         {
             server.Store.Table("TBW_SEARCH_ENTRY").Add(new JObject { ["USER_ID"] = "admin", ["ZOKUSEI_KOMOKU_ID"] = "K03", ["SORT_KEY"] = 1 });
             var f = Open<G8005P_SearchOnly>(Keys.Control | Keys.F);
@@ -93,13 +93,8 @@ namespace DrawingManagementParking.Tests
             Click(f, "Btn_Search");
             Assert.Equal(new[] { "R000001" }, Hits(f).Rows.Cast<DataRow>().Select(r => (string)r["RECORD_ID"]));
             Assert.Empty(ui.Shown);
-        }
-
-        [Fact]
-        public void DateWithOnlyItsToSideLeavesTheRecordsWithoutTheDate()
-        {
-            server.Store.Table("TBW_SEARCH_ENTRY").Add(new JObject { ["USER_ID"] = "admin", ["ZOKUSEI_KOMOKU_ID"] = "K03", ["SORT_KEY"] = 1 });
-            var f = Open<G8005P_SearchOnly>(Keys.Control | Keys.F);
+            // only the "to" side: the records without the date are left out
+            Get<DmsDate>(f, "Dtp_From1").Value = null;
             Get<DmsDate>(f, "Dtp_To1").Value = new DateTime(2024, 12, 31);
             Click(f, "Btn_Search");
             Assert.Equal(new[] { "R000001" }, Hits(f).Rows.Cast<DataRow>().Select(r => (string)r["RECORD_ID"]));
