@@ -19,7 +19,7 @@ namespace FarPoint.Win.Spread
         private readonly ViewGrid grid;
         private readonly Dictionary<(InputMapMode, OperationMode), InputMap> inputMaps = new Dictionary<(InputMapMode, OperationMode), InputMap>();
         private int activeSheetIndex;
-        private bool pending, pendingStructure, syncing;
+        private bool pending, pendingStructure, syncing, pushing;
         private int lastRow = -1, lastColumn = -1;
         private readonly HScrollBar columnBar = new HScrollBar { Dock = DockStyle.Bottom, Visible = false, SmallChange = 1, LargeChange = 1 };
         private int scrolled;   // 左へスクロールして隠した列の数 (固定列の後の表示列のうち)
@@ -57,7 +57,7 @@ namespace FarPoint.Win.Spread
             grid.DataError += Grid_DataError;
             grid.KeyUp += (s, e) => OnKeyUp(e);
             grid.KeyPress += (s, e) => OnKeyPress(e);
-            grid.MouseDown += (s, e) => OnMouseDown(e);
+            grid.MouseDown += (s, e) => { if (!grid.ContainsFocus) grid.Focus(); OnMouseDown(e); };   // Spread はクリックでキー入力を受ける (Mono の表はフォーカスを取らない)
             grid.MouseUp += (s, e) => OnMouseUp(e);
             grid.MouseMove += (s, e) => OnMouseMove(e);
             grid.MouseClick += (s, e) => OnMouseClick(e);
@@ -69,6 +69,7 @@ namespace FarPoint.Win.Spread
             grid.DragDrop += (s, e) => OnDragDrop(e);
             grid.DragLeave += (s, e) => OnDragLeave(e);
             grid.Resize += (s, e) => SyncColumnView();
+            foreach (var bar in grid.Controls.OfType<VScrollBar>()) bar.VisibleChanged += (s, e) => SyncColumnView();   // 縦のバーが出ると横に出せる幅が減る
             columnBar.Scroll += (s, e) => { scrolled = e.NewValue; SyncColumnView(); };
             Controls.Add(grid);
             Controls.Add(columnBar);
@@ -230,6 +231,7 @@ namespace FarPoint.Win.Spread
         /// <summary>作業中のシートの行・列・セル型を表に映す。</summary>
         private void SyncView()
         {
+            if (pushing) { Schedule(true); return; }   // 確定の Change で行が増えても、作り直しは表が現在のセルを動かし終えてから
             pendingStructure = false;
             var s = ActiveSheet;
             syncing = true;
@@ -237,6 +239,7 @@ namespace FarPoint.Win.Spread
             {
                 if (grid.IsCurrentCellInEditMode) grid.CancelEdit();
                 if (s == null) { grid.RowCount = 0; grid.ColumnCount = 0; return; }
+                if (grid.Columns.Count > s.ColumnCount) grid.CurrentCell = null;   // Mono は消す列の現在のセルを右の表示列 (これも消す列のことがある) へ移す
                 while (grid.Columns.Count > s.ColumnCount) grid.Columns.RemoveAt(grid.Columns.Count - 1);
                 while (grid.Columns.Count < s.ColumnCount)
                     grid.Columns.Add(new DataGridViewTextBoxColumn { SortMode = DataGridViewColumnSortMode.NotSortable, FillWeight = 1 });
@@ -372,6 +375,23 @@ namespace FarPoint.Win.Spread
             var cols = ScrollColumns(s, out _, out _);
             int i = toFirst ? 0 : cols.FindLastIndex(c => c < grid.CurrentCell.ColumnIndex);
             if (i >= 0 && i < scrolled) RevealColumn(cols[i], true);
+        }
+
+        /// <summary>
+        /// 右へ動くキー (→・Tab・End) は次の (End は最後の) 表示列へ、Tab は行の最後の表示列から次の行の最初の表示列へ、その列を出してから動く
+        /// (表は隠れた列を飛ばし、行の最後では画面が隠した列へ動いてしまう)。動く先が無ければ false。
+        /// </summary>
+        internal bool MoveRightward(Keys key)
+        {
+            var s = ActiveSheet;
+            if (s == null || grid.CurrentCell == null) return false;
+            var shown = Enumerable.Range(0, s.ColumnCount).Where(c => s.columns[c].Visible).ToList();
+            int r = grid.CurrentCell.RowIndex, i = key == Keys.End ? shown.Count - 1 : shown.FindIndex(c => c > grid.CurrentCell.ColumnIndex);
+            if (i < 0 && key == Keys.Tab) { i = 0; do r++; while (r < grid.RowCount && !grid.Rows.SharedRow(r).Visible); }
+            if (i < 0 || r >= grid.RowCount || (r == grid.CurrentCell.RowIndex && shown[i] == grid.CurrentCell.ColumnIndex)) return false;
+            RevealColumn(shown[i], false);
+            grid.CurrentCell = grid[shown[i], r];
+            return true;
         }
 
         private void SetCurrentCell(SheetView s)
@@ -605,7 +625,9 @@ namespace FarPoint.Win.Spread
             if (s == null || !s.dataArea.Valid(e.RowIndex, e.ColumnIndex)) return;
             string before = s.dataArea.GetText(e.RowIndex, e.ColumnIndex);
             s.dataArea.SetText(e.RowIndex, e.ColumnIndex, Convert.ToString(e.Value));
-            if (s.dataArea.GetText(e.RowIndex, e.ColumnIndex) != before) Change?.Invoke(this, new ChangeEventArgs(this, e.RowIndex, e.ColumnIndex));
+            pushing = true;
+            try { if (s.dataArea.GetText(e.RowIndex, e.ColumnIndex) != before) Change?.Invoke(this, new ChangeEventArgs(this, e.RowIndex, e.ColumnIndex)); }
+            finally { pushing = false; }
         }
 
         private int FirstVisibleColumn() { for (int c = 0; c < grid.ColumnCount; c++) if (grid.Columns[c].Visible) return c; return 0; }
@@ -986,9 +1008,10 @@ namespace FarPoint.Win.Spread
                 base.OnScroll(e);
             }
 
-            /// <summary>左へ動くキーは、行き先の列が左に隠れていれば先に出す。</summary>
+            /// <summary>左へ動くキーは、行き先の列が左に隠れていれば先に出す。右へ動くキーは FpSpread が動かす。</summary>
             protected override bool ProcessDataGridViewKey(KeyEventArgs e)
             {
+                if (e.KeyData == Keys.Right || e.KeyData == Keys.Tab || e.KeyData == Keys.End) return owner.MoveRightward(e.KeyData);
                 if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Home || e.KeyData == (Keys.Shift | Keys.Tab)) owner.RevealLeftward(e.KeyCode == Keys.Home || e.Control);
                 return base.ProcessDataGridViewKey(e);
             }
