@@ -233,6 +233,27 @@ namespace DrawingManagementParking.Tests
             });
         }
 
+        /// <summary>K: a name typed into the last part line and left with Tab keeps the name, and the list gets a new line</summary>
+        [Fact]
+        public void AirportPartsListTabFromTheLastLineAddsALine()
+        {
+            MainWindow.Run((main, ui) =>
+            {
+                var frm = NewAirport(main);
+                var spread = (FarPoint.Win.Spread.FpSpread)F(frm, "Spr_Result");
+                var sheet = spread.ActiveSheet;
+                int buhin = (int)F(frm, "colIdx_BUHIN"), count = sheet.RowCount;
+                sheet.SetActiveCell(count - 1, buhin);
+                spread.StartCellEditing(null, false);
+                spread.EditingControl.Text = "Bolt";
+                var tab = Message.Create(spread.EditingControl.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);   // WM_KEYDOWN
+                spread.EditingControl.PreProcessMessage(ref tab);
+                Ui.Pump();
+                Assert.Equal(count + 1, sheet.RowCount);
+                Assert.Contains(Enumerable.Range(0, sheet.RowCount), r => sheet.Cells[r, buhin].Text == "Bolt");
+            });
+        }
+
         /// <summary>K: a line copied and pasted onto another, then moved under an assembly (the old line dropped); saved as shown</summary>
         [Fact]
         public void AirportPartsListLinesAreMoved()

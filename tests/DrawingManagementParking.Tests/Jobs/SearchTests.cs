@@ -68,6 +68,18 @@ namespace DrawingManagementParking.Tests
         }
 
         [Fact]
+        public void SearchAgainWhileTheHitsAreScrolledSidewaysShowsThem()
+        {
+            var f = Search("1", "A-");
+            f.Width = 500;   // the hits' columns overflow the list
+            var spread = Get<FpSpread>(f, "Spd_SearchOnly");
+            spread.SetViewportLeftColumn(0, spread.GetViewportLeftColumn(0) + 1);
+            Click(f, "Btn_Search");
+            Assert.Equal(2, Hits(f).Rows.Count);
+            Assert.Empty(ui.Shown);
+        }
+
+        [Fact]
         public void PickedAttributeValuesFindTheirRecords()
         {
             server.Store.Table("TBW_SEARCH_ENTRY").Add(new JObject { ["USER_ID"] = "admin", ["ZOKUSEI_KOMOKU_ID"] = "K02", ["SORT_KEY"] = 1 });
