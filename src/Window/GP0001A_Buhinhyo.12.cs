@@ -327,7 +327,7 @@ namespace DrawingManagementParking.Window
         {
             try
             {
-                this.addRow(true);
+                this.addRow(false);
                 // 部品IDの通し番号を再設定する
                 this.resetMeisaiId(false);
             }
@@ -348,7 +348,7 @@ namespace DrawingManagementParking.Window
         {
             try
             {
-                this.addRow(false);
+                this.addRow(true);
                 // 部品IDの通し番号を再設定する
                 this.resetMeisaiId(false);
             }

@@ -339,5 +339,33 @@ namespace DrawingManagementParking.Tests
                 Assert.Equal("R000003", sheet.Cells[arm, rec].Text);
             });
         }
+
+        /// <summary>K: the line menu's 追加(組図) adds an assembly line and 追加(部品表) a part line; a part typed into the last line
+        /// gets a blank part line below it</summary>
+        [Fact]
+        public void AirportPartsListAddsLinesOfTheRightKind()
+        {
+            MainWindow.Run((main, ui) =>
+            {
+                var frm = NewAirport(main);
+                var sheet = Sheet(frm, "Spr_Result");
+                int kumizu = (int)F(frm, "colIdx_KUMIZU"), buhin = (int)F(frm, "colIdx_BUHIN");
+                Func<string, int> count = kind => Enumerable.Range(0, sheet.RowCount).Count(r => sheet.Cells[r, kumizu].Text == kind);
+                int assemblies = count("1"), parts = count("0");
+                Menu(F(frm, "contextMeisai"), 0);   // 追加(組図)
+                Assert.Equal(new[] { assemblies + 1, parts }, new[] { count("1"), count("0") });
+                Menu(F(frm, "contextMeisai"), 1);   // 追加(部品表)
+                Assert.Equal(new[] { assemblies + 1, parts + 1 }, new[] { count("1"), count("0") });
+                int last = sheet.RowCount - 1;
+                sheet.Cells[last, buhin].Text = "Nut";
+                frm.GetType().GetMethod("cellData_GeneralEvents", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(frm, new object[] { null, new FarPoint.Win.Spread.ChangeEventArgs(null, last, buhin) });
+                Ui.Pump();
+                Assert.Equal(last + 2, sheet.RowCount);
+                Assert.Equal("0", sheet.Cells[last + 1, kumizu].Text);
+                Assert.Equal("", sheet.Cells[last + 1, buhin].Text);
+            });
+        }
+
     }
 }
