@@ -199,7 +199,7 @@ namespace WebApiServer
         /// <summary>The attached files of a record revision, in their order</summary>
         private static ApiResponse AttachedFiles(Store s, ApiRequest req)
         {
-            var list = s.Where("TBW_FILE", "RECORD_ID", req.P("RecordId")).Where(f => (string)f["ATTACH_FLG"] == "1")
+            var list = s.Where("TBW_FILE", "RECORD_ID", req.P("RecordId")).Where(f => (string)f["ATTACH_FLG"] == "1" && (string)f["KAITEI_NO"] == req.P("KaiteiNo"))
                 .OrderBy(f => (int?)f["SORT_KEY"] ?? 0).Select(f => new JObject
                 {
                     ["RECORD_ID"] = f["RECORD_ID"], ["RECORD_NAME"] = s.Find("TBW_RECORD", "RECORD_ID", (string)f["RECORD_ID"])?["RECORD_NAME"], ["KAITEI_NO"] = f["KAITEI_NO"], ["ID"] = "", ["FILE_ID"] = f["FILE_ID"], ["FILE_NAME"] = f["FILE_NAME"],

@@ -116,7 +116,7 @@ namespace WebApiServer
             res["ShijishoHeader"] = h;
             res["Record"] = new JObject
             {
-                ["KAITEI_NO"] = h["KAITEI_NO"], ["STATUS"] = h["STATUS"] ?? "", ["STATUS_NAME"] = h["STATUS"] ?? "", ["SHONIN_DATE"] = "",
+                ["KAITEI_NO"] = (string)s.Find("TBW_RECORD", "RECORD_ID", (string)h["RECORD_ID"])?["KAITEI_NO"] ?? (string)h["KAITEI_NO"], ["STATUS"] = h["STATUS"] ?? "", ["STATUS_NAME"] = h["STATUS"] ?? "", ["SHONIN_DATE"] = "",
                 ["TOUROKU_KBN"] = h["TOUROKU_KBN"], ["TOROKU_NAME"] = h["TOROKU_NAME"],
                 ["CHECK_OUT"] = (string)(s.Find("TBW_RECORD", "RECORD_ID", (string)h["RECORD_ID"])?["CHECKOUT_USER"] ?? h["CHECK_OUT_USER"]) == (string)req.User?["USER_ID"] ? "1" : "0",
             };

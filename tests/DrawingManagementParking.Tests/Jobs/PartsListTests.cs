@@ -367,5 +367,37 @@ namespace DrawingManagementParking.Tests
             });
         }
 
+        /// <summary>K: a list checked in with an attached file and checked out with count-up lists the file once (its copy in the new revision)</summary>
+        [Fact]
+        public void AirportPartsListAttachmentIsListedOnceAfterCountUp()
+        {
+            MainWindow.Run((main, ui) =>
+            {
+                var frm = NewAirport(main);
+                string id = (string)F(frm, "receiveRecordId");
+                string pdf = Path.Combine(SystemVariable.PrivateDataFileFolder, "spec.pdf");
+                var doc = new PdfSharp.Pdf.PdfDocument(); doc.AddPage(); doc.Save(pdf);
+                var files = F(frm, "ucUploadAddedFiles");
+                var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { pdf }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+                files.GetType().GetMethod("Spd_FileRelated_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(files, new object[] { null, drop });
+                Sheet(frm, "Spr_Result").Cells[5, (int)F(frm, "colIdx_BUHIN")].Text = "Bolt";
+                Sheet(frm, "Spr_Result").Cells[5, (int)F(frm, "colIdx_A")].Text = "2";
+                C<TextBox>(frm, "Txt_Katashiki").Text = "PB-1";
+                Click(frm, "Btn_SaveTemp");
+                Click(frm, "Btn_CheckIn");
+                Assert.True(frm.IsDisposed);
+                ui.WhenOpen<G0017P_CheckCountUp>(f =>
+                {
+                    var list = (System.Data.DataTable)typeof(DrawingManagement.Window.G0017_CheckCountUp).GetField("countUpList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                    list.Rows[0]["UP_FLG"] = "1"; list.Rows[0]["OPEN_FLG"] = "0";
+                    Click(f, "Btn_CheckOut");
+                });
+                Assert.True(DrawingManagement.Common.DmsCommand.GetInstance().ProcCheckout(main, new[] { id }));
+                var again = MainWindow.Open<GP0001A_Buhinhyo>(() => CommonAction.OpenCustomUpdateGamen(main, id, "1").Wait(0));
+                var fileSheet = ((FarPoint.Win.Spread.FpSpread)F(F(again, "ucUploadAddedFiles"), "Spd_FileRelated")).ActiveSheet;
+                Assert.Equal(1, fileSheet.RowCount);
+                Assert.Equal("2", ((System.Data.DataTable)fileSheet.DataSource).Rows[0]["KAITEI_NO"].ToString());
+            });
+        }
     }
 }
