@@ -360,5 +360,65 @@ namespace DrawingManagementParking.Tests
                 Assert.Equal("R000003", sheet.Cells[arm, rec].Text);
             });
         }
+
+        /// <summary>K: the line menu's 追加(組図) adds an assembly line and 追加(部品表) a part line; a part typed into the last line
+        /// gets a blank part line below it</summary>
+        [Fact]
+        public void AirportPartsListAddsLinesOfTheRightKind()
+        {
+            MainWindow.Run((main, ui) =>
+            {
+                var frm = NewAirport(main);
+                var sheet = Sheet(frm, "Spr_Result");
+                int kumizu = (int)F(frm, "colIdx_KUMIZU"), buhin = (int)F(frm, "colIdx_BUHIN");
+                Func<string, int> count = kind => Enumerable.Range(0, sheet.RowCount).Count(r => sheet.Cells[r, kumizu].Text == kind);
+                int assemblies = count("1"), parts = count("0");
+                Menu(F(frm, "contextMeisai"), 0);   // 追加(組図)
+                Assert.Equal(new[] { assemblies + 1, parts }, new[] { count("1"), count("0") });
+                Menu(F(frm, "contextMeisai"), 1);   // 追加(部品表)
+                Assert.Equal(new[] { assemblies + 1, parts + 1 }, new[] { count("1"), count("0") });
+                int last = sheet.RowCount - 1;
+                sheet.Cells[last, buhin].Text = "Nut";
+                frm.GetType().GetMethod("cellData_GeneralEvents", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(frm, new object[] { null, new FarPoint.Win.Spread.ChangeEventArgs(null, last, buhin) });
+                Ui.Pump();
+                Assert.Equal(last + 2, sheet.RowCount);
+                Assert.Equal("0", sheet.Cells[last + 1, kumizu].Text);
+                Assert.Equal("", sheet.Cells[last + 1, buhin].Text);
+            });
+        }
+
+        /// <summary>K: a list checked in with an attached file and checked out with count-up lists the file once (its copy in the new revision)</summary>
+        [Fact]
+        public void AirportPartsListAttachmentIsListedOnceAfterCountUp()
+        {
+            MainWindow.Run((main, ui) =>
+            {
+                var frm = NewAirport(main);
+                string id = (string)F(frm, "receiveRecordId");
+                string pdf = Path.Combine(SystemVariable.PrivateDataFileFolder, "spec.pdf");
+                var doc = new PdfSharp.Pdf.PdfDocument(); doc.AddPage(); doc.Save(pdf);
+                var files = F(frm, "ucUploadAddedFiles");
+                var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { pdf }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+                files.GetType().GetMethod("Spd_FileRelated_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(files, new object[] { null, drop });
+                Sheet(frm, "Spr_Result").Cells[5, (int)F(frm, "colIdx_BUHIN")].Text = "Bolt";
+                Sheet(frm, "Spr_Result").Cells[5, (int)F(frm, "colIdx_A")].Text = "2";
+                C<TextBox>(frm, "Txt_Katashiki").Text = "PB-1";
+                Click(frm, "Btn_SaveTemp");
+                Click(frm, "Btn_CheckIn");
+                Assert.True(frm.IsDisposed);
+                ui.WhenOpen<G0017P_CheckCountUp>(f =>
+                {
+                    var list = (System.Data.DataTable)typeof(DrawingManagement.Window.G0017_CheckCountUp).GetField("countUpList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                    list.Rows[0]["UP_FLG"] = "1"; list.Rows[0]["OPEN_FLG"] = "0";
+                    Click(f, "Btn_CheckOut");
+                });
+                Assert.True(DrawingManagement.Common.DmsCommand.GetInstance().ProcCheckout(main, new[] { id }));
+                var again = MainWindow.Open<GP0001A_Buhinhyo>(() => CommonAction.OpenCustomUpdateGamen(main, id, "1").Wait(0));
+                var fileSheet = ((FarPoint.Win.Spread.FpSpread)F(F(again, "ucUploadAddedFiles"), "Spd_FileRelated")).ActiveSheet;
+                Assert.Equal(1, fileSheet.RowCount);
+                Assert.Equal("2", ((System.Data.DataTable)fileSheet.DataSource).Rows[0]["KAITEI_NO"].ToString());
+            });
+        }
     }
 }
