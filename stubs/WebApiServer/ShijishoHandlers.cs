@@ -120,10 +120,12 @@ namespace WebApiServer
                 ["TOUROKU_KBN"] = h["TOUROKU_KBN"], ["TOROKU_NAME"] = h["TOROKU_NAME"],
                 ["CHECK_OUT"] = (string)(s.Find("TBW_RECORD", "RECORD_ID", (string)h["RECORD_ID"])?["CHECKOUT_USER"] ?? h["CHECK_OUT_USER"]) == (string)req.User?["USER_ID"] ? "1" : "0",
             };
-            // an R line's 指示区分 is saved by its name and shown by its id (KbnShijiKbnList KOMOKU_ID)
+            // an R line's 指示区分 is saved by its name and shown by its id (KbnShijiKbnList KOMOKU_ID);
+            // an inner count is saved without its brackets (UCHISU_x_FLG "1") and given back in them, as the sheets send it
             var shijiKbn = s.Where("TBM_KUBUN", "KBN", "KbnShijiKbnList").ToList();
             res["ShijishoMeisai"] = new JArray(s.Where(M, "HEADER_RECORD_ID", (string)head["RECORD_ID"]).OrderBy(r => (int?)r["SORT_NO_GAMEN"] ?? 0).Select(r => (JObject)r.DeepClone())
-                .Select(r => { var k = shijiKbn.FirstOrDefault(x => r["SHIJI_KBN"] != null && (string)x["KUBUN_NAME"] == (string)r["SHIJI_KBN"]); if (k != null) r["SHIJI_KBN"] = k["KOMOKU_ID"]; return r; }));
+                .Select(r => { var k = shijiKbn.FirstOrDefault(x => r["SHIJI_KBN"] != null && (string)x["KUBUN_NAME"] == (string)r["SHIJI_KBN"]); if (k != null) r["SHIJI_KBN"] = k["KOMOKU_ID"]; return r; })
+                .Select(r => { foreach (string c in new[] { "A", "B", "C", "D" }) if ((string)r["UCHISU_" + c + "_FLG"] == "1") r[c] = "(" + r[c] + ")"; return r; }));
             res["ShijishoAddedFiles"] = new JArray(s.Where(F, "RECORD_ID", (string)head["RECORD_ID"]));
             // 改訂変更一覧: lines whose drawing has a newer revision than the one the line was written with
             res["ZokuseiKaiteiChgList"] = new JArray(((JArray)res["ShijishoMeisai"]).Select(line => new { line, rec = s.Find("TBW_RECORD", "ZUBAN", (string)line["ZUBAN"]) })

@@ -64,9 +64,36 @@ namespace DrawingManagementParking.Tests
                 Assert.Equal(2, ui.Shown.Count);
                 Assert.Equal("I0001", ui.Shown[1]);
                 var lines = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai").ActiveSheet;
-                Assert.Equal("B-200", lines.Cells[1, Col(lines, "ZUBAN")].Text);
+                Assert.Equal("S-121", lines.Cells[1, Col(lines, "ZUBAN")].Text);
                 Assert.Equal("(4)", lines.Cells[1, Col(lines, "A")].Text);
                 Assert.Equal("T0001", Ctl<TextBox>(form, "Txt_Tehaiseqno").Text);
+            });
+        }
+
+        /// <summary>K: an inner count "(4)" is saved without its brackets and comes back in them</summary>
+        [Fact]
+        public void KLineInnerCountIsReopenedInBrackets()
+        {
+            SeedSheet("SK900008", "1", "admin");
+            MainWindow.Run((main, ui) =>
+            {
+                var form = new GP0002A_Shijisho("SK900008");
+                form.ShowForm(main, false);
+                Ui.Until(() => form.IsShow);
+                var lines = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai").ActiveSheet;
+                lines.Cells[0, Col(lines, "ZUBAN")].Text = "A-001";
+                lines.Cells[0, Col(lines, "A")].Text = "(4)";
+                Ctl<TextBox>(form, "Txt_HakkoRiyu").Text = "内数";
+                Ctl<CheckBox>(form, "Chk_MaileHaishin").Checked = true;
+                Click(form, "Btn_TempSave");
+                Ui.Pump();
+                form.Close();
+                var again = new GP0002A_Shijisho("SK900008");
+                again.ShowForm(main, false);
+                Ui.Until(() => again.IsShow);
+                var kept = Ctl<FarPoint.Win.Spread.FpSpread>(again, "Spr_ShijishoMeisai").ActiveSheet;
+                Assert.Equal("(4)", kept.Cells[0, Col(kept, "A")].Text);
+                Assert.Equal("I0001", string.Join(",", ui.Shown));
             });
         }
 
@@ -88,7 +115,7 @@ namespace DrawingManagementParking.Tests
                 Click(form, "Btn_TehaiIraiImport");
                 Assert.Equal("QS0004,I0001", string.Join(",", ui.Shown));
                 var lines = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai").ActiveSheet;
-                Assert.Equal("B-100,B-200", string.Join(",", Enumerable.Range(0, 2).Select(i => lines.Cells[i, Col(lines, "ZUBAN")].Text)));
+                Assert.Equal("S-110,S-121", string.Join(",", Enumerable.Range(0, 2).Select(i => lines.Cells[i, Col(lines, "ZUBAN")].Text)));
                 Assert.Equal("T0001", Ctl<TextBox>(form, "Txt_Tehaiseqno").Text);
             });
         }
