@@ -237,8 +237,8 @@ namespace WebApiServer
 
         /// <summary>
         /// REGIST/UPDATE: keeps the header and lines; a new request becomes a record of document type "3" in the folder of
-        /// its data kind with the next request number, and its id comes back (CopyIraiRecordId). A line whose record
-        /// is gone is an error record.
+        /// its data kind with the next request number, and its id comes back (CopyIraiRecordId); a REGIST (new or stored)
+        /// becomes requested (IRAI_STATUS "1") with its issue date. A line whose record is gone is an error record.
         /// </summary>
         private static ApiResponse Save(Store s, ApiRequest req)
         {
@@ -255,8 +255,6 @@ namespace WebApiServer
                 recordId = s.NextId("TBW_RECORD", "RECORD_ID", "R");
                 string no = s.NextId(HEADER, "COPY_REQUEST_NO", kind == "K" ? "CK" : kind == "R" ? "CR" : "CO");
                 header["COPY_REQUEST_NO"] = no;
-                header["IRAI_STATUS"] = "1";
-                header["HAKKO_DATE"] = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
                 record = new JObject
                 {
                     ["RECORD_ID"] = recordId, ["KANRI_NO"] = no, ["RECORD_NAME"] = no, ["KAITEI_NO"] = 1, ["APPROVED_KAITEI_NO"] = null,
@@ -264,6 +262,11 @@ namespace WebApiServer
                     ["CREATE_USER_ID"] = req.User?["USER_ID"],
                 };
                 s.Table("TBW_RECORD").Add(record);
+            }
+            if ((req.P("SaveType") ?? req.P("ProcType")) == "REGIST")
+            {
+                header["IRAI_STATUS"] = "1";
+                header["HAKKO_DATE"] = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
             }
             s.Table("TBW_COPY_REQUEST_ZENKAI").RemoveAll(z => (string)z["USER_ID"] == (string)req.User?["USER_ID"]);
             s.Table("TBW_COPY_REQUEST_ZENKAI").Add(new JObject

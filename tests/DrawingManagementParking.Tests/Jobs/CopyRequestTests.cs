@@ -245,6 +245,11 @@ namespace DrawingManagementParking.Tests
             Assert.Equal("I0001", ui.Shown.Single());
             var header = server.Store.Find("TBW_COPY_REQUEST_HEADER_N", "RECORD_ID", "R000311")["INFO"];
             Assert.Equal(new[] { "改訂", "2", "CD456" }, new[] { (string)header["PRODUCT_KBN_VALUE"], (string)header["PRODUCT_KBN_ID"], (string)header["SAKUBAN"] });
+            // the request was not yet requested (status 0): it reopens requested under its number, with its issue date and print button
+            var reopened = OpenOldKind();
+            Assert.Equal(new[] { "1", "CO000001" }, new[] { (string)header["IRAI_STATUS"], (string)header["COPY_REQUEST_NO"] });
+            Assert.Equal(DateTime.Today.ToString("yyyy/MM/dd"), Find(reopened, "Txt_HakkoDate").Text);
+            Assert.True(Find(reopened, "Btn_Print").Visible);
         }
 
         [Fact]
