@@ -84,7 +84,7 @@ namespace WebApiServer
 
         /// <summary>
         /// Keeps each uploaded file (its details in the body's "Files", in the same order) as a TBW_FILE row
-        /// and its bytes; a file without FILE_ID gets a new one. Answers UploadedFiles and ErrorFiles.
+        /// with the time of the upload (UPDATE_DATETIME) and its bytes; a file without FILE_ID gets a new one. Answers UploadedFiles and ErrorFiles.
         /// </summary>
         internal static ApiResponse Upload(Store s, ApiRequest req)
         {
@@ -110,6 +110,7 @@ namespace WebApiServer
                     ["KAITEI_NO"] = info["KAITEI_NO"] ?? s.Find("TBW_RECORD", "RECORD_ID", (string)info["RECORD_ID"])["KAITEI_NO"],
                     ["FILE_NAME"] = (string)info["FILE_NAME"] ?? Path.GetFileNameWithoutExtension(name),
                     ["DOC_KIND_KBN"] = ext, ["MAIN_FILE_FLG"] = (string)info["MAIN_FILE_FLG"] ?? "0",
+                    ["UPDATE_DATETIME"] = System.DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"),
                 };
                 if (string.IsNullOrEmpty((string)info["FILE_ID"]) && (string)row["MAIN_FILE_FLG"] == "1") CheckInOutHandlers.ReplaceMainFile(s, row);
                 s.Table("TBW_FILE").Add(row);
