@@ -311,7 +311,7 @@ namespace DrawingManagement.Window
                 sheet.BindDataColumn(i, ((COLUMNS)i).ToString());
                 sheet.ColumnHeader.Cells[0, i].Text = DmsLanguage.GetText(headers[i]);
                 sheet.Columns[i].Locked = true;
-                sheet.Columns[i].Width = i == 4 ? 200 : 100;
+                sheet.Columns[i].Width = i == 4 ? 200 : i == 0 ? 150 : 100;
             }
             sheet.DataSource = table;
         }
