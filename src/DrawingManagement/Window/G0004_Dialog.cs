@@ -301,6 +301,7 @@ namespace DrawingManagement.Window
             string[] cols = { nameof(TBW_FILE.FILE_NAME), nameof(TBW_FILE.DOC_KIND_KBN), nameof(TBW_FILE.UPDATE_DATETIME) };
             ScreenLayout.Columns(sheet, cols.Select(c => DmsLanguage.GetText(c)).ToArray());
             sheet.Columns[0].Width = 220;
+            sheet.Columns[2].Width = 130;
             List<DataRow> rows = files.Rows.Cast<DataRow>().Where(r => !files.Columns.Contains(nameof(TBW_FILE.MAIN_FILE_FLG))
                 || (r[nameof(TBW_FILE.MAIN_FILE_FLG)].ToString() == "1") == main).ToList();
             sheet.RowCount = rows.Count;
