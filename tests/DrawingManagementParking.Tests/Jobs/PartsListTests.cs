@@ -175,11 +175,7 @@ namespace DrawingManagementParking.Tests
             {
                 var frm = NewAirport(main);
                 string id = (string)F(frm, "receiveRecordId");
-                string pdf = Path.Combine(SystemVariable.PrivateDataFileFolder, "spec.pdf");
-                var doc = new PdfSharp.Pdf.PdfDocument(); doc.AddPage(); doc.Save(pdf);
-                var files = F(frm, "ucUploadAddedFiles");
-                var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { pdf }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
-                files.GetType().GetMethod("Spd_FileRelated_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(files, new object[] { null, drop });
+                string pdf = DropPdf(frm);
                 Click(frm, "Btn_SaveTemp");
                 frm.Close();
                 var stored = server.Store.Where("TBW_FILE", "RECORD_ID", id).Single();
@@ -193,6 +189,17 @@ namespace DrawingManagementParking.Tests
                 Assert.Contains(Directory.GetFiles(SystemVariable.PrivateDataFileFolder, "*.pdf", SearchOption.AllDirectories),
                     f => f != pdf && File.ReadAllBytes(f).SequenceEqual(File.ReadAllBytes(pdf)));
             });
+        }
+
+        /// <summary>A one-page PDF dropped on the list's attachment list; its path</summary>
+        private static string DropPdf(GP0001A_Buhinhyo frm)
+        {
+            string pdf = Path.Combine(SystemVariable.PrivateDataFileFolder, "spec.pdf");
+            var doc = new PdfSharp.Pdf.PdfDocument(); doc.AddPage(); doc.Save(pdf);
+            var files = F(frm, "ucUploadAddedFiles");
+            var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { pdf }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+            files.GetType().GetMethod("Spd_FileRelated_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(files, new object[] { null, drop });
+            return pdf;
         }
 
         private static void Menu(object menu, int item) => ((ContextMenuStrip)menu).Items[item].PerformClick();
@@ -233,7 +240,7 @@ namespace DrawingManagementParking.Tests
             });
         }
 
-        /// <summary>K: a name typed into the last part line and left with Tab keeps the name, and the list gets a new line</summary>
+        /// <summary>K: a name typed into the last part line and left with Tab keeps the name, and a blank part line is added below it</summary>
         [Fact]
         public void AirportPartsListTabFromTheLastLineAddsALine()
         {
@@ -242,7 +249,7 @@ namespace DrawingManagementParking.Tests
                 var frm = NewAirport(main);
                 var spread = (FarPoint.Win.Spread.FpSpread)F(frm, "Spr_Result");
                 var sheet = spread.ActiveSheet;
-                int buhin = (int)F(frm, "colIdx_BUHIN"), count = sheet.RowCount;
+                int buhin = (int)F(frm, "colIdx_BUHIN"), kumizu = (int)F(frm, "colIdx_KUMIZU"), count = sheet.RowCount;
                 sheet.SetActiveCell(count - 1, buhin);
                 spread.StartCellEditing(null, false);
                 spread.EditingControl.Text = "Bolt";
@@ -250,7 +257,7 @@ namespace DrawingManagementParking.Tests
                 spread.EditingControl.PreProcessMessage(ref tab);
                 Ui.Pump();
                 Assert.Equal(count + 1, sheet.RowCount);
-                Assert.Contains(Enumerable.Range(0, sheet.RowCount), r => sheet.Cells[r, buhin].Text == "Bolt");
+                Assert.Equal(new[] { "Bolt", "", "0" }, new[] { sheet.Cells[count - 1, buhin].Text, sheet.Cells[count, buhin].Text, sheet.Cells[count, kumizu].Text });
             });
         }
 
@@ -361,8 +368,7 @@ namespace DrawingManagementParking.Tests
             });
         }
 
-        /// <summary>K: the line menu's 追加(組図) adds an assembly line and 追加(部品表) a part line; a part typed into the last line
-        /// gets a blank part line below it</summary>
+        /// <summary>K: the line menu's 追加(組図) adds an assembly line and 追加(部品表) a part line</summary>
         [Fact]
         public void AirportPartsListAddsLinesOfTheRightKind()
         {
@@ -370,21 +376,13 @@ namespace DrawingManagementParking.Tests
             {
                 var frm = NewAirport(main);
                 var sheet = Sheet(frm, "Spr_Result");
-                int kumizu = (int)F(frm, "colIdx_KUMIZU"), buhin = (int)F(frm, "colIdx_BUHIN");
+                int kumizu = (int)F(frm, "colIdx_KUMIZU");
                 Func<string, int> count = kind => Enumerable.Range(0, sheet.RowCount).Count(r => sheet.Cells[r, kumizu].Text == kind);
                 int assemblies = count("1"), parts = count("0");
                 Menu(F(frm, "contextMeisai"), 0);   // 追加(組図)
                 Assert.Equal(new[] { assemblies + 1, parts }, new[] { count("1"), count("0") });
                 Menu(F(frm, "contextMeisai"), 1);   // 追加(部品表)
                 Assert.Equal(new[] { assemblies + 1, parts + 1 }, new[] { count("1"), count("0") });
-                int last = sheet.RowCount - 1;
-                sheet.Cells[last, buhin].Text = "Nut";
-                frm.GetType().GetMethod("cellData_GeneralEvents", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(frm, new object[] { null, new FarPoint.Win.Spread.ChangeEventArgs(null, last, buhin) });
-                Ui.Pump();
-                Assert.Equal(last + 2, sheet.RowCount);
-                Assert.Equal("0", sheet.Cells[last + 1, kumizu].Text);
-                Assert.Equal("", sheet.Cells[last + 1, buhin].Text);
             });
         }
 
@@ -396,11 +394,7 @@ namespace DrawingManagementParking.Tests
             {
                 var frm = NewAirport(main);
                 string id = (string)F(frm, "receiveRecordId");
-                string pdf = Path.Combine(SystemVariable.PrivateDataFileFolder, "spec.pdf");
-                var doc = new PdfSharp.Pdf.PdfDocument(); doc.AddPage(); doc.Save(pdf);
-                var files = F(frm, "ucUploadAddedFiles");
-                var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { pdf }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
-                files.GetType().GetMethod("Spd_FileRelated_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(files, new object[] { null, drop });
+                DropPdf(frm);
                 Sheet(frm, "Spr_Result").Cells[5, (int)F(frm, "colIdx_BUHIN")].Text = "Bolt";
                 Sheet(frm, "Spr_Result").Cells[5, (int)F(frm, "colIdx_A")].Text = "2";
                 C<TextBox>(frm, "Txt_Katashiki").Text = "PB-1";
