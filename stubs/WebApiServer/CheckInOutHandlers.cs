@@ -421,6 +421,7 @@ namespace WebApiServer
                 {
                     ["FILE_ID"] = id, ["RECORD_ID"] = cad["RECORD_ID"], ["KAITEI_NO"] = cad["KAITEI_NO"], ["FILE_NAME"] = cad["FILE_NAME"],
                     ["DOC_KIND_KBN"] = ".pdf", ["MAIN_FILE_FLG"] = "0", ["SOURCE_FILE_ID"] = cad["FILE_ID"],
+                    ["UPDATE_DATETIME"] = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"),
                 });
                 cad["CONVERT_OUTPUT_STATUS"] = "1";
             }

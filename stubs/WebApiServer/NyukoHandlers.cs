@@ -70,6 +70,7 @@ namespace WebApiServer
             s.Table("TBW_FILE").Add(new JObject
             {
                 ["FILE_ID"] = fileId, ["RECORD_ID"] = record["RECORD_ID"], ["KAITEI_NO"] = kaitei, ["FILE_NAME"] = zuban, ["DOC_KIND_KBN"] = ext, ["MAIN_FILE_FLG"] = "1",
+                ["UPDATE_DATETIME"] = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"),
             });
             foreach (JObject line in s.Table("TBW_COPY_REQUEST_MEISAI_N").Select(m => m["INFO"]).OfType<JObject>().Where(l => (string)l["RECORD_ID"] == (string)record["RECORD_ID"]))
                 line["NYUKO_FLG"] = "1";

@@ -192,6 +192,7 @@ namespace WebApiServer
                         ["FILE_NAME"] = (string)info["FILE_NAME"] ?? Path.GetFileNameWithoutExtension(req.Files[i].Key), ["DOC_KIND_KBN"] = ext, ["MAIN_FILE_FLG"] = "0",
                     });
                 s.SaveFile((string)file["FILE_ID"] + ext, req.Files[i].Value);
+                file["UPDATE_DATETIME"] = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
             }
             return ApiResponse.Ok(new JObject { ["ErrorFiles"] = errors });
         }
