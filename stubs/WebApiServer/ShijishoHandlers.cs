@@ -114,11 +114,12 @@ namespace WebApiServer
             foreach (string c in HeaderColumns) if (h[c] == null || h[c].Type == JTokenType.Null) h[c] = "";
             h["TOROKU_NAME"] = new[] { "未登録", "仮登録", "本登録" }[int.TryParse((string)h["TOUROKU_KBN"], out int k) && k >= 0 && k <= 2 ? k : 0];
             res["ShijishoHeader"] = h;
+            JObject record = s.Find("TBW_RECORD", "RECORD_ID", (string)h["RECORD_ID"]);
             res["Record"] = new JObject
             {
-                ["KAITEI_NO"] = (string)s.Find("TBW_RECORD", "RECORD_ID", (string)h["RECORD_ID"])?["KAITEI_NO"] ?? (string)h["KAITEI_NO"], ["STATUS"] = h["STATUS"] ?? "", ["STATUS_NAME"] = h["STATUS"] ?? "", ["SHONIN_DATE"] = "",
+                ["KAITEI_NO"] = (string)record?["KAITEI_NO"] ?? (string)h["KAITEI_NO"], ["STATUS"] = h["STATUS"] ?? "", ["STATUS_NAME"] = h["STATUS"] ?? "", ["SHONIN_DATE"] = "",
                 ["TOUROKU_KBN"] = h["TOUROKU_KBN"], ["TOROKU_NAME"] = h["TOROKU_NAME"],
-                ["CHECK_OUT"] = (string)(s.Find("TBW_RECORD", "RECORD_ID", (string)h["RECORD_ID"])?["CHECKOUT_USER"] ?? h["CHECK_OUT_USER"]) == (string)req.User?["USER_ID"] ? "1" : "0",
+                ["CHECK_OUT"] = (string)(record?["CHECKOUT_USER"] ?? h["CHECK_OUT_USER"]) == (string)req.User?["USER_ID"] ? "1" : "0",
             };
             // an R line's 指示区分 is saved by its name and shown by its id (KbnShijiKbnList KOMOKU_ID);
             // an inner count is saved without its brackets (UCHISU_x_FLG "1") and given back in them, as the sheets send it
