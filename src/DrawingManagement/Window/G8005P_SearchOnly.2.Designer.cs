@@ -250,7 +250,7 @@ namespace DrawingManagement.Window
             this.ImgJoken.Size = new System.Drawing.Size(19, 16);
             this.ImgJoken.TabIndex = 0;
             this.ImgJoken.TabStop = false;
-            this.ImgJoken.Click += new System.EventHandler(this.ImgJoken_Click);
+            this.ImgJoken.Click += new System.EventHandler(this.Img_Joken_Click);
             // 
             // Lbl_SearchJoken
             // 

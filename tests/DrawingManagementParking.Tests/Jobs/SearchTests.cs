@@ -277,5 +277,22 @@ namespace DrawingManagementParking.Tests
             Assert.Equal(new[] { "E0001", RecordHandlers.NO_DATA }, ui.Shown.Take(2));
             Assert.Single(Application.OpenForms.OfType<G0004P_Property>());
         }
+
+        [Fact]
+        public void ConditionToggleHidesTheConditionRowsAndBringsThemAllBack()
+        {
+            var f = Open<G8005P_SearchOnly>(Keys.Control | Keys.F);
+            var lay = Get<TableLayoutPanel>(f, "Lay_SearchItem");
+            MethodInfo click = typeof(Control).GetMethod("OnClick", Any);
+            click.Invoke(Get<PictureBox>(f, "ImgJoken"), new object[] { EventArgs.Empty });
+            Assert.All(Enumerable.Range(2, 11), r => Assert.Equal(0f, lay.RowStyles[r].Height));
+            Assert.False(Get<DmsTextBox>(f, "Txt_Item1").Enabled);
+            click.Invoke(Get<PictureBox>(f, "ImgJoken"), new object[] { EventArgs.Empty });
+            Assert.All(Enumerable.Range(2, 11), r => Assert.NotEqual(0f, lay.RowStyles[r].Height));
+            Get<DmsTextBox>(f, "Txt_Item2").Text = "空港";
+            Click(f, "Btn_Search");
+            Assert.Equal(2, Hits(f).Rows.Count);
+            Assert.Empty(ui.Shown);
+        }
     }
 }
