@@ -705,11 +705,11 @@ namespace DrawingManagement.Window
             return items;
         }
 
-        /// <summary>送り終えた編集用ファイルを消す</summary>
+        /// <summary>送り終えたメインファイルの編集用ファイル（送ったファイルの名前・種別のもの）を消す</summary>
         protected void deleteUploadedMainFiles(List<DmsRecordFile> uploaded)
         {
             foreach (DmsRecordFile f in uploaded)
-                foreach (string path in DmsCheckInUpload.GetEditFiles(f.RECORD_ID))
+                foreach (string path in DmsCheckInUpload.GetEditFiles(f.RECORD_ID).Where(p => string.Equals(Path.GetFileName(p), f.FileNameSecure + f.DOC_KIND_KBN, StringComparison.OrdinalIgnoreCase)))
                 {
                     try { File.Delete(path); }
                     catch (IOException) { }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DrawingManagement.Common;
+using DrawingManagementCommon.Files;
 using DrawingManagementParking.Common;
 using DrawingManagementParking.Window;
 using FarPoint.Win.Spread;
@@ -243,6 +244,33 @@ namespace DrawingManagementParking.Tests
             Raise(Get<Button>(tif, "Btn_RightRotate"), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
             Assert.True(Get<PictureBox>(tif, "Pic_Thumbnail").Image.Height > Get<PictureBox>(tif, "Pic_Thumbnail").Image.Width);
             Assert.Equal("/ 3", Get<Label>((Form)multi.MdiChildren.First(f => f != tif), "Lbl_MaxPage").Text);
+        }
+
+        /// <summary>A save that adds a related file to a checked-out record keeps its working copy; the check-in then sends it as the main file</summary>
+        [Fact]
+        public void SaveKeepsTheWorkingCopyForTheCheckIn()
+        {
+            ui.WhenOpen<G0017P_CheckCountUp>(f =>
+            {
+                ((System.Data.DataTable)typeof(G0017P_CheckCountUp).BaseType.GetField("countUpList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Rows[0]["UP_FLG"] = "1";   // 版数アップ
+                Get<Button>(f, "Btn_CheckOut").PerformClick();
+                if (!f.IsDisposed) f.Close();
+            });
+            Assert.True(DmsCommand.GetInstance().ProcCheckout(main, new[] { "R000001" }));
+            string edit = DmsCheckInUpload.GetEditFiles("R000001").Single(), added = Path.Combine(Path.GetTempPath(), "z04-note.txt");
+            File.WriteAllText(edit, "edited");
+            File.WriteAllText(added, "memo");
+            var form = OpenProperty("R000001");
+            Raise(Get<FpSpread>(form, "Spd_FileRelated"), "OnDragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { added }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            Get<Button>(form, "Btn_Save").PerformClick();
+            Ui.Until(() => ui.Shown.Contains("I0001"));
+            Assert.True(File.Exists(edit));
+            ui.Shown.Clear();
+            Get<Button>(form, "Btn_CheckIn").PerformClick();
+            Ui.Until(() => ui.Shown.Contains("I0001"));
+            Assert.False(File.Exists(edit));
+            JObject mainFile = server.Store.Where("TBW_FILE", "RECORD_ID", "R000001").Single(f => (int)f["KAITEI_NO"] == (int)Record("R000001")["KAITEI_NO"] && (string)f["MAIN_FILE_FLG"] == "1");
+            Assert.Equal("edited", System.Text.Encoding.UTF8.GetString(server.Store.ReadFile((string)mainFile["FILE_ID"] + (string)mainFile["DOC_KIND_KBN"])));
         }
     }
 }
