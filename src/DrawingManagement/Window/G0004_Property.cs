@@ -484,6 +484,13 @@ namespace DrawingManagement.Window
             if (!isShow) Close();
         }
 
+        /// <summary>閉じたとき、保存・チェックインしていればメイン画面の一覧とチェックアウト中の ToDo を読み直す</summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (isUpdated) Application.OpenForms.OfType<G0002_Main>().FirstOrDefault()?.Refresh(new List<DmsCommonConstValue.FOLDER_TYPE> { DmsCommonConstValue.FOLDER_TYPE.TodoCheckOut });
+        }
+
         private void SaveClick(bool isCheckin)
         {
             try { saveProperties(isCheckin); }
