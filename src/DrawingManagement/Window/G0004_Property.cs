@@ -488,7 +488,7 @@ namespace DrawingManagement.Window
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             base.OnFormClosed(e);
-            if (isUpdated) Application.OpenForms.OfType<G0002_Main>().FirstOrDefault()?.Refresh(new List<DmsCommonConstValue.FOLDER_TYPE> { DmsCommonConstValue.FOLDER_TYPE.TodoCheckOut });
+            if (isUpdated) Application.OpenForms.OfType<G0002_Main>().FirstOrDefault()?.Refresh(DmsCommonConstValue.FOLDER_TYPE.TodoCheckOut);
         }
 
         private void SaveClick(bool isCheckin)
