@@ -484,6 +484,13 @@ namespace DrawingManagement.Window
             if (!isShow) Close();
         }
 
+        /// <summary>閉じたとき、保存・チェックインしていればメイン画面の一覧とチェックアウト中の ToDo を読み直す</summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (isUpdated) Application.OpenForms.OfType<G0002_Main>().FirstOrDefault()?.Refresh(DmsCommonConstValue.FOLDER_TYPE.TodoCheckOut);
+        }
+
         private void SaveClick(bool isCheckin)
         {
             try { saveProperties(isCheckin); }
@@ -705,11 +712,11 @@ namespace DrawingManagement.Window
             return items;
         }
 
-        /// <summary>送り終えた編集用ファイルを消す</summary>
+        /// <summary>送り終えたメインファイルの編集用ファイル（送ったファイルの名前・種別のもの）を消す</summary>
         protected void deleteUploadedMainFiles(List<DmsRecordFile> uploaded)
         {
             foreach (DmsRecordFile f in uploaded)
-                foreach (string path in DmsCheckInUpload.GetEditFiles(f.RECORD_ID))
+                foreach (string path in DmsCheckInUpload.GetEditFiles(f.RECORD_ID).Where(p => string.Equals(Path.GetFileName(p), f.FileNameSecure + f.DOC_KIND_KBN, StringComparison.OrdinalIgnoreCase)))
                 {
                     try { File.Delete(path); }
                     catch (IOException) { }
