@@ -447,7 +447,7 @@ namespace DrawingManagementParking.Window
                     await DrawingManagementCommon.DMSMessageBox.ShowErrorAsync("E0016");
                     // An unknown prefix clears both the value and the text, and focus goes back so
                     // the user has to enter the code again.
-                    Cmb_BadCode.SelectedValue = null;
+                    Cmb_BadCode.SelectedIndex = -1;
                     Cmb_BadCode.Text = null;
                     Cmb_BadCode.Focus();
                     return;

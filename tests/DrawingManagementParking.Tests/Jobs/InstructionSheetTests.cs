@@ -530,5 +530,30 @@ namespace DrawingManagementParking.Tests
             Assert.Equal("2", (string)server.Store.Find("TBW_SHIJISHO_HEADER", "RECORD_ID", "SR900002")["TOUROKU_KBN"]);
             Assert.Equal("B-001,A-001", string.Join(",", server.Store.Where("TBW_SHIJISHO_MEISAI", "HEADER_RECORD_ID", "SR900002").Select(r => (string)r["ZUBAN"])));
         }
+
+        /// <summary>K: a 不良コード the list doesn't start (E0016 on leaving it) is cleared, the box takes the focus again, and it isn't saved</summary>
+        [Fact]
+        public void KRefusedBadCodeIsClearedAndNotSaved()
+        {
+            SeedSheet("SK900009", "1", "admin");
+            MainWindow.Run((main, ui) =>
+            {
+                var form = new GP0002A_Shijisho("SK900009");
+                form.ShowForm(main, false);
+                Ui.Until(() => form.IsShow);
+                var code = Ctl<ComboBox>(form, "Cmb_BadCode");
+                code.Text = "XX1";
+                typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(code, new object[] { EventArgs.Empty });
+                Ui.Pump();
+                Assert.Equal("", code.Text);
+                Assert.True(code.Focused);
+                Ctl<TextBox>(form, "Txt_HakkoRiyu").Text = "不良";
+                Ctl<CheckBox>(form, "Chk_MaileHaishin").Checked = true;
+                Click(form, "Btn_TempSave");
+                Ui.Pump();
+                Assert.Equal("E0016,I0001", string.Join(",", ui.Shown));
+            });
+            Assert.Equal("", (string)server.Store.Find("TBW_SHIJISHO_HEADER", "RECORD_ID", "SK900009")["BAD_CODE"]);
+        }
     }
 }
