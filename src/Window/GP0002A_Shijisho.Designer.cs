@@ -506,6 +506,7 @@ namespace DrawingManagementParking.Window {
             this.Txt_ShijishoNoYobidashi.TabIndex = 6;
             this.Txt_ShijishoNoYobidashi.WordWrap = false;
             this.Txt_ShijishoNoYobidashi.Leave += new System.EventHandler(this.Txt_ShijishoNoYobidashi_Leave);
+            this.Txt_ShijishoNoYobidashi.TextChanged += new System.EventHandler(this.Txt_ShijishoNoYobidashi_TextChanged);
             // 
             // Btn_ShijishoNoYobidashi
             // 
@@ -584,6 +585,7 @@ namespace DrawingManagementParking.Window {
             this.Cmb_BadCode.Size = new System.Drawing.Size(100, 26);
             this.Cmb_BadCode.TabIndex = 2;
             this.Cmb_BadCode.Leave += new System.EventHandler(this.Cmb_BadCode_Leave);
+            this.Cmb_BadCode.TextChanged += new System.EventHandler(this.Cmb_BadCode_TextChanged);
             // 
             // Lbl_BuhinhyoNo
             // 

@@ -778,6 +778,7 @@ namespace DrawingManagementParking.Window
             this.Cmb_BadCode.Size = new Size(100, 26);
             this.Cmb_BadCode.TabIndex = 7;
             this.Cmb_BadCode.Leave += new System.EventHandler(this.Cmb_BadCode_Leave);
+            this.Cmb_BadCode.TextChanged += new System.EventHandler(this.Cmb_BadCode_ValueChanged);
             // 
             // Lbl_HakkoNameTitle
             // 

@@ -13,13 +13,19 @@ namespace DrawingManagementCommon.FormControl
         [Category("Dms"), DefaultValue(true)]
         public bool FirstBlank { get; set; } = true;
 
-        /// <summary>空の文字を入れると、空欄の選択肢がなければ何も選ばない（ComboBox は空の文字では選択を外さない）</summary>
+        /// <summary>
+        /// 空の文字を入れると、空欄の選択肢がなければ何も選ばない（ComboBox は空の文字では選択を外さない）。
+        /// 大文字/小文字だけを変えるとき（入力中の大文字化）は入力位置を動かさない
+        /// </summary>
         public override string Text
         {
             get => base.Text;
             set
             {
+                bool recased = value != base.Text && string.Equals(value, base.Text, System.StringComparison.OrdinalIgnoreCase);
+                int caret = recased ? SelectionStart : 0;
                 base.Text = value;
+                if (recased) Select(caret, 0);
                 if (value == "" && SelectedIndex >= 0 && GetItemText(SelectedItem) != "")
                 {
                     // Mono は選択を外すと表の位置（0 未満にならない）に合わせて先頭を選び直す。二度目で外れる

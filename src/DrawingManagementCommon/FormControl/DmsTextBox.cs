@@ -65,6 +65,19 @@ namespace DrawingManagementCommon.FormControl
             }
         }
 
+        /// <summary>大文字/小文字だけを変えるとき（入力中の大文字化）は入力位置を動かさない</summary>
+        public override string Text
+        {
+            get => base.Text;
+            set
+            {
+                bool recased = value != base.Text && string.Equals(value, base.Text, StringComparison.OrdinalIgnoreCase);
+                int caret = recased ? SelectionStart : 0;
+                base.Text = value;
+                if (recased) Select(caret, 0);
+            }
+        }
+
         /// <summary>背景をエラー色にする</summary>
         public void SetErrorColor() => ErrorColor.Set(this);
 
