@@ -367,30 +367,39 @@ namespace FarPoint.Win.Spread
             SyncColumnView();
         }
 
-        /// <summary>左へ動くキーの行き先 (Home・Ctrl は先頭) が左に隠れていれば出す (表は隠れた列へは動けない)。</summary>
-        internal void RevealLeftward(bool toFirst)
-        {
-            var s = ActiveSheet;
-            if (s == null || grid.CurrentCell == null) return;
-            var cols = ScrollColumns(s, out _, out _);
-            int i = toFirst ? 0 : cols.FindLastIndex(c => c < grid.CurrentCell.ColumnIndex);
-            if (i >= 0 && i < scrolled) RevealColumn(cols[i], true);
-        }
-
         /// <summary>
-        /// 右へ動くキー (→・Tab・End) は次の (End は最後の) 表示列へ、Tab は行の最後の表示列から次の行の最初の表示列へ、その列を出してから動く
-        /// (表は隠れた列を飛ばし、行の最後では画面が隠した列へ動いてしまう)。動く先が無ければ false。
+        /// 横へ動くキーは表示列の間を、行き先の列を出してから動く (表は隠れた列へは動けず、止まるか現在のセルを失う): →・Ctrl+→ は次の、←・Ctrl+← は
+        /// 前の表示列、Home・End は行の最初・最後の、Ctrl+Home・Ctrl+End は最初・最後の表示行の最初・最後の表示列、Tab・Shift+Tab は次・前の表示列
+        /// (行の端からは次・前の表示行の端) へ。Tab・Shift+Tab は表の端でも表に残り、入力を確定する。動いたら true、動く先が無ければ false、ほかのキーは null。
         /// </summary>
-        internal bool MoveRightward(Keys key)
+        internal bool? MoveAcross(Keys key)
         {
             var s = ActiveSheet;
-            if (s == null || grid.CurrentCell == null) return false;
+            var cell = grid.CurrentCell;
+            if (s == null || cell == null) return null;
             var shown = Enumerable.Range(0, s.ColumnCount).Where(c => s.columns[c].Visible).ToList();
-            int r = grid.CurrentCell.RowIndex, i = key == Keys.End ? shown.Count - 1 : shown.FindIndex(c => c > grid.CurrentCell.ColumnIndex);
-            if (i < 0 && key == Keys.Tab) { i = 0; do r++; while (r < grid.RowCount && !grid.Rows.SharedRow(r).Visible); }
-            if (i < 0 || r >= grid.RowCount || (r == grid.CurrentCell.RowIndex && shown[i] == grid.CurrentCell.ColumnIndex)) return false;
+            var rows = Enumerable.Range(0, grid.RowCount).Where(x => grid.Rows.SharedRow(x).Visible).ToList();
+            int r = rows.IndexOf(cell.RowIndex), next = shown.FindIndex(c => c > cell.ColumnIndex), prev = shown.FindLastIndex(c => c < cell.ColumnIndex), i;
+            switch (key)
+            {
+                case Keys.Right: case Keys.Control | Keys.Right: i = next; break;
+                case Keys.Left: case Keys.Control | Keys.Left: i = prev; break;
+                case Keys.Home: i = 0; break;
+                case Keys.End: i = shown.Count - 1; break;
+                case Keys.Control | Keys.Home: i = 0; r = 0; break;
+                case Keys.Control | Keys.End: i = shown.Count - 1; r = rows.Count - 1; break;
+                case Keys.Tab: i = next < 0 ? 0 : next; if (next < 0) r++; break;
+                case Keys.Shift | Keys.Tab: i = prev < 0 ? shown.Count - 1 : prev; if (prev < 0) r--; break;
+                default: return null;
+            }
+            bool tab = (key & Keys.KeyCode) == Keys.Tab;
+            if (i < 0 || r < 0 || r >= rows.Count || (rows[r] == cell.RowIndex && shown[i] == cell.ColumnIndex))
+            {
+                if (tab) grid.EndEdit();
+                return tab;
+            }
             RevealColumn(shown[i], false);
-            grid.CurrentCell = grid[shown[i], r];
+            grid.CurrentCell = grid[shown[i], rows[r]];
             return true;
         }
 
@@ -1008,13 +1017,8 @@ namespace FarPoint.Win.Spread
                 base.OnScroll(e);
             }
 
-            /// <summary>左へ動くキーは、行き先の列が左に隠れていれば先に出す。右へ動くキーは FpSpread が動かす。</summary>
-            protected override bool ProcessDataGridViewKey(KeyEventArgs e)
-            {
-                if (e.KeyData == Keys.Right || e.KeyData == Keys.Tab || e.KeyData == Keys.End) return owner.MoveRightward(e.KeyData);
-                if (e.KeyCode == Keys.Left || e.KeyCode == Keys.Home || e.KeyData == (Keys.Shift | Keys.Tab)) owner.RevealLeftward(e.KeyCode == Keys.Home || e.Control);
-                return base.ProcessDataGridViewKey(e);
-            }
+            /// <summary>横へ動くキーは FpSpread が表示列の間を動かす (MoveAcross)。</summary>
+            protected override bool ProcessDataGridViewKey(KeyEventArgs e) => owner.MoveAcross(e.KeyData) ?? base.ProcessDataGridViewKey(e);
 
             /// <summary>上下移動のドラッグ (Alt+上下キーで行を一つ動かす)。</summary>
             protected override void OnKeyDown(KeyEventArgs e)

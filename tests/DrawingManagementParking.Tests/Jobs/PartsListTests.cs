@@ -414,5 +414,31 @@ namespace DrawingManagementParking.Tests
                 Assert.Equal("2", ((System.Data.DataTable)fileSheet.DataSource).Rows[0]["KAITEI_NO"].ToString());
             });
         }
+
+        /// <summary>A key pressed on a grid that has the keyboard (its key handling, the screen's KeyDown first)</summary>
+        private static void Press(FarPoint.Win.Spread.FpSpread spread, Keys keys)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spread.Controls.OfType<DataGridView>().Single(), new object[] { new KeyEventArgs(keys) });
+            Ui.Pump();
+        }
+
+        /// <summary>K: the keys pass the hidden columns: Shift+Tab on a line's first shown column goes to the line above's last shown one,
+        /// Ctrl+End to the last line's last shown column</summary>
+        [Fact]
+        public void AirportPartsListKeysPassHiddenColumns()
+        {
+            MainWindow.Run((main, ui) =>
+            {
+                var frm = NewAirport(main);
+                var spread = (FarPoint.Win.Spread.FpSpread)F(frm, "Spr_Result");
+                var sheet = spread.ActiveSheet;
+                int koban = (int)F(frm, "colIdx_KOBAN"), bikou = (int)F(frm, "colIdx_BIKOU");
+                sheet.SetActiveCell(6, koban);
+                Press(spread, Keys.Shift | Keys.Tab);
+                Assert.Equal(new[] { 5, bikou }, new[] { sheet.ActiveRowIndex, sheet.ActiveColumnIndex });
+                Press(spread, Keys.Control | Keys.End);
+                Assert.Equal(new[] { sheet.RowCount - 1, bikou }, new[] { sheet.ActiveRowIndex, sheet.ActiveColumnIndex });
+            });
+        }
     }
 }
