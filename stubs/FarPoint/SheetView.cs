@@ -291,8 +291,8 @@ namespace FarPoint.Win.Spread
             spans.FirstOrDefault(s => row >= s.Row && row < s.Row + s.RowCount && column >= s.Column && column < s.Column + s.ColumnCount);
 
         // ---- アクティブセル ----
-        public int ActiveRowIndex { get => rows.Count == 0 ? -1 : activeRow; set { activeRow = value; FpSpread?.SyncActiveCell(this); } }
-        public int ActiveColumnIndex { get => columns.Count == 0 ? -1 : activeColumn; set { activeColumn = value; FpSpread?.SyncActiveCell(this); } }
+        public int ActiveRowIndex { get => rows.Count == 0 ? -1 : activeRow; set => SetActiveCell(value, activeColumn, false); }
+        public int ActiveColumnIndex { get => columns.Count == 0 ? -1 : activeColumn; set => SetActiveCell(activeRow, value, false); }
         public Cell ActiveCell => activeRow >= 0 && activeRow < rows.Count && activeColumn >= 0 && activeColumn < columns.Count
             ? Cells[activeRow, activeColumn] : null;
         public Row ActiveRow => activeRow >= 0 && activeRow < rows.Count ? Rows[activeRow] : null;
@@ -300,9 +300,10 @@ namespace FarPoint.Win.Spread
 
         public void SetActiveCell(int row, int column) => SetActiveCell(row, column, true);
 
+        /// <summary>アクティブセルを決める。シートに無い行・列はアクティブにならない (末尾より後は最後の行・列)。</summary>
         public void SetActiveCell(int row, int column, bool clearSelection)
         {
-            activeRow = row; activeColumn = column;
+            activeRow = Math.Min(row, Math.Max(0, rows.Count - 1)); activeColumn = Math.Min(column, Math.Max(0, columns.Count - 1));
             if (clearSelection) selections.Clear();
             FpSpread?.SyncActiveCell(this);
         }

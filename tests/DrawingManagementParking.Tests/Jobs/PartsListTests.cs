@@ -440,5 +440,20 @@ namespace DrawingManagementParking.Tests
                 Assert.Equal(new[] { sheet.RowCount - 1, bikou }, new[] { sheet.ActiveRowIndex, sheet.ActiveColumnIndex });
             });
         }
+
+        /// <summary>K: a key pressed after the line menu added a part line works on the line added</summary>
+        [Fact]
+        public void AirportPartsListTakesAKeyAfterALineIsAdded()
+        {
+            MainWindow.Run((main, ui) =>
+            {
+                var frm = NewAirport(main);
+                var spread = (FarPoint.Win.Spread.FpSpread)F(frm, "Spr_Result");
+                spread.ActiveSheet.SetActiveCell(5, (int)F(frm, "colIdx_BUHIN"));
+                Menu(F(frm, "contextMeisai"), 1);   // 追加(部品表)
+                Press(spread, Keys.Down);
+                Assert.Equal(spread.ActiveSheet.RowCount - 1, spread.ActiveSheet.ActiveRowIndex);
+            });
+        }
     }
 }
