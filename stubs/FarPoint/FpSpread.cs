@@ -71,6 +71,7 @@ namespace FarPoint.Win.Spread
             grid.Resize += (s, e) => SyncColumnView();
             foreach (var bar in grid.Controls.OfType<VScrollBar>()) bar.VisibleChanged += (s, e) => SyncColumnView();   // 縦のバーが出ると横に出せる幅が減る
             columnBar.Scroll += (s, e) => { scrolled = e.NewValue; SyncColumnView(); };
+            columnBar.GotFocus += (s, e) => grid.Focus();   // バーはキー入力を表に返す (Mono のバーはクリックでフォーカスを取る)
             Controls.Add(grid);
             Controls.Add(columnBar);
         }
