@@ -23,6 +23,7 @@ namespace FarPoint.Win.Spread
         private int lastRow = -1, lastColumn = -1;
         private readonly HScrollBar columnBar = new HScrollBar { Dock = DockStyle.Bottom, Visible = false, SmallChange = 1, LargeChange = 1 };
         private int scrolled;   // 左へスクロールして隠した列の数 (固定列の後の表示列のうち)
+        private readonly ToolStrip tabs = new ToolStrip { Dock = DockStyle.Bottom, GripStyle = ToolStripGripStyle.Hidden, Visible = false };   // シートのタブ
 
         public FpSpread()
         {
@@ -72,8 +73,10 @@ namespace FarPoint.Win.Spread
             foreach (var bar in grid.Controls.OfType<VScrollBar>()) bar.VisibleChanged += (s, e) => SyncColumnView();   // 縦のバーが出ると横に出せる幅が減る
             columnBar.Scroll += (s, e) => { scrolled = e.NewValue; SyncColumnView(); };
             columnBar.GotFocus += (s, e) => grid.Focus();   // バーはキー入力を表に返す (Mono のバーはクリックでフォーカスを取る)
+            tabs.ItemClicked += (s, e) => ActiveSheetIndex = tabs.Items.IndexOf(e.ClickedItem);
             Controls.Add(grid);
             Controls.Add(columnBar);
+            Controls.Add(tabs);
         }
 
         // ---- シート ----
@@ -140,7 +143,8 @@ namespace FarPoint.Win.Spread
         public SelectionBlockOptions SelectionBlockOptions { get; set; } = SelectionBlockOptions.Cells | SelectionBlockOptions.Rows | SelectionBlockOptions.Columns | SelectionBlockOptions.Sheet;
         public SpreadSkin Skin { get; set; }
         public TabStripPlacement TabStripPlacement { get; set; }
-        public TabStripPolicy TabStripPolicy { get; set; }
+        public TabStripPolicy TabStripPolicy { get => tabPolicy; set { tabPolicy = value; SyncTabs(); } }
+        private TabStripPolicy tabPolicy = TabStripPolicy.AsNeeded;
         public float TabStripRatio { get; set; } = 0.5f;
         public TextTipPolicy TextTipPolicy { get; set; }
         public int TextTipDelay { get; set; } = 500;
@@ -234,6 +238,7 @@ namespace FarPoint.Win.Spread
         {
             if (pushing) { Schedule(true); return; }   // 確定の Change で行が増えても、作り直しは表が現在のセルを動かし終えてから
             pendingStructure = false;
+            SyncTabs();
             var s = ActiveSheet;
             syncing = true;
             try
@@ -313,6 +318,15 @@ namespace FarPoint.Win.Spread
             else if (cell is DataGridViewImageCell im) { im.Style.NullValue = null; im.ImageLayout = DataGridViewImageCellLayout.Zoom; }
             if (kind == EditorKind.Check || kind == EditorKind.Button || kind == EditorKind.Link || kind == EditorKind.Image) cell.ReadOnly = true;
             row.Cells[c] = cell;
+        }
+
+        /// <summary>シートごとのタブ (押すとそのシートが作業中になる)。TabStripPolicy の通りに出す (AsNeeded はシートが二枚以上のとき)。</summary>
+        private void SyncTabs()
+        {
+            var names = Sheets.Select(x => x.SheetName).ToList();
+            if (!names.SequenceEqual(tabs.Items.Cast<ToolStripItem>().Select(x => x.Text))) { tabs.Items.Clear(); foreach (var n in names) tabs.Items.Add(new ToolStripButton(n)); }
+            for (int i = 0; i < tabs.Items.Count; i++) ((ToolStripButton)tabs.Items[i]).Checked = i == activeSheetIndex;
+            tabs.Visible = tabPolicy == TabStripPolicy.Always || (tabPolicy == TabStripPolicy.AsNeeded && Sheets.Count > 1);
         }
 
         /// <summary>縦は表のスクロールバー、横は列単位のスクロールバー (columnBar, SyncColumnView)。</summary>
