@@ -38,7 +38,7 @@ namespace DrawingManagementParking.Window
             this.Spr_Detail.EditModeOn += new System.EventHandler(this.Spd_Detail_EditModeOn);
             this.Spr_Detail.EditModeOff += new System.EventHandler(this.Spd_Detail_EditModeOff);
             this.Spr_Detail.CellClick += new FarPoint.Win.Spread.CellClickEventHandler(this.Spd_Detail_CellClick);
-            this.Spr_Detail.ButtonClicked += new FarPoint.Win.Spread.EditorNotifyEventHandler(this.Spr_Detail_ButtonClicked);
+            this.Spr_Detail.ButtonClicked += new FarPoint.Win.Spread.EditorNotifyEventHandler(this.EditStarting);
             this.Spr_Detail.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Spr_Detail_KeyDown);
             // 
             // spreadNoneInputMap1

@@ -446,6 +446,7 @@ namespace DrawingManagementParking.Window {
             this.Spr_Detail.EditModeOff += new System.EventHandler(Spd_Detail_EditModeOff);
             this.Spr_Detail.CellClick += new FarPoint.Win.Spread.CellClickEventHandler(Spd_Detail_CellClick);
             this.Spr_Detail.ButtonClicked += new FarPoint.Win.Spread.EditorNotifyEventHandler(Spr_Detail_ButtonClicked);
+            this.Spr_Detail.ButtonClicked += new FarPoint.Win.Spread.EditorNotifyEventHandler(Spr_Detail_ColumnHeaderClick);
             this.Spr_Detail.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Spr_Detail_KeyDown);
 
             // 「編集モードのオン」時のキー定義をクリア

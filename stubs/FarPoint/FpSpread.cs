@@ -771,7 +771,7 @@ namespace FarPoint.Win.Spread
                     if (s.Protect && s.dataArea.EffectiveLocked(e.RowIndex, e.ColumnIndex)) return;
                     s.dataArea.SetValue(e.RowIndex, e.ColumnIndex, !CheckBoxCellType.IsChecked(s.dataArea.GetValue(e.RowIndex, e.ColumnIndex)), true);
                     grid.InvalidateCell(e.ColumnIndex, e.RowIndex);
-                    ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(this, null, e.RowIndex, e.ColumnIndex));
+                    ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(this, new CheckBox { Text = ((CheckBoxCellType)ct).Caption, Checked = CheckBoxCellType.IsChecked(s.dataArea.GetValue(e.RowIndex, e.ColumnIndex)) }, e.RowIndex, e.ColumnIndex));
                     Change?.Invoke(this, new ChangeEventArgs(this, e.RowIndex, e.ColumnIndex));
                     break;
                 case EditorKind.Button:

@@ -444,6 +444,14 @@ namespace FarPoint.Win.Spread
                 int at = rows.IndexOf(next), modelAt = modelRows.IndexOf(next);
                 rows.Insert(at < 0 ? rows.Count : at, nr); modelRows.Insert(modelAt < 0 ? modelRows.Count : modelAt, nr);
             }
+            // 一覧の中で動いた項目 (同じ項目の Insert と RemoveAt) の行は、一覧の順に並べ直す
+            var order = items.Select(ItemKey).Distinct().Select(k => keep[k]).ToList();
+            foreach (var list in new[] { rows, modelRows })
+            {
+                var bound = new HashSet<Row>(list.Where(r => r.DataItem != null));
+                var next = order.Where(bound.Contains).GetEnumerator();
+                for (int i = 0; i < list.Count; i++) if (list[i].DataItem != null && next.MoveNext()) list[i] = next.Current;
+            }
             if (activeRow >= rows.Count) activeRow = Math.Max(0, rows.Count - 1);
             RaiseModel(SheetDataModelEventType.DataChanged, -1, -1);
             Changed(true);

@@ -316,5 +316,54 @@ namespace DrawingManagementParking.Tests
             Assert.Equal("1", (string)server.Store.Find("TBW_COPY_REQUEST_MEISAI_N", "REQUEST_RECORD_ID", "R000311")["INFO"]["NYUKO_FLG"]);
             System.IO.Directory.Delete(dir, true);
         }
+
+        /// <summary>Clicks a line's button or check box (the column of that data field) as the user does</summary>
+        private static void ClickCell(Form form, int row, string column)
+        {
+            var spr = (FpSpread)Find(form, "Spr_Detail");
+            int col = Enumerable.Range(0, spr.ActiveSheet.ColumnCount).First(c => spr.ActiveSheet.Columns[c].DataField == column);
+            typeof(FpSpread).GetMethod("Grid_CellContentClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spr, new object[] { null, new DataGridViewCellEventArgs(col, row) });
+            Ui.Pump(200);
+        }
+
+        /// <summary>The texts the grid shows in the column of that data field, line by line</summary>
+        private static string[] Shown(Form form, string column)
+        {
+            var sheet = ((FpSpread)Find(form, "Spr_Detail")).ActiveSheet;
+            int col = Enumerable.Range(0, sheet.ColumnCount).First(c => sheet.Columns[c].DataField == column);
+            return Enumerable.Range(0, sheet.RowCount).Select(r => sheet.Cells[r, col].Text).ToArray();
+        }
+
+        /// <summary>上 on the second line moves it above the first, 下 moves it back (K and R)</summary>
+        [Theory]
+        [InlineData("menuCopyRequestAirport", "A-001", "A-002")]
+        [InlineData("menuCopyRequestRichu", "B-001", "D-001")]
+        public void LineMovesUpAndDown(string menu, string first, string second)
+        {
+            Field<ToolStripMenuItem>(main, menu).PerformClick();
+            Ui.Until(() => Application.OpenForms.OfType<Form>().Any(f => f.Visible && f.Name.StartsWith("G8002P")));
+            var form = Application.OpenForms.OfType<Form>().Last(f => f.Name.StartsWith("G8002P"));
+            EnterZuban(form, 0, first);
+            EnterZuban(form, 1, second);
+            ClickCell(form, 1, "CHANGESORTUP");
+            Assert.Equal(new[] { second, first, "" }, Shown(form, "ZUBAN"));
+            ClickCell(form, 0, "CHANGESORTDOWN");
+            Assert.Equal(new[] { first, second, "" }, Shown(form, "ZUBAN"));
+        }
+
+        /// <summary>対象 ticked on a parts list ticks its parts (the lines below it), and 削除 removes them all</summary>
+        [Fact]
+        public void TickedPartsListTakesItsPartsWhenDeleted()
+        {
+            var form = FromMenu<G8002PA_CopyRequest_N>(main, "menuCopyRequestAirport");
+            EnterZuban(form, 0, "PL-100");
+            EnterZuban(form, 0, "A", "SAGYO");
+            Expand(form, 2);
+            ClickCell(form, 0, "TARGET");
+            Assert.Equal(new[] { "True", "True", "True", "True", "" }, Shown(form, "TARGET"));
+            Field<ContextMenuStrip>(form, "context").Items[1].PerformClick();
+            Assert.Equal(new[] { "" }, Shown(form, "ZUBAN"));
+        }
+
     }
 }
