@@ -1,7 +1,7 @@
 // Stands in for the product's web API server: copy requests of kinds K (airport: CO_REQUEST_LOAD, API_NEW_COPY,
 // P0009Tenkai) and R (runway: G8002PR_CopyRequest, CopyRequestRegistApi, G8xxWebApi), drawing lines looked up by
 // drawing number (OSC_SELROZO_COPY_REQUEST RECORD), the output to the print machines and the files it takes (OSC_SELROZO_COPY_REQUEST
-// PRINT, OSC_SELROZO_FILE_WRITE, DownloadApi, BC_172_RIS0080). A request is a record of document type "3" with its header and lines.
+// PRINT, OSC_SELROZO_FILE_WRITE, DownloadApi, BC_172_RIS0080; the old kind: CopyRequest ZubanHaifu, TransferFile). A request is a record of document type "3" with its header and lines.
 using System;
 using System.Linq;
 using Newtonsoft.Json.Linq;
@@ -34,7 +34,7 @@ namespace WebApiServer
             server.Handlers["SYOHYO_000/RICHU_SEARCH"] = req => Sakuban(s, req);
             // Output to print machine 1 or 2: its hot folder (TBM_SYSTEM BrainTechPath1/2, else a temporary folder) and the
             // job settings every print sheet starts with; the drawings of the lines as their files (PDF or TIFF)
-            server.Handlers["OSC_SELROZO_COPY_REQUEST/PRINT"] = req => ApiResponse.Ok(new JObject
+            server.Handlers["CopyRequest/ZubanHaifu"] = server.Handlers["OSC_SELROZO_COPY_REQUEST/PRINT"] = req => ApiResponse.Ok(new JObject
             {
                 ["BrainTechInfo"] = new JObject
                 {
@@ -53,6 +53,8 @@ namespace WebApiServer
             // The request sheet (印刷依頼書) and the cover, back cover and end sheet of a stored request, as PDF
             server.Handlers["OSC_SELROZO_FILE_WRITE/PREVIEW"] = req => new ApiResponse { File = PartsListHandlers.TextPdf(Text(req.Params["CopyRequestHeaderInfo"] as JObject,
                 req.Params["CopyRequestMeisaiList"] as JArray)), FileName = "Preview.pdf" };
+            // The old kind downloads both through TransferFile: its request sheet (PREVIEW) and each line's drawing (OUTPUT)
+            server.Handlers["TransferFile"] = req => server.Handlers[req.P("DownloadType") == "PREVIEW" ? "OSC_SELROZO_FILE_WRITE/PREVIEW" : "OSC_SELROZO_FILE_WRITE/OUTPUT"](req);
             // The queue status of the request's installation sheet in the installation system (TBW_SUETSUKE_QUE; none: "0")
             server.Handlers["BC_172_RIS0080/SUETSUKE_CHECK"] = req => s.Find(HEADER, "COPY_REQUEST_NO", req.P("COPY_REQUEST_NO")) == null
                 ? ApiResponse.Message(RecordHandlers.NO_DATA)

@@ -365,5 +365,14 @@ namespace DrawingManagementParking.Tests
             Assert.Equal(new[] { "" }, Shown(form, "ZUBAN"));
         }
 
+        /// <summary>P22: 印刷 of a requested old-kind request downloads its request sheet and sends it to the printer (none here)</summary>
+        [Fact]
+        public void OldKindRequestSheetGoesToThePrinter()
+        {
+            _ = CommonAction.OpenCustomUpdateGamen(main, "R000315", "3");
+            Ui.Until(() => Application.OpenForms.OfType<GP0003_CopyRequest>().Any(f => f.Visible));
+            ((Button)Find(Application.OpenForms.OfType<GP0003_CopyRequest>().Single(), "Btn_Print")).PerformClick();
+            Assert.Equal("E0003", ui.Shown.Single());
+        }
     }
 }
