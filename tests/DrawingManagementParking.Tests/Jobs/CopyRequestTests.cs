@@ -35,11 +35,14 @@ namespace DrawingManagementParking.Tests
             return Application.OpenForms.OfType<T>().Last();
         }
 
+        /// <summary>The column of a sheet that shows that data field</summary>
+        private static int ColumnOf(SheetView sheet, string field) => Enumerable.Range(0, sheet.ColumnCount).First(c => sheet.Columns[c].DataField == field);
+
         /// <summary>Types a drawing number into a line of the request as the user does (edit mode on, text, edit mode off)</summary>
         internal static void EnterZuban(Form form, int row, string zuban, string column = "ZUBAN")
         {
             var spr = (FpSpread)Find(form, "Spr_Detail");
-            int col = Enumerable.Range(0, spr.ActiveSheet.ColumnCount).First(c => spr.ActiveSheet.Columns[c].DataField == column);
+            int col = ColumnOf(spr.ActiveSheet, column);
             spr.ActiveSheet.SetActiveCell(row, col);
             spr.StartCellEditing(null, false);
             spr.EditingControl.Text = zuban;
@@ -171,7 +174,7 @@ namespace DrawingManagementParking.Tests
             var spr = (FpSpread)Find(form, "Spr_Detail");
             var grid = (DataGridView)typeof(FpSpread).GetField("grid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(spr);
             var syncing = typeof(FpSpread).GetField("syncing", BindingFlags.Instance | BindingFlags.NonPublic);
-            int Column(string field) => Enumerable.Range(0, spr.ActiveSheet.ColumnCount).First(c => spr.ActiveSheet.Columns[c].DataField == field);
+            int Column(string field) => ColumnOf(spr.ActiveSheet, field);
             syncing.SetValue(spr, true);
             grid.CurrentCell = grid[Column("ZUBAN"), 0];
             syncing.SetValue(spr, false);
@@ -297,7 +300,7 @@ namespace DrawingManagementParking.Tests
                 ((Button)Find(scan, "Btn_Next")).PerformClick();  // nothing chosen
                 var files = (FpSpread)Find(scan, "Spd_FileList");  // the user ticks the file
                 typeof(FpSpread).GetMethod("Grid_CellContentClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(files, new object[] { null,
-                    new DataGridViewCellEventArgs(Enumerable.Range(0, files.ActiveSheet.ColumnCount).First(c => files.ActiveSheet.Columns[c].DataField == "SELECT_FLG"), 0) });
+                    new DataGridViewCellEventArgs(ColumnOf(files.ActiveSheet, "SELECT_FLG"), 0) });
                 ((Button)Find(scan, "Btn_Next")).PerformClick();
             });
             ui.WhenOpen<GP0003_DialogRegist>(regist =>
@@ -321,7 +324,7 @@ namespace DrawingManagementParking.Tests
         private static void ClickCell(Form form, int row, string column)
         {
             var spr = (FpSpread)Find(form, "Spr_Detail");
-            int col = Enumerable.Range(0, spr.ActiveSheet.ColumnCount).First(c => spr.ActiveSheet.Columns[c].DataField == column);
+            int col = ColumnOf(spr.ActiveSheet, column);
             typeof(FpSpread).GetMethod("Grid_CellContentClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spr, new object[] { null, new DataGridViewCellEventArgs(col, row) });
             Ui.Pump(200);
         }
@@ -330,7 +333,7 @@ namespace DrawingManagementParking.Tests
         private static string[] Shown(Form form, string column)
         {
             var sheet = ((FpSpread)Find(form, "Spr_Detail")).ActiveSheet;
-            int col = Enumerable.Range(0, sheet.ColumnCount).First(c => sheet.Columns[c].DataField == column);
+            int col = ColumnOf(sheet, column);
             return Enumerable.Range(0, sheet.RowCount).Select(r => sheet.Cells[r, col].Text).ToArray();
         }
 
