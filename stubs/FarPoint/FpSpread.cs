@@ -19,6 +19,7 @@ namespace FarPoint.Win.Spread
         private readonly ViewGrid grid;
         private readonly Dictionary<(InputMapMode, OperationMode), InputMap> inputMaps = new Dictionary<(InputMapMode, OperationMode), InputMap>();
         private int activeSheetIndex;
+        private SheetView lastActiveSheet;   // 最後に見た作業中のシート (他のシートに替わると ActiveSheetChanged)
         private bool pending, pendingStructure, syncing, pushing;
         private int lastRow = -1, lastColumn = -1;
         private readonly HScrollBar columnBar = new HScrollBar { Dock = DockStyle.Bottom, Visible = false, SmallChange = 1, LargeChange = 1 };
@@ -98,6 +99,7 @@ namespace FarPoint.Win.Spread
                 ActiveSheetChanging?.Invoke(this, e);
                 if (e.Cancel) return;
                 activeSheetIndex = value;
+                lastActiveSheet = ActiveSheet;
                 SyncView();
                 ActiveSheetChanged?.Invoke(this, EventArgs.Empty);
             }
@@ -107,6 +109,9 @@ namespace FarPoint.Win.Spread
         {
             if (activeSheetIndex >= Sheets.Count) activeSheetIndex = Math.Max(0, Sheets.Count - 1);
             Schedule(true);
+            var old = lastActiveSheet;
+            lastActiveSheet = ActiveSheet;
+            if (old != null && old != lastActiveSheet) ActiveSheetChanged?.Invoke(this, EventArgs.Empty);   // 作業中のシートを外すと隣のシートが作業中になる
         }
 
         /// <summary>イベント引数の View に入るブック (この FpSpread)。</summary>
@@ -921,7 +926,7 @@ namespace FarPoint.Win.Spread
             if (cells.Count > 0)
             {
                 var byRow = cells.GroupBy(x => x.RowIndex).OrderBy(g => g.Key).ToList();
-                int visibleCols = grid.Columns.GetColumnCount(DataGridViewElementStates.Visible);
+                int visibleCols = grid.Columns.Cast<DataGridViewColumn>().Count(x => x.Visible);   // Mono の GetColumnCount(Visible) は 0 を返す
                 bool fullRows = byRow.All(g => g.Count() >= visibleCols);
                 if (fullRows)
                 {
