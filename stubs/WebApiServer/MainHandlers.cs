@@ -201,19 +201,21 @@ namespace WebApiServer
             JObject folder = s.Find("TBM_FOLDER", "FOLDER_ID", folderId);
             List<JObject> all = FolderRecords(s, folderId, req.P("Folder_Type"), (string)req.User?["USER_ID"]);
             List<JObject> list = Listed(s, req, all, Groups(all, folder), "MAIN_INIT", (string)folder?["ZOKUSEI_GROUP_ID"] ?? folderId, out columns);
-            if (req.Params["CustomSort"] is JObject sort && sort.Properties().Any())
+            return req.Params["CustomSort"] is JObject sort ? Sorted(list, sort) : list;
+        }
+
+        /// <summary>Rows sorted by a CustomSort: column -> ASC/DESC</summary>
+        internal static List<JObject> Sorted(List<JObject> list, JObject sort)
+        {
+            IOrderedEnumerable<JObject> sorted = null;
+            foreach (JProperty p in sort.Properties())
             {
-                IOrderedEnumerable<JObject> sorted = null;
-                foreach (JProperty p in sort.Properties())
-                {
-                    Func<JObject, string> key = r => (string)r[p.Name] ?? "";
-                    bool desc = string.Equals((string)p.Value, "DESC", StringComparison.OrdinalIgnoreCase);
-                    sorted = sorted == null ? (desc ? list.OrderByDescending(key, StringComparer.Ordinal) : list.OrderBy(key, StringComparer.Ordinal))
-                        : desc ? sorted.ThenByDescending(key, StringComparer.Ordinal) : sorted.ThenBy(key, StringComparer.Ordinal);
-                }
-                list = sorted.ToList();
+                Func<JObject, string> key = r => (string)r[p.Name] ?? "";
+                bool desc = string.Equals((string)p.Value, "DESC", StringComparison.OrdinalIgnoreCase);
+                sorted = sorted == null ? (desc ? list.OrderByDescending(key, StringComparer.Ordinal) : list.OrderBy(key, StringComparer.Ordinal))
+                    : desc ? sorted.ThenByDescending(key, StringComparer.Ordinal) : sorted.ThenBy(key, StringComparer.Ordinal);
             }
-            return list;
+            return sorted?.ToList() ?? list;
         }
 
         /// <summary>

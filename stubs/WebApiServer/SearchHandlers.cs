@@ -122,14 +122,16 @@ namespace WebApiServer
             int limit = (int?)s.Find("TBM_SYSTEM", "KEY", "SearchConfirmCount")?["VALUE"] ?? int.MaxValue;
             if (hits.Count > limit && req.P("ConfirmYes") != "1") return ApiResponse.Message("Q0001", hits.Count.ToString());
             var cols = ShownColumns(s, req);
-            var rows = new JArray(hits.Select(r =>
+            var rows = hits.Select(r =>
             {
                 var row = new JObject { ["RECORD_ID"] = r["RECORD_ID"], ["KAITEI_NO"] = r["KAITEI_NO"], ["STATUS_DISP"] = (string)r["HAIZU_FLG"] == "1" ? "013" : r["APPROVED_KAITEI_NO"]?.Type == JTokenType.Integer ? "002" : "001", ["PDF_STATUS"] = r["PDF_STATUS"] ?? "2",
                     ["LAYOUT_DATA"] = r["LAYOUT_DATA"] ?? "", ["RECORD_REV_NO"] = r["RECORD_REV_NO"] ?? r["KAITEI_NO"] };
                 foreach (JObject c in cols) row[(string)c["ZOKUSEI_KOMOKU_ID"]] = Value(s, r, (string)c["ZOKUSEI_KOMOKU_ID"]) ?? "";
                 return row;
-            }));
-            return ApiResponse.Ok(new JObject { ["ResultList"] = rows });
+            }).ToList();
+            // The window's CustomSort names one column (TableName) and its order (OrderBy)
+            if (req.Params["CustomSort"] is JObject sort) rows = MainHandlers.Sorted(rows, new JObject { [(string)sort["TableName"] ?? ""] = sort["OrderBy"] });
+            return ApiResponse.Ok(new JObject { ["ResultList"] = new JArray(rows) });
         }
 
         private static List<JObject> ShownColumns(Store s, ApiRequest req) =>

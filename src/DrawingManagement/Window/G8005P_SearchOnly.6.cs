@@ -804,7 +804,7 @@ namespace DrawingManagement.Window
             {
                 foreach (ZokuseiKomoku zoku in columnList)
                 {
-                    string fieldName = zoku.ZOKUSEI_KOMOKU_NAME;
+                    string fieldName = zoku.BindColumnName();
 
                     if (!string.IsNullOrWhiteSpace(fieldName))
                     {

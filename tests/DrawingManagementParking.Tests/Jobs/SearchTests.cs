@@ -266,6 +266,25 @@ namespace DrawingManagementParking.Tests
         }
 
         [Fact]
+        public void ColumnWidthSettingOpensBeforeAnySearch()
+        {
+            var f = Open<G8005P_SearchOnly>(Keys.Control | Keys.F);
+            Click(f, "Btn_EditDispItem");
+            Assert.Single(Application.OpenForms.OfType<G0013P_DispCustom>());
+            Assert.Empty(ui.Shown);
+        }
+
+        [Fact]
+        public void ColumnHeaderClicksSortTheHitsByThatColumn()
+        {
+            var f = Search("2", "空港");
+            var spread = Get<FpSpread>(f, "Spd_SearchOnly");
+            int col = Enumerable.Range(0, spread.ActiveSheet.ColumnCount).First(i => spread.ActiveSheet.Columns[i].DataField == "KANRI_NO");
+            for (int i = 0; i < 2; i++) Call(f, "Spd_SearchOnly_CellClick", spread, new CellClickEventArgs(spread, 0, col, 1, 1, MouseButtons.Left, true, false));
+            Assert.Equal(new[] { "R000002", "R000001" }, Hits(f).Rows.Cast<DataRow>().Select(r => (string)r["RECORD_ID"]));
+        }
+
+        [Fact]
         public void DirectSearchOpensTheRecordByItsNumber()
         {
             var f = Open<G8004P_DirectSearch>(Keys.Control | Keys.O);
