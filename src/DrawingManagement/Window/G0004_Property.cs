@@ -712,11 +712,12 @@ namespace DrawingManagement.Window
             return items;
         }
 
-        /// <summary>送り終えたメインファイルの編集用ファイル（送ったファイルの名前・種別のもの）を消す</summary>
+        /// <summary>メインファイルを送り終えたレコードの編集用ファイルを消す（関連ファイルだけを送ったレコードのものは残す）</summary>
         protected void deleteUploadedMainFiles(List<DmsRecordFile> uploaded)
         {
-            foreach (DmsRecordFile f in uploaded)
-                foreach (string path in DmsCheckInUpload.GetEditFiles(f.RECORD_ID).Where(p => string.Equals(Path.GetFileName(p), f.FileNameSecure + f.DOC_KIND_KBN, StringComparison.OrdinalIgnoreCase)))
+            List<DmsFileUploadItem> mains = getUploadFileList().Where(i => i.MAIN_FILE_FLG == "1").ToList();
+            foreach (string recordId in uploaded.Where(f => mains.Any(i => i.RECORD_ID == f.RECORD_ID && i.FILE_NAME == f.FILE_NAME && i.DOC_KIND_KBN == f.DOC_KIND_KBN)).Select(f => f.RECORD_ID).Distinct())
+                foreach (string path in DmsCheckInUpload.GetEditFiles(recordId))
                 {
                     try { File.Delete(path); }
                     catch (IOException) { }

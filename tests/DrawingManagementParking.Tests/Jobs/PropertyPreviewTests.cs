@@ -246,9 +246,8 @@ namespace DrawingManagementParking.Tests
             Assert.Equal("/ 3", Get<Label>((Form)multi.MdiChildren.First(f => f != tif), "Lbl_MaxPage").Text);
         }
 
-        /// <summary>A save that adds a related file to a checked-out record keeps its working copy; the check-in then sends it as the main file</summary>
-        [Fact]
-        public void SaveKeepsTheWorkingCopyForTheCheckIn()
+        /// <summary>Checks R000001 out with 版数アップ; answers its working copy</summary>
+        private string CheckOutCountedUp()
         {
             ui.WhenOpen<G0017P_CheckCountUp>(f =>
             {
@@ -257,7 +256,21 @@ namespace DrawingManagementParking.Tests
                 if (!f.IsDisposed) f.Close();
             });
             Assert.True(DmsCommand.GetInstance().ProcCheckout(main, new[] { "R000001" }));
-            string edit = DmsCheckInUpload.GetEditFiles("R000001").Single(), added = Path.Combine(Path.GetTempPath(), "z04-note.txt");
+            return DmsCheckInUpload.GetEditFiles("R000001").Single();
+        }
+
+        /// <summary>The bytes kept for R000001's main file at its current revision</summary>
+        private string MainFileText()
+        {
+            JObject mainFile = server.Store.Where("TBW_FILE", "RECORD_ID", "R000001").Single(f => (int)f["KAITEI_NO"] == (int)Record("R000001")["KAITEI_NO"] && (string)f["MAIN_FILE_FLG"] == "1");
+            return System.Text.Encoding.UTF8.GetString(server.Store.ReadFile((string)mainFile["FILE_ID"] + (string)mainFile["DOC_KIND_KBN"]));
+        }
+
+        /// <summary>A save that adds a related file to a checked-out record keeps its working copy; the check-in then sends it as the main file</summary>
+        [Fact]
+        public void SaveKeepsTheWorkingCopyForTheCheckIn()
+        {
+            string edit = CheckOutCountedUp(), added = Path.Combine(Path.GetTempPath(), "z04-note.txt");
             File.WriteAllText(edit, "edited");
             File.WriteAllText(added, "memo");
             var form = OpenProperty("R000001");
@@ -269,8 +282,25 @@ namespace DrawingManagementParking.Tests
             Get<Button>(form, "Btn_CheckIn").PerformClick();
             Ui.Until(() => ui.Shown.Contains("I0001"));
             Assert.False(File.Exists(edit));
-            JObject mainFile = server.Store.Where("TBW_FILE", "RECORD_ID", "R000001").Single(f => (int)f["KAITEI_NO"] == (int)Record("R000001")["KAITEI_NO"] && (string)f["MAIN_FILE_FLG"] == "1");
-            Assert.Equal("edited", System.Text.Encoding.UTF8.GetString(server.Store.ReadFile((string)mainFile["FILE_ID"] + (string)mainFile["DOC_KIND_KBN"])));
+            Assert.Equal("edited", MainFileText());
+        }
+
+        /// <summary>A checked-out record's main file replaced by one of another name: the save sends it and drops the working copy, so the check-in keeps it</summary>
+        [Fact]
+        public void CheckInKeepsAMainFileReplacedUnderAnotherName()
+        {
+            string edit = CheckOutCountedUp(), other = Path.Combine(Path.GetTempPath(), "u03-B.pdf");
+            File.WriteAllText(other, "replaced");
+            var form = OpenProperty("R000001");
+            ui.WhenFileDialog(other);
+            Get<FpSpread>(form, "Spd_FileMain").ContextMenuStrip.Items[1].PerformClick();   // 編集
+            Get<Button>(form, "Btn_Save").PerformClick();
+            Ui.Until(() => ui.Shown.Contains("I0001"));
+            Assert.False(File.Exists(edit));
+            ui.Shown.Clear();
+            Get<Button>(form, "Btn_CheckIn").PerformClick();
+            Ui.Until(() => ui.Shown.Contains("I0001"));
+            Assert.Equal("replaced", MainFileText());
         }
     }
 }
