@@ -540,6 +540,7 @@ namespace DrawingManagementParking.Window
                     if (publishVisible)
                     {
                         menuSendToPublish.Enabled = true;
+                        menuDelFromPublish.Enabled = isPublishFolderSelect;
                     }
                     menuCheckIn.Enabled = isCanCheck;
                     menuCheckOut.Enabled = isCanCheck;
@@ -3133,6 +3134,7 @@ namespace DrawingManagementParking.Window
             Tree_Publish.TreeControl.Nodes.Clear();
             SetPublishTree();
             Tree_Publish.setVisibleNode();
+            RepointFolders(Tree_Publish);
 
             // Only a user-started rebuild moves lastSearchFolder to the selected publish node. An
             // async rebuild leaves the current folder alone.

@@ -345,6 +345,12 @@ namespace DrawingManagement.Window
                 tree.TreeControl.EndUpdate();
             }
             tree.setVisibleNode();
+            RepointFolders(tree);
+        }
+
+        /// <summary>一覧に出しているフォルダ・最後のフォルダを作り直したツリーのノード（無くなったノードはその根）に付け替える</summary>
+        protected void RepointFolders(UcCommonTree tree)
+        {
             currentSearchFolder = FindSame(tree, currentSearchFolder) ?? currentSearchFolder;
             lastSearchFolder = FindSame(tree, lastSearchFolder) ?? lastSearchFolder;
         }

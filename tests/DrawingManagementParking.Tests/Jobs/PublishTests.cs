@@ -94,6 +94,25 @@ namespace DrawingManagementParking.Tests
             Assert.Equal(new[] { "R000002" }, Published("PF000002"));
         }
 
+        [Fact]
+        public void AFolderAddedAfterARemovalShowsInThePublishTree()
+        {
+            Send(new[] { "R000001", "R000002" }, "0", "PF000002");
+            var tree = (UcCommonTree)Get(main, "Tree_Publish");
+            Call(main, "Tree_System_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(tree.TreeControl.Nodes.Find("PF000002", true)[0], MouseButtons.Left, 1, 0, 0));
+            var sheet = ((FarPoint.Win.Spread.FpSpread)main.Controls.Find("sprResult", true)[0]).ActiveSheet;
+            main.GetType().GetField("selectedIds", Any).SetValue(main, new[] { "R000001" });
+            Call(main, "menuDelFromPublish_Click", null, EventArgs.Empty);
+            Ui.Until(() => sheet.RowCount == 1);
+            Settings((f, t) =>
+            {
+                t.SelectedNode = t.Nodes[0];
+                ((Button)Get(f, "Btn_AddFolder")).PerformClick();
+                Call(f, "Lst_PublishFolder_AfterLabelEdit", t, new NodeLabelEditEventArgs(t.SelectedNode, "新規"));
+            });
+            Ui.Until(() => tree.TreeControl.Nodes[0].Nodes.Cast<TreeNode>().Any(n => n.Text == "新規"), 5000);
+        }
+
         /// <summary>The publish folder settings as the main menu opens them; act runs on the open screen</summary>
         private void Settings(Action<M8002P_PublishFolder, TreeView> act)
         {
