@@ -402,7 +402,7 @@ namespace DrawingManagementParking.Window
                     header.HAIFUSAKI = Txt_Tel.Text;
                     // DateTime.Parse throws if the delivery-time text is not a valid date. The
                     // exception reaches the button handler's catch.
-                    header.KIBO_NOKI = DateTime.Parse(Txt_DeliveryTime.Text).ToString("yyyyMMddhhmmss");
+                    header.KIBO_NOKI = DateTime.Parse(Txt_DeliveryTime.Text).ToString("yyyyMMddHHmmss");
                     header.FUTAN_CODE = Txt_HutanCode.Text;
                     header.SAKUBAN = Txt_Sakuban.Text;
 

@@ -132,7 +132,7 @@ namespace WebApiServer
                 bool hasFile = s.Where("TBW_FILE", "RECORD_ID", (string)r["RECORD_ID"]).Any(f => (int?)f["KAITEI_NO"] == (int?)r["KAITEI_NO"]);
                 list.Add(new JObject
                 {
-                    ["RECORD_ID"] = r["RECORD_ID"], ["KAITEI_NO"] = r["APPROVED_KAITEI_NO"] ?? r["KAITEI_NO"], ["HINMEI"] = r["HINMEI"] ?? r["RECORD_NAME"],
+                    ["RECORD_ID"] = r["RECORD_ID"], ["KAITEI_NO"] = (int?)r["APPROVED_KAITEI_NO"] ?? (int?)r["KAITEI_NO"], ["HINMEI"] = r["HINMEI"] ?? r["RECORD_NAME"],
                     ["ZAISHITSU"] = r["ZAISHITSU"] ?? "", ["SUNPOU"] = r["SUNPOU"] ?? "", ["HYOJUN"] = r["HYOJUN"] ?? "", ["DocType"] = r["DOC_TYPE"] ?? "",
                     ["Security"] = r["SECURITY"] ?? "0", ["FILE_FLG"] = hasFile ? "1" : "0", ["SAGYO"] = req.P("Sagyo") ?? "",
                 });
@@ -165,7 +165,7 @@ namespace WebApiServer
             // a drawing not stored has no revision yet (blank)
             return ApiResponse.Ok(new JObject
             {
-                ["ErrorRecords"] = new JArray(), ["KaiteiNo"] = (string)(r?["APPROVED_KAITEI_NO"] ?? r?["KAITEI_NO"]) ?? "", ["ShoninDate"] = (string)r?["SHONIN_DATE"] ?? "",
+                ["ErrorRecords"] = new JArray(), ["KaiteiNo"] = ((int?)r?["APPROVED_KAITEI_NO"] ?? (int?)r?["KAITEI_NO"])?.ToString() ?? "", ["ShoninDate"] = (string)r?["SHONIN_DATE"] ?? "",
             });
         }
 

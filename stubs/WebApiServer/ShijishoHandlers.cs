@@ -97,7 +97,7 @@ namespace WebApiServer
             // 前回値: what this user chose on the last sheet of this kind
             var last = s.Table(H).LastOrDefault(r => (string)r["DATA_KBN"] == kbn && (string)r["UPDATE_USER"] == (string)req.User?["USER_ID"]);
             res["ZenkaitiValue"] = (string)last?["SEIHIN_NAME"] ?? "";
-            res["MaileZenkaitiValue"] = (string)last?["MAIL_GROUP_NAME"] ?? "";
+            res["MaileZenkaitiValue"] = (string)last?["MAILE_HAISHIN_GROUP_NAME"] ?? "";
             return res;
         }
 

@@ -471,6 +471,8 @@ namespace DrawingManagementParking.Tests
                 Ui.Until(() => again.IsShow);
                 Assert.Equal("追加工事", Ctl<TextBox>(again, "Txt_HakkoRiyu").Text);
                 Assert.Equal(1, again.Con_AddedFiles.AllRows.Rows.Count);
+                // a new sheet offers the mail group last saved
+                Assert.Equal("製造G", Ctl<ComboBox>(MainWindow.Menu<GP0002R_Shijisho>(main, "menuShijishoRichu_Click"), "Cmb_MailHaishinGroup").Text);
             });
         }
 
