@@ -92,18 +92,7 @@ namespace DrawingManagementParking.Tests
             Call(main, "menuDelFromPublish_Click", null, EventArgs.Empty);
             Ui.Until(() => sheet.RowCount == 1);
             Assert.Equal(new[] { "R000002" }, Published("PF000002"));
-        }
-
-        [Fact]
-        public void AFolderAddedAfterARemovalShowsInThePublishTree()
-        {
-            Send(new[] { "R000001", "R000002" }, "0", "PF000002");
-            var tree = (UcCommonTree)Get(main, "Tree_Publish");
-            Call(main, "Tree_System_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(tree.TreeControl.Nodes.Find("PF000002", true)[0], MouseButtons.Left, 1, 0, 0));
-            var sheet = ((FarPoint.Win.Spread.FpSpread)main.Controls.Find("sprResult", true)[0]).ActiveSheet;
-            main.GetType().GetField("selectedIds", Any).SetValue(main, new[] { "R000001" });
-            Call(main, "menuDelFromPublish_Click", null, EventArgs.Empty);
-            Ui.Until(() => sheet.RowCount == 1);
+            // the rebuilt tree keeps the open folder, so a folder added afterwards shows in it
             Settings((f, t) =>
             {
                 t.SelectedNode = t.Nodes[0];
