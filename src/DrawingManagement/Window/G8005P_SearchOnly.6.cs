@@ -1163,7 +1163,7 @@ namespace DrawingManagement.Window
         /// <returns>シート枚数</returns>
         public int GetSheetTotalCount()
         {
-            return sheetTotalCount;
+            return Spd_SearchOnly.Sheets.Count;
         }
 
         protected override void Dispose(bool disposing)

@@ -275,6 +275,24 @@ namespace DrawingManagementParking.Tests
         }
 
         [Fact]
+        public void WidthsSavedWithEveryResultClosedResetTheWindowAndDrawOnTheNextSearch()
+        {
+            var f = Search("2", "空港");
+            Click(f, "Btn_Search");
+            for (int i = 0; i < 2; i++) Click(f, "dmsButton5");
+            Click(f, "Btn_EditDispItem");
+            var d = Application.OpenForms.OfType<G0013P_DispCustom>().Single();
+            Get<FpSpread>(d, "Spr_Setting").ActiveSheet.Cells[0, 2].Text = "222";
+            Click(d, "Btn_Regist");
+            Assert.Empty(Application.OpenForms.OfType<G0013P_DispCustom>());
+            Get<DmsTextBox>(f, "Txt_Item2").Text = "空港";
+            Click(f, "Btn_Search");
+            var sheet = Get<FpSpread>(f, "Spd_SearchOnly").ActiveSheet;
+            Assert.Equal(222, sheet.Columns[Enumerable.Range(0, sheet.ColumnCount).First(i => sheet.Columns[i].DataField == "KANRI_NO")].Width);
+            Assert.Empty(ui.Shown);
+        }
+
+        [Fact]
         public void ColumnHeaderClicksSortTheHitsByThatColumn()
         {
             var f = Search("2", "空港");
