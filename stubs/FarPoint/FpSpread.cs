@@ -202,10 +202,10 @@ namespace FarPoint.Win.Spread
                 case SpreadActions.ClipboardCut: case SpreadActions.ClipboardCutAsStringSkipHidden: CopySelection(act != SpreadActions.ClipboardCut, true); return true;
                 case SpreadActions.ClipboardPasteAll: case SpreadActions.ClipboardPasteAsStringSkipHidden: Paste(act != SpreadActions.ClipboardPasteAll); return true;
                 case SpreadActions.ClearCell: ClearCells(new[] { new CellRange(s.ActiveRowIndex, s.ActiveColumnIndex, 1, 1) }); return true;
-                case SpreadActions.ClearSelectedCells: ClearCells(s.SelectionCount > 0 ? s.GetSelections() : new[] { new CellRange(s.ActiveRowIndex, s.ActiveColumnIndex, 1, 1) }); return true;
+                case SpreadActions.ClearSelectedCells: ClearCells(s.SelectionCount > 0 ? s.GetSelections() : new[] { new CellRange(s.ActiveRowIndex, s.ActiveColumnIndex, 1, 1) }, true); return true;
                 case SpreadActions.StartEditing: if (grid.IsCurrentCellInEditMode) return false; StartCellEditing(null, false); return true;
                 case SpreadActions.StopEditing: grid.EndEdit(); return true;
-                case SpreadActions.CancelEditing: grid.CancelEdit(); grid.EndEdit(); return true;
+                case SpreadActions.CancelEditing: CancelCellEditing(); return true;
                 default: return false;
             }
         }
@@ -387,10 +387,12 @@ namespace FarPoint.Win.Spread
             SyncColumnView();
         }
 
+        private static readonly System.Reflection.MethodInfo monoMoveCurrentCell = typeof(DataGridView).GetMethod("MoveCurrentCell", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
         /// <summary>
         /// 横へ動くキーは表示列の間を、行き先の列を出してから動く (表は隠れた列へは動けず、止まるか現在のセルを失う): →・Ctrl+→ は次の、←・Ctrl+← は
         /// 前の表示列、Home・End は行の最初・最後の、Ctrl+Home・Ctrl+End は最初・最後の表示行の最初・最後の表示列、Tab・Shift+Tab は次・前の表示列
-        /// (行の端からは次・前の表示行の端) へ。Tab・Shift+Tab は表の端でも表に残り、入力を確定する。動いたら true、動く先が無ければ false、ほかのキーは null。
+        /// (行の端からは次・前の表示行の端) へ。Shift+→・←・Home・End は →・←・Home・End の列まで選択を広げる。Tab・Shift+Tab は表の端でも表に残り、入力を確定する。動いたら true、動く先が無ければ false、ほかのキーは null。
         /// </summary>
         internal bool? MoveAcross(Keys key)
         {
@@ -402,10 +404,10 @@ namespace FarPoint.Win.Spread
             int r = rows.IndexOf(cell.RowIndex), next = shown.FindIndex(c => c > cell.ColumnIndex), prev = shown.FindLastIndex(c => c < cell.ColumnIndex), i;
             switch (key)
             {
-                case Keys.Right: case Keys.Control | Keys.Right: i = next; break;
-                case Keys.Left: case Keys.Control | Keys.Left: i = prev; break;
-                case Keys.Home: i = 0; break;
-                case Keys.End: i = shown.Count - 1; break;
+                case Keys.Right: case Keys.Control | Keys.Right: case Keys.Shift | Keys.Right: i = next; break;
+                case Keys.Left: case Keys.Control | Keys.Left: case Keys.Shift | Keys.Left: i = prev; break;
+                case Keys.Home: case Keys.Shift | Keys.Home: i = 0; break;
+                case Keys.End: case Keys.Shift | Keys.End: i = shown.Count - 1; break;
                 case Keys.Control | Keys.Home: i = 0; r = 0; break;
                 case Keys.Control | Keys.End: i = shown.Count - 1; r = rows.Count - 1; break;
                 case Keys.Tab: i = next < 0 ? 0 : next; if (next < 0) r++; break;
@@ -419,7 +421,8 @@ namespace FarPoint.Win.Spread
                 return tab;
             }
             RevealColumn(shown[i], false);
-            grid.CurrentCell = grid[shown[i], rows[r]];
+            if (!tab && (key & Keys.Shift) != 0) monoMoveCurrentCell.Invoke(grid, new object[] { shown[i], rows[r], true, false, true, true });   // 選択を広げる (表の Shift+↓ と同じ)
+            else grid.CurrentCell = grid[shown[i], rows[r]];
             return true;
         }
 
@@ -524,7 +527,7 @@ namespace FarPoint.Win.Spread
         }
 
         public void StopCellEditing() { if (grid.IsCurrentCellInEditMode) grid.EndEdit(); }
-        public void CancelCellEditing() { if (grid.IsCurrentCellInEditMode) { grid.CancelEdit(); grid.EndEdit(); } }
+        public void CancelCellEditing() { if (grid.IsCurrentCellInEditMode) { grid.CancelEdit(); grid.EndEdit(); grid.Focus(); } }   // Mono の CancelEdit は編集コントロールを外すだけでフォーカスを表に返さない
 
         /// <summary>セルの書式 (セル → 行 → 列 → シートの既定の順に決まる)。</summary>
         public StyleInfo GetStyleInfo(int area, int row, int column)
@@ -590,7 +593,8 @@ namespace FarPoint.Win.Spread
             grid.Invalidate();
         }
 
-        private void ClearCells(IEnumerable<CellRange> ranges)
+        /// <summary>範囲のセルを空にする (shownOnly: 隠した列は残す)。</summary>
+        private void ClearCells(IEnumerable<CellRange> ranges, bool shownOnly = false)
         {
             var s = ActiveSheet;
             foreach (var range in ranges)
@@ -599,7 +603,7 @@ namespace FarPoint.Win.Spread
                 int c0 = Math.Max(0, range.Column), c1 = range.Column < 0 ? s.ColumnCount : Math.Min(s.ColumnCount, range.Column + range.ColumnCount);
                 for (int r = r0; r < r1; r++)
                     for (int c = c0; c < c1; c++)
-                        if (!IsReadOnlyCell(s, r, c)) { s.dataArea.SetValue(r, c, null, true); Change?.Invoke(this, new ChangeEventArgs(this, r, c)); }
+                        if (!IsReadOnlyCell(s, r, c) && (!shownOnly || s.columns[c].Visible)) { s.dataArea.SetValue(r, c, null, true); Change?.Invoke(this, new ChangeEventArgs(this, r, c)); }
             }
             grid.Invalidate();
         }
@@ -617,9 +621,8 @@ namespace FarPoint.Win.Spread
             var action = ActionFor(e.KeyData, false);
             if (action == null)
             {
-                if (e.KeyData == Keys.Delete) action = SpreadActions.ClearSelectedCells;
-                else if (!AutoClipboard) return;
-                else if (e.KeyData == (Keys.Control | Keys.C)) action = SpreadActions.ClipboardCopy;
+                if (!AutoClipboard) return;   // Delete は入力マップにあるときだけ消す (既定のマップに無い)
+                if (e.KeyData == (Keys.Control | Keys.C)) action = SpreadActions.ClipboardCopy;
                 else if (e.KeyData == (Keys.Control | Keys.X)) action = SpreadActions.ClipboardCut;
                 else if (e.KeyData == (Keys.Control | Keys.V)) action = SpreadActions.ClipboardPasteAll;
                 else return;
@@ -1037,8 +1040,12 @@ namespace FarPoint.Win.Spread
                 base.OnScroll(e);
             }
 
-            /// <summary>横へ動くキーは FpSpread が表示列の間を動かす (MoveAcross)。</summary>
-            protected override bool ProcessDataGridViewKey(KeyEventArgs e) => owner.MoveAcross(e.KeyData) ?? base.ProcessDataGridViewKey(e);
+            /// <summary>横へ動くキーは FpSpread が表示列の間を動かす (MoveAcross)。編集中の Escape は入力を取り消し、表がキー入力を受け続ける。</summary>
+            protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+            {
+                if (e.KeyData == Keys.Escape && IsCurrentCellInEditMode) { owner.CancelCellEditing(); return true; }
+                return owner.MoveAcross(e.KeyData) ?? base.ProcessDataGridViewKey(e);
+            }
 
             /// <summary>上下移動のドラッグ (Alt+上下キーで行を一つ動かす)。</summary>
             protected override void OnKeyDown(KeyEventArgs e)

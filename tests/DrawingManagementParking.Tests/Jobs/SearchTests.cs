@@ -222,6 +222,23 @@ namespace DrawingManagementParking.Tests
             Assert.Equal(saved, shown);
         }
 
+        /// <summary>Delete on a search item empties nothing (Spread's default input map has no Delete): its hidden ids are saved as they were</summary>
+        [Fact]
+        public void DeleteOnASearchItemEmptiesNothing()
+        {
+            var f = Open<G8005P_SearchOnly>(Keys.Control | Keys.F);
+            ui.WhenOpen<G8006P_EditSearchItem>(e =>
+            {
+                var spread = Get<FpSpread>(e, "Spd_SearchItem");
+                spread.ActiveSheet.SetActiveCell(0, 2);
+                spread.ActiveSheet.AddSelection(0, -1, 1, -1);   // 管理No clicked (its row), then Delete
+                typeof(Control).GetMethod("OnKeyDown", Any).Invoke(spread.Controls.OfType<DataGridView>().Single(), new object[] { new KeyEventArgs(Keys.Delete) });
+                Click(e, "Btn_Save");
+            });
+            Click(f, "Btn_EditSearchItem");
+            Assert.Equal(new[] { "KANRI_NO", "RECORD_NAME", "ZUBAN" }, server.Store.Where("TBW_SEARCH_ENTRY", "USER_ID", "admin").Select(r => (string)r["ZOKUSEI_KOMOKU_ID"]));
+        }
+
         [Fact]
         public void TwentySearchItemsTakeNoMore()
         {

@@ -80,21 +80,6 @@ namespace DrawingManagementParking.Tests
         }
 
         [Fact]
-        public void DeleteOnOneCellEmptiesThatCellOnly()
-        {
-            var form = FromMenu<GP0008_SagyoLink>(main, "menuSagyoLink");
-            Click(form, "Btn_Search");
-            var spr = (FpSpread)Find(form, "Spr_Result");
-            var result = (DataTable)spr.DataSource;
-            int row = result.Rows.IndexOf(result.Select("RECORD_ID = 'R000102'").Single());
-            Ui.Pump();
-            var grid = spr.Controls.OfType<DataGridView>().First();  // the user clicks the row's 購入品名(空港) and presses Delete
-            grid.CurrentCell = grid[Enumerable.Range(0, spr.ActiveSheet.ColumnCount).First(c => spr.ActiveSheet.Columns[c].DataField == "KONYUHIN_NAME_A"), row];
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) });
-            Assert.Equal(new[] { "", "山田製作所", "YM-10" }, new[] { "KONYUHIN_NAME_A", "MAKER_NAME_A", "MODEL_NUMBER_A" }.Select(f => result.Rows[row][f].ToString()));
-        }
-
-        [Fact]
         public void AssemblyMasterIsSearchedByName()
         {
             server.Store.Find("TBM_ASSY", "ASSY_CODE", "AS2")["DEL_FLG"] = "1";
