@@ -64,7 +64,8 @@ namespace WebApiServer
                     ["NIDANKAI_KBN"] = u["TWO_FACTOR_FLG"] ?? "0", ["KOZA_LOCK_KBN"] = u["KOZA_LOCK_KBN"] ?? "0", ["RESET_KBN"] = u["RESET_PASSWORD_FLG"] ?? "0",
                     ["PASSWORD_CHANGE_DATE"] = u["PASSWORD_CHANGE_DATE"] ?? "", ["MAIL_CONFIRM_KBN"] = "1", ["CHG_USER_PASS_FLG"] = "",
                     ["LAST_PASSWORD_UPDATE_DATE"] = u["PASSWORD_CHANGE_DATE"] ?? "", ["FALSE_COUNT"] = u["FALSE_COUNT"] ?? "0", ["FALSE_LOGIN_DATE"] = u["FALSE_LOGIN_DATE"] ?? "",
-                    ["LAST_LOGIN_DATE"] = u["LOGIN_DATE"] ?? "", ["LAST_LOGIN_DATE_DISP"] = u["LOGIN_DATE"] ?? "",
+                    ["LAST_LOGIN_DATE"] = u["LOGIN_DATE"] ?? "", ["LAST_LOGIN_DATE_DISP"] = DateTime.TryParseExact((string)u["LOGIN_DATE"], "yyyyMMddHHmmss", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime login)
+                        ? login.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) : "",
                     ["GROUP_ID"] = string.Join(GROUP_SEPARATOR, groups),
                     ["GROUP_NAME"] = string.Join(",", groups.Select(g => (string)s.Find("TBM_USER_GROUP", "GROUP_ID", g)?["GROUP_NAME"])),
                 };

@@ -143,6 +143,7 @@ namespace WebApiServer
                     if (req.P("ConfirmFlg") != "1" && (all.Count > 1 || s.Table(RECORDS).Any(r => all.Contains((string)r["FOLDER_ID"]))))
                         return ApiResponse.Message("QP0007", req.P("LabelFolder"));
                     foreach (string table in new[] { FOLDERS, GROUPS, RECORDS }) s.Table(table).RemoveAll(r => all.Contains((string)r["FOLDER_ID"]));
+                    s.Table("TBW_DISP_SETTING").RemoveAll(r => (string)r["CONFIG_ID"] == "PUBLISH_INIT" && all.Contains((string)r["KEY_ID"]));
                     return ApiResponse.Ok();
                 case "PUBLISH_FOLDER_ENTRY":
                     if (req.P("ProcType") == "PublishSetting")

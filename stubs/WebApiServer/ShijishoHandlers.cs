@@ -94,8 +94,9 @@ namespace WebApiServer
                 res[list] = Kubun(s, list, kbn);
             res["MailHaishinGroupList"] = new JArray(s.Table("TBM_USER_GROUP").Where(r => r["GROUP_CODE"] != null));   // the mail groups only
             res["AssyCodeList"] = new JArray(s.Table("TBM_ASSY").Select(AssyHandlers.Entry));
-            // 前回値: what this user chose on the last sheet of this kind
-            var last = s.Table(H).LastOrDefault(r => (string)r["DATA_KBN"] == kbn && (string)r["UPDATE_USER"] == (string)req.User?["USER_ID"]);
+            // 前回値: what this user chose on the sheet of this kind saved last (UPDATE_DATETIME; a sheet only numbered has none)
+            var last = s.Table(H).Where(r => (string)r["DATA_KBN"] == kbn && (string)r["UPDATE_USER"] == (string)req.User?["USER_ID"] && r["UPDATE_DATETIME"] != null)
+                .OrderBy(r => (string)r["UPDATE_DATETIME"]).LastOrDefault();
             res["ZenkaitiValue"] = (string)last?["SEIHIN_NAME"] ?? "";
             res["MaileZenkaitiValue"] = (string)last?["MAILE_HAISHIN_GROUP_NAME"] ?? "";
             return res;
@@ -175,6 +176,7 @@ namespace WebApiServer
             head["TOUROKU_KBN"] = checkIn ? "2" : "1";
             if (checkIn) { head["CHECK_OUT_USER"] = null; if (s.Find("TBW_RECORD", "RECORD_ID", (string)head["RECORD_ID"]) is JObject rec) rec["CHECKOUT_USER"] = null; }
             head["UPDATE_USER"] = req.User?["USER_ID"];
+            head["UPDATE_DATETIME"] = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff");
             string id = (string)head["RECORD_ID"];
             s.Table(M).RemoveAll(r => (string)r["HEADER_RECORD_ID"] == id);
             int n = 0;

@@ -471,7 +471,16 @@ namespace DrawingManagementParking.Tests
                 Ui.Until(() => again.IsShow);
                 Assert.Equal("追加工事", Ctl<TextBox>(again, "Txt_HakkoRiyu").Text);
                 Assert.Equal(1, again.Con_AddedFiles.AllRows.Rows.Count);
-                // a new sheet offers the mail group last saved
+                // a new sheet offers the mail group of the sheet saved last, not of the one numbered last
+                var next = MainWindow.Menu<GP0002R_Shijisho>(main, "menuShijishoRichu_Click");
+                Ctl<TextBox>(next, "Txt_Sakuban").Text = "W10001";
+                Ctl<ComboBox>(next, "Cmb_Bunsho").SelectedValue = "B01";
+                Ctl<TextBox>(next, "Txt_Magoban").Text = "1";
+                next.DoSaiban();
+                Ctl<ComboBox>(next, "Cmb_MailHaishinGroup").SelectedValue = "G1";
+                Click(next, "Btn_TempSave");
+                Click(again, "Btn_TempSave");
+                Ui.Pump();
                 Assert.Equal("製造G", Ctl<ComboBox>(MainWindow.Menu<GP0002R_Shijisho>(main, "menuShijishoRichu_Click"), "Cmb_MailHaishinGroup").Text);
             });
         }
