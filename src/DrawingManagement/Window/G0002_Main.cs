@@ -1095,7 +1095,7 @@ namespace DrawingManagement.Window
         /// <summary>表示設定（共通）</summary>
         protected virtual void menuSetDispCom_Click(object sender, EventArgs e) => OpenDispCustom("1");
 
-        /// <summary>表示設定画面を開く（登録したら一覧を読み直す）</summary>
+        /// <summary>表示設定画面を開く（登録したか共通設定に戻したら一覧を読み直す）</summary>
         private void OpenDispCustom(string adminFlg)
         {
             try
@@ -1109,7 +1109,7 @@ namespace DrawingManagement.Window
                     KeyId = currentSearchFolder.ZOKUSEI_GROUP_ID ?? currentSearchFolder.FOLDER_ID,
                     ColWidthList = getColWidthList(),
                 };
-                if (frm.ShowDialogForm(this) != DialogResult.Cancel) search(currentSearchFolder);
+                if (frm.ShowDialogForm(this) != DialogResult.Cancel || frm.IsUpdated) search(currentSearchFolder);
                 frm.Dispose();
             }
             catch (Exception ex)

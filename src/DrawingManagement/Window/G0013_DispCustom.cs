@@ -43,6 +43,7 @@ namespace DrawingManagement.Window
         protected string keyHaita = "";
         /// <summary>保存したか（呼び出し元が一覧を表示し直す）</summary>
         protected bool isUpdated;
+        public bool IsUpdated => isUpdated;
         /// <summary>設定ID毎の設定元の名称</summary>
         protected Dictionary<string, LabelId> settingSrcLabelDic = new Dictionary<string, LabelId> { ["SEARCH_INIT"] = LabelId.LBL_SEARCH };
         /// <summary>列の一覧（ZOKUSEI_KOMOKU_ID, ZOKUSEI_KOMOKU_NAME, DISP_FLG, WIDTH）</summary>
@@ -53,7 +54,7 @@ namespace DrawingManagement.Window
         public string AdminFlg { get => PRM_ADMIN_FLG; set => PRM_ADMIN_FLG = value ?? "0"; }
         /// <summary>設定の持ち主（フォルダの種類など）</summary>
         public string FolderOwner { get; set; }
-        /// <summary>呼び出し元の一覧の今の列幅（列名→幅）。読み込んだ幅より優先する。</summary>
+        /// <summary>呼び出し元の一覧の今の列幅（列名→幅）。読み込んだ幅より優先する（共通設定に戻したときは共通の幅）。</summary>
         public Dictionary<string, int> ColWidthList { get; set; }
 
         public G0013_DispCustom()
@@ -149,7 +150,7 @@ namespace DrawingManagement.Window
                 string id = row[nameof(ZokuseiKomokuColumns.ZOKUSEI_KOMOKU_ID)].ToString();
                 sheet.Cells[r, (int)COLUMNS.DISP_FLG].Value = row["DISP_FLG"].ToString() == "1";
                 sheet.Cells[r, (int)COLUMNS.ZOKUSEI_KOMOKU_NAME].Text = row["ZOKUSEI_KOMOKU_NAME"].ToString();
-                sheet.Cells[r, (int)COLUMNS.WIDTH].Value = ColWidthList != null && ColWidthList.TryGetValue(id, out int w) ? w
+                sheet.Cells[r, (int)COLUMNS.WIDTH].Value = procId == ProcDefine.LOAD && ColWidthList != null && ColWidthList.TryGetValue(id, out int w) ? w
                     : int.TryParse(row["WIDTH"].ToString(), out int width) ? width : 100;
                 sheet.Rows[r].Tag = id;
             }

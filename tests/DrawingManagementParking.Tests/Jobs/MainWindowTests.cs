@@ -227,6 +227,33 @@ namespace DrawingManagementParking.Tests
         }
 
         [Fact]
+        public void TheCommonSettingBringsBackItsWidthsAndTheListShowsThemEvenOnCancel()
+        {
+            Open();
+            List("Tree_System", "2");
+            var common = (Dictionary<string, int>)Call("getColWidthList");
+            ui.WhenOpen<G0013_DispCustom>(f =>
+            {
+                SheetView setting = ((FpSpread)f.Controls.Find("Spr_Setting", true)[0]).ActiveSheet;
+                setting.Cells[Enumerable.Range(0, setting.RowCount).First(r => (string)setting.Rows[r].Tag == "K02"), 2].Value = 250;
+                ((Button)f.Controls.Find("Btn_Regist", true)[0]).PerformClick();
+            });
+            Call("menuSetDisp_Click", this, EventArgs.Empty);
+            Assert.Equal(250, ((Dictionary<string, int>)Call("getColWidthList"))["K02"]);
+            Dictionary<string, int> offered = null;
+            ui.WhenOpen<G0013_DispCustom>(f =>
+            {
+                ((Button)f.Controls.Find("Btn_ReuseCommon", true)[0]).PerformClick();
+                SheetView setting = ((FpSpread)f.Controls.Find("Spr_Setting", true)[0]).ActiveSheet;
+                offered = Enumerable.Range(0, setting.RowCount).ToDictionary(r => (string)setting.Rows[r].Tag, r => Convert.ToInt32(setting.Cells[r, 2].Value));
+                ((Button)f.Controls.Find("Btn_Cancel", true)[0]).PerformClick();
+            });
+            Call("menuSetDisp_Click", this, EventArgs.Empty);
+            Assert.Equal(common, offered);
+            Assert.Equal(common, (Dictionary<string, int>)Call("getColWidthList"));
+        }
+
+        [Fact]
         public void CtrlOInTheOpenDirectSearchOpensNoOther()
         {
             Open();
