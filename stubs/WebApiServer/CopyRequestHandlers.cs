@@ -121,9 +121,9 @@ namespace WebApiServer
             res["ZenkaitiHaitatsuValue"] = last?["HAITATSUSAKI"];
             if (string.IsNullOrEmpty(recordId) && !string.IsNullOrEmpty(shijisho))
             {
-                // From an instruction sheet: its lines' drawings (TBW_SHIJISHO_MEISAI of the sheet) with the work symbol
+                // From an instruction sheet: its lines' drawings (TBW_SHIJISHO_MEISAI of the sheet: RECORD_ID_MEISAI, else ZUBAN) with the work symbol
                 res["CopyRequestMeisaiList"] = new JArray(s.Where("TBW_SHIJISHO_MEISAI", "HEADER_RECORD_ID", shijisho).OrderBy(m => (int?)m["SORT_NO_GAMEN"] ?? 0)
-                    .Select(m => s.Find("TBW_RECORD", "RECORD_ID", (string)m["RECORD_ID"]) ?? s.Find("TBW_RECORD", "ZUBAN", (string)m["ZUBAN"]))
+                    .Select(m => s.Find("TBW_RECORD", "RECORD_ID", (string)m["RECORD_ID_MEISAI"]) ?? s.Find("TBW_RECORD", "ZUBAN", (string)m["ZUBAN"]))
                     .Where(r => r != null).Select(r => { var line = DocumentInfo(r, 1); line["SAGYO"] = req.P("Sagyo"); return line; }));
             }
             if (!string.IsNullOrEmpty(recordId))

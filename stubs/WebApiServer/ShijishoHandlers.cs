@@ -57,7 +57,7 @@ namespace WebApiServer
             server.Handlers["GP0002/TEHAISEI_TORIKESHI_KAIJOU"] = req => Kaijo(s, req);
             server.Handlers["GP0002/DELETE_MEISAI"] = req =>
             {
-                s.Table(M).RemoveAll(r => (string)r["RECORD_ID"] == req.P("RECORD_ID") && (string)r["SAGYO"] == req.P("SAGYO"));
+                s.Table(M).RemoveAll(r => (string)r["RECORD_ID_MEISAI"] == req.P("RECORD_ID") && (string)r["SAGYO"] == req.P("SAGYO"));
                 return ApiResponse.Ok();
             };
             foreach (string api in new[] { "IRAI_SHIJISHO", "Shijisho_Saiban" })
@@ -97,7 +97,7 @@ namespace WebApiServer
             // 前回値: what this user chose on the sheet of this kind saved last (UPDATE_DATETIME; a sheet only numbered has none)
             var last = s.Table(H).Where(r => (string)r["DATA_KBN"] == kbn && (string)r["UPDATE_USER"] == (string)req.User?["USER_ID"] && r["UPDATE_DATETIME"] != null)
                 .OrderBy(r => (string)r["UPDATE_DATETIME"]).LastOrDefault();
-            res["ZenkaitiValue"] = (string)last?["SEIHIN_NAME"] ?? "";
+            res["ZenkaitiValue"] = (string)last?["SEIHIN_KBN_NAME"] ?? "";
             res["MaileZenkaitiValue"] = (string)last?["MAILE_HAISHIN_GROUP_NAME"] ?? "";
             return res;
         }
@@ -146,7 +146,7 @@ namespace WebApiServer
             s.Table(H).Add(new JObject
             {
                 ["RECORD_ID"] = recordId, ["SHIJISHONO"] = no, ["DATA_KBN"] = kbn, ["KAITEI_NO"] = "1", ["TOUROKU_KBN"] = "0",
-                ["SAKUBAN"] = req.P("Sakuban"), ["MAGOBAN"] = req.P("Magoban"), ["SEIHIN_KBN"] = req.P("SeihinKbnId"), ["SEIHIN_NAME"] = req.P("SeihinKbnName"),
+                ["SAKUBAN"] = req.P("Sakuban"), ["MAGOBAN"] = req.P("Magoban"), ["SEIHIN_KBN"] = req.P("SeihinKbnId"), ["SEIHIN_KBN_NAME"] = req.P("SeihinKbnName"),
                 ["BUNSHO_CODE"] = req.P("BunshoShuruiId"), ["KATASHIKI"] = sakuban["KATASHIKI"], ["NONYUSAKI"] = sakuban["NONYU_SAKI"],
                 ["HAKKO_NAME"] = req.User?["USER_NAME"], ["CHECK_OUT_USER"] = req.User?["USER_ID"], ["UPDATE_USER"] = req.User?["USER_ID"],
             });

@@ -230,6 +230,12 @@ namespace DrawingManagementParking.Tests
                 Assert.Equal("ES0019,I0001", string.Join(",", ui.Shown));
                 Assert.True(again.IsDisposed);
                 Assert.Equal("2", (string)server.Store.Find("TBW_SHIJISHO_HEADER", "RECORD_ID", id)["TOUROKU_KBN"]);
+                var registered = new GP0002A_Shijisho(id);                        // its copy request lists the line's drawing
+                registered.ShowForm(main, false);
+                Ui.Until(() => registered.IsShow);
+                Click(registered, "Btn_CopyRequest");
+                Ui.Until(() => Application.OpenForms.OfType<G8002PA_CopyRequest_N>().Any());
+                Assert.Equal(new[] { "R000001" }, CopyRequestTests.Lines(Application.OpenForms.OfType<G8002PA_CopyRequest_N>().Single()).Select(l => l.RECORD_ID));
             });
         }
 
@@ -471,7 +477,7 @@ namespace DrawingManagementParking.Tests
                 Ui.Until(() => again.IsShow);
                 Assert.Equal("追加工事", Ctl<TextBox>(again, "Txt_HakkoRiyu").Text);
                 Assert.Equal(1, again.Con_AddedFiles.AllRows.Rows.Count);
-                // a new sheet offers the mail group of the sheet saved last, not of the one numbered last
+                // a new sheet offers the mail group and product of the sheet saved last, not of the one numbered last
                 var next = MainWindow.Menu<GP0002R_Shijisho>(main, "menuShijishoRichu_Click");
                 Ctl<TextBox>(next, "Txt_Sakuban").Text = "W10001";
                 Ctl<ComboBox>(next, "Cmb_Bunsho").SelectedValue = "B01";
@@ -479,9 +485,12 @@ namespace DrawingManagementParking.Tests
                 next.DoSaiban();
                 Ctl<ComboBox>(next, "Cmb_MailHaishinGroup").SelectedValue = "G1";
                 Click(next, "Btn_TempSave");
+                Ctl<ComboBox>(again, "Cmb_SeihinKbn").SelectedValue = "S02";
                 Click(again, "Btn_TempSave");
                 Ui.Pump();
-                Assert.Equal("製造G", Ctl<ComboBox>(MainWindow.Menu<GP0002R_Shijisho>(main, "menuShijishoRichu_Click"), "Cmb_MailHaishinGroup").Text);
+                var offered = MainWindow.Menu<GP0002R_Shijisho>(main, "menuShijishoRichu_Click");
+                Assert.Equal("製造G", Ctl<ComboBox>(offered, "Cmb_MailHaishinGroup").Text);
+                Assert.Equal("搬送装置", Ctl<ComboBox>(offered, "Cmb_SeihinKbn").Text);
             });
         }
 
