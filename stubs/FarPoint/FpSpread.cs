@@ -22,6 +22,7 @@ namespace FarPoint.Win.Spread
         private SheetView lastActiveSheet;   // 最後に見た作業中のシート (他のシートに替わると ActiveSheetChanged)
         private bool pending, pendingStructure, syncing, pushing;
         private int lastRow = -1, lastColumn = -1;
+        private Point anchor;   // Shift の選択を始めたセル (X 列, Y 行): Shift を押さずに現在のセルが動くと、そのセル
         private readonly HScrollBar columnBar = new HScrollBar { Dock = DockStyle.Bottom, Visible = false, SmallChange = 1, LargeChange = 1 };
         private int scrolled;   // 左へスクロールして隠した列の数 (固定列の後の表示列のうち)
         private readonly ToolStrip tabs = new ToolStrip { Dock = DockStyle.Bottom, GripStyle = ToolStripGripStyle.Hidden, Visible = false };   // シートのタブ
@@ -206,6 +207,9 @@ namespace FarPoint.Win.Spread
                 case SpreadActions.StartEditing: if (grid.IsCurrentCellInEditMode) return false; StartCellEditing(null, false); return true;
                 case SpreadActions.StopEditing: grid.EndEdit(); return true;
                 case SpreadActions.CancelEditing: CancelCellEditing(); return true;
+                case SpreadActions.SelectRow: SelectRange(new CellRange(s.ActiveRowIndex, -1, 1, -1)); return true;
+                case SpreadActions.SelectColumn: SelectRange(new CellRange(-1, s.ActiveColumnIndex, -1, 1)); return true;
+                case SpreadActions.SelectSheet: SelectRange(new CellRange(-1, -1, -1, -1)); return true;
                 default: return false;
             }
         }
@@ -253,7 +257,7 @@ namespace FarPoint.Win.Spread
                 if (grid.Columns.Count > s.ColumnCount) grid.CurrentCell = null;   // Mono は消す列の現在のセルを右の表示列 (これも消す列のことがある) へ移す
                 while (grid.Columns.Count > s.ColumnCount) grid.Columns.RemoveAt(grid.Columns.Count - 1);
                 while (grid.Columns.Count < s.ColumnCount)
-                    grid.Columns.Add(new DataGridViewTextBoxColumn { SortMode = DataGridViewColumnSortMode.NotSortable, FillWeight = 1 });
+                    grid.Columns.Add(new DataGridViewTextBoxColumn { CellTemplate = new TextCell(), SortMode = DataGridViewColumnSortMode.NotSortable, FillWeight = 1 });
                 int frozenCols = Math.Min(s.FrozenColumnCount, s.ColumnCount);
                 for (int c = 0; c < s.ColumnCount; c++)
                 {
@@ -308,7 +312,7 @@ namespace FarPoint.Win.Spread
                 case EditorKind.Button: want = typeof(DataGridViewButtonCell); break;
                 case EditorKind.Link: want = typeof(DataGridViewLinkCell); break;
                 case EditorKind.Image: want = typeof(DataGridViewImageCell); break;
-                default: want = typeof(DataGridViewTextBoxCell); break;
+                default: want = typeof(TextCell); break;
             }
             var cur = shared.Cells[c];
             if (cur.GetType() == want && !(cur is DataGridViewComboBoxCell)) return;
@@ -429,6 +433,7 @@ namespace FarPoint.Win.Spread
         private void SetCurrentCell(SheetView s)
         {
             int r = s.ActiveRowIndex, c = s.ActiveColumnIndex;
+            if (c >= 0 && c < grid.ColumnCount && !s.columns[c].Visible) c = FirstVisibleColumn();   // 隠した列のアクティブセルは、その行の最初の表示列を現在のセルにする
             if (r < 0 || c < 0 || r >= grid.RowCount || c >= grid.ColumnCount || !grid.Columns[c].Visible || !grid.Rows.SharedRow(r).Visible) return;
             try { if (grid.CurrentCell == null || grid.CurrentCell.RowIndex != r || grid.CurrentCell.ColumnIndex != c) grid.CurrentCell = grid[c, r]; }
             catch (InvalidOperationException) { }
@@ -465,6 +470,22 @@ namespace FarPoint.Win.Spread
             if (pendingStructure) SyncView();
             syncing = true;
             try { SetSelection(sheet); } finally { syncing = false; }
+        }
+
+        /// <summary>利用者の操作で選択をこの範囲にする (表に映し、SelectionChanged を起こす)。</summary>
+        private void SelectRange(CellRange range)
+        {
+            ActiveSheet.SetSelectionsFromView(new[] { range });
+            SyncSelection(ActiveSheet);
+            SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(this, range));
+        }
+
+        /// <summary>Shift+←・→・Home・End・↑・↓ で動いた: Shift の選択を始めたセル (anchor) から現在のセルまでを選ぶ (広げも狭めもする)。</summary>
+        internal void SelectFromAnchor()
+        {
+            var cell = grid.CurrentCell;
+            if (ActiveSheet == null || cell == null) return;
+            SelectRange(new CellRange(Math.Min(anchor.Y, cell.RowIndex), Math.Min(anchor.X, cell.ColumnIndex), Math.Abs(anchor.Y - cell.RowIndex) + 1, Math.Abs(anchor.X - cell.ColumnIndex) + 1));
         }
 
         // ---- 表示位置 ----
@@ -907,6 +928,7 @@ namespace FarPoint.Win.Spread
 
         private void Grid_CurrentCellChanged(object sender, EventArgs e)
         {
+            if (grid.CurrentCell != null && (ModifierKeys & Keys.Shift) == 0) anchor = new Point(grid.CurrentCell.ColumnIndex, grid.CurrentCell.RowIndex);
             var s = ActiveSheet;
             if (s == null || grid.CurrentCell == null || syncing) return;
             int r = grid.CurrentCell.RowIndex, c = grid.CurrentCell.ColumnIndex;
@@ -1044,8 +1066,17 @@ namespace FarPoint.Win.Spread
             protected override bool ProcessDataGridViewKey(KeyEventArgs e)
             {
                 if (e.KeyData == Keys.Escape && IsCurrentCellInEditMode) { owner.CancelCellEditing(); return true; }
-                return owner.MoveAcross(e.KeyData) ?? base.ProcessDataGridViewKey(e);
+                bool moved = owner.MoveAcross(e.KeyData) ?? base.ProcessDataGridViewKey(e);
+                if (moved && e.Shift && e.KeyCode >= Keys.End && e.KeyCode <= Keys.Down) owner.SelectFromAnchor();   // End, Home, ←, ↑, →, ↓ (Mono は行き先のセルを足すだけ)
+                return moved;
             }
+
+            private bool released;   // いま処理しているキーは離したキー (WM_KEYUP)
+
+            protected override bool ProcessKeyEventArgs(ref Message m) { released = m.Msg == 0x101; return base.ProcessKeyEventArgs(ref m); }
+
+            /// <summary>キーで編集を始めてよいか: Ctrl・Alt と押したキー、離したキー (Mono の表はこれにもセルに尋ねる)、入力マップに動作のあるキーでは始めない。</summary>
+            internal bool KeyMayEdit(KeyEventArgs e) => !e.Control && !e.Alt && !released && owner.ActionFor(e.KeyData, false) == null;
 
             /// <summary>上下移動のドラッグ (Alt+上下キーで行を一つ動かす)。</summary>
             protected override void OnKeyDown(KeyEventArgs e)
@@ -1062,6 +1093,12 @@ namespace FarPoint.Win.Spread
                 owner.OnRowDragMoveCompleted(new DragMoveCompletedEventArgs(from, to, 1));
                 e.Handled = true;
             }
+        }
+
+        /// <summary>文字のセル。編集を始めるキーかを表にも尋ねる (Mono の文字のセルはキーの番号だけを見て、表は KeyDown の前に編集を始める)。</summary>
+        private sealed class TextCell : DataGridViewTextBoxCell
+        {
+            public override bool KeyEntersEditMode(KeyEventArgs e) => ((ViewGrid)DataGridView).KeyMayEdit(e) && base.KeyEntersEditMode(e);
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DrawingManagementCommon;
 using DrawingManagementCommon.Data;
@@ -83,6 +84,33 @@ namespace DrawingManagementParking.Tests
 
         /// <summary>Pumps the message loop for a while</summary>
         public static void Pump(int ms = 200) { var w = Stopwatch.StartNew(); while (w.ElapsedMilliseconds < ms) { Application.DoEvents(); System.Threading.Thread.Sleep(5); } }
+
+        [DllImport("libX11")] private static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11")] private static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
+        [DllImport("libX11")] private static extern int XSendEvent(IntPtr display, IntPtr window, bool propagate, IntPtr mask, long[] xevent);
+        [DllImport("libX11")] private static extern int XFlush(IntPtr display);
+        private static readonly IntPtr display = XOpenDisplay(IntPtr.Zero);
+
+        /// <summary>Types a key (a letter or an arrow, with Ctrl or Shift held) on the control as the keyboard does: X key events to its
+        /// window (the held keys pressed first, let go last), which Mono turns into WM_KEYDOWN, WM_CHAR and WM_KEYUP for the focused control</summary>
+        public static void Press(Control control, Keys keys)
+        {
+            control.Focus();
+            var held = new[] { (Keys.Control, 0xffe3L, 4L), (Keys.Shift, 0xffe1L, 1L) }.Where(h => (keys & h.Item1) != 0).ToArray();
+            long state = 0, key = (long)(keys & Keys.KeyCode), sym = key >= (long)Keys.A && key <= (long)Keys.Z ? key + 0x20 : 0xff51 + key - (long)Keys.Left;
+            void Send(int type, long keysym)
+            {
+                var e = new long[24];   // XKeyEvent: type, display, window, state and keycode, same_screen
+                e[0] = type; e[3] = (long)display; e[4] = (long)control.Handle; e[10] = state | (long)XKeysymToKeycode(display, (IntPtr)keysym) << 32; e[11] = 1;
+                XSendEvent(display, control.Handle, false, (IntPtr)3, e);   // KeyPressMask | KeyReleaseMask
+            }
+            foreach (var h in held) { Send(2, h.Item2); state |= h.Item3; }
+            Send(2, sym);
+            Send(3, sym);
+            foreach (var h in Enumerable.Reverse(held)) { Send(3, h.Item2); state &= ~h.Item3; }
+            XFlush(display);
+            Pump(100);
+        }
 
         public void Dispose()
         {

@@ -68,6 +68,43 @@ namespace DrawingManagementParking.Tests
             Assert.Equal(0, ((FpSpread)Find(form, "Spr_Result")).ActiveSheet.RowCount);
         }
 
+        /// <summary>The work links of all records, searched: the sheet, and S-110's row and its airport 購入品名 column (ベースプレート, 山田製作所, YM-10 from there)</summary>
+        private (SheetView sheet, DataGridView grid, int row, int col) AllWorkLinks()
+        {
+            var form = FromMenu<GP0008_SagyoLink>(main, "menuSagyoLink");
+            Click(form, "Btn_Search");
+            var spr = (FpSpread)Find(form, "Spr_Result");
+            var sheet = spr.ActiveSheet;
+            int col = Enumerable.Range(0, sheet.ColumnCount).First(c => sheet.Columns[c].DataField == "KONYUHIN_NAME_A");
+            return (sheet, spr.Controls.OfType<DataGridView>().Single(), Enumerable.Range(0, sheet.RowCount).Single(r => sheet.Cells[r, col].Text == "ベースプレート"), col);
+        }
+
+        /// <summary>Ctrl+C on a maker's three cells and Ctrl+V on another row, typed: no cell opens its editor, the three land in that row</summary>
+        [Fact]
+        public void CopiedCellsArePastedAcrossTheRow()
+        {
+            var (sheet, grid, row, col) = AllWorkLinks();
+            sheet.SetActiveCell(row, col);
+            sheet.AddSelection(row, col, 1, 3);
+            Ui.Press(grid, Keys.Control | Keys.C);
+            sheet.SetActiveCell(row + 1, col);
+            Ui.Press(grid, Keys.Control | Keys.V);
+            Assert.False(grid.IsCurrentCellInEditMode);
+            Assert.Equal(new[] { "ベースプレート", "山田製作所", "YM-10" }, Enumerable.Range(col, 3).Select(c => sheet.Cells[row + 1, c].Text));
+        }
+
+        /// <summary>Shift+→ then Shift+← from a 購入品名 selects that cell alone again: Ctrl+X empties it and leaves its メーカー</summary>
+        [Fact]
+        public void ShiftSelectionShrinksBack()
+        {
+            var (sheet, grid, row, col) = AllWorkLinks();
+            sheet.SetActiveCell(row, col);
+            Ui.Press(grid, Keys.Shift | Keys.Right);
+            Ui.Press(grid, Keys.Shift | Keys.Left);
+            Ui.Press(grid, Keys.Control | Keys.X);
+            Assert.Equal(new[] { "", "山田製作所" }, new[] { sheet.Cells[row, col].Text, sheet.Cells[row, col + 1].Text });
+        }
+
         [Fact]
         public void TooLongMakerNameIsNotSaved()
         {
