@@ -485,6 +485,7 @@ namespace FarPoint.Win.Spread
         {
             var cell = grid.CurrentCell;
             if (ActiveSheet == null || cell == null) return;
+            if (!grid.MultiSelect) anchor = new Point(cell.ColumnIndex, cell.RowIndex);   // 一つだけ選べるシートは現在のセル (行) だけ
             SelectRange(new CellRange(Math.Min(anchor.Y, cell.RowIndex), Math.Min(anchor.X, cell.ColumnIndex), Math.Abs(anchor.Y - cell.RowIndex) + 1, Math.Abs(anchor.X - cell.ColumnIndex) + 1));
         }
 
@@ -584,7 +585,7 @@ namespace FarPoint.Win.Spread
             if (cut) ClearCells(new[] { new CellRange(r0, c0, r1 - r0, c1 - c0) });
         }
 
-        /// <summary>クリップボードの文字 (タブ区切り) をアクティブセルから貼る。ロックされたセルには貼らない。</summary>
+        /// <summary>クリップボードの文字 (タブ区切り) をアクティブセルから貼る。読み取り専用のセル (IsReadOnlyCell) には貼らない。</summary>
         private void Paste(bool skipHidden)
         {
             var s = ActiveSheet;
@@ -606,7 +607,7 @@ namespace FarPoint.Win.Spread
                 {
                     while (skipHidden && c < s.ColumnCount && !s.columns[c].Visible) c++;
                     if (c >= s.ColumnCount) break;
-                    if (!s.dataArea.EffectiveLocked(r, c) || !s.Protect) s.dataArea.SetText(r, c, v);
+                    if (!IsReadOnlyCell(s, r, c)) s.dataArea.SetText(r, c, v);
                     c++;
                 }
                 r++;
@@ -640,6 +641,7 @@ namespace FarPoint.Win.Spread
             OnKeyDown(e);
             if (e.Handled || ActiveSheet == null || grid.IsCurrentCellInEditMode) return;
             var action = ActionFor(e.KeyData, false);
+            if (!AutoClipboard && action is SpreadActions act && act >= SpreadActions.ClipboardCopy && act <= SpreadActions.ClipboardPasteAsStringSkipHidden) return;   // クリップボードのキーは AutoClipboard のときだけ
             if (action == null)
             {
                 if (!AutoClipboard) return;   // Delete は入力マップにあるときだけ消す (既定のマップに無い)

@@ -94,7 +94,7 @@ namespace DrawingManagement.Window
                 sheet.ColumnHeader.Cells[0, i].Text = i == 0 ? DmsLanguage.GetText("ロール名") : col.Caption;
                 sheet.Columns[i].Visible = i == 0 || !FixedColumns.Contains(col.ColumnName);
                 sheet.Columns[i].Width = i == 0 ? 150 : 90;
-                sheet.Columns[i].Locked = isReadOnly;
+                sheet.Columns[i].Locked = isReadOnly || !sheet.Columns[i].Visible;   // 隠した列 (ロールIDと印) には貼り付けない
                 if (FixedColumns.Contains(col.ColumnName) || value == null) continue;
                 sheet.Columns[i].CellType = new ComboBoxCellType
                 {

@@ -189,6 +189,20 @@ namespace DrawingManagementParking.Tests
             Assert.Equal("空港 詳細図", spr.ActiveSheet.Cells[0, Column("HINMEI")].Text);
         }
 
+        /// <summary>Two lines pasted with Ctrl+V on the first line's 図番 (the grid's clipboard keys are off): each line keeps its own 作業, the next stays empty</summary>
+        [Fact]
+        public void PastedLinesKeepTheirOwnWork()
+        {
+            var form = FromMenu<G8002PA_CopyRequest_N>(main, "menuCopyRequestAirport");
+            var spr = (FpSpread)Find(form, "Spr_Detail");
+            Clipboard.SetText("A-002\tB\r\nS-100\tA\r\n");
+            spr.ActiveSheet.SetActiveCell(0, ColumnOf(spr.ActiveSheet, "ZUBAN"));
+            Ui.Press(spr.Controls.OfType<DataGridView>().Single(), Keys.Control | Keys.V);
+            Ui.Pump(300);
+            Assert.Equal(new[] { "A-002", "S-100" }, Lines(form).Take(2).Select(l => l.ZUBAN));
+            Assert.Equal(new[] { "B", "A", "" }, Enumerable.Range(0, 3).Select(r => spr.ActiveSheet.Cells[r, ColumnOf(spr.ActiveSheet, "SAGYO")].Text));
+        }
+
         [Fact]
         public void UnknownDrawingNumberShowsNoData()
         {

@@ -86,7 +86,7 @@ namespace DrawingManagementParking.Tests
             });
         }
 
-        /// <summary>K: an approved parts list of the store, opened from the record list, shows its lines read-only</summary>
+        /// <summary>K: an approved parts list of the store, opened from the record list, shows its lines read-only and takes no paste</summary>
         [Fact]
         public void AirportPartsListOfTheStoreOpensReadOnly()
         {
@@ -94,8 +94,13 @@ namespace DrawingManagementParking.Tests
             {
                 var frm = MainWindow.Open<GP0001A_Buhinhyo>(() => CommonAction.OpenCustomUpdateGamen(main, "R000301", "1").Wait(0));
                 var sheet = Sheet(frm, "Spr_Result");
-                Assert.Contains(Enumerable.Range(0, sheet.RowCount), r => sheet.Cells[r, (int)F(frm, "colIdx_Zuban")].Text == "S-110");
+                int row = Enumerable.Range(0, sheet.RowCount).First(r => sheet.Cells[r, (int)F(frm, "colIdx_Zuban")].Text == "S-110"), bikou = (int)F(frm, "colIdx_BIKOU");
                 Assert.False(C<Button>(frm, "Btn_SaveTemp").Enabled);
+                string before = sheet.Cells[row, bikou].Text;
+                Clipboard.SetText("pasted");
+                sheet.SetActiveCell(row, bikou);
+                Ui.Press(((FarPoint.Win.Spread.FpSpread)F(frm, "Spr_Result")).Controls.OfType<DataGridView>().Single(), Keys.Control | Keys.V);
+                Assert.Equal(before, sheet.Cells[row, bikou].Text);   // a paste does not write a read-only sheet
             });
         }
 
