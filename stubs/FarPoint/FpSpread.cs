@@ -485,8 +485,8 @@ namespace FarPoint.Win.Spread
         {
             var cell = grid.CurrentCell;
             if (ActiveSheet == null || cell == null) return;
-            if (!grid.MultiSelect) anchor = new Point(cell.ColumnIndex, cell.RowIndex);   // 一つだけ選べるシートは現在のセル (行) だけ
-            SelectRange(new CellRange(Math.Min(anchor.Y, cell.RowIndex), Math.Min(anchor.X, cell.ColumnIndex), Math.Abs(anchor.Y - cell.RowIndex) + 1, Math.Abs(anchor.X - cell.ColumnIndex) + 1));
+            var from = grid.MultiSelect ? anchor : new Point(cell.ColumnIndex, cell.RowIndex);   // 一つだけ選べるシートは現在のセル (行) だけ
+            SelectRange(new CellRange(Math.Min(from.Y, cell.RowIndex), Math.Min(from.X, cell.ColumnIndex), Math.Abs(from.Y - cell.RowIndex) + 1, Math.Abs(from.X - cell.ColumnIndex) + 1));
         }
 
         // ---- 表示位置 ----
@@ -641,15 +641,14 @@ namespace FarPoint.Win.Spread
             OnKeyDown(e);
             if (e.Handled || ActiveSheet == null || grid.IsCurrentCellInEditMode) return;
             var action = ActionFor(e.KeyData, false);
-            if (!AutoClipboard && action is SpreadActions act && act >= SpreadActions.ClipboardCopy && act <= SpreadActions.ClipboardPasteAsStringSkipHidden) return;   // クリップボードのキーは AutoClipboard のときだけ
             if (action == null)
             {
-                if (!AutoClipboard) return;   // Delete は入力マップにあるときだけ消す (既定のマップに無い)
                 if (e.KeyData == (Keys.Control | Keys.C)) action = SpreadActions.ClipboardCopy;
                 else if (e.KeyData == (Keys.Control | Keys.X)) action = SpreadActions.ClipboardCut;
                 else if (e.KeyData == (Keys.Control | Keys.V)) action = SpreadActions.ClipboardPasteAll;
-                else return;
+                else return;   // Delete は入力マップにあるときだけ消す (既定のマップに無い)
             }
+            if (!AutoClipboard && action is SpreadActions act && act >= SpreadActions.ClipboardCopy && act <= SpreadActions.ClipboardPasteAsStringSkipHidden) return;   // クリップボードのキー (既定でも入力マップでも) は AutoClipboard のときだけ
             if (DoAction(action)) { e.Handled = true; e.SuppressKeyPress = true; }
         }
 
