@@ -308,7 +308,7 @@ namespace FarPoint.Win.Spread
             switch (kind)
             {
                 case EditorKind.Check: want = typeof(DataGridViewCheckBoxCell); break;
-                case EditorKind.Combo: want = typeof(DataGridViewComboBoxCell); break;
+                case EditorKind.Combo: want = typeof(ComboCell); break;
                 case EditorKind.Button: want = typeof(DataGridViewButtonCell); break;
                 case EditorKind.Link: want = typeof(DataGridViewLinkCell); break;
                 case EditorKind.Image: want = typeof(DataGridViewImageCell); break;
@@ -396,7 +396,7 @@ namespace FarPoint.Win.Spread
         /// <summary>
         /// 横へ動くキーは表示列の間を、行き先の列を出してから動く (表は隠れた列へは動けず、止まるか現在のセルを失う): →・Ctrl+→ は次の、←・Ctrl+← は
         /// 前の表示列、Home・End は行の最初・最後の、Ctrl+Home・Ctrl+End は最初・最後の表示行の最初・最後の表示列、Tab・Shift+Tab は次・前の表示列
-        /// (行の端からは次・前の表示行の端) へ。Shift+→・←・Home・End は →・←・Home・End の列まで選択を広げる。Tab・Shift+Tab は表の端でも表に残り、入力を確定する。動いたら true、動く先が無ければ false、ほかのキーは null。
+        /// (行の端からは次・前の表示行の端) へ。Shift+→・←・Home・End・Ctrl+Home・Ctrl+End は同じ所まで選択を広げる。Tab・Shift+Tab は表の端でも表に残り、入力を確定する。動いたら true、動く先が無ければ false、ほかのキーは null。
         /// </summary>
         internal bool? MoveAcross(Keys key)
         {
@@ -412,8 +412,8 @@ namespace FarPoint.Win.Spread
                 case Keys.Left: case Keys.Control | Keys.Left: case Keys.Shift | Keys.Left: i = prev; break;
                 case Keys.Home: case Keys.Shift | Keys.Home: i = 0; break;
                 case Keys.End: case Keys.Shift | Keys.End: i = shown.Count - 1; break;
-                case Keys.Control | Keys.Home: i = 0; r = 0; break;
-                case Keys.Control | Keys.End: i = shown.Count - 1; r = rows.Count - 1; break;
+                case Keys.Control | Keys.Home: case Keys.Control | Keys.Shift | Keys.Home: i = 0; r = 0; break;
+                case Keys.Control | Keys.End: case Keys.Control | Keys.Shift | Keys.End: i = shown.Count - 1; r = rows.Count - 1; break;
                 case Keys.Tab: i = next < 0 ? 0 : next; if (next < 0) r++; break;
                 case Keys.Shift | Keys.Tab: i = prev < 0 ? shown.Count - 1 : prev; if (prev < 0) r--; break;
                 default: return null;
@@ -480,7 +480,7 @@ namespace FarPoint.Win.Spread
             SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(this, range));
         }
 
-        /// <summary>Shift+←・→・Home・End・↑・↓ で動いた: Shift の選択を始めたセル (anchor) から現在のセルまでを選ぶ (広げも狭めもする)。</summary>
+        /// <summary>Shift+←・→・Home・End・↑・↓ で動いた (Shift・Ctrl+クリックした): Shift の選択を始めたセル (anchor) から現在のセルまでを選ぶ (広げも狭めもする)。</summary>
         internal void SelectFromAnchor()
         {
             var cell = grid.CurrentCell;
@@ -585,11 +585,11 @@ namespace FarPoint.Win.Spread
             if (cut) ClearCells(new[] { new CellRange(r0, c0, r1 - r0, c1 - c0) });
         }
 
-        /// <summary>クリップボードの文字 (タブ区切り) をアクティブセルから貼る。読み取り専用のセル (IsReadOnlyCell) には貼らない。</summary>
+        /// <summary>クリップボードの文字 (タブ区切り) をアクティブセルから貼る。読み取り専用のセル (IsReadOnlyCell) とアクティブセルの無いシートには貼らない。</summary>
         private void Paste(bool skipHidden)
         {
             var s = ActiveSheet;
-            if (s == null) return;
+            if (s == null || !s.dataArea.Valid(s.ActiveRowIndex, s.ActiveColumnIndex)) return;
             string text;
             try { text = Clipboard.ContainsText() ? Clipboard.GetText() : null; } catch (Exception ex) when (ex is System.Runtime.InteropServices.ExternalException || ex is System.Threading.ThreadStateException) { return; }
             if (string.IsNullOrEmpty(text)) return;
@@ -1033,11 +1033,16 @@ namespace FarPoint.Win.Spread
             /// <summary>データ連結しない表なので、編集コントロールの追加などで現在のセルを戻させない (Mono は戻す)。</summary>
             protected override void OnBindingContextChanged(EventArgs e) { if (DataSource != null) base.OnBindingContextChanged(e); }
 
-            /// <summary>選択範囲の中の右クリックは選択を変えない (Mono は選び直す)。イベントだけ起こす。</summary>
+            /// <summary>選択範囲の中の右クリックは選択を変えない (Mono は選び直す)。イベントだけ起こす。一つだけ選べるシートの Shift・Ctrl+クリックはそのセル (行) だけを選ぶ (Mono は MultiSelect を見ない)。</summary>
             protected override void OnMouseDown(MouseEventArgs e)
             {
                 var hit = HitTest(e.X, e.Y);
-                if (e.Button != MouseButtons.Right || hit.RowIndex < 0 || hit.ColumnIndex < 0 || !this[hit.ColumnIndex, hit.RowIndex].Selected) { base.OnMouseDown(e); return; }
+                if (e.Button != MouseButtons.Right || hit.RowIndex < 0 || hit.ColumnIndex < 0 || !this[hit.ColumnIndex, hit.RowIndex].Selected)
+                {
+                    base.OnMouseDown(e);
+                    if (!MultiSelect && e.Button == MouseButtons.Left && hit.RowIndex >= 0 && hit.ColumnIndex >= 0 && (ModifierKeys & (Keys.Shift | Keys.Control)) != 0) owner.SelectFromAnchor();
+                    return;
+                }
                 owner.OnMouseDown(e);
                 var rect = GetCellDisplayRectangle(hit.ColumnIndex, hit.RowIndex, false);
                 OnCellMouseDown(new DataGridViewCellMouseEventArgs(hit.ColumnIndex, hit.RowIndex, e.X - rect.X, e.Y - rect.Y, e));
@@ -1076,8 +1081,8 @@ namespace FarPoint.Win.Spread
 
             protected override bool ProcessKeyEventArgs(ref Message m) { released = m.Msg == 0x101; return base.ProcessKeyEventArgs(ref m); }
 
-            /// <summary>キーで編集を始めてよいか: Ctrl・Alt と押したキー、離したキー (Mono の表はこれにもセルに尋ねる)、入力マップに動作のあるキーでは始めない。</summary>
-            internal bool KeyMayEdit(KeyEventArgs e) => !e.Control && !e.Alt && !released && owner.ActionFor(e.KeyData, false) == null;
+            /// <summary>キーで編集を始めてよいか: Ctrl・Alt と押したキー (altOpens: Alt と押してもよいキー)、離したキー (Mono の表はこれにもセルに尋ねる)、入力マップに動作のあるキーでは始めない。</summary>
+            internal bool KeyMayEdit(KeyEventArgs e, bool altOpens = false) => !e.Control && (!e.Alt || altOpens) && !released && owner.ActionFor(e.KeyData, false) == null;
 
             /// <summary>上下移動のドラッグ (Alt+上下キーで行を一つ動かす)。</summary>
             protected override void OnKeyDown(KeyEventArgs e)
@@ -1100,6 +1105,12 @@ namespace FarPoint.Win.Spread
         private sealed class TextCell : DataGridViewTextBoxCell
         {
             public override bool KeyEntersEditMode(KeyEventArgs e) => ((ViewGrid)DataGridView).KeyMayEdit(e) && base.KeyEntersEditMode(e);
+        }
+
+        /// <summary>コンボのセル。文字のセルと同じキーと Alt+↓・↑ で編集を始める (Mono のコンボのセルは Ctrl を見ない)。</summary>
+        private sealed class ComboCell : DataGridViewComboBoxCell
+        {
+            public override bool KeyEntersEditMode(KeyEventArgs e) => ((ViewGrid)DataGridView).KeyMayEdit(e, e.KeyCode == Keys.Down || e.KeyCode == Keys.Up) && base.KeyEntersEditMode(e);
         }
     }
 }

@@ -72,7 +72,6 @@ namespace DrawingManagement.Window
             Lay_Button.Controls.Add(Btn_DelRoll, 1, 0);
             Lay_Button.Controls.Add(Btn_Regist, 3, 0);
             Lay_Button.Controls.Add(Btn_Cancel, 4, 0);
-            Spr_Roll.Change += Spr_Roll_Change;
             ScreenLayout.Place(panel, Spr_Roll, null, Lay_Button);
             Name = "M0004_Roll";
             ClientSize = new Size(900, 500);
@@ -105,17 +104,18 @@ namespace DrawingManagement.Window
             }
             editRollPg.DefaultView.RowFilter = "ISNULL(" + nameof(M0004_User.COLUMNS_ROLLPG.RETURN) + ", '') <> '1'";
             sheet.DataSource = editRollPg;
+            editRollPg.ColumnChanging += EditRollPg_ColumnChanging;
             Btn_AddRoll.Enabled = Btn_DelRoll.Enabled = Btn_Regist.Enabled = !isReadOnly;
         }
 
-        /// <summary>ロール名を変えた既存ロールに名前変更の印を付ける</summary>
-        private void Spr_Roll_Change(object sender, ChangeEventArgs e)
+        /// <summary>ロール名・権限が変わった (入力でも貼り付けでも) ことを覚え、ロール名を変えた既存ロールに名前変更の印を付ける</summary>
+        private void EditRollPg_ColumnChanging(object sender, DataColumnChangeEventArgs e)
         {
-            DataRow row = Spr_Roll.ActiveSheet.GetDataRow(e.Row);
-            if (row == null) return;
+            string name = e.Column.ColumnName;
+            if ((name != nameof(TBM_ROLL.ROLL_NAME) && FixedColumns.Contains(name)) || e.Row.RowState == DataRowState.Detached || Equals(e.Row[e.Column], e.ProposedValue)) return;
             changed = true;
-            if (e.Column == 0 && row[nameof(M0004_User.COLUMNS_ROLLPG.STORE)].ToString() != "1")
-                row[nameof(M0004_User.COLUMNS_ROLLPG.RETURN_KYOKA)] = "1";
+            if (name == nameof(TBM_ROLL.ROLL_NAME) && e.Row[nameof(M0004_User.COLUMNS_ROLLPG.STORE)].ToString() != "1")
+                e.Row[nameof(M0004_User.COLUMNS_ROLLPG.RETURN_KYOKA)] = "1";
         }
 
         /// <summary>ロールを追加する（新しいロールID、権限は選択肢の先頭）</summary>

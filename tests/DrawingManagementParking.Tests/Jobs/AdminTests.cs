@@ -171,35 +171,46 @@ namespace DrawingManagementParking.Tests
             Assert.Equal(2, (int)right["PG_AUTH_ID"]);
         }
 
-        /// <summary>R02's name and (all) copied with the keys onto R01, its name typed over: R01 takes them, R02 keeps its own</summary>
+        /// <summary>In ロール設定, copies with Ctrl+C from R02's cell (at its (all), after the keys before) and pastes with Ctrl+V on R01's cell (at the column), then OK and 登録</summary>
+        private void CopyRoleCells(string column, params Keys[] before) => Show(new M0004P_User(), ui, f =>
+        {
+            ui.WhenOpen<M0004P_Roll>(r =>
+            {
+                var spread = Find<DmsSpread>(r, "Spr_Roll");
+                var sheet = spread.ActiveSheet;
+                var grid = spread.Controls.OfType<DataGridView>().Single();
+                int Row(string id) => Enumerable.Range(0, sheet.RowCount).Single(i => (string)sheet.GetDataRow(i)["ROLL_ID"] == id);
+                int Column(string field) => Enumerable.Range(0, sheet.ColumnCount).Single(c => sheet.Columns[c].DataField == field);
+                sheet.SetActiveCell(Row("R02"), Column("*"));
+                foreach (var key in before) Ui.Press(grid, key);
+                Ui.Press(grid, Keys.Control | Keys.C);
+                sheet.SetActiveCell(Row("R01"), Column(column));
+                Ui.Press(grid, Keys.Control | Keys.V);
+                Click(r, "Btn_Regist");
+                if (r.Visible) r.Close();
+            });
+            Click(f, "btn_RollConfig");
+            Click(f, "Btn_Regist");
+            if (f.Visible) f.Close();
+        });
+
+        private int RightOfR01() => (int)server.Store.Table("TBM_ROLL_PG").Single(p => (string)p["ROLL_ID"] == "R01" && (string)p["PG_ID"] == "*")["PG_AUTH_ID"];
+
+        /// <summary>R02's name and (all) copied with the keys and pasted onto R01, nothing typed: R01 takes and stores them, R02 keeps its own</summary>
         [Fact]
         public void RoleCellsPastedOntoAnotherRoleStayWithIt()
         {
-            Show(new M0004P_User(), ui, f =>
-            {
-                ui.WhenOpen<M0004P_Roll>(r =>
-                {
-                    var spread = Find<DmsSpread>(r, "Spr_Roll");
-                    var sheet = spread.ActiveSheet;
-                    var grid = spread.Controls.OfType<DataGridView>().Single();
-                    int Row(string id) => Enumerable.Range(0, sheet.RowCount).Single(i => (string)sheet.GetDataRow(i)["ROLL_ID"] == id);
-                    sheet.SetActiveCell(Row("R02"), Enumerable.Range(0, sheet.ColumnCount).Single(c => sheet.Columns[c].DataField == "*"));
-                    Ui.Press(grid, Keys.Shift | Keys.Left);
-                    Ui.Press(grid, Keys.Control | Keys.C);
-                    sheet.SetActiveCell(Row("R01"), 0);
-                    Ui.Press(grid, Keys.Control | Keys.V);
-                    spread.StartCellEditing(null, false);
-                    spread.EditingControl.Text = "Admins";
-                    spread.StopCellEditing();
-                    Click(r, "Btn_Regist");
-                    if (r.Visible) r.Close();
-                });
-                Click(f, "btn_RollConfig");
-                Click(f, "Btn_Regist");
-                if (f.Visible) f.Close();
-            });
-            Assert.Equal(new[] { "Admins", "R02" }, new[] { "R01", "R02" }.Select(id => (string)server.Store.Find("TBM_ROLL", "ROLL_ID", id)["ROLL_NAME"]));
-            Assert.Equal(2, (int)server.Store.Table("TBM_ROLL_PG").Single(p => (string)p["ROLL_ID"] == "R01" && (string)p["PG_ID"] == "*")["PG_AUTH_ID"]);
+            CopyRoleCells("ROLL_NAME", Keys.Shift | Keys.Left);
+            Assert.Equal(new[] { "R02", "R02" }, new[] { "R01", "R02" }.Select(id => (string)server.Store.Find("TBM_ROLL", "ROLL_ID", id)["ROLL_NAME"]));
+            Assert.Equal(2, RightOfR01());
+        }
+
+        /// <summary>A right (a combo cell) copied and pasted with Ctrl+C and Ctrl+V: no list opens, the copy lands on R01 and is stored</summary>
+        [Fact]
+        public void RightCopiedAndPastedWithTheKeysIsStored()
+        {
+            CopyRoleCells("*");
+            Assert.Equal(2, RightOfR01());
         }
 
         [Fact]

@@ -334,6 +334,24 @@ namespace DrawingManagementParking.Tests
             return frm;
         }
 
+        /// <summary>R: Ctrl+V on a new list's empty line grid pastes nothing and the program runs on</summary>
+        [Fact]
+        public void RemotePartsListEmptyLineGridTakesCtrlV()
+        {
+            MainWindow.Run((main, ui) =>
+            {
+                var spread = (FarPoint.Win.Spread.FpSpread)F(MainWindow.Menu<GP0001R_Buhinhyo>(main, "menuBuhinhyoRichu_Click"), "Spr_Result");
+                Assert.Equal(0, spread.ActiveSheet.RowCount);
+                Clipboard.SetText("pasted");
+                Exception thrown = null;
+                ThreadExceptionEventHandler failed = (s, e) => thrown = e.Exception;
+                Application.ThreadException += failed;
+                Ui.Press(spread.Controls.OfType<DataGridView>().Single(), Keys.Control | Keys.V);
+                Application.ThreadException -= failed;
+                Assert.Null(thrown);
+            });
+        }
+
         /// <summary>R: lines read from the book, the revision change of drawing B-001 (0 to its approved 1) listed, saved</summary>
         [Fact]
         public void RemotePartsListReadsLinesFromExcel()
