@@ -180,14 +180,29 @@ namespace FarPoint.Win.Spread
         public void SetInputMap(InputMapMode mode, InputMap map) => SetInputMap(mode, ActiveSheet?.OperationMode ?? OperationMode.Normal, map);
         public void SetInputMap(InputMapMode mode, OperationMode operationMode, InputMap map) => inputMaps[(mode, operationMode)] = map;
 
-        /// <summary>キー操作に割り当てた動作 (無ければ null)。</summary>
+        /// <summary>キー操作に割り当てた動作 (入力マップに無ければ既定の動作、それも無ければ null)。</summary>
         internal object ActionFor(Keys keyData, bool editing)
         {
             var ks = new Keystroke(keyData & Keys.KeyCode, keyData & Keys.Modifiers);
             var op = ActiveSheet?.OperationMode ?? OperationMode.Normal;
             var mode = editing ? InputMapMode.WhenAncestorOfFocused : InputMapMode.WhenFocused;
             return (inputMaps.TryGetValue((mode, op), out var m) ? m.Get(ks) : null)
-                ?? (inputMaps.TryGetValue((InputMapMode.WhenAncestorOfFocused, op), out var a) ? a.Get(ks) : null);
+                ?? (inputMaps.TryGetValue((InputMapMode.WhenAncestorOfFocused, op), out var a) ? a.Get(ks) : null)
+                ?? DefaultAction(keyData);
+        }
+
+        /// <summary>入力マップに無いキーの、Spread の既定のマップの動作 (Delete は既定のマップに無い)。</summary>
+        private static object DefaultAction(Keys keyData)
+        {
+            switch (keyData)
+            {
+                case Keys.Control | Keys.C: return SpreadActions.ClipboardCopy;
+                case Keys.Control | Keys.X: return SpreadActions.ClipboardCut;
+                case Keys.Control | Keys.V: return SpreadActions.ClipboardPasteAll;
+                case Keys.F4: return SpreadActions.ShowSubEditor;
+                case Keys.Alt | Keys.Down: case Keys.Alt | Keys.Up: return SpreadActions.ComboShowList;
+                default: return null;
+            }
         }
 
         /// <summary>入力マップの動作を行う。行ったら true。</summary>
@@ -207,6 +222,7 @@ namespace FarPoint.Win.Spread
                 case SpreadActions.StartEditing: if (grid.IsCurrentCellInEditMode) return false; StartCellEditing(null, false); return true;
                 case SpreadActions.StopEditing: grid.EndEdit(); return true;
                 case SpreadActions.CancelEditing: CancelCellEditing(); return true;
+                case SpreadActions.ShowSubEditor: case SpreadActions.ComboShowList: return ShowComboList();
                 case SpreadActions.SelectRow: SelectRange(new CellRange(s.ActiveRowIndex, -1, 1, -1)); return true;
                 case SpreadActions.SelectColumn: SelectRange(new CellRange(-1, s.ActiveColumnIndex, -1, 1)); return true;
                 case SpreadActions.SelectSheet: SelectRange(new CellRange(-1, -1, -1, -1)); return true;
@@ -548,8 +564,23 @@ namespace FarPoint.Win.Spread
             grid.BeginEdit(selectAll);
         }
 
+        /// <summary>アクティブセルがコンボなら編集を始めて一覧を開く (F4・Alt+↓・↑)。開いたら true。</summary>
+        private bool ShowComboList()
+        {
+            if (!(grid.CurrentCell is ComboCell)) return false;
+            if (!grid.IsCurrentCellInEditMode) StartCellEditing(null, false);
+            if (!(grid.EditingControl is ComboBox cb)) return false;
+            cb.DroppedDown = true;
+            return true;
+        }
+
         public void StopCellEditing() { if (grid.IsCurrentCellInEditMode) grid.EndEdit(); }
-        public void CancelCellEditing() { if (grid.IsCurrentCellInEditMode) { grid.CancelEdit(); grid.EndEdit(); grid.Focus(); } }   // Mono の CancelEdit は編集コントロールを外すだけでフォーカスを表に返さない
+        public void CancelCellEditing()   // Mono の CancelEdit は編集コントロールを外すだけでフォーカスを表に返さず、開いた一覧も閉じない
+        {
+            if (!grid.IsCurrentCellInEditMode) return;
+            if (grid.EditingControl is ComboBox cb) cb.DroppedDown = false;
+            grid.CancelEdit(); grid.EndEdit(); grid.Focus();
+        }
 
         /// <summary>セルの書式 (セル → 行 → 列 → シートの既定の順に決まる)。</summary>
         public StyleInfo GetStyleInfo(int area, int row, int column)
@@ -591,7 +622,8 @@ namespace FarPoint.Win.Spread
             var s = ActiveSheet;
             if (s == null || !s.dataArea.Valid(s.ActiveRowIndex, s.ActiveColumnIndex)) return;
             string text;
-            try { text = Clipboard.ContainsText() ? Clipboard.GetText() : null; } catch (Exception ex) when (ex is System.Runtime.InteropServices.ExternalException || ex is System.Threading.ThreadStateException) { return; }
+            try { text = Clipboard.ContainsText() ? Clipboard.GetText() : null; }
+            catch (Exception ex) when (ex is System.Runtime.InteropServices.ExternalException || ex is System.Threading.ThreadStateException || ex is System.Runtime.Serialization.SerializationException) { return; }   // 読めないクリップボード (Mono は他のプログラムの文字で SerializationException) は貼らない
             if (string.IsNullOrEmpty(text)) return;
             var lines = text.Replace("\r\n", "\n").TrimEnd('\n').Split('\n');
             var e = new ClipboardPastingEventArgs(new CellRange(s.ActiveRowIndex, s.ActiveColumnIndex, lines.Length, lines.Max(l => l.Split('\t').Length)), text);
@@ -641,13 +673,7 @@ namespace FarPoint.Win.Spread
             OnKeyDown(e);
             if (e.Handled || ActiveSheet == null || grid.IsCurrentCellInEditMode) return;
             var action = ActionFor(e.KeyData, false);
-            if (action == null)
-            {
-                if (e.KeyData == (Keys.Control | Keys.C)) action = SpreadActions.ClipboardCopy;
-                else if (e.KeyData == (Keys.Control | Keys.X)) action = SpreadActions.ClipboardCut;
-                else if (e.KeyData == (Keys.Control | Keys.V)) action = SpreadActions.ClipboardPasteAll;
-                else return;   // Delete は入力マップにあるときだけ消す (既定のマップに無い)
-            }
+            if (action == null) return;
             if (!AutoClipboard && action is SpreadActions act && act >= SpreadActions.ClipboardCopy && act <= SpreadActions.ClipboardPasteAsStringSkipHidden) return;   // クリップボードのキー (既定でも入力マップでも) は AutoClipboard のときだけ
             if (DoAction(action)) { e.Handled = true; e.SuppressKeyPress = true; }
         }
@@ -1033,13 +1059,17 @@ namespace FarPoint.Win.Spread
             /// <summary>データ連結しない表なので、編集コントロールの追加などで現在のセルを戻させない (Mono は戻す)。</summary>
             protected override void OnBindingContextChanged(EventArgs e) { if (DataSource != null) base.OnBindingContextChanged(e); }
 
-            /// <summary>選択範囲の中の右クリックは選択を変えない (Mono は選び直す)。イベントだけ起こす。一つだけ選べるシートの Shift・Ctrl+クリックはそのセル (行) だけを選ぶ (Mono は MultiSelect を見ない)。</summary>
+            /// <summary>
+            /// 選択範囲の中の右クリックは選択を変えない (Mono は選び直す)。イベントだけ起こす。一つだけ選べるシートの Shift・Ctrl+クリックはそのセル (行) だけを選ぶ (Mono は MultiSelect を見ない)。
+            /// ダブルクリックで始めた編集は、EditModeReplace でなければ文字を選ばずカーソルを末尾に置く (Mono は全体を選ぶ)。
+            /// </summary>
             protected override void OnMouseDown(MouseEventArgs e)
             {
                 var hit = HitTest(e.X, e.Y);
                 if (e.Button != MouseButtons.Right || hit.RowIndex < 0 || hit.ColumnIndex < 0 || !this[hit.ColumnIndex, hit.RowIndex].Selected)
                 {
                     base.OnMouseDown(e);
+                    if (e.Clicks == 2 && IsCurrentCellInEditMode && !owner.EditModeReplace && EditingControl is TextBox tb) tb.Select(tb.TextLength, 0);
                     if (!MultiSelect && e.Button == MouseButtons.Left && hit.RowIndex >= 0 && hit.ColumnIndex >= 0 && (ModifierKeys & (Keys.Shift | Keys.Control)) != 0) owner.SelectFromAnchor();
                     return;
                 }
@@ -1048,9 +1078,12 @@ namespace FarPoint.Win.Spread
                 OnCellMouseDown(new DataGridViewCellMouseEventArgs(hit.ColumnIndex, hit.RowIndex, e.X - rect.X, e.Y - rect.Y, e));
             }
 
+            private bool listOpen;   // いま処理しているキーを押したとき、コンボの一覧が開いていた
+
             /// <summary>編集中のキーは編集用の入力マップ (WhenAncestorOfFocused) で処理する。</summary>
             protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
             {
+                listOpen = EditingControl is ComboBox cb && cb.DroppedDown;
                 if (IsCurrentCellInEditMode && owner.ActiveSheet != null)
                 {
                     var action = owner.ActionFor(keyData, true);
@@ -1068,10 +1101,15 @@ namespace FarPoint.Win.Spread
                 base.OnScroll(e);
             }
 
-            /// <summary>横へ動くキーは FpSpread が表示列の間を動かす (MoveAcross)。編集中の Escape は入力を取り消し、表がキー入力を受け続ける。</summary>
+            /// <summary>横へ動くキーは FpSpread が表示列の間を動かす (MoveAcross)。編集中の Escape は入力を取り消し、表がキー入力を受け続ける。コンボの一覧を開いている間の ↑・↓・Return は一覧のもの。</summary>
             protected override bool ProcessDataGridViewKey(KeyEventArgs e)
             {
                 if (e.KeyData == Keys.Escape && IsCurrentCellInEditMode) { owner.CancelCellEditing(); return true; }
+                if (listOpen && (e.KeyData == Keys.Up || e.KeyData == Keys.Down || e.KeyData == Keys.Return))
+                {
+                    if (e.KeyData == Keys.Return) EndEdit();   // 項目を取り、現在のセルに残る
+                    return true;   // 上下は一覧の中を動く (Mono はキーを一覧にも送る)
+                }
                 bool moved = owner.MoveAcross(e.KeyData) ?? base.ProcessDataGridViewKey(e);
                 if (moved && e.Shift && e.KeyCode >= Keys.End && e.KeyCode <= Keys.Down) owner.SelectFromAnchor();   // End, Home, ←, ↑, →, ↓ (Mono は行き先のセルを足すだけ)
                 return moved;
@@ -1081,8 +1119,8 @@ namespace FarPoint.Win.Spread
 
             protected override bool ProcessKeyEventArgs(ref Message m) { released = m.Msg == 0x101; return base.ProcessKeyEventArgs(ref m); }
 
-            /// <summary>キーで編集を始めてよいか: Ctrl・Alt と押したキー (altOpens: Alt と押してもよいキー)、離したキー (Mono の表はこれにもセルに尋ねる)、入力マップに動作のあるキーでは始めない。</summary>
-            internal bool KeyMayEdit(KeyEventArgs e, bool altOpens = false) => !e.Control && (!e.Alt || altOpens) && !released && owner.ActionFor(e.KeyData, false) == null;
+            /// <summary>キーで編集を始めてよいか: Ctrl・Alt と押したキー、離したキー (Mono の表はこれにもセルに尋ねる)、入力マップに動作のあるキーでは始めない。</summary>
+            internal bool KeyMayEdit(KeyEventArgs e) => !e.Control && !e.Alt && !released && owner.ActionFor(e.KeyData, false) == null;
 
             /// <summary>上下移動のドラッグ (Alt+上下キーで行を一つ動かす)。</summary>
             protected override void OnKeyDown(KeyEventArgs e)
@@ -1107,10 +1145,10 @@ namespace FarPoint.Win.Spread
             public override bool KeyEntersEditMode(KeyEventArgs e) => ((ViewGrid)DataGridView).KeyMayEdit(e) && base.KeyEntersEditMode(e);
         }
 
-        /// <summary>コンボのセル。文字のセルと同じキーと Alt+↓・↑ で編集を始める (Mono のコンボのセルは Ctrl を見ない)。</summary>
+        /// <summary>コンボのセル。文字のセルと同じキーで編集を始める (Mono のコンボのセルは Ctrl を見ない)。一覧を開くキーは ShowComboList。</summary>
         private sealed class ComboCell : DataGridViewComboBoxCell
         {
-            public override bool KeyEntersEditMode(KeyEventArgs e) => ((ViewGrid)DataGridView).KeyMayEdit(e, e.KeyCode == Keys.Down || e.KeyCode == Keys.Up) && base.KeyEntersEditMode(e);
+            public override bool KeyEntersEditMode(KeyEventArgs e) => ((ViewGrid)DataGridView).KeyMayEdit(e) && base.KeyEntersEditMode(e);
         }
     }
 }

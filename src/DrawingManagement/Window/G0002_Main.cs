@@ -797,10 +797,13 @@ namespace DrawingManagement.Window
                 Application.UseWaitCursor = true;
                 DmsNodeItem node = currentSearchFolder;
                 if (node != null && HasList(node)) SearchCore(node, true, null, true);
+                string PathOf(TreeNode n) => n?.TreeView != null ? n.FullPath : null;
+                string shown = PathOf(currentSearchFolder);
                 foreach (FOLDER_TYPE folderType in folderTypes.Distinct())
                 {
                     if (!refreshTree(folderType, isAsyncRefresh: true)) break;
                 }
+                if (PathOf(currentSearchFolder) is string now && now != shown) SetDispPath(null);   // 無くなったノードから付け替えた先 (その根) をパス欄に出す
             }
             finally
             {

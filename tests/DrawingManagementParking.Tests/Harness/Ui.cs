@@ -91,13 +91,13 @@ namespace DrawingManagementParking.Tests
         [DllImport("libX11")] private static extern int XFlush(IntPtr display);
         private static readonly IntPtr display = XOpenDisplay(IntPtr.Zero);
 
-        /// <summary>Types a key (a letter or an arrow, with Ctrl or Shift held) on the control as the keyboard does: X key events to its
+        /// <summary>Types a key (a letter, an arrow or Return, with Ctrl, Shift or Alt held) on the control as the keyboard does: X key events to its
         /// window (the held keys pressed first, let go last), which Mono turns into WM_KEYDOWN, WM_CHAR and WM_KEYUP for the focused control</summary>
         public static void Press(Control control, Keys keys)
         {
             control.Focus();
-            var held = new[] { (Keys.Control, 0xffe3L, 4L), (Keys.Shift, 0xffe1L, 1L) }.Where(h => (keys & h.Item1) != 0).ToArray();
-            long state = 0, key = (long)(keys & Keys.KeyCode), sym = key >= (long)Keys.A && key <= (long)Keys.Z ? key + 0x20 : 0xff51 + key - (long)Keys.Left;
+            var held = new[] { (Keys.Control, 0xffe3L, 4L), (Keys.Shift, 0xffe1L, 1L), (Keys.Alt, 0xffe9L, 8L) }.Where(h => (keys & h.Item1) != 0).ToArray();
+            long state = 0, key = (long)(keys & Keys.KeyCode), sym = key >= (long)Keys.A && key <= (long)Keys.Z ? key + 0x20 : key == (long)Keys.Return ? 0xff0d : 0xff51 + key - (long)Keys.Left;
             void Send(int type, long keysym)
             {
                 var e = new long[24];   // XKeyEvent: type, display, window, state and keycode, same_screen

@@ -120,8 +120,8 @@ namespace DrawingManagementParking.Tests
             });
         }
 
-        [Fact]
-        public void RLineArrangementIsCancelledFromTheLineMenu()
+        /// <summary>An R sheet SR900001 checked out to admin, with one line M900001</summary>
+        private void SeedRSheetWithALine()
         {
             server.Store.Table("TBW_SHIJISHO_HEADER").Add(new Newtonsoft.Json.Linq.JObject
             {
@@ -132,6 +132,12 @@ namespace DrawingManagementParking.Tests
             {
                 ["HEADER_RECORD_ID"] = "SR900001", ["RECORD_ID"] = "M900001", ["KOUBAN"] = "1", ["ZUBAN"] = "B-100", ["SAGYO"] = "", ["A"] = "2", ["SORT_NO_GAMEN"] = 1,
             });
+        }
+
+        [Fact]
+        public void RLineArrangementIsCancelledFromTheLineMenu()
+        {
+            SeedRSheetWithALine();
             MainWindow.Run((main, ui) =>
             {
                 var form = new GP0002R_Shijisho("SR900001");
@@ -145,6 +151,27 @@ namespace DrawingManagementParking.Tests
                 Ui.Pump();
                 Assert.Equal("1", (string)server.Store.Find("TBW_SHIJISHO_MEISAI", "RECORD_ID", "M900001")["TEHAI_TORIKESHI_FLG"]);
                 Assert.Equal("1", spread.ActiveSheet.Cells[0, Col(spread.ActiveSheet, "TEHAI_TORIKESHI_FLG")].Text);
+            });
+        }
+
+        /// <summary>R: Alt+Down, Down and Return typed on a line's 指示区分 (a combo; the sheet's map gives Alt+Down ComboShowList):
+        /// the list opens and its first item (手配) lands in the cell</summary>
+        [Fact]
+        public void RLineInstructionKindIsPickedFromItsListWithTheKeys()
+        {
+            SeedRSheetWithALine();
+            MainWindow.Run((main, ui) =>
+            {
+                var form = new GP0002R_Shijisho("SR900001");
+                form.ShowForm(main, false);
+                Ui.Until(() => form.IsShow);
+                var spread = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai");
+                var sheet = spread.ActiveSheet;
+                int kind = Col(sheet, "SHIJI_KBN");
+                sheet.SetActiveCell(0, kind);
+                var grid = spread.Controls.OfType<DataGridView>().Single();
+                foreach (var key in new[] { Keys.Alt | Keys.Down, Keys.Down, Keys.Return }) Ui.Press(grid, key);
+                Assert.Equal("1", Convert.ToString(sheet.Cells[0, kind].Value));
             });
         }
 
