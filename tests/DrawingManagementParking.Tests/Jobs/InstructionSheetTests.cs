@@ -120,8 +120,8 @@ namespace DrawingManagementParking.Tests
             });
         }
 
-        /// <summary>An R sheet SR900001 checked out to admin, with one line M900001</summary>
-        private void SeedRSheetWithALine()
+        /// <summary>Opens an R sheet SR900001 checked out to admin, with one line M900001</summary>
+        private GP0002R_Shijisho OpenRSheetWithALine(G0002P_Main main)
         {
             server.Store.Table("TBW_SHIJISHO_HEADER").Add(new Newtonsoft.Json.Linq.JObject
             {
@@ -132,17 +132,18 @@ namespace DrawingManagementParking.Tests
             {
                 ["HEADER_RECORD_ID"] = "SR900001", ["RECORD_ID"] = "M900001", ["KOUBAN"] = "1", ["ZUBAN"] = "B-100", ["SAGYO"] = "", ["A"] = "2", ["SORT_NO_GAMEN"] = 1,
             });
+            var form = new GP0002R_Shijisho("SR900001");
+            form.ShowForm(main, false);
+            Ui.Until(() => form.IsShow);
+            return form;
         }
 
         [Fact]
         public void RLineArrangementIsCancelledFromTheLineMenu()
         {
-            SeedRSheetWithALine();
             MainWindow.Run((main, ui) =>
             {
-                var form = new GP0002R_Shijisho("SR900001");
-                form.ShowForm(main, false);
-                Ui.Until(() => form.IsShow);
+                var form = OpenRSheetWithALine(main);
                 var spread = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai");
                 Raise(spread, "CellClick", new FarPoint.Win.Spread.CellClickEventArgs(spread, 0, 2, 1, 1, MouseButtons.Right, false, false));
                 var menu = (ContextMenuStrip)typeof(GP0002R_Shijisho).GetField("context", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
@@ -159,12 +160,9 @@ namespace DrawingManagementParking.Tests
         [Fact]
         public void RLineInstructionKindIsPickedFromItsListWithTheKeys()
         {
-            SeedRSheetWithALine();
             MainWindow.Run((main, ui) =>
             {
-                var form = new GP0002R_Shijisho("SR900001");
-                form.ShowForm(main, false);
-                Ui.Until(() => form.IsShow);
+                var form = OpenRSheetWithALine(main);
                 var spread = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai");
                 var sheet = spread.ActiveSheet;
                 int kind = Col(sheet, "SHIJI_KBN");
