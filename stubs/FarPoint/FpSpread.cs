@@ -188,14 +188,16 @@ namespace FarPoint.Win.Spread
             var mode = editing ? InputMapMode.WhenAncestorOfFocused : InputMapMode.WhenFocused;
             return (inputMaps.TryGetValue((mode, op), out var m) ? m.Get(ks) : null)
                 ?? (inputMaps.TryGetValue((InputMapMode.WhenAncestorOfFocused, op), out var a) ? a.Get(ks) : null)
-                ?? DefaultAction(keyData);
+                ?? DefaultAction(keyData, editing);
         }
 
         /// <summary>入力マップに無いキーの、Spread の既定のマップの動作 (Delete は既定のマップに無い)。</summary>
-        private static object DefaultAction(Keys keyData)
+        private static object DefaultAction(Keys keyData, bool editing)
         {
             switch (keyData)
             {
+                case Keys.Down when editing: return SpreadActions.MoveToNextRow;
+                case Keys.Up when editing: return SpreadActions.MoveToPreviousRow;
                 case Keys.Control | Keys.C: return SpreadActions.ClipboardCopy;
                 case Keys.Control | Keys.X: return SpreadActions.ClipboardCut;
                 case Keys.Control | Keys.V: return SpreadActions.ClipboardPasteAll;
@@ -223,6 +225,11 @@ namespace FarPoint.Win.Spread
                 case SpreadActions.StopEditing: grid.EndEdit(); return true;
                 case SpreadActions.CancelEditing: CancelCellEditing(); return true;
                 case SpreadActions.ShowSubEditor: case SpreadActions.ComboShowList: return ShowComboList();
+                case SpreadActions.MoveToNextRow: case SpreadActions.MoveToPreviousRow:   // 一覧を閉じたコンボの編集は、表示している値で終えて上下の行へ (項目は動かさない。文字のセルは表が動く)
+                    if (!(grid.EditingControl is ComboBox combo) || combo.DroppedDown) return false;
+                    grid.EndEdit();
+                    grid.MoveRow(act == SpreadActions.MoveToNextRow);
+                    return true;
                 case SpreadActions.SelectRow: SelectRange(new CellRange(s.ActiveRowIndex, -1, 1, -1)); return true;
                 case SpreadActions.SelectColumn: SelectRange(new CellRange(-1, s.ActiveColumnIndex, -1, 1)); return true;
                 case SpreadActions.SelectSheet: SelectRange(new CellRange(-1, -1, -1, -1)); return true;
@@ -578,8 +585,30 @@ namespace FarPoint.Win.Spread
         public void CancelCellEditing()   // Mono の CancelEdit は編集コントロールを外すだけでフォーカスを表に返さず、開いた一覧も閉じない
         {
             if (!grid.IsCurrentCellInEditMode) return;
-            if (grid.EditingControl is ComboBox cb) cb.DroppedDown = false;
+            if (grid.EditingControl is ComboBox cb && cb.DroppedDown) CloseList(cb, true);
             grid.CancelEdit(); grid.EndEdit(); grid.Focus();
+        }
+
+        private int openIndex;   // 一覧を開いた (マウスで項目を取った) ときのコンボの項目
+        private string openText;
+
+        /// <summary>開いた一覧を閉じる (restore: 開いたときの項目に戻す)。閉じて項目が替わっていれば ComboSelChange。</summary>
+        private void CloseList(ComboBox cb, bool restore)
+        {
+            if (restore) { cb.SelectedIndex = openIndex; if (openIndex < 0) cb.Text = openText; }
+            cb.DroppedDown = false;
+        }
+
+        /// <summary>一覧を開いたコンボが入力マップより先に取るキー: Escape は開いたときの値に戻して、F4・Alt+↓・↑ はそのまま閉じ、Return は項目を取って編集を終え現在のセルに残る。</summary>
+        internal bool ListKey(ComboBox cb, Keys keyData)
+        {
+            switch (keyData)
+            {
+                case Keys.Escape: CloseList(cb, true); return true;
+                case Keys.F4: case Keys.Alt | Keys.Down: case Keys.Alt | Keys.Up: CloseList(cb, false); return true;
+                case Keys.Return: CloseList(cb, false); grid.EndEdit(); return true;
+                default: return false;
+            }
         }
 
         /// <summary>セルの書式 (セル → 行 → 列 → シートの既定の順に決まる)。</summary>
@@ -866,6 +895,7 @@ namespace FarPoint.Win.Spread
         private void Grid_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
             var s = ActiveSheet;
+            Unhook();   // 取り消した編集 (CancelEdit は CellEndEdit を起こさない) のコントロールを、新しい値を入れる前に外す
             if (s == null || IsReadOnlyCell(s, e.RowIndex, e.ColumnIndex)) { e.Cancel = true; return; }
             // 編集するセルをアクティブセルにする (Mono はクリックで現在のセルを変えても CurrentCellChanged を起こさないことがある)
             Grid_CurrentCellChanged(grid, EventArgs.Empty);
@@ -889,7 +919,9 @@ namespace FarPoint.Win.Spread
                 var ct = s?.dataArea.EffectiveCellType(r, c) as ComboBoxCellType;
                 if (ct != null && ct.Editable) cb.DropDownStyle = ComboBoxStyle.DropDown;
                 if (ct != null && ct.ListWidth > 0) cb.DropDownWidth = ct.ListWidth;
+                if (ct != null && ct.Editable && grid.KeyStarts) cb.SelectAll();   // キーで始めた編集は打った文字で置き換える
                 cb.SelectionChangeCommitted += Combo_SelectionChangeCommitted;
+                cb.SelectedIndexChanged += Combo_SelectedIndexChanged;
                 cb.DropDown += Combo_DropDown;
                 cb.DropDownClosed += Combo_DropDownClosed;
             }
@@ -912,6 +944,7 @@ namespace FarPoint.Win.Spread
             if (hooked is ComboBox cb)
             {
                 cb.SelectionChangeCommitted -= Combo_SelectionChangeCommitted;
+                cb.SelectedIndexChanged -= Combo_SelectedIndexChanged;
                 cb.DropDown -= Combo_DropDown;
                 cb.DropDownClosed -= Combo_DropDownClosed;
             }
@@ -937,11 +970,27 @@ namespace FarPoint.Win.Spread
         }
 
         private void Editor_TextChanged(object sender, EventArgs e) => EditChange?.Invoke(this, EditorArgs());
-        private void Combo_DropDown(object sender, EventArgs e) => ComboDropDown?.Invoke(this, EditorArgs());
-        private void Combo_DropDownClosed(object sender, EventArgs e) => ComboCloseUp?.Invoke(this, EditorArgs());
+        private void Combo_DropDown(object sender, EventArgs e)
+        {
+            openIndex = ((ComboBox)sender).SelectedIndex; openText = ((ComboBox)sender).Text;
+            ComboDropDown?.Invoke(this, EditorArgs());
+        }
+
+        private void Combo_DropDownClosed(object sender, EventArgs e)
+        {
+            ComboCloseUp?.Invoke(this, EditorArgs());
+            if (((ComboBox)sender).SelectedIndex != openIndex) Combo_SelectionChangeCommitted(sender, e);   // 開いた一覧でキーで選んだ項目を取った
+        }
+
+        /// <summary>一覧を閉じたままキー (打った文字) で替わった項目も取る (Mono は SelectionChangeCommitted をマウスでしか起こさない)。</summary>
+        private void Combo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (!((ComboBox)sender).DroppedDown && ((ComboBox)sender).SelectedIndex >= 0) Combo_SelectionChangeCommitted(sender, e);
+        }
 
         private void Combo_SelectionChangeCommitted(object sender, EventArgs e)
         {
+            openIndex = ((ComboBox)sender).SelectedIndex;   // 一覧が閉じるときにもう一度起こさない
             var a = EditorArgs();
             grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
             ComboSelChange?.Invoke(this, a);
@@ -1069,7 +1118,7 @@ namespace FarPoint.Win.Spread
                 if (e.Button != MouseButtons.Right || hit.RowIndex < 0 || hit.ColumnIndex < 0 || !this[hit.ColumnIndex, hit.RowIndex].Selected)
                 {
                     base.OnMouseDown(e);
-                    if (e.Clicks == 2 && IsCurrentCellInEditMode && !owner.EditModeReplace && EditingControl is TextBox tb) tb.Select(tb.TextLength, 0);
+                    if (e.Clicks == 2) CaretToEnd();
                     if (!MultiSelect && e.Button == MouseButtons.Left && hit.RowIndex >= 0 && hit.ColumnIndex >= 0 && (ModifierKeys & (Keys.Shift | Keys.Control)) != 0) owner.SelectFromAnchor();
                     return;
                 }
@@ -1080,10 +1129,17 @@ namespace FarPoint.Win.Spread
 
             private bool listOpen;   // いま処理しているキーを押したとき、コンボの一覧が開いていた
 
-            /// <summary>編集中のキーは編集用の入力マップ (WhenAncestorOfFocused) で処理する。</summary>
+            /// <summary>ダブルクリック・F2 で始めた編集は、EditModeReplace でなければ文字を選ばずカーソルを末尾に置く (Mono は全体を選ぶ)。</summary>
+            private void CaretToEnd() { if (IsCurrentCellInEditMode && !owner.EditModeReplace && EditingControl is TextBox tb) tb.Select(tb.TextLength, 0); }
+
+            /// <summary>上下の行へ動く (表の ↑・↓ と同じ)。</summary>
+            internal void MoveRow(bool down) { if (down) ProcessDownKey(Keys.Down); else ProcessUpKey(Keys.Up); }
+
+            /// <summary>編集中のキーは編集用の入力マップ (WhenAncestorOfFocused) で処理する。開いたコンボの一覧が先に取るキーもある (ListKey)。</summary>
             protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
             {
                 listOpen = EditingControl is ComboBox cb && cb.DroppedDown;
+                if (listOpen && owner.ListKey((ComboBox)EditingControl, keyData)) return true;
                 if (IsCurrentCellInEditMode && owner.ActiveSheet != null)
                 {
                     var action = owner.ActionFor(keyData, true);
@@ -1101,15 +1157,12 @@ namespace FarPoint.Win.Spread
                 base.OnScroll(e);
             }
 
-            /// <summary>横へ動くキーは FpSpread が表示列の間を動かす (MoveAcross)。編集中の Escape は入力を取り消し、表がキー入力を受け続ける。コンボの一覧を開いている間の ↑・↓・Return は一覧のもの。</summary>
+            /// <summary>横へ動くキーは FpSpread が表示列の間を動かす (MoveAcross)。編集中の Escape は入力を取り消し、表がキー入力を受け続ける。コンボの一覧を開いている間の ↑・↓ は一覧のもの。F2 で始めた編集は CaretToEnd。</summary>
             protected override bool ProcessDataGridViewKey(KeyEventArgs e)
             {
                 if (e.KeyData == Keys.Escape && IsCurrentCellInEditMode) { owner.CancelCellEditing(); return true; }
-                if (listOpen && (e.KeyData == Keys.Up || e.KeyData == Keys.Down || e.KeyData == Keys.Return))
-                {
-                    if (e.KeyData == Keys.Return) EndEdit();   // 項目を取り、現在のセルに残る
-                    return true;   // 上下は一覧の中を動く (Mono はキーを一覧にも送る)
-                }
+                if (listOpen && (e.KeyData == Keys.Up || e.KeyData == Keys.Down)) return true;   // 上下は一覧の中を動く (Mono はキーを一覧にも送る)
+                if (e.KeyData == Keys.F2 && !IsCurrentCellInEditMode) { bool began = base.ProcessDataGridViewKey(e); CaretToEnd(); return began; }
                 bool moved = owner.MoveAcross(e.KeyData) ?? base.ProcessDataGridViewKey(e);
                 if (moved && e.Shift && e.KeyCode >= Keys.End && e.KeyCode <= Keys.Down) owner.SelectFromAnchor();   // End, Home, ←, ↑, →, ↓ (Mono は行き先のセルを足すだけ)
                 return moved;
@@ -1117,24 +1170,37 @@ namespace FarPoint.Win.Spread
 
             private bool released;   // いま処理しているキーは離したキー (WM_KEYUP)
 
-            protected override bool ProcessKeyEventArgs(ref Message m) { released = m.Msg == 0x101; return base.ProcessKeyEventArgs(ref m); }
+            protected override bool ProcessKeyEventArgs(ref Message m)
+            {
+                released = m.Msg == 0x101;
+                try { return base.ProcessKeyEventArgs(ref m); } finally { KeyStarts = false; }
+            }
+
+            /// <summary>いま処理しているキーがセルの編集を始める (Mono の表はセルが true を返すと編集を始めてからキーを編集コントロールに送る)。</summary>
+            internal bool KeyStarts { get; private set; }
 
             /// <summary>キーで編集を始めてよいか: Ctrl・Alt と押したキー、離したキー (Mono の表はこれにもセルに尋ねる)、入力マップに動作のあるキーでは始めない。</summary>
             internal bool KeyMayEdit(KeyEventArgs e) => !e.Control && !e.Alt && !released && owner.ActionFor(e.KeyData, false) == null;
 
-            /// <summary>上下移動のドラッグ (Alt+上下キーで行を一つ動かす)。</summary>
+            internal bool KeyEntersEditMode(KeyEventArgs e, bool cellEnters)
+            {
+                bool enters = KeyMayEdit(e) && cellEnters;
+                KeyStarts = enters && !IsCurrentCellInEditMode;
+                return enters;
+            }
+
+            /// <summary>上下移動のドラッグ (Alt+上下キーで行を一つ動かし、動かした行が現在の行に残る)。表が Alt+上下を上下として動く前に行う。</summary>
             protected override void OnKeyDown(KeyEventArgs e)
             {
                 owner.GridKeyDown(e);
                 if (e.Handled) return;
-                base.OnKeyDown(e);
                 var s = owner.ActiveSheet;
-                if (e.Handled || s == null || !owner.AllowRowMove || !e.Alt || (e.KeyCode != Keys.Up && e.KeyCode != Keys.Down)) return;
-                int from = s.ActiveRowIndex, to = from + (e.KeyCode == Keys.Up ? -1 : 1);
-                if (to < 0 || to >= s.RowCount) return;
+                int from = s?.ActiveRowIndex ?? -1, to = from + (e.KeyCode == Keys.Up ? -1 : 1);
+                if (s == null || !owner.AllowRowMove || !e.Alt || (e.KeyCode != Keys.Up && e.KeyCode != Keys.Down) || to < 0 || to >= s.RowCount) { base.OnKeyDown(e); return; }
+                int column = s.ActiveColumnIndex;
                 s.MoveRow(from, to, true);
-                s.SetActiveCell(to, s.ActiveColumnIndex);
-                owner.OnRowDragMoveCompleted(new DragMoveCompletedEventArgs(from, to, 1));
+                owner.OnRowDragMoveCompleted(new DragMoveCompletedEventArgs(from, to, 1));   // 連結した行を並べ直す画面がある
+                s.SetActiveCell(to, column);
                 e.Handled = true;
             }
         }
@@ -1148,7 +1214,7 @@ namespace FarPoint.Win.Spread
         /// <summary>コンボのセル。文字のセルと同じキーで編集を始める (Mono のコンボのセルは Ctrl を見ない)。一覧を開くキーは ShowComboList。</summary>
         private sealed class ComboCell : DataGridViewComboBoxCell
         {
-            public override bool KeyEntersEditMode(KeyEventArgs e) => ((ViewGrid)DataGridView).KeyMayEdit(e) && base.KeyEntersEditMode(e);
+            public override bool KeyEntersEditMode(KeyEventArgs e) => ((ViewGrid)DataGridView).KeyEntersEditMode(e, base.KeyEntersEditMode(e));
         }
     }
 }

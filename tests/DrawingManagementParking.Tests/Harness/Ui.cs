@@ -91,9 +91,24 @@ namespace DrawingManagementParking.Tests
         [DllImport("libX11")] private static extern int XFlush(IntPtr display);
         private static readonly IntPtr display = XOpenDisplay(IntPtr.Zero);
 
+        /// <summary>Pre-processes the key messages pumped by Press as the program's message loop does (ProcessCmdKey, then dialog keys); Mono's DoEvents skips it</summary>
+        private sealed class KeyLoop : IMessageFilter
+        {
+            public bool PreFilterMessage(ref Message m) =>
+                m.Msg >= 0x100 && m.Msg <= 0x106 && Control.FromHandle(m.HWnd) is Control c && c.PreProcessControlMessage(ref m) == PreProcessControlState.MessageProcessed;
+        }
+
+        private static readonly KeyLoop keyLoop = new KeyLoop();
+
         /// <summary>Types a key (a letter, an arrow or Return, with Ctrl, Shift or Alt held) on the control as the keyboard does: X key events to its
         /// window (the held keys pressed first, let go last), which Mono turns into WM_KEYDOWN, WM_CHAR and WM_KEYUP for the focused control</summary>
         public static void Press(Control control, Keys keys)
+        {
+            Application.AddMessageFilter(keyLoop);
+            try { Send(control, keys); } finally { Application.RemoveMessageFilter(keyLoop); }
+        }
+
+        private static void Send(Control control, Keys keys)
         {
             control.Focus();
             var held = new[] { (Keys.Control, 0xffe3L, 4L), (Keys.Shift, 0xffe1L, 1L), (Keys.Alt, 0xffe9L, 8L) }.Where(h => (keys & h.Item1) != 0).ToArray();

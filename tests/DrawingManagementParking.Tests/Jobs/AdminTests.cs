@@ -213,6 +213,23 @@ namespace DrawingManagementParking.Tests
             Assert.Equal(2, RightOfR01());
         }
 
+        /// <summary>user1's print value (1) picked anew with the keys on the user grid (Alt+Down, Up, Return): the user is marked changed and 0 is stored</summary>
+        [Fact]
+        public void PrintValuePickedWithTheKeysOnTheUserGridIsStored()
+        {
+            Show(new M0004P_User(), ui, f =>
+            {
+                var spread = Find<DmsSpread>(f, "Spr_User");
+                var sheet = spread.ActiveSheet;
+                var rows = ((System.Data.DataTable)spread.DataSource).Rows.Cast<System.Data.DataRow>().ToList();
+                sheet.SetActiveCell(rows.FindIndex(r => (string)r["USER_ID"] == "user1"), Enumerable.Range(0, sheet.ColumnCount).Single(c => sheet.Columns[c].DataField == "PRINT_CONTROL"));
+                foreach (var key in new[] { Keys.Alt | Keys.Down, Keys.Up, Keys.Return }) Ui.Press(spread.Controls.OfType<DataGridView>().Single(), key);
+                Click(f, "Btn_Regist");
+                if (f.Visible) f.Close();
+            });
+            Assert.Equal("0", (string)server.Store.Find("TBM_USER", "USER_ID", "user1")["PRINT_CONTROL"]);
+        }
+
         [Fact]
         public void PolicyIsSavedAndAMailIntervalNotBelowTheSendDayIsNot()
         {

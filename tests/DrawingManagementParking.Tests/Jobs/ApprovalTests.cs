@@ -119,6 +119,27 @@ namespace DrawingManagementParking.Tests
             Assert.Equal("user1", (string)server.Store.Table("TBW_SHONIN").Last()["SHONIN_USER_ID_LV1"]);
         }
 
+        /// <summary>A letter typed on LV1's 区分 begins its edit; Down ends it with the value shown and goes to LV2 (the list's next item does not land), and that value is applied</summary>
+        [Fact]
+        public void DownAfterALetterTypedOnAKindKeepsItsValue()
+        {
+            int row = -1;
+            Assert.True(OpenShinsei(new G0007P_Shinsei(new[] { "R000004" }), f =>
+            {
+                var spread = (DmsSpread)f.Controls.Find("Spr_ShoninList", true)[0];
+                var sheet = spread.ActiveSheet;
+                sheet.Cells[1, 2].Value = "1";
+                sheet.Cells[1, 3].Value = "user1";
+                sheet.SetActiveCell(1, 2);
+                foreach (var key in new[] { Keys.A, Keys.Down }) Ui.Press(spread.Controls.OfType<DataGridView>().Single(), key);
+                row = sheet.ActiveRowIndex;
+                Click(f, "Btn_Shinsei");
+                if (f.Visible) f.Close();
+            }));
+            Assert.Equal(2, row);
+            Assert.Equal("1", (string)server.Store.Table("TBW_SHONIN").Last()["SHONIN_KBN_LV1"]);
+        }
+
         [Fact]
         public void NoApproverOrNoRecordOrApprovedRecordIsRefused()
         {

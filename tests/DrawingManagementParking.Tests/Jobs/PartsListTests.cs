@@ -307,6 +307,7 @@ namespace DrawingManagementParking.Tests
             }
             sh.CreateRow(n).CreateCell(0).SetCellValue("明細終わり");
             wb.CreateSheet("Print").CreateRow(0).CreateCell(0).SetCellValue("Loader parts");
+            wb.CreateSheet("Print2").CreateRow(0).CreateCell(0).SetCellValue("Loader parts 2");
             string path = Path.Combine(SystemVariable.PrivateDataFileFolder, "rbom.xlsx");
             using (var fs = File.Create(path)) wb.Write(fs);
             return path;
@@ -388,6 +389,29 @@ namespace DrawingManagementParking.Tests
                 int buhin = (int)F(again, "colIdx_BUHIN"), rec = (int)F(again, "colIdx_RECORD_ID");
                 var arm = Enumerable.Range(0, sheet.RowCount).Single(r => sheet.Cells[r, buhin].Text == "Arm");
                 Assert.Equal("R000003", sheet.Cells[arm, rec].Text);
+            });
+        }
+
+        /// <summary>R: at check-in, Alt+Down on the sheet dialog's first sheet moves it below the second and keeps it current; both chosen, they are handed on in that order</summary>
+        [Fact]
+        public void RemoteSheetMovedWithAltDownIsHandedOnInItsNewOrder()
+        {
+            MainWindow.Run((main, ui) =>
+            {
+                var frm = NewRemote(main, ui, new List<Dictionary<string, string>>());
+                int active = -1;
+                ui.WhenOpen<GP0001R_DialogSelectSheet>(f =>
+                {
+                    var sheet = Sheet(f, "Spr_DialogSelectSheet");
+                    sheet.SetActiveCell(0, 0);
+                    Ui.Press(((FarPoint.Win.Spread.FpSpread)F(f, "Spr_DialogSelectSheet")).Controls.OfType<DataGridView>().Single(), Keys.Alt | Keys.Down);
+                    active = sheet.ActiveRowIndex;
+                    sheet.Cells[0, 1].Value = sheet.Cells[1, 1].Value = true;
+                    Click(f, "Btn_Select");
+                });
+                Click(frm, "Btn_CheckIn");
+                Assert.Equal(1, active);
+                Assert.Equal(new[] { "Print2", "Print" }, (List<string>)F(frm, "dialogSelectSheets"));
             });
         }
 
