@@ -1182,6 +1182,7 @@ namespace FarPoint.Win.Spread
             /// <summary>キーで編集を始めてよいか: Ctrl・Alt と押したキー、離したキー (Mono の表はこれにもセルに尋ねる)、入力マップに動作のあるキーでは始めない。</summary>
             internal bool KeyMayEdit(KeyEventArgs e) => !e.Control && !e.Alt && !released && owner.ActionFor(e.KeyData, false) == null;
 
+            /// <summary>セルの KeyEntersEditMode: KeyMayEdit のときだけ。編集を始めるキーなら KeyStarts。</summary>
             internal bool KeyEntersEditMode(KeyEventArgs e, bool cellEnters)
             {
                 bool enters = KeyMayEdit(e) && cellEnters;

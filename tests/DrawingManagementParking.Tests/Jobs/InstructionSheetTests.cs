@@ -156,7 +156,7 @@ namespace DrawingManagementParking.Tests
         }
 
         /// <summary>R: Alt+Down, Down and Return typed on a line's 指示区分 (a combo; the sheet's map gives Alt+Down ComboShowList):
-        /// the list opens and its first item (手配) lands in the cell</summary>
+        /// the list opens and its first item (手配) lands in the cell, and the sheet takes it as a pick (手配 is no request: its copy flag goes to 0)</summary>
         [Fact]
         public void RLineInstructionKindIsPickedFromItsListWithTheKeys()
         {
@@ -170,6 +170,7 @@ namespace DrawingManagementParking.Tests
                 var grid = spread.Controls.OfType<DataGridView>().Single();
                 foreach (var key in new[] { Keys.Alt | Keys.Down, Keys.Down, Keys.Return }) Ui.Press(grid, key);
                 Assert.Equal("1", Convert.ToString(sheet.Cells[0, kind].Value));
+                Assert.Equal("0", sheet.Cells[0, Col(sheet, "COPY_FLG")].Text);
             });
         }
 
