@@ -228,7 +228,7 @@ namespace FarPoint.Win.Spread
                 case SpreadActions.MoveToNextRow: case SpreadActions.MoveToPreviousRow:   // 一覧を閉じたコンボの編集は、表示している値で終えて上下の行へ (項目は動かさない。文字のセルは表が動く)
                     if (!(grid.EditingControl is ComboBox combo) || combo.DroppedDown) return false;
                     grid.EndEdit();
-                    grid.MoveRow(act == SpreadActions.MoveToNextRow);
+                    grid.MoveToNextOrPreviousRow(act == SpreadActions.MoveToNextRow);
                     return true;
                 case SpreadActions.SelectRow: SelectRange(new CellRange(s.ActiveRowIndex, -1, 1, -1)); return true;
                 case SpreadActions.SelectColumn: SelectRange(new CellRange(-1, s.ActiveColumnIndex, -1, 1)); return true;
@@ -1132,8 +1132,8 @@ namespace FarPoint.Win.Spread
             /// <summary>ダブルクリック・F2 で始めた編集は、EditModeReplace でなければ文字を選ばずカーソルを末尾に置く (Mono は全体を選ぶ)。</summary>
             private void CaretToEnd() { if (IsCurrentCellInEditMode && !owner.EditModeReplace && EditingControl is TextBox tb) tb.Select(tb.TextLength, 0); }
 
-            /// <summary>上下の行へ動く (表の ↑・↓ と同じ)。</summary>
-            internal void MoveRow(bool down) { if (down) ProcessDownKey(Keys.Down); else ProcessUpKey(Keys.Up); }
+            /// <summary>現在のセルを下・上の行へ動かす (表の ↓・↑ と同じ。行のデータを動かす SheetView.MoveRow とは別)。</summary>
+            internal void MoveToNextOrPreviousRow(bool next) { if (next) ProcessDownKey(Keys.Down); else ProcessUpKey(Keys.Up); }
 
             /// <summary>編集中のキーは編集用の入力マップ (WhenAncestorOfFocused) で処理する。開いたコンボの一覧が先に取るキーもある (ListKey)。</summary>
             protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

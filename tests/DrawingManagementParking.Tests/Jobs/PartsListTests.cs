@@ -402,9 +402,10 @@ namespace DrawingManagementParking.Tests
                 int active = -1;
                 ui.WhenOpen<GP0001R_DialogSelectSheet>(f =>
                 {
-                    var sheet = Sheet(f, "Spr_DialogSelectSheet");
+                    var spread = (FarPoint.Win.Spread.FpSpread)F(f, "Spr_DialogSelectSheet");
+                    var sheet = spread.ActiveSheet;
                     sheet.SetActiveCell(0, 0);
-                    Ui.Press(((FarPoint.Win.Spread.FpSpread)F(f, "Spr_DialogSelectSheet")).Controls.OfType<DataGridView>().Single(), Keys.Alt | Keys.Down);
+                    Ui.Press(spread.Controls.OfType<DataGridView>().Single(), Keys.Alt | Keys.Down);
                     active = sheet.ActiveRowIndex;
                     sheet.Cells[0, 1].Value = sheet.Cells[1, 1].Value = true;
                     Click(f, "Btn_Select");
