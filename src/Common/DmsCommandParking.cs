@@ -797,6 +797,8 @@ namespace DrawingManagementParking.Common
 			if (isComp)
 			{
 				//印刷範囲が指定されていない場合などに、一時ファイルは出来るが1Byteでエラーになる場合があるため、明示的にエラーにする
+				try
+				{
 				using (var pd = PdfReader.Open(destPath, PdfDocumentOpenMode.Import))
 				{
 					// Conversion can report success but still leave a file with no pages, so a
@@ -806,6 +808,12 @@ namespace DrawingManagementParking.Common
 						isComp = false;
 						errMsg = DmsMessage.GetMessageWithId("ES0024", frm);
 					}
+				}
+				}
+				catch (Exception)
+				{
+					isComp = false;
+					errMsg = DmsMessage.GetMessageWithId("ES0024", frm);
 				}
 			}
 			else
