@@ -1790,6 +1790,7 @@ namespace DrawingManagementParking.Common
 				if (range == null)
 				{
 					from = wkSheet.ActiveRowIndex;
+					to = from + 1;
 				}
 				else
 				{
@@ -1853,9 +1854,9 @@ namespace DrawingManagementParking.Common
 			CellRange range = wkSheet.GetSelection(0);
 
 			// -1の時は全行を対象とする
-			var rowStart = range.Row;
-			var rowCnt = range.RowCount;
-			if (range.Row == -1)
+			var rowStart = range == null ? wkSheet.ActiveRowIndex : range.Row;
+			var rowCnt = range == null ? 1 : range.RowCount;
+			if (range != null && range.Row == -1)
 			{
 				rowStart = 0;
 				rowCnt = wkSheet.Rows.Count;
@@ -4299,7 +4300,7 @@ namespace DrawingManagementParking.Common
 					index++;
 				}
 
-				DataTable kmdt = temp22.CopyToDataTable();
+				DataTable kmdt = temp22.Length > 0 ? temp22.CopyToDataTable() : ((DataTable)GetMeisaiSpread().DataSource).Clone();
 
 				//37行目
 				for (var i = 0; i < kmdt.Rows.Count; i++)
