@@ -1045,24 +1045,24 @@ namespace DrawingManagement.Form
                     fileListDisp.ImportRow(sheetRow);
                 }
             }
-            // Rows still flagged as deleted are appended to the sheet table, so fileListUpdate
-            // carries the remaining rows plus the deletions. This changes the displayed table's
-            // contents as well.
+            // Rows still flagged as deleted are appended to a copy of the sheet table, so
+            // fileListUpdate carries the remaining rows plus the deletions. The displayed table's
+            // contents are left as they are.
+            DataTable updateTable = sheetTable.Copy();
             DataRow[] delRows = fileListDisp.Select((" DEL_FLG = '1'"));
             for (int i = 0; i < delRows.Length; i++)
             {
                 var delRow = delRows[i];
-                sheetTable.ImportRow(delRow);
+                updateTable.ImportRow(delRow);
             }
-            // fileListUpdate is the sheet's own DataTable, not a copy. Calling saveFileData twice
-            // appends the deleted rows again.
-            fileListUpdate = sheetTable;
+            // fileListUpdate is a copy of the sheet's DataTable, rebuilt on each call.
+            fileListUpdate = updateTable;
         }
 
         public bool HasUpdateData()
         {
-            // This calls saveFileData, so checking for updates has the same side effects on the
-            // sheet table as saving.
+            // This calls saveFileData, so checking for updates has the same side effects on
+            // fileListDisp as saving.
             saveFileData();
             // 更新があるか
             return fileListUpdate.Rows.Count > 0 || getUploadFileList().Count > 0 ? true : false;
