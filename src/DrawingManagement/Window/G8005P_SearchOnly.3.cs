@@ -759,6 +759,7 @@ namespace DrawingManagement.Window
                                     if (!string.IsNullOrWhiteSpace(dt.Rows[i][cols[j].BindColumnName()].ToString()))
                                     {
                                         HyperLinkCellType h = new HyperLinkCellType();
+                                        h.Link = dt.Rows[i][cols[j].BindColumnName()].ToString();
                                         h.Text = dt.Rows[i][cols[j].BindColumnName()].ToString();
                                         Spd_SearchOnly.ActiveSheet.Cells[i, j].CellType = h;
                                     }
