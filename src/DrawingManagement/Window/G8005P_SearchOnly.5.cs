@@ -57,13 +57,12 @@ namespace DrawingManagement.Window
                     // when an exception is thrown.
                     System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 
-                    // An empty sheet or empty selection leaves only Add enabled and returns before
-                    // the rights and record checks; Add is then enabled even for users without the
-                    // numbering right.
+                    // An empty sheet or empty selection leaves only Add enabled, subject to the
+                    // numbering right, and returns before the other rights and record checks.
                     if (Spd_SearchOnly.Sheets.Count < 1 || Spd_SearchOnly.ActiveSheet.RowCount < 1 || selectedIds.Length < 1)
                     {
                         //データが存在しない場合
-                        c.Items[mainContextIdxList[SPR_CONTEXT_MENU.ADD]].Enabled = true;
+                        c.Items[mainContextIdxList[SPR_CONTEXT_MENU.ADD]].Enabled = DmsCommand.GetInstance().HasSaibanAuth(this);
                         //新規登録
                         c.Items[mainContextIdxList[SPR_CONTEXT_MENU.OPEN]].Enabled = false;
                         // 開く
