@@ -625,6 +625,11 @@ namespace DrawingManagement.Window
 
                                     task = webRequest.DoPostAsync(true);
 
+                                    if (!task.Result || !DmsMessage.IsCanContinu(webRequest.ResMessageId))
+                                    {
+                                        return;
+                                    }
+
                                     // Errors from the second post are read from the same
                                     // "ErrorRecords" key as the first.
                                     erroFiles = webRequest.DeserializeObject<List<DmsRecordFile>>("ErrorRecords");
@@ -1079,8 +1084,8 @@ namespace DrawingManagement.Window
                 }
                 else
                 {
-                    // Here too, a failed call with no message ID leaves flg true. The caller then
-                    // runs updateStatus and refresh.
+                    // A failed call returns false, so the caller skips updateStatus and refresh.
+                    flg = false;
                     if (!string.IsNullOrWhiteSpace(webRequest.ResMessageId))
                     {
                         DMSMessageBox.ShowMessage(webRequest.ResMessageId, webRequest.ResMessageArgs);
