@@ -845,11 +845,15 @@ namespace DrawingManagement.Window
 
             //spreadのDataTable取得
             DataTable sheetDataTable = (DataTable)this.Spd_SearchItem.ActiveSheet.DataSource;
+            if (sheetDataTable == null)
+            {
+                return;
+            }
 
             int sortKey = 0;
             // SORT_KEY is rebuilt from the current row order, 1 through N, which makes the keys
             // stored in the table irrelevant. An empty table sends an empty list. A table that was
-            // never set (null) would fail here, outside the try block.
+            // never set (null) sends nothing.
             foreach (DataRow sheetDataRow in sheetDataTable.Rows)
             {
                 ++sortKey;
