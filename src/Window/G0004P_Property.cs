@@ -388,8 +388,10 @@ namespace DrawingManagementParking.Window
                 {
                     // For TIFF files the page count is the number of frames in the Page dimension
                     // of the image.
-                    maxPageCount = System.Drawing.Image.FromFile(pdfPath)
-                                                                    .GetFrameCount(System.Drawing.Imaging.FrameDimension.Page);
+                    using (System.Drawing.Image tiffImage = System.Drawing.Image.FromFile(pdfPath))
+                    {
+                        maxPageCount = tiffImage.GetFrameCount(System.Drawing.Imaging.FrameDimension.Page);
+                    }
                 }
                 else if (DmsBuildProps.PdfExtends().Equals(Path.GetExtension(pdfPath).ToLower()) && !OptionSettings.IsUserAdobeControl())
                 {
