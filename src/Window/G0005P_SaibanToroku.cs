@@ -659,9 +659,8 @@ namespace DrawingManagementParking.Window
             }
             catch (Exception ex)
             {
-                // Errors are sent to the server together with the user ID and the form name, not
-                // shown through ShowException.
-                await DmsSendException.doAsync(ex, UserInfo.GetInstance().UserId, base.Name);
+                // Errors are logged and shown through ShowException, as in the bulk check-in.
+                this.ShowException(ex);
             }
         }
 
@@ -731,14 +730,19 @@ namespace DrawingManagementParking.Window
 
                 //CAD変換ファイルがあれば、コンソールチェックを行う
                 bool uploadHasError = false;
-                // Unlike the single check-in, a failed conversion lookup (uploadHasError) does not
-                // stop the bulk check-in here.
+                // As in the single check-in, a failed conversion lookup (uploadHasError) stops
+                // the bulk check-in here.
                 if (HasCadConvertFiles(uploadParkingChecker, targetRows, ref uploadHasError))
                 {
                     if (!cadToPdf.CheckConsoleExists())
                     {
                         return;
                     }
+                }
+                //変換ファイルの取得に失敗した場合は終了
+                if (uploadHasError)
+                {
+                    return;
                 }
 
                 if (fileUploadItems.Count > 0)
