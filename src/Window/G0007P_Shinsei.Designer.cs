@@ -209,6 +209,8 @@ namespace DrawingManagementParking.Window
             this.Chk_AddCC.UseVisualStyleBackColor = true;
             this.Chk_AddCC.Visible = true;
             this.Chk_AddCC.Checked = true;
+            ((System.ComponentModel.ISupportInitialize)(this.Spr_ShoninList)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.Spr_ShoninList_Sheet1)).EndInit();
             this.ResumeLayout(false);
 
         }
