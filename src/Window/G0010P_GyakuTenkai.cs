@@ -1081,7 +1081,7 @@ namespace DrawingManagementParking.Window
                             await Task.Run(() =>
                             {
                                 intAddRow = clickRow + 1;
-                                int cPaddLeft = wkSheet.Cells[clickRow, 1].CellPadding.Left;
+                                int cPaddLeft = (int)Spr_Result.Invoke((Func<int>)(() => wkSheet.Cells[clickRow, 1].CellPadding.Left));
                                 // The single quote is doubled so a record id containing one cannot
                                 // break the DataTable.Select filter; LV here is compared as a
                                 // number.
@@ -1094,20 +1094,23 @@ namespace DrawingManagementParking.Window
                                     //キャンセルされていたら展開を中止する
                                     if (cancelToken.IsCancellationRequested)
                                     {
-                                        cancelAfterProc(clickRow);
+                                        Spr_Result.Invoke((MethodInvoker)(() => cancelAfterProc(clickRow)));
                                         return 1;
                                     }
                                 }
 
                                 // Marks the clicked row as fetched and sets its expand cell, so
                                 // the base class treats it as expanded.
-                                wkSheet.Cells[clickRow, intAcquiredColumn].Value = "1";
-                                wkSheet.Cells[clickRow, 1].Value = 1;
+                                Spr_Result.Invoke((MethodInvoker)delegate
+                                {
+                                    wkSheet.Cells[clickRow, intAcquiredColumn].Value = "1";
+                                    wkSheet.Cells[clickRow, 1].Value = 1;
+                                });
 
                                 //キャンセルされていたら展開for文を中断して、前の状態に戻す
                                 if (cancelToken.IsCancellationRequested)
                                 {
-                                    cancelAfterProc(clickRow);
+                                    Spr_Result.Invoke((MethodInvoker)(() => cancelAfterProc(clickRow)));
                                     return 1;
                                 }
                                 else return 0;
