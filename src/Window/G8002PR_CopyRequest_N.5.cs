@@ -472,13 +472,13 @@ namespace DrawingManagementParking.Window
 
                 foreach (var model in models)
                 {
-                    model.RECORD_ID = (string)row[CopyRequestCommonFunc.COLUMNS_MEISAI_INFO.RECORD_ID.ToString()] ?? string.Empty;
-                    model.KAITEI_NO = (string)row[CopyRequestCommonFunc.COLUMNS_MEISAI_INFO.KAITEI_NO.ToString()] ?? string.Empty;
-                    model.STATUS = (string)row[CopyRequestCommonFunc.COLUMNS_MEISAI_INFO.STATUS.ToString()] ?? string.Empty;
-                    model.HINMEI = (string)row[CopyRequestCommonFunc.COLUMNS_MEISAI_INFO.HINMEI.ToString()] ?? string.Empty;
-                    model.DOCUMENT_TYPE = (string)row[CopyRequestCommonFunc.COLUMNS_MEISAI_INFO.DOCUMENT_TYPE.ToString()] ?? string.Empty;
-                    model.DOCUMENT_KBN = (string)row[CopyRequestCommonFunc.COLUMNS_MEISAI_INFO.DOCUMENT_KBN.ToString()] ?? string.Empty;
-                    model.TECH_KBN = (string)row[CopyRequestCommonFunc.COLUMNS_MEISAI_INFO.TECH_KBN.ToString()] ?? string.Empty;
+                    model.RECORD_ID = row[CopyRequestCommonFunc.COLUMNS_MEISAI_INFO.RECORD_ID.ToString()] as string ?? string.Empty;
+                    model.KAITEI_NO = row[CopyRequestCommonFunc.COLUMNS_MEISAI_INFO.KAITEI_NO.ToString()] as string ?? string.Empty;
+                    model.STATUS = row[CopyRequestCommonFunc.COLUMNS_MEISAI_INFO.STATUS.ToString()] as string ?? string.Empty;
+                    model.HINMEI = row[CopyRequestCommonFunc.COLUMNS_MEISAI_INFO.HINMEI.ToString()] as string ?? string.Empty;
+                    model.DOCUMENT_TYPE = row[CopyRequestCommonFunc.COLUMNS_MEISAI_INFO.DOCUMENT_TYPE.ToString()] as string ?? string.Empty;
+                    model.DOCUMENT_KBN = row[CopyRequestCommonFunc.COLUMNS_MEISAI_INFO.DOCUMENT_KBN.ToString()] as string ?? string.Empty;
+                    model.TECH_KBN = row[CopyRequestCommonFunc.COLUMNS_MEISAI_INFO.TECH_KBN.ToString()] as string ?? string.Empty;
                     model.SONAE = string.Empty;
                     // The page counts must be numeric. A DBNull or empty cell throws here.
                     model.PAGECOUNT_A1 = int.Parse(row[CopyRequestCommonFunc.COLUMNS_MEISAI_INFO.PAGECOUNT_A1.ToString()].ToString());
