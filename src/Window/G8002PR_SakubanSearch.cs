@@ -832,7 +832,7 @@ namespace DrawingManagementParking.Window
             this.GamenId = DmsCommonConstValue.FormId.G8002PR;
             this.Name = "G8002PR_SakubanSearch";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.StatusMessage = "予期せぬエラーが発生しました。\nエラー内容:オブジェクト参照がオブジェクト インスタンスに設定されていません。";
+            this.StatusMessage = "";
             this.Load += new System.EventHandler(this.G8002PR_SakubanSearch_Load);
             this.panel.ResumeLayout(false);
             this.Grp_SearchConditions.ResumeLayout(false);
