@@ -155,7 +155,7 @@ namespace DrawingManagementParking.Window
                 return true;
             }
             //日付のフォーマットの整合性
-            if (!DateTime.TryParseExact(_hakkoDateTime, DATE_FORMAT, null, System.Globalization.DateTimeStyles.None, out _))
+            if (!DateTime.TryParseExact(_hakkoDateTime, DATE_FORMAT, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out _))
             {
                 return true;
             }
