@@ -131,9 +131,9 @@ namespace DrawingManagementParking.Window
                     // 読取専用
                     Txt_RegKaiteiNo.Enabled = false;
                     // In read-only mode, saving is blocked by disabling both the input and the
-                    // register button. The drawing view button is disabled as well.
+                    // register button. The drawing view button stays enabled for viewing.
                     Btn_Regist.Enabled = false;
-                    Btn_ZumenView.Enabled = false;
+                    Btn_ZumenView.Enabled = true;
                 }
             }
             catch (Exception ex)
@@ -409,7 +409,7 @@ namespace DrawingManagementParking.Window
             this.AutoScaleDimensions = new System.Drawing.SizeF(9F, 23F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(550, 164);
-            this.GamenId = DmsCommonConstValue.FormId.G0004;
+            this.GamenId = DmsCommonConstValue.FormId.G8012P;
             this.Name = "G8012P_EditKaiteiNo";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Load += new System.EventHandler(this.G8012P_EditKaiteiNo_Load);
