@@ -318,6 +318,8 @@ namespace DrawingManagementParking.Window {
                             DMSMessageBox.ShowProccessErrorBulk(uploadRequest.ProcName, errorFiles);
                             return false;
                         }
+                    } else {
+                        return false;
                     }
                 }
             }
