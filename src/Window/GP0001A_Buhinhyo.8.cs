@@ -77,11 +77,13 @@ namespace DrawingManagementParking.Window
                     colCount = colLast - colFirst + 1;
                 }
 
-                // A start before the first visible column is moved up to it and keeps its count. A
-                // start past the last visible column keeps only that last column. For example,
-                // with visible columns 2..9, a start at 12 becomes column 9 with a count of 1.
+                // A start before the first visible column is moved up to it and its count shrinks
+                // by the same amount. A start past the last visible column keeps only that last
+                // column. For example, with visible columns 2..9, a start at 12 becomes column 9
+                // with a count of 1.
                 if (startColIndex < colFirst)
                 {
+                    colCount -= colFirst - startColIndex;
                     startColIndex = colFirst;
                 }
                 else if (startColIndex > colLast)
