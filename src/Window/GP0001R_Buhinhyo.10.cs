@@ -356,8 +356,8 @@ namespace DrawingManagementParking.Window
             newRow[TBW_E_BOM_HEADER.SAGYONAIYO_S.ToString()] = ConvertUtility.ToString(Txt_WorkS.Text, "");
             newRow[TBW_E_BOM_HEADER.SAGYONAIYO_T.ToString()] = ConvertUtility.ToString(Txt_WorkT.Text, "");
             newRow[TBW_E_BOM_HEADER.SAGYONAIYO_U.ToString()] = ConvertUtility.ToString(Txt_WorkU.Text, "");
-            newRow[TBW_E_BOM_HEADER.SAGYONAIYO_V.ToString()] = ConvertUtility.ToString(Txt_WorkW.Text, "");
-            newRow[TBW_E_BOM_HEADER.SAGYONAIYO_W.ToString()] = ConvertUtility.ToString(Txt_WorkV.Text, "");
+            newRow[TBW_E_BOM_HEADER.SAGYONAIYO_V.ToString()] = ConvertUtility.ToString(Txt_WorkV.Text, "");
+            newRow[TBW_E_BOM_HEADER.SAGYONAIYO_W.ToString()] = ConvertUtility.ToString(Txt_WorkW.Text, "");
             newRow[TBW_E_BOM_HEADER.SAGYONAIYO_X.ToString()] = ConvertUtility.ToString(Txt_WorkX.Text, "");
             newRow[TBW_E_BOM_HEADER.SAGYONAIYO_Y.ToString()] = ConvertUtility.ToString(Txt_WorkY.Text, "");
             newRow[TBW_E_BOM_HEADER.SAGYONAIYO_Z.ToString()] = ConvertUtility.ToString(Txt_WorkZ.Text, "");
