@@ -346,7 +346,7 @@ namespace DrawingManagementParking.Window
                             this.ControlEnabled(true);
 
                             // (3)明細部チェックリストを編集可能に設定する
-                            this.Spr_Kaitei.ActiveSheet.OperationMode = FarPoint.Win.Spread.OperationMode.Normal;
+                            this.Spr_Result.ActiveSheet.OperationMode = FarPoint.Win.Spread.OperationMode.Normal;
 
                             // [PDF表示]ボタンは押下できないようにする
                             this.Btn_PDFPreview.Enabled = false;
