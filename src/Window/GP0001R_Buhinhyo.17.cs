@@ -465,8 +465,15 @@ namespace DrawingManagementParking.Window
                     var hiddenPdfPath = dmsRecordFile.Hidden_PdfPath + System.IO.Path.DirectorySeparatorChar +
                                          dmsRecordFile.RECORD_NAME + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + dmsRecordFile.Hidden_PdfFileName;
                     // File.Move removes the source file. For a PDF, shortName is mainFileName
-                    // itself, so the user's original file is relocated.
-                    File.Move(shortName, hiddenPdfPath);
+                    // itself, so the user's original file is copied instead.
+                    if (shortName == this.mainFileName)
+                    {
+                        File.Copy(shortName, hiddenPdfPath);
+                    }
+                    else
+                    {
+                        File.Move(shortName, hiddenPdfPath);
+                    }
                     Process.Start(hiddenPdfPath);
                     dmsRecordFile = null;
                     hiddenPdfPath = null;
