@@ -497,7 +497,7 @@ namespace DrawingManagementParking.Window
             SheetView spsheet = Spr_Kaitei.ActiveSheet;
             for (int i = 0; i < spsheet.Rows.Count; i++)
             {
-                spsheet.Cells[i, colIdx_MEISAI_ID].Value = orderCnt;
+                spsheet.Cells[i, colIdx_Kaitei_Meisai_ID].Value = orderCnt;
                 orderCnt++;
             }
         }
