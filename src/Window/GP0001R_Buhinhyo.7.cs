@@ -705,6 +705,7 @@ namespace DrawingManagementParking.Window
                     {
                         // 画面のクローズ
                         Close();
+                        return retValue;
                     }
                     if (!string.IsNullOrWhiteSpace(dmsWebRequest.ResMessageId))
                     {
