@@ -98,6 +98,7 @@ namespace DrawingManagementParking.Window
             Microsoft.Office.Interop.Excel.Application excel =
                 new Microsoft.Office.Interop.Excel.Application();
             Workbook wb = excel.Workbooks.Open(tmpPath);
+            bool edited = false;
 
             try
             {
@@ -152,6 +153,7 @@ namespace DrawingManagementParking.Window
                 // The edited copy is saved under a new "edit_" name so that the workbook copied
                 // into temp stays unchanged. The PDF is then made from this saved copy.
                 wb.SaveAs(copyPath);
+                edited = true;
             }
             catch (Exception ex)
             {
@@ -159,16 +161,23 @@ namespace DrawingManagementParking.Window
             }
             finally
             {
-                // The workbook is closed without saving whether the edit worked or not. If SaveAs
-                // failed, the later Open of copyPath will throw, and nothing here catches that.
+                // The workbook is closed without saving whether the edit worked or not. If the
+                // edit failed, Excel is quit below and no export is tried.
                 wb.Close(false);
             }
 
-            // Excel is only quit and released in the finally after the export. Any exception
-            // thrown before this try leaves the Excel process running.
-            Workbook wbPdf = excel.Workbooks.Open(copyPath);
+            if (!edited)
+            {
+                excel.Quit();
+                if (Marshal.IsComObject(excel)) Marshal.ReleaseComObject(excel);
+                return fullPath;
+            }
+
+            // After a successful edit, Excel is quit and released in the finally after the export.
+            Workbook wbPdf = null;
             try
             {
+                wbPdf = excel.Workbooks.Open(copyPath);
                 //pdfで出力
                 wbPdf.ExportAsFixedFormat(XlFixedFormatType.xlTypePDF, pdfPath);
                 // fullPath stays empty unless the export succeeds. Callers get an empty string on
@@ -181,7 +190,10 @@ namespace DrawingManagementParking.Window
             }
             finally
             {
-                wbPdf.Close(false);
+                if (wbPdf != null)
+                {
+                    wbPdf.Close(false);
+                }
                 excel.Quit();
                 if (Marshal.IsComObject(excel)) Marshal.ReleaseComObject(excel);
             }
