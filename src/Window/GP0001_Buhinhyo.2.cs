@@ -108,11 +108,12 @@ namespace DrawingManagementParking.Window
                     // DataTable row indexes, which only works while both readers line up row for
                     // row. The scan starts at idxMeisaiHeader; if no header was found it starts at
                     // -1.
-                    for (int idx = idxMeisaiHeader; idx < sheet.LastRowNum; idx++)
+                    for (int idx = idxMeisaiHeader; idx <= sheet.LastRowNum; idx++)
                     {
-                        // GetRow returns null for a row that was never written. A sheet with gaps
-                        // would fail on this line, not at the null-cell check below.
-                        ICell cell = sheet.GetRow(idx).GetCell(1);
+                        // GetRow returns null for a row that was never written. Such a row is
+                        // skipped at the null-cell check below.
+                        IRow sheetRow = sheet.GetRow(idx);
+                        ICell cell = sheetRow == null ? null : sheetRow.GetCell(1);
                         if (cell == null)
                         {
                             continue;
@@ -726,6 +727,7 @@ namespace DrawingManagementParking.Window
                 {
                     // チェアウトされています。
                     DMSMessageBox.ShowMessage("W0060", DmsLanguage.GetText(LabelId.KCG_LB_CHECK_OUT_ERR));
+                    return;
                 }
             }
 
@@ -907,12 +909,13 @@ namespace DrawingManagementParking.Window
                 }
             }
 
-            // New revision rows are always inserted at the top with ID 1. Existing IDs are not
-            // renumbered here; only deleteKaitei renumbers.
+            // New revision rows are always inserted at the top with ID 1, and the rows below are
+            // renumbered after it.
             int targetRow = 0;
             Spr_Kaitei.ActiveSheet.AddRows(targetRow, 1);
             Spr_Kaitei.ActiveSheet.Cells[targetRow, colIdx_Kaitei_No].Text = this.displayKaiteiNo;
             Spr_Kaitei.ActiveSheet.Cells[targetRow, colIdx_Kaitei_Meisai_ID].Text = (targetRow + 1).ToString();
+            reorderKaiteiMeisaiId();
             Spr_Kaitei.ActiveSheet.SetActiveCell(targetRow + 1, colIdx_Kaitei_kaitei_Kigou);
 
             // The scroll bar is switched to as-needed once there are more than ten rows. It is
