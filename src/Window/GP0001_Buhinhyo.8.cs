@@ -49,9 +49,12 @@ namespace DrawingManagementParking.Window
                 {
                     return -1;
                 }
-                // Equal values return 1 rather than 0, so the order of ties is not defined and
-                // Compare(x, x) is not zero.
-                return 1;
+                // Equal values return 0, so Compare(x, x) is zero.
+                if (word1 > word2)
+                {
+                    return 1;
+                }
+                return 0;
             }
         }
 
