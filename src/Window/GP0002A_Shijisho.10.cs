@@ -209,7 +209,7 @@ namespace DrawingManagementParking.Window
                     // after moving to the bottom of the grid.
                     int columnIndex = activeSheet.ActiveCell.Column.Index; // アクティブセルの列のインデックスを取得
 
-                    activeSheet.SetActiveCell(activeSheet.Rows.Count, columnIndex); // 最終行、同じ列にアクティブセルを設定
+                    activeSheet.SetActiveCell(activeSheet.Rows.Count - 1, columnIndex); // 最終行、同じ列にアクティブセルを設定
                     Spr_ShijishoMeisai.ShowActiveCell(VerticalPosition.Top, HorizontalPosition.Center); // 最終行を表示
                     EnableJudgeBtn_DelLastRow();
                 }
