@@ -427,7 +427,7 @@ namespace DrawingManagementParking.Window
                 return;
             }
             //先頭2文字の整合チェック
-            string badCodeFirst2 = Cmb_BadCode.Text.Substring(0, 2);
+            string badCodeFirst2 = Cmb_BadCode.Text.Length < 2 ? Cmb_BadCode.Text : Cmb_BadCode.Text.Substring(0, 2);
             DataTable dt = (DataTable)Cmb_BadCode.DataSource;
             // The first two characters must equal an ITEM_DATA value of the bound master table.
             // Longer input is accepted as long as this prefix matches.
