@@ -616,9 +616,9 @@ namespace DrawingManagementParking.Window
                         {
                             // Every row is prepended, so work_spread_data ends up in reverse sheet
                             // order. The selected row adds two entries, its cancelled drawing and
-                            // work values and its current ones. The index to check is then moved
-                            // two rows ahead, so the row two below is also expanded this way.
-                            check_row = check_row + 2;
+                            // work values and its current ones. The index to check is then
+                            // cleared, so no other row is expanded this way.
+                            check_row = -1;
                             work_spread_data = new result_spr_entity[] {
                                 new result_spr_entity(cell[i, meisaiColumnIndex.TORIKESHI].Text,cell[i, meisaiColumnIndex.TORIKESHIZUBAN].Text,cell[i, meisaiColumnIndex.TORIKESHISAGYO].Text),
                                 new result_spr_entity(cell[i, meisaiColumnIndex.TEHAI_TORIKESHI_FLG].Text,cell[i, meisaiColumnIndex.ZUBAN].Text,cell[i, meisaiColumnIndex.SAGYO].Text)
@@ -658,7 +658,7 @@ namespace DrawingManagementParking.Window
                         }
                     }
 
-                    if (fail) return;
+                    if (fail || !success) return;
                 }
                 //でーた取得
                 var dt = Spr_ShijishoMeisai.ActiveSheet.DataSource as DataTable;
