@@ -240,9 +240,9 @@ namespace DrawingManagementParking.Window
                 {
                     for (int j = range.Row; j < range.Row + range.RowCount; j++)
                     {
-                        // Only rows currently flagged "1" are restored; rows already at "0" are
+                        // Only rows currently flagged "1" are restored; rows not flagged are
                         // skipped so their quantities are not negated a second time.
-                        if ("0".Equals(this.Spr_ShijishoMeisai.ActiveSheet.Cells[j, this.meisaiColumnIndex.TEHAI_TORIKESHI_FLG].Text))
+                        if (!"1".Equals(this.Spr_ShijishoMeisai.ActiveSheet.Cells[j, this.meisaiColumnIndex.TEHAI_TORIKESHI_FLG].Text))
                         {
                             continue;
                         }
