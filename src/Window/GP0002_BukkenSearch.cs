@@ -328,6 +328,10 @@ namespace DrawingManagementParking.Window
                             this.Spr_Result.DataSource = bukkenList;
                             ss = null;
                         }
+                        else
+                        {
+                            this.Spr_Result.DataSource = bukkenList;
+                        }
                     }
                 }
             }
