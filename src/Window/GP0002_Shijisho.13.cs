@@ -66,8 +66,11 @@ namespace DrawingManagementParking.Window
                     return;
                 }
 
-                // The label and path below are cleared whatever this call returns.
-                this.DoSaveProcess(false, false, true, false);
+                // The label and path below are cleared only when this call returns true.
+                if (!this.DoSaveProcess(false, false, true, false))
+                {
+                    return;
+                }
                 Lbl_ExcelFileName.Text = string.Empty;
                 excelFilePath = string.Empty;
                 // The availability of the order controls is recalculated because the registered
