@@ -504,7 +504,9 @@ namespace DrawingManagementParking.Window
             {
                 // Setting Text raises TextChanged again. That repeat stops because upper-casing
                 // the text a second time gives the same string.
+                int selStart = this.Txt_Sakuban.SelectionStart;
                 this.Txt_Sakuban.Text = this.Txt_Sakuban.Text.ToUpper();
+                this.Txt_Sakuban.SelectionStart = selStart;
             }
             catch (Exception ex)
             {
@@ -523,7 +525,9 @@ namespace DrawingManagementParking.Window
             {
                 // The same re-entry applies here. Once the text is already upper-case, setting it
                 // again does not change it.
+                int selStart = this.Cmb_BadCode.SelectionStart;
                 this.Cmb_BadCode.Text = this.Cmb_BadCode.Text.ToUpper();
+                this.Cmb_BadCode.SelectionStart = selStart;
             }
             catch (Exception ex)
             {
