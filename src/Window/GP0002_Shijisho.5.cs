@@ -98,9 +98,9 @@ namespace DrawingManagementParking.Window
             string recordId = Spr_ShijishoMeisai.ActiveSheet.Cells[rowIndex, this.meisaiColumnIndex.RECORD_ID_MEISAI].Text;
             string sagyo = Spr_ShijishoMeisai.ActiveSheet.Cells[rowIndex, this.meisaiColumnIndex.SAGYO].Text;
             // Returns null only when the service returned a message; a failed post gives an empty
-            // dictionary, and indexing it below would throw KeyNotFoundException.
+            // dictionary, which is skipped here like null.
             Dictionary<string, string> ret = SelectMakerAndHacchuJouhou(shijishoNo, kataban, recordId, sagyo);
-            if (ret != null)
+            if (ret != null && 0 < ret.Count)
             {
                 // When isZaishitsuKatashikiUpdate is false, the maker and model cells are neither
                 // written nor reset, so the lookup result is discarded.
