@@ -486,16 +486,18 @@ namespace DrawingManagementParking.Window
                     if (sendData.ResMessageId.Equals(DmsMessage.E0062))
                     {
                         DMSMessageBox.ShowMessage(sendData.ResMessageId, sendData.ResMessageArgs);
+                        return;
                     }
 
                     //共通エラー
-                    if (!string.IsNullOrWhiteSpace(sendData.ResMessageId))
+                    if (!string.IsNullOrWhiteSpace(sendData.ResMessageId) && !sendData.ResMessageId.Equals(DmsMessage.QS0004) && !sendData.ResMessageId.Equals(DmsMessage.QP0001) && !sendData.ResMessageId.Equals(DmsMessage.QP0003))
                     {
                         DMSMessageBox.ShowMessage(sendData.ResMessageId, sendData.ResMessageArgs);
+                        return;
                     }
 
                     //送信成功時
-                    if (sendData.ResMessageId.Equals(DmsMessage.QS0004) || string.IsNullOrWhiteSpace(sendData.ResMessageId))
+                    if (sendData.ResMessageId.Equals(DmsMessage.QS0004) || sendData.ResMessageId.Equals(DmsMessage.QP0001) || sendData.ResMessageId.Equals(DmsMessage.QP0003) || string.IsNullOrWhiteSpace(sendData.ResMessageId))
                     {
                         // QS0004 means the request was found and the user is asked whether to
                         // import the specification. A No answer ends the processing here.
@@ -504,9 +506,10 @@ namespace DrawingManagementParking.Window
                             DialogResult result = DMSMessageBox.ShowMessage(sendData.ResMessageId, sendData.ResMessageArgs);
                             if (result.Equals(DialogResult.Yes))
                             {
-                                // ImportSiyo is called from the worker thread at this point, not
-                                // through Invoke. The first argument is the warning-accepted flag,
-                                // already set on.
+                                // ImportSiyo is called on the UI thread through Invoke. The first
+                                // argument is the warning-accepted flag, already set on.
+                                Invoke((MethodInvoker)delegate
+                                {
                                 ImportSiyo(KbnOkFlg.OKFLGON.ToString("d")
                                             , sendData.ResParam[GP0002_SHIJISHO_LIST.SAKUBAN.ToString()].ToString()
                                             , sendData.ResParam[GP0002_SHIJISHO_LIST.IRAITANTO.ToString()].ToString()
@@ -517,6 +520,7 @@ namespace DrawingManagementParking.Window
                                             , sendData.ResParam[GP0002_SHIJISHO_LIST.BKNAME.ToString()].ToString()
                                             , sendData.ResParam[GP0002_SHIJISHO_LIST.SEQNO.ToString()].ToString()
                                             , sendData.ResParam[GP0002_SHIJISHO_LIST.STATUS.ToString()].ToString());
+                                });
 
                             }
                             return;
