@@ -210,14 +210,14 @@ namespace DrawingManagementParking.Window
             }
 
             // ファイルフルパス
-            excelFilePath = Path.Combine(Path.GetDirectoryName(f.FileName), Path.GetFileNameWithoutExtension(f.FileName)) + Path.GetExtension(f.FileName);
+            string selectedFilePath = Path.Combine(Path.GetDirectoryName(f.FileName), Path.GetFileNameWithoutExtension(f.FileName)) + Path.GetExtension(f.FileName);
 
             // ファイルの文字数チェック
             using (DmsWebRequest wr = new DmsWebRequest(this))
             {
                 wr.WebAPI = WebAPIDefine.FileNameCheck;              //WebAPI（api/FileNameCheck）
                 // Only the file name goes to the length check here, not the full local path.
-                wr.SetParams(FILE_DOWNLOAD_REQUEST_PARAMETERS.FILE_NAME.ToString(), Path.GetFileName(excelFilePath));      //ファイル名
+                wr.SetParams(FILE_DOWNLOAD_REQUEST_PARAMETERS.FILE_NAME.ToString(), Path.GetFileName(selectedFilePath));      //ファイル名
                 wr.ProcId = ProcDefine.Upload;    //処理ID
                 wr.ProcName = procName;             //画作図指示書画面名
                 Task<string> resultValue = wr.PostWebAPIAsyncObj<string>();
@@ -238,8 +238,9 @@ namespace DrawingManagementParking.Window
             }
 
             // ファイルサイズチェック
-            if (FileCheckSize(excelFilePath))
+            if (FileCheckSize(selectedFilePath))
             {
+                excelFilePath = selectedFilePath;
                 // 選択ファイルパスをラベルに表示
                 Lbl_ExcelFileName.Text = excelFilePath;
 
