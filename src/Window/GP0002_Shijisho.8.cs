@@ -115,6 +115,7 @@ namespace DrawingManagementParking.Window
                 {
                     // 不正操作のエラーメッセージを表示して、処理中断
                     DrawingManagementCommon.Message.MessageManager.ShowMessageBox("ES9702");
+                    this.StopProgressBar();
                     return;
                 }
                 //=========================
@@ -127,7 +128,10 @@ namespace DrawingManagementParking.Window
                 //=========================
                 bool result = ValidateFiles();
                 if (!result)
+                {
+                    this.StopProgressBar();
                     return;
+                }
 
                 // Two confirmations follow, and both must be answered with OK. Cancelling either
                 // one ends the handler before any file copy or upload.
@@ -135,6 +139,7 @@ namespace DrawingManagementParking.Window
                             MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
                 {
                     //キャンセルの場合、処理を行わない
+                    this.StopProgressBar();
                     return;
                 }
                 //====================================================
@@ -145,6 +150,7 @@ namespace DrawingManagementParking.Window
                 MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
                 {
                     // キャンセルの場合、処理を行わない
+                    this.StopProgressBar();
                     return;
                 }//====================================================
 
