@@ -232,9 +232,9 @@ namespace DrawingManagementParking.Window
                 mesaiNoix++;
             }
 
-            // CopyToDataTable throws when the array is empty, so this step assumes the detail
-            // table has at least one row.
-            DataTable meisaiRecord = dataRowArray.CopyToDataTable();
+            // CopyToDataTable throws when the array is empty, so an empty array takes a copy of
+            // the detail table's structure instead.
+            DataTable meisaiRecord = dataRowArray.Length > 0 ? dataRowArray.CopyToDataTable() : ((DataTable)Spr_ShijishoMeisai.DataSource).Clone();
             resetNonUsingColumnData(meisaiRecord);
 
             editUchisu(meisaiRecord);
@@ -888,12 +888,6 @@ namespace DrawingManagementParking.Window
                 string B = sheet.Rows[i].ItemArray[7].ToString().Normalize(System.Text.NormalizationForm.FormKD);
                 string A = sheet.Rows[i].ItemArray[8].ToString().Normalize(System.Text.NormalizationForm.FormKD);
 
-                // D C B A：内数の場合は内数フラグをたてる
-                newRecord[TBW_SHIJISHO_MEISAI.UCHISU_A_FLG.ToString()] = IsUchisuu(A) ? "1" : "0";
-                newRecord[TBW_SHIJISHO_MEISAI.UCHISU_B_FLG.ToString()] = IsUchisuu(B) ? "1" : "0";
-                newRecord[TBW_SHIJISHO_MEISAI.UCHISU_C_FLG.ToString()] = IsUchisuu(C) ? "1" : "0";
-                newRecord[TBW_SHIJISHO_MEISAI.UCHISU_D_FLG.ToString()] = IsUchisuu(D) ? "1" : "0";
-
                 newRecord[TBW_SHIJISHO_MEISAI.D.ToString()] = D;
                 newRecord[TBW_SHIJISHO_MEISAI.C.ToString()] = C;
                 newRecord[TBW_SHIJISHO_MEISAI.B.ToString()] = B;
@@ -910,6 +904,12 @@ namespace DrawingManagementParking.Window
                 {
                     break;
                 }
+
+                // D C B A：内数の場合は内数フラグをたてる
+                newRecord[TBW_SHIJISHO_MEISAI.UCHISU_A_FLG.ToString()] = IsUchisuu(A) ? "1" : "0";
+                newRecord[TBW_SHIJISHO_MEISAI.UCHISU_B_FLG.ToString()] = IsUchisuu(B) ? "1" : "0";
+                newRecord[TBW_SHIJISHO_MEISAI.UCHISU_C_FLG.ToString()] = IsUchisuu(C) ? "1" : "0";
+                newRecord[TBW_SHIJISHO_MEISAI.UCHISU_D_FLG.ToString()] = IsUchisuu(D) ? "1" : "0";
                 newRecord[TBW_SHIJISHO_MEISAI.RECORD_ID.ToString()] = recordIdShijishoHeader;
                 // 明細NOは連番で採番する
                 newRecord[TBW_SHIJISHO_MEISAI.MEISAI_NO.ToString()] = GetMaxValue(meisaiRecord, null, TBW_SHIJISHO_MEISAI.MEISAI_NO.ToString()) + 1;
