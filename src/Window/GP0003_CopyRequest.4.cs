@@ -220,16 +220,16 @@ namespace DrawingManagementParking.Window
                 }
                 foreach (var item in subject)
                 {
-                    // A cast to string throws on DBNull, so the ?? fallback covers only a real
-                    // null and not a missing database value.
-                    item.RECORD_ID = (string)row[COLUMNS_MEISAI_INFO.RECORD_ID.ToString()] ?? string.Empty;
-                    item.KAITEI_NO = (string)row[COLUMNS_MEISAI_INFO.KAITEI_NO.ToString()] ?? string.Empty;
-                    item.STATUS = (string)row[COLUMNS_MEISAI_INFO.STATUS.ToString()] ?? string.Empty;
-                    item.HINMEI = (string)row[COLUMNS_MEISAI_INFO.HINMEI.ToString()] ?? string.Empty;
-                    item.DOCUMENT_TYPE = (string)row[COLUMNS_MEISAI_INFO.DOCUMENT_TYPE.ToString()] ?? string.Empty;
-                    item.DOCUMENT_KBN = (string)row[COLUMNS_MEISAI_INFO.DOCUMENT_KBN.ToString()] ?? string.Empty;
-                    item.TECH_KBN = (string)row[COLUMNS_MEISAI_INFO.TECH_KBN.ToString()] ?? string.Empty;
-                    item.SONAE = (string)row[COLUMNS_MEISAI_INFO.SONAE.ToString()] ?? string.Empty;
+                    // An "as string" conversion yields null for DBNull, so the ?? fallback covers
+                    // both a real null and a missing database value.
+                    item.RECORD_ID = row[COLUMNS_MEISAI_INFO.RECORD_ID.ToString()] as string ?? string.Empty;
+                    item.KAITEI_NO = row[COLUMNS_MEISAI_INFO.KAITEI_NO.ToString()] as string ?? string.Empty;
+                    item.STATUS = row[COLUMNS_MEISAI_INFO.STATUS.ToString()] as string ?? string.Empty;
+                    item.HINMEI = row[COLUMNS_MEISAI_INFO.HINMEI.ToString()] as string ?? string.Empty;
+                    item.DOCUMENT_TYPE = row[COLUMNS_MEISAI_INFO.DOCUMENT_TYPE.ToString()] as string ?? string.Empty;
+                    item.DOCUMENT_KBN = row[COLUMNS_MEISAI_INFO.DOCUMENT_KBN.ToString()] as string ?? string.Empty;
+                    item.TECH_KBN = row[COLUMNS_MEISAI_INFO.TECH_KBN.ToString()] as string ?? string.Empty;
+                    item.SONAE = row[COLUMNS_MEISAI_INFO.SONAE.ToString()] as string ?? string.Empty;
                     // int.Parse throws on an empty or non-numeric page count, which stops the
                     // whole check partway through.
                     item.PAGECOUNT_A1 = int.Parse(row[COLUMNS_MEISAI_INFO.PAGECOUNT_A1.ToString()].ToString());
