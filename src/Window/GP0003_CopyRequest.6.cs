@@ -214,8 +214,8 @@ namespace DrawingManagementParking.Window
 				{
 					meisai[i].SORT_KEY += tenkaiRowCount;
 				}
-				// Parent keys are compared with the base row's own key when it has no parent, and
-				// with its parent key otherwise. Matching parents are shifted by the same count.
+				// Parent keys are compared with the base row's own key, whether or not it has a
+				// parent. Matching parents are shifted by the same count.
 				if (orgP == null)
 				{
 					if (orgSortKey < meisai[i].P_SORT_KEY)
@@ -225,7 +225,7 @@ namespace DrawingManagementParking.Window
 				}
 				else
 				{
-					if (orgP < meisai[i].P_SORT_KEY)
+					if (orgSortKey < meisai[i].P_SORT_KEY)
 					{
 						meisai[i].P_SORT_KEY = meisai[i].P_SORT_KEY + tenkaiRowCount;
 					}
