@@ -21,6 +21,7 @@ namespace DrawingManagementParking.Window
             {
                 components.Dispose();
             }
+            base.Dispose(disposing);
         }
 
         /// <summary>
