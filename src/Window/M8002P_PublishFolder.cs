@@ -207,6 +207,11 @@ namespace DrawingManagementParking.Window
                 // ED_THIS_WINDOW.
                 item.Enabled = !isTempUpdated; // Disable the items while settings are unsaved
             }
+            // Display settings require maintenance access
+            if (!UserInfo.GetInstance().checkAccessLevelOver(FormId.M8003, SECURITY.MAINTENANCE))
+            {
+                context.Items[3].Enabled = false;
+            }
 
             if (isTempUpdated)
             {
