@@ -250,7 +250,7 @@ namespace DrawingManagementParking.Window
                     for (int i = range.Row; i < range.Row + range.RowCount; i++)
                     {
                         // 既に戻し済み行はスルー
-                        if ("0".Equals(Spr_ShijishoMeisai.ActiveSheet.Cells[i, this.meisaiColumnIndex.TEHAI_TORIKESHI_FLG].Text))
+                        if (!"1".Equals(Spr_ShijishoMeisai.ActiveSheet.Cells[i, this.meisaiColumnIndex.TEHAI_TORIKESHI_FLG].Text))
                         {
                             continue;
                         }

@@ -388,10 +388,9 @@ namespace DrawingManagementParking.Window
                 {
                     for (int j = range.Row; j < (range.Row + range.RowCount); j++)
                     {
-                        // Only a flag of exactly "0" is skipped. Any other value, including an
-                        // empty one, is treated as cancelled: it is set to "0" and its quantities
-                        // are negated.
-                        if ("0".Equals(this.Spr_ShijishoMeisai.ActiveSheet.Cells[j, this.meisaiColumnIndex.TEHAI_TORIKESHI_FLG].Text))
+                        // Only rows flagged "1" are restored; any other value, including an
+                        // empty one, is skipped.
+                        if (!"1".Equals(this.Spr_ShijishoMeisai.ActiveSheet.Cells[j, this.meisaiColumnIndex.TEHAI_TORIKESHI_FLG].Text))
                         {
                             continue;
                         }
