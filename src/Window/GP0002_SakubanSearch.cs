@@ -232,8 +232,6 @@ namespace DrawingManagementParking.Window
                             }
                         }
                         receiveBukkenList = web.DeserializeObject<DataTable>(RES_PARAMS.SakubanBukkenList.ToString());
-                        // An empty result leaves the previous rows in the grid, because the clear
-                        // and rebind only happen when rows are returned.
                         if (receiveBukkenList.Rows.Count > 0)
                         {
                             SheetView sheet = Spr_Result.ActiveSheet;
@@ -241,6 +239,10 @@ namespace DrawingManagementParking.Window
                             // checkbox columns, which are not in the returned table, do not carry
                             // over to the new rows.
                             sheet.ClearRange(0, 0, sheet.Rows.Count, sheet.Columns.Count, false);
+                            Spr_Result.DataSource = receiveBukkenList;
+                        }
+                        else
+                        {
                             Spr_Result.DataSource = receiveBukkenList;
                         }
                     }
