@@ -445,7 +445,7 @@ namespace DrawingManagementParking.Window
             this.GamenId = DrawingManagementCommon.Const.DmsCommonConstValue.FormId.GP0002_RicchuDialog;
             this.Name = "GP0002_RicchuDialog";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.StatusMessage = "予期せぬエラーが発生しました。\nエラー内容:オブジェクト参照がオブジェクト インスタンスに設定されていません。";
+            this.StatusMessage = "";
             this.Load += new System.EventHandler(this.GP0002_RicchuDialog_Load);
             this.panel.ResumeLayout(false);
             this.Grp_SearchConditions.ResumeLayout(false);
