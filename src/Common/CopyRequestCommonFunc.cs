@@ -1129,9 +1129,8 @@ namespace DrawingManagementParking.Common
                     meisai[ix].SORT_KEY += tenkaiRowCount;
                 }
 
-                // Parent keys are compared with the base's own key when the base is top level.
-                // Otherwise they are compared with the base's parent key, so children of later
-                // siblings follow their moved parents.
+                // Parent keys are compared with the base's own key, whether or not the base is
+                // top level, so children of later siblings follow their moved parents.
                 if (baseRowPSortKey == null)
                 {
                     // A null parent key means the row is top level and is never shifted.
@@ -1142,7 +1141,7 @@ namespace DrawingManagementParking.Common
                 }
                 else
                 {
-                    if (baseRowPSortKey < meisai[ix].P_SORT_KEY && meisai[ix].P_SORT_KEY != null)
+                    if (baseRowSortKey < meisai[ix].P_SORT_KEY && meisai[ix].P_SORT_KEY != null)
                     {
                         meisai[ix].P_SORT_KEY += tenkaiRowCount;
                     }
