@@ -205,7 +205,10 @@ namespace DrawingManagementParking.Window
                 if (Path.GetExtension(pdfPath).ToLower().Equals(".tif"))
                 {
                     // Each frame of a multi-page TIFF counts as one page.
-                    pageCount = System.Drawing.Image.FromFile(pdfPath).GetFrameCount(System.Drawing.Imaging.FrameDimension.Page);
+                    using (System.Drawing.Image tiffImage = System.Drawing.Image.FromFile(pdfPath))
+                    {
+                        pageCount = tiffImage.GetFrameCount(System.Drawing.Imaging.FrameDimension.Page);
+                    }
                 }
                 // pdfの場合
                 else if (Path.GetExtension(pdfPath).ToLower().Equals(".pdf") && OptionSettings.IsUserAdobeControl() == false)
