@@ -147,10 +147,9 @@ namespace DrawingManagementParking.Window
                     NPOI.SS.UserModel.IWorkbook workbook = NPOI.SS.UserModel.WorkbookFactory.Create(stream);
                     var sheet = workbook.GetSheetAt(0);
 
-                    // The loop stops before LastRowNum, so the last physical row is never
-                    // classified as struck-out or blank. If kabanIndex is still -1, GetRow(-1) is
-                    // called for the first iteration.
-                    for (int i = kabanIndex; i < sheet.LastRowNum; i++)
+                    // The loop runs to LastRowNum, the last physical row included. If kabanIndex
+                    // is still -1, GetRow(-1) is called for the first iteration.
+                    for (int i = kabanIndex; i <= sheet.LastRowNum; i++)
                     {
                         var hinmeiCell = sheet.GetRow(i)?.GetCell(1);
                         if (hinmeiCell == null)
