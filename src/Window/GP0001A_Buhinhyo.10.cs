@@ -32,8 +32,8 @@ namespace DrawingManagementParking.Window
 
         /// <summary>
         /// Orders cell values numerically for a sort. Both values are parsed with double.Parse
-        /// under the current culture, so a blank or non-numeric cell throws a FormatException. It
-        /// never returns 0: equal values give 1, so ties have no stable order.
+        /// under the current culture, so a blank or non-numeric cell throws a FormatException.
+        /// Equal values give 0.
         /// </summary>
         public class spreadcompare : IComparer
         {
@@ -42,16 +42,16 @@ namespace DrawingManagementParking.Window
                 double c = double.Parse(Convert.ToString(x));
                 double e = double.Parse(Convert.ToString(y));
 
-                // Only a strictly smaller x gives -1. Equal or greater x gives 1, for example
-                // Compare("2", "2") returns 1.
+                // A smaller x gives -1, a greater x 1, equal values 0.
                 if (c < e)
                 {
                     return -1;
                 }
-                else
+                else if (c > e)
                 {
                     return 1;
                 }
+                return 0;
             }
         }
 
