@@ -318,7 +318,9 @@ namespace DrawingManagementParking.Window
                 {
                     // Setting Text raises TextChanged again. The second pass finds the text
                     // already in uppercase, so the repetition stops there.
+                    int selStart = Cmb_BadCode.SelectionStart;
                     Cmb_BadCode.Text = Cmb_BadCode.Text.ToUpper();
+                    Cmb_BadCode.SelectionStart = selStart;
                 }
                 catch (Exception ex)
                 {
@@ -342,7 +344,9 @@ namespace DrawingManagementParking.Window
                 {
                     // This uses the same uppercase pattern as the defect code. The re-entered
                     // handler makes no further change once the text is uppercase.
+                    int selStart = Txt_ShijishoNoYobidashi.SelectionStart;
                     Txt_ShijishoNoYobidashi.Text = Txt_ShijishoNoYobidashi.Text.ToUpper();
+                    Txt_ShijishoNoYobidashi.SelectionStart = selStart;
                 }
                 catch (Exception ex)
                 {

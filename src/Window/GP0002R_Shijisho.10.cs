@@ -139,7 +139,9 @@ namespace DrawingManagementParking.Window
             try
             {
                 // 大文字変換
+                int selStart = Cmb_BadCode.SelectionStart;
                 Cmb_BadCode.Text = Cmb_BadCode.Text.ToUpper();
+                Cmb_BadCode.SelectionStart = selStart;
             }
             catch (Exception ex)
             {
