@@ -243,7 +243,7 @@ namespace DrawingManagementParking.Window
             Dictionary<string, string> getInfo = SelectMakerAndHacchuJouhou(shijishoNo, kataban, recordId, sagyo);
 
             // 取得情報を反映
-            if (getInfo != null)
+            if (getInfo != null && getInfo.Count > 0)
             {
                 // With isZaishitsuKatashikiUpdate false, neither cell's text nor its colour is
                 // touched.

@@ -208,8 +208,9 @@ namespace DrawingManagementParking.Window
             // 図番から情報取得
             Dictionary<string, string> ret = SelectMakerAndHacchuJouhou(shijishoNo, kataban, recordId, sagyo);
 
-            // null means the server returned a message, so the row is left untouched.
-            if (ret != null)
+            // null means the server returned a message, and an empty result a failed post, so the
+            // row is left untouched.
+            if (ret != null && 0 < ret.Count)
             {
                 // When kataban is blank the cell text is kept, but its highlight is still cleared.
                 if (isZaishitsuKatashikiUpdate)
