@@ -220,7 +220,7 @@ namespace DrawingManagementParking.Window
             }
 
             // 明細情報⇒indexを指定して配列化
-            var json = System.Data.DataTableExtensions.CopyToDataTable(before);
+            var json = before.Length > 0 ? System.Data.DataTableExtensions.CopyToDataTable(before) : ((DataTable)Spr_ShijishoMeisai.DataSource).Clone();
             DataTable Meisai = json;
 
             // 使用しないComboBoxのValueMemberを削除
