@@ -2038,6 +2038,7 @@ namespace DrawingManagementParking.Common
 				//shift + rightでスプレッドの範囲より右に行こうとしていた処理を修正する
 				if (colFrom < colFirst)
 				{
+					colCnt -= colFirst - colFrom;
 					colFrom = colFirst;
 				}
 				else if (colFrom > colLast)
