@@ -587,11 +587,12 @@ namespace DrawingManagementParking.Window
                 var fileId = "";
                 if (isSc)
                 {
-                    // When the message cannot be continued, Close is called, but the method keeps
-                    // going and still tries the upload.
+                    // When the message cannot be continued, the form is closed and nothing is
+                    // uploaded.
                     if (!DmsMessage.IsCanContinu(req.ResMessageId))
                     {
                         this.Close();
+                        return isContinue;
                     }
 
                     if (!string.IsNullOrWhiteSpace(req.ResMessageId))
@@ -674,6 +675,7 @@ namespace DrawingManagementParking.Window
                         if (!DmsMessage.IsCanContinu(req.ResMessageId))
                         {
                             this.Close();
+                            return isContinue;
                         }
 
                         if (!string.IsNullOrWhiteSpace(req.ResMessageId))

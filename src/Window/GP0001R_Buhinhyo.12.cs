@@ -194,9 +194,9 @@ namespace DrawingManagementParking.Window
                     {
                         if (!DrawingManagementCommon.Message.DmsMessage.IsCanContinu(req.ResMessageId))
                         {
-                            // Close() does not return from the method, so the message and the
-                            // file-ID handling below still run after the form is asked to close.
+                            // The form is closed and the file is not loaded.
                             Close();
+                            return isSuccess;
                         }
                         if (!string.IsNullOrWhiteSpace(req.ResMessageId))
                         {
