@@ -2717,8 +2717,8 @@ namespace DrawingManagementParking.Window
                 }
                 else
                 {
-                    // A failed post with no message id keeps result true. Only a failure that
-                    // carries a message stops the prohibit dialog.
+                    // A failed post stops the prohibit dialog.
+                    result = false;
                     if (!string.IsNullOrWhiteSpace(request.ResMessageId))
                     {
                         // 確認ダイアログ表示するフォルダ
@@ -2772,6 +2772,7 @@ namespace DrawingManagementParking.Window
                 }
                 else
                 {
+                    result = false;
                     if (!string.IsNullOrWhiteSpace(request.ResMessageId))
                     {
                         // 確認ダイアログ表示するフォルダ

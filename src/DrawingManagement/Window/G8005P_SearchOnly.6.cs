@@ -1036,8 +1036,8 @@ namespace DrawingManagement.Window
                 }
                 else
                 {
-                    // A failed call with no message ID leaves flg true, so the caller goes on to
-                    // CancelProhibit.
+                    // A failed call returns false, so the caller does not go on to CancelProhibit.
+                    flg = false;
                     if (!string.IsNullOrWhiteSpace(webRequest.ResMessageId))
                     {
                         DMSMessageBox.ShowMessage(webRequest.ResMessageId, webRequest.ResMessageArgs);
