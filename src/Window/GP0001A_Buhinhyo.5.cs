@@ -786,9 +786,9 @@ namespace DrawingManagementParking.Window
             recordList.Rows.Add(syorikensu);
             groupOnSpread();
             int columnIndex = wkSheet.ActiveCell.Column.Index;
-            // Moves the cursor to the sheet's row count after regrouping, keeping the current
+            // Moves the cursor to the sheet's last row after regrouping, keeping the current
             // column.
-            wkSheet.SetActiveCell(wkSheet.Rows.Count, columnIndex);
+            wkSheet.SetActiveCell(wkSheet.Rows.Count - 1, columnIndex);
             Spr_Result.ShowActiveCell(VerticalPosition.Nearest, HorizontalPosition.Left);
             enableDelLastRow();
             return iMeisai_Id;
