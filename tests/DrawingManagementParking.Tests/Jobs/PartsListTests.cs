@@ -392,6 +392,61 @@ namespace DrawingManagementParking.Tests
             });
         }
 
+        /// <summary>R: the work contents V and W typed in and two revision rows read from the book's cover (改訂履歴) are saved as shown:
+        /// V and W each in its own column, the revision rows with their revision number and numbered 1..n</summary>
+        [Fact]
+        public void RemotePartsListSavesWorkContentsAndRevisionRows()
+        {
+            MainWindow.Run((main, ui) =>
+            {
+                var frm = NewRemote(main, ui, new List<Dictionary<string, string>>());
+                string book = (string)F(frm, "mainFileName");
+                NPOI.XSSF.UserModel.XSSFWorkbook wb;
+                using (var fs = File.OpenRead(book)) wb = new NPOI.XSSF.UserModel.XSSFWorkbook(fs);
+                var cover = wb.GetSheet("_表紙取込用_");
+                cover.CreateRow(4).CreateCell(0).SetCellValue("改訂履歴");
+                foreach (int r in new[] { 6, 7 })
+                {
+                    var row = cover.CreateRow(r);
+                    string[] cells = { "00-", "Change " + r, "", "", "2026/04/01", "admin", "" };
+                    for (int c = 0; c < cells.Length; c++) row.CreateCell(c).SetCellValue(cells[c]);
+                }
+                cover.CreateRow(8).CreateCell(0).SetCellValue("改訂履歴終わり");
+                using (var fs = File.Create(book)) wb.Write(fs);
+                ui.WhenOpen<GP0001R_KaiteiNoChangeList>(f => f.Close());
+                Click(frm, "Btn_ImportExcel");
+                Assert.Equal(2, Sheet(frm, "Spr_Kaitei").RowCount);
+                C<TextBox>(frm, "Txt_WorkV").Text = "Paint";
+                C<TextBox>(frm, "Txt_WorkW").Text = "Weld";
+                Click(frm, "Btn_SaveTemp");
+                string id = (string)F(frm, "receiveRecordId");
+                var header = server.Store.Find("TBW_E_BOM_HEADER", "BOM_ID", id);
+                Assert.Equal(new[] { "Paint", "Weld" }, new[] { (string)header["SAGYONAIYO_V"], (string)header["SAGYONAIYO_W"] });
+                var revisions = server.Store.Where("TBW_E_BOM_KAITEI", "BOM_ID", id).ToList();
+                Assert.Equal(new[] { "0", "0" }, revisions.Select(k => (string)k["KAITEI_NO"]));
+                Assert.Equal(new[] { "1", "2" }, revisions.Select(k => (string)k["MEISAI_ID"]));
+            });
+        }
+
+        /// <summary>R: a PDF of the user's picked as the main file and shown with PDF preview stays where it was</summary>
+        [Fact]
+        public void RemotePartsListPdfPreviewKeepsThePickedFile()
+        {
+            MainWindow.Run((main, ui) =>
+            {
+                var frm = NewRemote(main, ui, new List<Dictionary<string, string>>());
+                string pdf = Path.Combine(SystemVariable.PrivateDataFileFolder, "main.pdf");
+                var doc = new PdfSharp.Pdf.PdfDocument(); doc.AddPage(); doc.Save(pdf);
+                ui.WhenFileDialog(pdf);
+                Click(frm, "Btn_MainFileSelect");
+                Assert.Equal("main.pdf", C<Label>(frm, "Lbl_MainFile").Text);
+                Click(frm, "Btn_PDFPreview");
+                Assert.True(File.Exists(pdf));
+                Assert.Contains(Directory.GetFiles(SystemVariable.PrivateDataFileFolder, "BOM-R-000001_*.pdf", SearchOption.AllDirectories),
+                    f => File.ReadAllBytes(f).SequenceEqual(File.ReadAllBytes(pdf)));   // the preview's own copy
+            });
+        }
+
         /// <summary>R: at check-in, Alt+Down on the sheet dialog's first sheet moves it below the second and keeps it current; both chosen, they are handed on in that order</summary>
         [Fact]
         public void RemoteSheetMovedWithAltDownIsHandedOnInItsNewOrder()
