@@ -293,6 +293,30 @@ namespace DrawingManagementParking.Tests
             Assert.Contains("I0001", ui.Shown);
         }
 
+        /// <summary>A record another user holds opens read-only in the revision number screen from the main window menu, its drawing still to be viewed</summary>
+        [Fact]
+        public void RevisionNumberScreenOfARecordHeldElsewhereStillShowsTheDrawing()
+        {
+            Assert.True(DrawingManagementCommon.Data.UserInfo.GetInstance().Authenticate("user1", "user123", "JPN", "Test"));
+            Assert.NotNull(DmsHaita.Lock("G8012P", HAITA.DMS_COMMON_HINBAN, new[] { "R000002" }, false));
+            Assert.True(DrawingManagementCommon.Data.UserInfo.GetInstance().Authenticate("admin", "admin123", "JPN", "Test"));
+            bool regist = true, view = false;
+            ui.WhenOpen<G8012P_EditKaiteiNo>(f =>
+            {
+                regist = f.Controls.Find("Btn_Regist", true)[0].Enabled;
+                view = f.Controls.Find("Btn_ZumenView", true)[0].Enabled;
+                f.Close();
+            });
+            using (var main = new G0002P_Main())
+            {
+                const BindingFlags any = BindingFlags.Instance | BindingFlags.NonPublic;
+                typeof(G0002_Main).GetField("selectedIds", any).SetValue(main, new[] { "R000002" });
+                typeof(G0002P_Main).GetMethod("menuEditKaiteiNo_Click", any).Invoke(main, new object[] { null, EventArgs.Empty });
+            }
+            Assert.False(regist);
+            Assert.True(view);
+        }
+
         [Fact]
         public void ChangesTheRevisionNumberUnlessChangedMeanwhile()
         {

@@ -128,6 +128,26 @@ namespace DrawingManagementParking.Tests
             Assert.DoesNotContain("E0062", ui.Shown);
         }
 
+        /// <summary>user1 (R02, here let to edit publish folders) lacks maintenance rights to the display settings: the folder menu opens with 表示設定 disabled</summary>
+        [Fact]
+        public void DisplaySettingsInTheFolderMenuNeedMaintenanceRights()
+        {
+            server.Store.Where("TBM_ROLL_PG", "ROLL_ID", "R02").Single(r => (string)r["PG_NAME"] == "M40009")["PG_AUTH_ID"] = 1;
+            Assert.True(DrawingManagementCommon.Data.UserInfo.GetInstance().Authenticate("user1", "user123", "JPN", "Test"));
+            bool shown = false, setDisp = true;
+            Settings((f, tree) =>
+            {
+                tree.SelectedNode = tree.Nodes[0];
+                Call(f, "Lst_PublishFolder_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Right, 1, 0, 0));
+                var menu = (ContextMenuStrip)Get(f, "context");
+                shown = menu.Visible;
+                setDisp = menu.Items[3].Enabled;
+                menu.Close();
+            });
+            Assert.True(shown);
+            Assert.False(setDisp);
+        }
+
         [Fact]
         public void AGroupAddedToAFolderIsSaved()
         {
