@@ -1,10 +1,12 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DrawingManagement.Window;
+using DrawingManagementCommon.Const;
 using DrawingManagementCommon.Data;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementParking.Common;
@@ -177,6 +179,22 @@ namespace DrawingManagementParking.Tests
             }
             Assert.Equal("0", (string)server.Store.Find("TBW_RECORD", "RECORD_ID", "R000003")["HAIZU_FLG"]);
             Assert.Equal(new[] { "E0041", "I0001" }, ui.Shown.Take(2));
+        }
+
+        /// <summary>user1 (R02, here only let to look at the search window: no numbering right) finds nothing: the list's menu opens with 新規作成 disabled</summary>
+        [Fact]
+        public void NewRecordOnAnEmptyResultNeedsTheNumberingRight()
+        {
+            server.Store.Table("TBM_ROLL_PG").Add(new JObject { ["ROLL_ID"] = "R02", ["PG_ID"] = ((int)DmsCommonConstValue.FormId.SearchOnly).ToString(), ["PG_NAME"] = "G8005P", ["PG_AUTH_ID"] = 0 });
+            Assert.True(UserInfo.GetInstance().Authenticate("user1", "user123", "JPN", "Test"));
+            var f = Search("2", "該当なし");
+            Assert.Empty(Hits(f).Rows);
+            var spread = Get<FpSpread>(f, "Spd_SearchOnly");
+            spread.ContextMenuStrip.Show(spread, Point.Empty);
+            bool shown = spread.ContextMenuStrip.Visible, add = spread.ContextMenuStrip.Items[0].Enabled;
+            spread.ContextMenuStrip.Close();
+            Assert.True(shown);
+            Assert.False(add);
         }
 
         [Fact]
