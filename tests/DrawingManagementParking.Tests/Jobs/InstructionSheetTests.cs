@@ -601,5 +601,109 @@ namespace DrawingManagementParking.Tests
             });
             Assert.Equal("", (string)server.Store.Find("TBW_SHIJISHO_HEADER", "RECORD_ID", "SK900009")["BAD_CODE"]);
         }
+
+        /// <summary>K: a 不良コード of one typed character is refused with E0016 on leaving the box</summary>
+        [Fact]
+        public void KOneCharacterBadCodeIsRefused()
+        {
+            SeedSheet("SK900010", "1", "admin");
+            MainWindow.Run((main, ui) =>
+            {
+                var form = new GP0002A_Shijisho("SK900010");
+                form.ShowForm(main, false);
+                Ui.Until(() => form.IsShow);
+                var code = Ctl<ComboBox>(form, "Cmb_BadCode");
+                Ui.Press(code, Keys.Shift | Keys.S);                              // typed
+                Ctl<TextBox>(form, "Txt_HakkoRiyu").Focus();                      // and left
+                Ui.Pump();
+                Assert.Equal("E0016", string.Join(",", ui.Shown));
+                Assert.Equal("", code.Text);
+            });
+        }
+
+        /// <summary>K: 手配取消解除 on a cancelled line and a line never cancelled (no flag) selected together: the cancelled one's quantity
+        /// is restored, the other's is left as it is</summary>
+        [Fact]
+        public void KReleaseLeavesAnUncancelledLineAsItIs()
+        {
+            SeedSheet("SK900011", "1", "admin");
+            foreach (var (zuban, a, flag, n) in new[] { ("B-100", "-2", "1", 1), ("B-101", "3", null, 2) })
+                server.Store.Table("TBW_SHIJISHO_MEISAI").Add(new Newtonsoft.Json.Linq.JObject { ["HEADER_RECORD_ID"] = "SK900011", ["KOUBAN"] = n.ToString(), ["ZUBAN"] = zuban, ["A"] = a, ["TEHAI_TORIKESHI_FLG"] = flag, ["SORT_NO_GAMEN"] = n });
+            MainWindow.Run((main, ui) =>
+            {
+                var form = new GP0002A_Shijisho("SK900011");
+                form.ShowForm(main, false);
+                Ui.Until(() => form.IsShow);
+                var spread = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai");
+                var lines = spread.ActiveSheet;
+                lines.AddSelection(0, 2, 2, 1);                                   // both lines
+                Raise(spread, "CellClick", new FarPoint.Win.Spread.CellClickEventArgs(spread, 0, 2, 1, 1, MouseButtons.Right, false, false));
+                var menu = (ContextMenuStrip)typeof(GP0002A_Shijisho).GetField("context", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                menu.Items[3].PerformClick();                                     // 手配取消解除
+                menu.Close();
+                Assert.Equal("2,3", string.Join(",", Enumerable.Range(0, 2).Select(i => lines.Cells[i, Col(lines, "A")].Text)));
+            });
+        }
+
+        /// <summary>R: 手配取消解除 of the first of three lines sends each line once, only the released one with its cancelled values too</summary>
+        [Fact]
+        public void RLineReleaseSendsOnlyTheReleasedLineExpanded()
+        {
+            foreach (var (id, zuban, n) in new[] { ("M900002", "B-101", 2), ("M900003", "B-102", 3) })
+                server.Store.Table("TBW_SHIJISHO_MEISAI").Add(new Newtonsoft.Json.Linq.JObject { ["HEADER_RECORD_ID"] = "SR900001", ["RECORD_ID"] = id, ["KOUBAN"] = n.ToString(), ["ZUBAN"] = zuban, ["SAGYO"] = "", ["A"] = "1", ["SORT_NO_GAMEN"] = n });
+            Newtonsoft.Json.Linq.JToken sent = null;
+            var release = server.Handlers["GP0002/TEHAISEI_TORIKESHI_KAIJOU"];
+            server.Handlers["GP0002/TEHAISEI_TORIKESHI_KAIJOU"] = req => { sent = req.Params["SpreadData"]; return release(req); };
+            MainWindow.Run((main, ui) =>
+            {
+                var form = OpenRSheetWithALine(main);
+                var spread = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai");
+                foreach (int item in new[] { 2, 3 })                              // 手配取消, then 手配取消解除
+                {
+                    Raise(spread, "CellClick", new FarPoint.Win.Spread.CellClickEventArgs(spread, 0, 2, 1, 1, MouseButtons.Right, false, false));
+                    var menu = (ContextMenuStrip)typeof(GP0002R_Shijisho).GetField("context", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    menu.Items[item].PerformClick();
+                    menu.Close();
+                    Ui.Pump();
+                }
+            });
+            Assert.Equal(":B-102,:B-101,1:B-100,1:B-100", string.Join(",", sent.Select(e => (string)e["TEHAI_TORIKESHI_FLG"] + ":" + (string)e["ZUBAN"])));   // sheet order reversed
+        }
+
+        /// <summary>K: a saved attachment deleted from the files list and the sheet saved (仮登録): it is sent for deletion once and not listed again</summary>
+        [Fact]
+        public void KDeletedAttachmentIsSentOnceAndNotListedAgain()
+        {
+            SeedSheet("SK900012", "1", "admin");
+            server.Store.Table("TBW_RECORD").Add(new Newtonsoft.Json.Linq.JObject { ["RECORD_ID"] = "SK900012", ["ZUBAN"] = "K-W10001-900", ["RECORD_NAME"] = "K-W10001-900", ["KAITEI_NO"] = 1, ["DOC_TYPE"] = "2", ["DATA_KBN"] = "K" });
+            server.Store.Table("TBW_FILE").Add(new Newtonsoft.Json.Linq.JObject { ["FILE_ID"] = "F900012", ["RECORD_ID"] = "SK900012", ["KAITEI_NO"] = 1, ["FILE_NAME"] = "spec", ["DOC_KIND_KBN"] = ".pdf", ["ATTACH_FLG"] = "1", ["SORT_KEY"] = 1 });
+            var deleted = new System.Collections.Generic.List<string>();
+            var register = server.Handlers["IOfilereg"];
+            server.Handlers["IOfilereg"] = req =>
+            {
+                deleted.AddRange((req.Params["fileListUpdate"] as Newtonsoft.Json.Linq.JArray ?? new Newtonsoft.Json.Linq.JArray()).Where(r => (string)r["DEL_FLG"] == "1").Select(r => (string)r["FILE_ID"]));
+                return register(req);
+            };
+            MainWindow.Run((main, ui) =>
+            {
+                var form = new GP0002A_Shijisho("SK900012");
+                form.ShowForm(main, false);
+                Ui.Until(() => form.IsShow);
+                var files = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spd_FileRelated");
+                Assert.Equal(1, form.Con_AddedFiles.AllRows.Rows.Count);
+                Raise(files, "CellClick", new FarPoint.Win.Spread.CellClickEventArgs(files, 0, 1, 1, 1, MouseButtons.Right, false, false));
+                var menu = (ContextMenuStrip)typeof(DrawingManagement.Form.UcUploadAddedFiles).GetField("context_subFile", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form.Con_AddedFiles);
+                menu.Items[0].PerformClick();                                     // 削除
+                menu.Close();
+                Ctl<TextBox>(form, "Txt_HakkoRiyu").Text = "添付削除";
+                Ctl<CheckBox>(form, "Chk_MaileHaishin").Checked = true;
+                Click(form, "Btn_TempSave");
+                Ui.Pump();
+                Assert.Equal("I0001", string.Join(",", ui.Shown));
+                Assert.Equal(0, form.Con_AddedFiles.AllRows.Rows.Count);
+            });
+            Assert.Equal("F900012", string.Join(",", deleted));
+            Assert.Empty(server.Store.Where("TBW_FILE", "RECORD_ID", "SK900012"));
+        }
     }
 }
