@@ -77,11 +77,13 @@ namespace DrawingManagementParking.Window
                     colCount = colLast - colFirst + 1;
                 }
 
-                // A start before the first visible column is moved up to it and keeps its count. A
-                // start past the last visible column keeps only that last column. For example,
-                // with visible columns 2..9, a start at 12 becomes column 9 with a count of 1.
+                // A start before the first visible column is moved up to it and its count shrinks
+                // by the same amount. A start past the last visible column keeps only that last
+                // column. For example, with visible columns 2..9, a start at 12 becomes column 9
+                // with a count of 1.
                 if (startColIndex < colFirst)
                 {
+                    colCount -= colFirst - startColIndex;
                     startColIndex = colFirst;
                 }
                 else if (startColIndex > colLast)
@@ -585,11 +587,12 @@ namespace DrawingManagementParking.Window
                 var fileId = "";
                 if (isSc)
                 {
-                    // When the message cannot be continued, Close is called, but the method keeps
-                    // going and still tries the upload.
+                    // When the message cannot be continued, the form is closed and nothing is
+                    // uploaded.
                     if (!DmsMessage.IsCanContinu(req.ResMessageId))
                     {
                         this.Close();
+                        return isContinue;
                     }
 
                     if (!string.IsNullOrWhiteSpace(req.ResMessageId))
@@ -672,6 +675,7 @@ namespace DrawingManagementParking.Window
                         if (!DmsMessage.IsCanContinu(req.ResMessageId))
                         {
                             this.Close();
+                            return isContinue;
                         }
 
                         if (!string.IsNullOrWhiteSpace(req.ResMessageId))

@@ -209,7 +209,7 @@ namespace DrawingManagementParking.Window
                     // after moving to the bottom of the grid.
                     int columnIndex = activeSheet.ActiveCell.Column.Index; // アクティブセルの列のインデックスを取得
 
-                    activeSheet.SetActiveCell(activeSheet.Rows.Count, columnIndex); // 最終行、同じ列にアクティブセルを設定
+                    activeSheet.SetActiveCell(activeSheet.Rows.Count - 1, columnIndex); // 最終行、同じ列にアクティブセルを設定
                     Spr_ShijishoMeisai.ShowActiveCell(VerticalPosition.Top, HorizontalPosition.Center); // 最終行を表示
                     EnableJudgeBtn_DelLastRow();
                 }
@@ -318,7 +318,9 @@ namespace DrawingManagementParking.Window
                 {
                     // Setting Text raises TextChanged again. The second pass finds the text
                     // already in uppercase, so the repetition stops there.
+                    int selStart = Cmb_BadCode.SelectionStart;
                     Cmb_BadCode.Text = Cmb_BadCode.Text.ToUpper();
+                    Cmb_BadCode.SelectionStart = selStart;
                 }
                 catch (Exception ex)
                 {
@@ -342,7 +344,9 @@ namespace DrawingManagementParking.Window
                 {
                     // This uses the same uppercase pattern as the defect code. The re-entered
                     // handler makes no further change once the text is uppercase.
+                    int selStart = Txt_ShijishoNoYobidashi.SelectionStart;
                     Txt_ShijishoNoYobidashi.Text = Txt_ShijishoNoYobidashi.Text.ToUpper();
+                    Txt_ShijishoNoYobidashi.SelectionStart = selStart;
                 }
                 catch (Exception ex)
                 {

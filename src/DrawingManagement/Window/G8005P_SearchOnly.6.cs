@@ -625,6 +625,11 @@ namespace DrawingManagement.Window
 
                                     task = webRequest.DoPostAsync(true);
 
+                                    if (!task.Result || !DmsMessage.IsCanContinu(webRequest.ResMessageId))
+                                    {
+                                        return;
+                                    }
+
                                     // Errors from the second post are read from the same
                                     // "ErrorRecords" key as the first.
                                     erroFiles = webRequest.DeserializeObject<List<DmsRecordFile>>("ErrorRecords");
@@ -1031,8 +1036,8 @@ namespace DrawingManagement.Window
                 }
                 else
                 {
-                    // A failed call with no message ID leaves flg true, so the caller goes on to
-                    // CancelProhibit.
+                    // A failed call returns false, so the caller does not go on to CancelProhibit.
+                    flg = false;
                     if (!string.IsNullOrWhiteSpace(webRequest.ResMessageId))
                     {
                         DMSMessageBox.ShowMessage(webRequest.ResMessageId, webRequest.ResMessageArgs);
@@ -1079,8 +1084,8 @@ namespace DrawingManagement.Window
                 }
                 else
                 {
-                    // Here too, a failed call with no message ID leaves flg true. The caller then
-                    // runs updateStatus and refresh.
+                    // A failed call returns false, so the caller skips updateStatus and refresh.
+                    flg = false;
                     if (!string.IsNullOrWhiteSpace(webRequest.ResMessageId))
                     {
                         DMSMessageBox.ShowMessage(webRequest.ResMessageId, webRequest.ResMessageArgs);
