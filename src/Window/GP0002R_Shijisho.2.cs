@@ -170,7 +170,7 @@ namespace DrawingManagementParking.Window
 
             //ボタン押下からの再検索なら指図書No指定有り、画面初期化後一括検索ならnull
 
-            bool isAll = string.IsNullOrWhiteSpace(shijishoNo);
+            bool isInitLoad = string.IsNullOrWhiteSpace(shijishoNo);
 
             using (var wc = new DmsWebRequest(this))
             {             
@@ -179,7 +179,7 @@ namespace DrawingManagementParking.Window
                 this.fnc.SetCommonParams(wc, PROC_TYPE.LOAD_UPD);  // 共通引数の設定
 
                 //ボタン押下からの再検索なら記録ID（指図書No）が引数の値を使用。
-                if (isAll)
+                if (isInitLoad)
                 {
                     // On the full load the header record ID is sent; on a re-search the sheet
                     // number given by the caller is sent instead.
@@ -198,7 +198,7 @@ namespace DrawingManagementParking.Window
                 }             
 
                 // 指示区分コンボボックス抽出
-                if (isAll)
+                if (isInitLoad)
                 {
                     // The instruction-type choices are refilled only on the full load at startup;
                     // a re-search by sheet number keeps the existing combo items.
@@ -206,9 +206,9 @@ namespace DrawingManagementParking.Window
                 }
 
                 // 各情報の取得
-                this.SetHeaderInfo(wc, isAll);
-                this.SetMeisaiInfo(wc, isAll);
-                this.SetSubFileInfo(wc, isAll);
+                this.SetHeaderInfo(wc, isInitLoad);
+                this.SetMeisaiInfo(wc, isInitLoad);
+                this.SetSubFileInfo(wc, isInitLoad);
 
 
                 // This is set only after header, detail and sub-file data are in place, because
@@ -229,7 +229,7 @@ namespace DrawingManagementParking.Window
                 // closes the screen if it is still false.
                 IsShow = true;
 
-                if (isAll)
+                if (isInitLoad)
                 {
              
                     // The list of attribute revision changes is shown only on the full load, and

@@ -481,9 +481,9 @@ namespace DrawingManagementParking.Window
         /// <summary>
         /// 指示書明細情報スプレッドを使用できない状態にする
         /// </summary>
-        private void EnabledShijishoMaisaiSpread(bool blnEnable = false)
+        private void EnabledShijishoMaisaiSpread(bool isAllLock = false)
         {
-            fnc.EnabledShijishoMaisaiSpread(blnEnable);
+            fnc.EnabledShijishoMaisaiSpread(isAllLock);
         }
 
         #region 共通

@@ -33,9 +33,7 @@ public partial class GP0002R_Shijisho : DrawingManagementCommon.FormControl.DmsB
 			Txt_Nonyusaki.Enabled = false;
 			Txt_Tokki.Enabled = false;
 			Lay_Center.Enabled = false;
-			// The spread helper is passed true in every locked mode and false only after
-			// numbering. Its argument therefore runs opposite to the other Enabled values here.
-			EnabledShijishoMaisaiSpread(blnEnable: true);
+			EnabledShijishoMaisaiSpread(isAllLock: true);
 			Btn_PreviewPDF.Enabled = false;
 			Btn_TempSave.Enabled = false;
 			Btn_Regist.Enabled = false;
@@ -83,7 +81,7 @@ public partial class GP0002R_Shijisho : DrawingManagementCommon.FormControl.DmsB
 				Txt_View_Katashiki.Enabled = false;
 				Txt_Nonyusaki.Enabled = false;
 				Lay_Center.Enabled = false;
-				EnabledShijishoMaisaiSpread(blnEnable: true);
+				EnabledShijishoMaisaiSpread(isAllLock: true);
 				Btn_PreviewPDF.Enabled = false;
 				Btn_TempSave.Enabled = false;
 				Btn_Regist.Enabled = false;
@@ -130,7 +128,7 @@ public partial class GP0002R_Shijisho : DrawingManagementCommon.FormControl.DmsB
 					Txt_Nonyusaki.Enabled = true;
 					Lay_Center.Enabled = true;
 					Btn_TehaiIraiImport.Enabled = true;
-					EnabledShijishoMaisaiSpread(blnEnable: false);
+					EnabledShijishoMaisaiSpread(isAllLock: false);
 					Btn_PreviewPDF.Enabled = true;
 					Btn_TempSave.Enabled = true;
 					Btn_Regist.Enabled = true;
@@ -169,7 +167,7 @@ public partial class GP0002R_Shijisho : DrawingManagementCommon.FormControl.DmsB
 						Txt_View_Katashiki.Enabled = false;
 						Txt_Nonyusaki.Enabled = false;
 						Lay_Center.Enabled = false;
-						EnabledShijishoMaisaiSpread(blnEnable: true);
+						EnabledShijishoMaisaiSpread(isAllLock: true);
 						Btn_PreviewPDF.Enabled = true;
 						Btn_TempSave.Enabled = false;
 						Btn_Regist.Enabled = false;
@@ -214,7 +212,7 @@ public partial class GP0002R_Shijisho : DrawingManagementCommon.FormControl.DmsB
 							Btn_DelLastRow.Enabled = false;
 							Lbl_RowAddDel.Enabled = false;
 							Btn_TehaiIraiImport.Enabled = false;
-							EnabledShijishoMaisaiSpread(blnEnable: true);
+							EnabledShijishoMaisaiSpread(isAllLock: true);
 							Btn_PreviewPDF.Enabled = true;
 							Btn_TempSave.Enabled = false;
 							Btn_Regist.Enabled = false;
@@ -448,7 +446,7 @@ public partial class GP0002R_Shijisho : DrawingManagementCommon.FormControl.DmsB
                 // The success message and the grid refresh run even when the response held no
                 // rows.
                 DrawingManagementCommon.DMSMessageBox.ShowMessage("I0001", dmsWebRequest.ProcName);
-                EnabledShijishoMaisaiSpread(blnEnable: false);
+                EnabledShijishoMaisaiSpread(isAllLock: false);
                 ChangeValue();
                 ChangeBackColorMaisaiSpread();
                 EnableJudgeBtn_DelLastRow();
