@@ -160,35 +160,35 @@ namespace DrawingManagementParking.Window
                 }
             }
 
-            int isRow = -1;
+            int kaiteiRow = -1;
             // The first blank history row is reused before any new row is added.
             for (int i = 0; i < sheet.Rows.Count; i++)
             {
                 if (this.isBlankKaitei(i))
                 {
-                    isRow = i;
+                    kaiteiRow = i;
                     break;
                 }
             }
 
             //マイナス1の場合に改訂情報内に一行追加する
-            if (isRow == -1)
+            if (kaiteiRow == -1)
             {
                 // When there is no blank row, one is appended at the end. Its MEISAI_ID is the new
                 // row count, so it is 1-based. For example, adding to 4 rows gives ID 5.
                 sheet.Rows.Add(sheet.Rows.Count, 1);
-                isRow = sheet.Rows.Count - 1;
+                kaiteiRow = sheet.Rows.Count - 1;
 
                 // 改訂Noに該当とNoを設定
-                sheet.Cells[isRow, colIdx_Kaitei_No].Value = this.displayKaiteiNo;
-                sheet.Cells[isRow, colIdx_Kaitei_Meisai_ID].Value = sheet.Rows.Count;
+                sheet.Cells[kaiteiRow, colIdx_Kaitei_No].Value = this.displayKaiteiNo;
+                sheet.Cells[kaiteiRow, colIdx_Kaitei_Meisai_ID].Value = sheet.Rows.Count;
             }
 
-            sheet.Cells[isRow, colIdx_Kaitei_kaitei_Kigou].Value = kaiteiNoStr;
+            sheet.Cells[kaiteiRow, colIdx_Kaitei_kaitei_Kigou].Value = kaiteiNoStr;
             // The date is stored as text in yyyy/MM/dd form, together with the current user's
             // name.
-            sheet.Cells[isRow, colIdx_Kaitei_Date].Value = DateTime.Today.ToString("yyyy/MM/dd");
-            sheet.Cells[isRow, colIdx_Kaitei_Name].Value = UserInfo.GetInstance().UserName;
+            sheet.Cells[kaiteiRow, colIdx_Kaitei_Date].Value = DateTime.Today.ToString("yyyy/MM/dd");
+            sheet.Cells[kaiteiRow, colIdx_Kaitei_Name].Value = UserInfo.GetInstance().UserName;
 
             return kaiteiNoStr;
         }

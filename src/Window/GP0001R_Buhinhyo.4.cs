@@ -366,10 +366,10 @@ namespace DrawingManagementParking.Window
                         dataRow[TBW_E_BOM_MEISAI.KOJI_KBN.ToString()] = dtMeisai.Rows[i].ItemArray[28].ToString();
 
                         // 図番は大文字に変換して登録する
-                        string topDataStr28 = dtMeisai.Rows[i].ItemArray[29].ToString();
+                        string zuban = dtMeisai.Rows[i].ItemArray[29].ToString();
                         // Drawing numbers are stored in upper case, so lower-case input matches
                         // the same number.
-                        dataRow[TBW_E_BOM_MEISAI.ZUBAN.ToString()] = topDataStr28.ToUpper();
+                        dataRow[TBW_E_BOM_MEISAI.ZUBAN.ToString()] = zuban.ToUpper();
                         dataRow[TBW_E_BOM_MEISAI.DELTA_NO.ToString()] = dtMeisai.Rows[i].ItemArray[30].ToString();
                         dataRow[TBW_E_BOM_MEISAI.SAGYOU.ToString()] = dtMeisai.Rows[i].ItemArray[31].ToString();
                         dataRow[TBW_E_BOM_MEISAI.HINMEI.ToString()] = dtMeisai.Rows[i].ItemArray[32].ToString();

@@ -166,10 +166,9 @@ namespace DrawingManagementParking.Window
 
             // 登録時ユニークチェック作業項目/図番
             List<string> zukanList = new List<string>();
-            // From here the sheet variable refers to the parts-list grid, not the revision grid.
-            sheetKaitei = Spr_Result.ActiveSheet;
+            SheetView sheetResult = Spr_Result.ActiveSheet;
             List<string> kabeList = new List<string>();
-            for (int rowIdx = 0; rowIdx < sheetKaitei.Rows.Count; rowIdx++)
+            for (int rowIdx = 0; rowIdx < sheetResult.Rows.Count; rowIdx++)
             {
                 // 行がグループヘッダー(つまり、分割メッセージ行)である場合は除外.
                 if (isGroupHeader(rowIdx))
@@ -178,7 +177,7 @@ namespace DrawingManagementParking.Window
                 }
                 // Line codes are removed before the blank test, so the test sees the cleaned cell
                 // text.
-                this.removeLineCodes(rowIdx, sheetKaitei, true);
+                this.removeLineCodes(rowIdx, sheetResult, true);
 
                 if (isBlankMeisai(rowIdx))
                 {
@@ -187,28 +186,28 @@ namespace DrawingManagementParking.Window
 
                 // The item number is limited to 3 bytes first. A non-empty value must then parse
                 // as an integer.
-                validateSpreadLength(sheetKaitei, rowIdx, colIdx_KOBAN, DmsLanguage.GetText(LabelId.LBL515), 3, true);
-                if (!string.IsNullOrWhiteSpace(sheetKaitei.Cells[rowIdx, colIdx_KOBAN].Text))
+                validateSpreadLength(sheetResult, rowIdx, colIdx_KOBAN, DmsLanguage.GetText(LabelId.LBL515), 3, true);
+                if (!string.IsNullOrWhiteSpace(sheetResult.Cells[rowIdx, colIdx_KOBAN].Text))
                 {
-                    if (!NumberUtility.IsIntParse(sheetKaitei.Cells[rowIdx, colIdx_KOBAN].Text))
+                    if (!NumberUtility.IsIntParse(sheetResult.Cells[rowIdx, colIdx_KOBAN].Text))
                     {
-                        sheetKaitei.Cells[rowIdx, colIdx_KOBAN].BackColor = DmsConstColor.ERROR_BACK_COLOR;
-                        sheetKaitei.SetActiveCell(rowIdx, colIdx_KOBAN);
+                        sheetResult.Cells[rowIdx, colIdx_KOBAN].BackColor = DmsConstColor.ERROR_BACK_COLOR;
+                        sheetResult.SetActiveCell(rowIdx, colIdx_KOBAN);
                         Spr_Result.ShowActiveCell(VerticalPosition.Center, HorizontalPosition.Center);
 
-                        throw new LogicException("E0006", new string[] { DmsLanguage.GetText(LabelId.LBL515), sheetKaitei.Cells[rowIdx, colIdx_KOBAN].Text });
+                        throw new LogicException("E0006", new string[] { DmsLanguage.GetText(LabelId.LBL515), sheetResult.Cells[rowIdx, colIdx_KOBAN].Text });
                     }
                 }
 
                 // 改訂記号は、指定されたフォーマットの形式に変換処理する.
-                sheetKaitei.Cells[rowIdx, colIdx_KAITEI_KIGO].Text = this.makeKaiteiKigoString(sheetKaitei.Cells[rowIdx, colIdx_KAITEI_KIGO].Text);
+                sheetResult.Cells[rowIdx, colIdx_KAITEI_KIGO].Text = this.makeKaiteiKigoString(sheetResult.Cells[rowIdx, colIdx_KAITEI_KIGO].Text);
 
-                validateSpreadLength(sheetKaitei, rowIdx, colIdx_KAITEI_KIGO, DmsLanguage.GetText(LabelId.LBL206), 15, true);
+                validateSpreadLength(sheetResult, rowIdx, colIdx_KAITEI_KIGO, DmsLanguage.GetText(LabelId.LBL206), 15, true);
                 Boolean isInputSagyo = false;
                 // 作業項目列単位でチェック。値が空の列は処理を行わない
                 for (int i = colIdx_A; i > colIdx_A - workList.Count; i--)
                 {
-                    string val = sheetKaitei.Cells[rowIdx, i].Text;
+                    string val = sheetResult.Cells[rowIdx, i].Text;
                     if (!string.IsNullOrWhiteSpace(val))
                     {
                         isInputSagyo = true;
@@ -233,8 +232,8 @@ namespace DrawingManagementParking.Window
                         {
                             if (aChar < '0' || '9' < aChar)
                             {
-                                sheetKaitei.Cells[rowIdx, i].BackColor = DmsConstColor.ERROR_BACK_COLOR;
-                                sheetKaitei.SetActiveCell(rowIdx, i);
+                                sheetResult.Cells[rowIdx, i].BackColor = DmsConstColor.ERROR_BACK_COLOR;
+                                sheetResult.SetActiveCell(rowIdx, i);
                                 Spr_Result.ShowActiveCell(VerticalPosition.Center, HorizontalPosition.Center);
                                 throw new LogicException("E0006", new string[] { DmsLanguage.GetText(listConfAry[i, 0]), val });
                             }
@@ -245,8 +244,8 @@ namespace DrawingManagementParking.Window
                         Int32 byteCount = DrawingManagementCommon.Utility.StringUtility.GetByteCount(numText);
                         if (byteCount > 3)
                         {
-                            sheetKaitei.Cells[rowIdx, i].BackColor = DmsConstColor.ERROR_BACK_COLOR;
-                            sheetKaitei.SetActiveCell(rowIdx, i);
+                            sheetResult.Cells[rowIdx, i].BackColor = DmsConstColor.ERROR_BACK_COLOR;
+                            sheetResult.SetActiveCell(rowIdx, i);
                             Spr_Result.ShowActiveCell(VerticalPosition.Center, HorizontalPosition.Center);
                             throw new LogicException("E0004", new string[] { DmsLanguage.GetText(listConfAry[i, 0]), byteCount.ToString(), "3" });
                         }
@@ -254,12 +253,12 @@ namespace DrawingManagementParking.Window
                 }
                 // The delta number is limited to 5 bytes and must be an integer, whatever the row
                 // status.
-                validateSpreadLength(sheetKaitei, rowIdx, colIdx_DELTA_NO, DmsLanguage.GetText(listConfAry[colIdx_DELTA_NO, 0]), 5, true);
-                ValidateInteger(sheetKaitei, rowIdx, colIdx_DELTA_NO, DmsLanguage.GetText(listConfAry[colIdx_DELTA_NO, 0]), true);
+                validateSpreadLength(sheetResult, rowIdx, colIdx_DELTA_NO, DmsLanguage.GetText(listConfAry[colIdx_DELTA_NO, 0]), 5, true);
+                ValidateInteger(sheetResult, rowIdx, colIdx_DELTA_NO, DmsLanguage.GetText(listConfAry[colIdx_DELTA_NO, 0]), true);
                 // Only rows whose status cell reads "0" get the work-instruction, drawing-number,
                 // work-letter and duplicate checks. Other rows get length limits and, on
                 // registration, the revision-mark link check.
-                if (sheetKaitei.Cells[rowIdx, colIdx_MEISAI_STATUS].Text.Equals("0"))
+                if (sheetResult.Cells[rowIdx, colIdx_MEISAI_STATUS].Text.Equals("0"))
                 {
                     if (checkin)
                     {
@@ -267,15 +266,15 @@ namespace DrawingManagementParking.Window
                         if (!isInputSagyo)
                         {
                             // 作業指示を入力して下さい。
-                            sheetKaitei.Cells[rowIdx, colIdx_A - workList.Count + 1, rowIdx, colIdx_A].BackColor = DmsConstColor.ERROR_BACK_COLOR;
-                            sheetKaitei.SetActiveCell(rowIdx, colIdx_A);
+                            sheetResult.Cells[rowIdx, colIdx_A - workList.Count + 1, rowIdx, colIdx_A].BackColor = DmsConstColor.ERROR_BACK_COLOR;
+                            sheetResult.SetActiveCell(rowIdx, colIdx_A);
                             Spr_Result.ShowActiveCell(VerticalPosition.Center, HorizontalPosition.Center);
                             throw new LogicException("E0093");
                         }
                         // 登録時冗長リンク更新チェック
-                        if (!isKaiteiKigo(sheetKaitei.Cells[rowIdx, colIdx_KAITEI_KIGO].Text, true)) {
-                            sheetKaitei.Cells[rowIdx, colIdx_KAITEI_KIGO].BackColor = DmsConstColor.ERROR_BACK_COLOR;
-                            sheetKaitei.SetActiveCell(rowIdx, colIdx_KAITEI_KIGO);
+                        if (!isKaiteiKigo(sheetResult.Cells[rowIdx, colIdx_KAITEI_KIGO].Text, true)) {
+                            sheetResult.Cells[rowIdx, colIdx_KAITEI_KIGO].BackColor = DmsConstColor.ERROR_BACK_COLOR;
+                            sheetResult.SetActiveCell(rowIdx, colIdx_KAITEI_KIGO);
                             Spr_Result.ShowActiveCell(VerticalPosition.Center, HorizontalPosition.Center);
 
                             // 【改訂記号】の値に、対象の【改訂欄】がありません。
@@ -283,22 +282,22 @@ namespace DrawingManagementParking.Window
                         }
                     }
 
-                    validateSpreadLength(sheetKaitei, rowIdx, colIdx_KOJI_KBN, DmsLanguage.GetText(listConfAry[colIdx_KOJI_KBN, 0]), 20, true);
-                    validateSpreadLength(sheetKaitei, rowIdx, colIdx_Zuban, DmsLanguage.GetText(listConfAry[colIdx_Zuban, 0]), 20, true);
+                    validateSpreadLength(sheetResult, rowIdx, colIdx_KOJI_KBN, DmsLanguage.GetText(listConfAry[colIdx_KOJI_KBN, 0]), 20, true);
+                    validateSpreadLength(sheetResult, rowIdx, colIdx_Zuban, DmsLanguage.GetText(listConfAry[colIdx_Zuban, 0]), 20, true);
                     if (checkin)
                     {
                         // The drawing-number character check runs only on registration. A plain
                         // save checks only its length.
-                        validateSpreadHalfAlphaNumberKigou(sheetKaitei, rowIdx, colIdx_Zuban, DmsLanguage.GetText(listConfAry[colIdx_Zuban, 0]), true, false);
+                        validateSpreadHalfAlphaNumberKigou(sheetResult, rowIdx, colIdx_Zuban, DmsLanguage.GetText(listConfAry[colIdx_Zuban, 0]), true, false);
                     }
-                    validateSpreadLength(sheetKaitei, rowIdx, colIdx_SAGYO, DmsLanguage.GetText(listConfAry[colIdx_SAGYO, 0]), 1, true);
+                    validateSpreadLength(sheetResult, rowIdx, colIdx_SAGYO, DmsLanguage.GetText(listConfAry[colIdx_SAGYO, 0]), 1, true);
                     // A non-empty work letter must pass this pattern and is limited to 1 byte by
                     // the length check above. On registration it must also pass the alphabetic
                     // check below.
-                    if (!string.IsNullOrEmpty(sheetKaitei.Cells[rowIdx, colIdx_SAGYO].Text) && !Regex.IsMatch(sheetKaitei.Cells[rowIdx, colIdx_SAGYO].Text, "[A-Z\\-]"))
+                    if (!string.IsNullOrEmpty(sheetResult.Cells[rowIdx, colIdx_SAGYO].Text) && !Regex.IsMatch(sheetResult.Cells[rowIdx, colIdx_SAGYO].Text, "[A-Z\\-]"))
                     {
-                        sheetKaitei.Cells[rowIdx, colIdx_SAGYO].BackColor = DmsConstColor.ERROR_BACK_COLOR;
-                        sheetKaitei.SetActiveCell(rowIdx, colIdx_SAGYO);
+                        sheetResult.Cells[rowIdx, colIdx_SAGYO].BackColor = DmsConstColor.ERROR_BACK_COLOR;
+                        sheetResult.SetActiveCell(rowIdx, colIdx_SAGYO);
                         Spr_Result.ShowActiveCell(VerticalPosition.Center, HorizontalPosition.Center);
 
                         // 指定可能作業の値が、正しくありません。
@@ -306,31 +305,31 @@ namespace DrawingManagementParking.Window
                     }
                     if (checkin)
                     {
-                        validateSpreadAlpha(sheetKaitei, rowIdx, colIdx_SAGYO, DmsLanguage.GetText(listConfAry[colIdx_SAGYO, 0]), true);
+                        validateSpreadAlpha(sheetResult, rowIdx, colIdx_SAGYO, DmsLanguage.GetText(listConfAry[colIdx_SAGYO, 0]), true);
                     }
-                    validateSpreadLength(sheetKaitei, rowIdx, colIdx_BUHIN, DmsLanguage.GetText(listConfAry[colIdx_BUHIN, 0]), 80, true);
-                    validateSpreadLength(sheetKaitei, rowIdx, colIdx_ZAISHITSU, DmsLanguage.GetText(listConfAry[colIdx_ZAISHITSU, 0]), 60, true);
-                    validateSpreadLength(sheetKaitei, rowIdx, colIdx_SOZAI_SUNPOU, DmsLanguage.GetText(listConfAry[colIdx_SOZAI_SUNPOU, 0]), 120, true);
-                    validateSpreadLength(sheetKaitei, rowIdx, colIdx_BIKOU, DmsLanguage.GetText(listConfAry[colIdx_BIKOU, 0]), 256, true);
+                    validateSpreadLength(sheetResult, rowIdx, colIdx_BUHIN, DmsLanguage.GetText(listConfAry[colIdx_BUHIN, 0]), 80, true);
+                    validateSpreadLength(sheetResult, rowIdx, colIdx_ZAISHITSU, DmsLanguage.GetText(listConfAry[colIdx_ZAISHITSU, 0]), 60, true);
+                    validateSpreadLength(sheetResult, rowIdx, colIdx_SOZAI_SUNPOU, DmsLanguage.GetText(listConfAry[colIdx_SOZAI_SUNPOU, 0]), 120, true);
+                    validateSpreadLength(sheetResult, rowIdx, colIdx_BIKOU, DmsLanguage.GetText(listConfAry[colIdx_BIKOU, 0]), 256, true);
 
                     if (checkin)
                     {
 
                         // 登録時、部品図票図番がなく規格形状寸法の行は、その値をハイフン込み10文字半角英数に相当する値かどうか判定
-                        if (string.IsNullOrWhiteSpace(sheetKaitei.Cells[rowIdx, colIdx_Zuban].Text) && !string.IsNullOrWhiteSpace(sheetKaitei.Cells[rowIdx, colIdx_SOZAI_SUNPOU].Text))
+                        if (string.IsNullOrWhiteSpace(sheetResult.Cells[rowIdx, colIdx_Zuban].Text) && !string.IsNullOrWhiteSpace(sheetResult.Cells[rowIdx, colIdx_SOZAI_SUNPOU].Text))
                         {
-                            validateSpreadHalfAlphaNumberKigou(sheetKaitei, rowIdx, colIdx_SOZAI_SUNPOU, DmsLanguage.GetText(listConfAry[colIdx_SOZAI_SUNPOU, 0]), true, false);
+                            validateSpreadHalfAlphaNumberKigou(sheetResult, rowIdx, colIdx_SOZAI_SUNPOU, DmsLanguage.GetText(listConfAry[colIdx_SOZAI_SUNPOU, 0]), true, false);
                         }
                     }
 
                     // 登録時ユニークチェック図番/作業項目
                     if (checkin)
                     {
-                        if (!string.IsNullOrWhiteSpace(sheetKaitei.Cells[rowIdx, colIdx_Zuban].Text))
+                        if (!string.IsNullOrWhiteSpace(sheetResult.Cells[rowIdx, colIdx_Zuban].Text))
                         {
                             // Uniqueness key is the drawing number, a space, then the work letter.
                             // Rows without a drawing number never enter the check.
-                            string value = sheetKaitei.Cells[rowIdx, colIdx_Zuban].Text + " " + sheetKaitei.Cells[rowIdx, colIdx_SAGYO].Text;
+                            string value = sheetResult.Cells[rowIdx, colIdx_Zuban].Text + " " + sheetResult.Cells[rowIdx, colIdx_SAGYO].Text;
 
                             // 重複しているデータを記録します
                             if (zukanList.Contains(value) && !kabeList.Contains(value))
@@ -344,21 +343,21 @@ namespace DrawingManagementParking.Window
                 }
                 else
                 {
-                    validateSpreadLength(sheetKaitei, rowIdx, colIdx_KOJI_KBN, DmsLanguage.GetText(listConfAry[colIdx_KOJI_KBN, 0]), 20, true);
-                    validateSpreadLength(sheetKaitei, rowIdx, colIdx_Zuban, DmsLanguage.GetText(listConfAry[colIdx_Zuban, 0]), 20, true);
-                    validateSpreadLength(sheetKaitei, rowIdx, colIdx_SAGYO, DmsLanguage.GetText(listConfAry[colIdx_SAGYO, 0]), 1, true);
-                    validateSpreadLength(sheetKaitei, rowIdx, colIdx_BUHIN, DmsLanguage.GetText(listConfAry[colIdx_BUHIN, 0]), 80, true);
-                    validateSpreadLength(sheetKaitei, rowIdx, colIdx_ZAISHITSU, DmsLanguage.GetText(listConfAry[colIdx_ZAISHITSU, 0]), 60, true);
-                    validateSpreadLength(sheetKaitei, rowIdx, colIdx_SOZAI_SUNPOU, DmsLanguage.GetText(listConfAry[colIdx_SOZAI_SUNPOU, 0]), 120, true);
-                    validateSpreadLength(sheetKaitei, rowIdx, colIdx_BIKOU, DmsLanguage.GetText(listConfAry[colIdx_BIKOU, 0]), 256, true);
+                    validateSpreadLength(sheetResult, rowIdx, colIdx_KOJI_KBN, DmsLanguage.GetText(listConfAry[colIdx_KOJI_KBN, 0]), 20, true);
+                    validateSpreadLength(sheetResult, rowIdx, colIdx_Zuban, DmsLanguage.GetText(listConfAry[colIdx_Zuban, 0]), 20, true);
+                    validateSpreadLength(sheetResult, rowIdx, colIdx_SAGYO, DmsLanguage.GetText(listConfAry[colIdx_SAGYO, 0]), 1, true);
+                    validateSpreadLength(sheetResult, rowIdx, colIdx_BUHIN, DmsLanguage.GetText(listConfAry[colIdx_BUHIN, 0]), 80, true);
+                    validateSpreadLength(sheetResult, rowIdx, colIdx_ZAISHITSU, DmsLanguage.GetText(listConfAry[colIdx_ZAISHITSU, 0]), 60, true);
+                    validateSpreadLength(sheetResult, rowIdx, colIdx_SOZAI_SUNPOU, DmsLanguage.GetText(listConfAry[colIdx_SOZAI_SUNPOU, 0]), 120, true);
+                    validateSpreadLength(sheetResult, rowIdx, colIdx_BIKOU, DmsLanguage.GetText(listConfAry[colIdx_BIKOU, 0]), 256, true);
 
                     // 登録時冗長リンク更新チェック
                     if (checkin)
                     {
-                        if (!isKaiteiKigo(sheetKaitei.Cells[rowIdx, colIdx_KAITEI_KIGO].Text, true))
+                        if (!isKaiteiKigo(sheetResult.Cells[rowIdx, colIdx_KAITEI_KIGO].Text, true))
                         {
-                            sheetKaitei.Cells[rowIdx, colIdx_KAITEI_KIGO].BackColor = DmsConstColor.ERROR_BACK_COLOR;
-                            sheetKaitei.SetActiveCell(rowIdx, colIdx_KAITEI_KIGO);
+                            sheetResult.Cells[rowIdx, colIdx_KAITEI_KIGO].BackColor = DmsConstColor.ERROR_BACK_COLOR;
+                            sheetResult.SetActiveCell(rowIdx, colIdx_KAITEI_KIGO);
                             Spr_Result.ShowActiveCell(VerticalPosition.Center, HorizontalPosition.Center);
 
                             // 【改訂記号】の値に、対象の【改訂欄】がありません。
