@@ -3697,16 +3697,16 @@ namespace DrawingManagementParking.Common
 			string sakuban = GetControl<DmsTextBox>(CONTROL.Txt_Sakuban).Text;
 			string magoban = GetControl<DmsTextBox>(CONTROL.Txt_Magoban).Text;
 
-			using (var darForm = new GP0002_Dialog(sakuban, magoban))
+			using (var sakubanDialog = new GP0002_Dialog(sakuban, magoban))
 			{
-				darForm.GamenId = owner.GamenId;
-				darForm.ShowDialog();
+				sakubanDialog.GamenId = owner.GamenId;
+				sakubanDialog.ShowDialog();
 
 				// Drawing number assignment runs only when the dialog returned a selection.
-				if (darForm.IsSelectedSakuban())
+				if (sakubanDialog.IsSelectedSakuban())
 				{
-					SetTextValue(CONTROL.Txt_Sakuban, darForm.getSakuban());
-					SetTextValue(CONTROL.Txt_Magoban, darForm.getMagoban());
+					SetTextValue(CONTROL.Txt_Sakuban, sakubanDialog.getSakuban());
+					SetTextValue(CONTROL.Txt_Magoban, sakubanDialog.getMagoban());
 
 					//採番を呼び出し
 					ExecuteSaibanProc();
@@ -4243,7 +4243,7 @@ namespace DrawingManagementParking.Common
 				sw.WriteLine(CreateNewLineCsvFormat(temp19));
 
 				//27行目
-				var temp20 = "Txt_Sagyo";
+				var sagyoControlPrefix = "Txt_Sagyo";
 				//Excel出力に合わせてAから横方向に出力
 
 				for (var i = 0; i < 4; i++)
@@ -4252,8 +4252,8 @@ namespace DrawingManagementParking.Common
 
 					var dan = new List<Object>();
 					dan.Add(s);
-					dan.Add(isRiChu ? GetText($"{temp20}{s}_Goki") : string.Empty);
-					dan.Add(isRiChu ? GetText($"{temp20}{s}_Kanri") : string.Empty);
+					dan.Add(isRiChu ? GetText($"{sagyoControlPrefix}{s}_Goki") : string.Empty);
+					dan.Add(isRiChu ? GetText($"{sagyoControlPrefix}{s}_Kanri") : string.Empty);
 
 					sw.WriteLine(CreateNewLineCsvFormat(dan));
 				}
@@ -4290,10 +4290,10 @@ namespace DrawingManagementParking.Common
 				sw.WriteLine(CreateNewLineCsvFormat(temp21));
 
 				//36行目
-				var temp22 = ((DataTable)GetMeisaiSpread().DataSource).Select("1=1", SHIJISHO_MEISAI.SORT_NO_GAMEN.ToString());
+				var sortedMeisaiRows = ((DataTable)GetMeisaiSpread().DataSource).Select("1=1", SHIJISHO_MEISAI.SORT_NO_GAMEN.ToString());
 
 				int index = 1;
-				foreach (DataRow dr in temp22)
+				foreach (DataRow dr in sortedMeisaiRows)
 				{
 					// MEISAI_NO is renumbered from 1 on the bound table's own rows, because Select
 					// returns those rows rather than copies.
@@ -4301,34 +4301,34 @@ namespace DrawingManagementParking.Common
 					index++;
 				}
 
-				DataTable kmdt = temp22.Length > 0 ? temp22.CopyToDataTable() : ((DataTable)GetMeisaiSpread().DataSource).Clone();
+				DataTable meisaiTable = sortedMeisaiRows.Length > 0 ? sortedMeisaiRows.CopyToDataTable() : ((DataTable)GetMeisaiSpread().DataSource).Clone();
 
 				//37行目
-				for (var i = 0; i < kmdt.Rows.Count; i++)
+				for (var i = 0; i < meisaiTable.Rows.Count; i++)
 				{
 					var temp23 = new List<Object>();
-					DataRow temp24 = kmdt.Rows[i];
+					DataRow meisaiRow = meisaiTable.Rows[i];
 
-					temp23.Add(temp24[TBW_SHIJISHO_MEISAI.D.ToString()]);
-					temp23.Add(temp24[TBW_SHIJISHO_MEISAI.C.ToString()]);
-					temp23.Add(temp24[TBW_SHIJISHO_MEISAI.B.ToString()]);
-					temp23.Add(temp24[TBW_SHIJISHO_MEISAI.A.ToString()]);
-					temp23.Add(isRiChu ? temp24[TBW_SHIJISHO_MEISAI.SHIJI_KBN.ToString()] : string.Empty);
-					temp23.Add(isKuKo ? temp24[TBW_SHIJISHO_MEISAI.CODE.ToString()] : string.Empty);
-					temp23.Add(temp24[TBW_SHIJISHO_MEISAI.ZUBAN.ToString()]);
-					temp23.Add(temp24[SHIJISHO_MEISAI.ZOKUSEI_KAITEI_NO.ToString()]);
-					temp23.Add(temp24[TBW_SHIJISHO_MEISAI.SAGYO.ToString()]);
-					temp23.Add(temp24[TBW_SHIJISHO_MEISAI.HINMEI.ToString()]);
-					temp23.Add(temp24[TBW_SHIJISHO_MEISAI.ZAISHITSU.ToString()]);
-                    temp23.Add(temp24[TBW_SHIJISHO_MEISAI.KATASHIKI.ToString()]);
-                    temp23.Add(temp24[TBW_SHIJISHO_MEISAI.BIKO.ToString()]);
-					temp23.Add(temp24[TBW_SHIJISHO_MEISAI.ROW_DEL_FLG.ToString()]);
-					temp23.Add(temp24[TBW_SHIJISHO_MEISAI.ROW_ADD_FLG.ToString()]);
-					temp23.Add(temp24[TBW_SHIJISHO_MEISAI.SOZAI.ToString()]);
-					temp23.Add(temp24[TBW_SHIJISHO_MEISAI.SIAGE.ToString()]);
-					temp23.Add(temp24[TBW_SHIJISHO_MEISAI.TEHAI_TORIKESHI_FLG.ToString()]);
+					temp23.Add(meisaiRow[TBW_SHIJISHO_MEISAI.D.ToString()]);
+					temp23.Add(meisaiRow[TBW_SHIJISHO_MEISAI.C.ToString()]);
+					temp23.Add(meisaiRow[TBW_SHIJISHO_MEISAI.B.ToString()]);
+					temp23.Add(meisaiRow[TBW_SHIJISHO_MEISAI.A.ToString()]);
+					temp23.Add(isRiChu ? meisaiRow[TBW_SHIJISHO_MEISAI.SHIJI_KBN.ToString()] : string.Empty);
+					temp23.Add(isKuKo ? meisaiRow[TBW_SHIJISHO_MEISAI.CODE.ToString()] : string.Empty);
+					temp23.Add(meisaiRow[TBW_SHIJISHO_MEISAI.ZUBAN.ToString()]);
+					temp23.Add(meisaiRow[SHIJISHO_MEISAI.ZOKUSEI_KAITEI_NO.ToString()]);
+					temp23.Add(meisaiRow[TBW_SHIJISHO_MEISAI.SAGYO.ToString()]);
+					temp23.Add(meisaiRow[TBW_SHIJISHO_MEISAI.HINMEI.ToString()]);
+					temp23.Add(meisaiRow[TBW_SHIJISHO_MEISAI.ZAISHITSU.ToString()]);
+                    temp23.Add(meisaiRow[TBW_SHIJISHO_MEISAI.KATASHIKI.ToString()]);
+                    temp23.Add(meisaiRow[TBW_SHIJISHO_MEISAI.BIKO.ToString()]);
+					temp23.Add(meisaiRow[TBW_SHIJISHO_MEISAI.ROW_DEL_FLG.ToString()]);
+					temp23.Add(meisaiRow[TBW_SHIJISHO_MEISAI.ROW_ADD_FLG.ToString()]);
+					temp23.Add(meisaiRow[TBW_SHIJISHO_MEISAI.SOZAI.ToString()]);
+					temp23.Add(meisaiRow[TBW_SHIJISHO_MEISAI.SIAGE.ToString()]);
+					temp23.Add(meisaiRow[TBW_SHIJISHO_MEISAI.TEHAI_TORIKESHI_FLG.ToString()]);
 					// KuKo rows have no copy-print column, so they are always exported as "1".
-					temp23.Add(isRiChu ? temp24[TBW_SHIJISHO_MEISAI.COPY_FLG.ToString()] : "1");
+					temp23.Add(isRiChu ? meisaiRow[TBW_SHIJISHO_MEISAI.COPY_FLG.ToString()] : "1");
 
 
 					sw.WriteLine(CreateNewLineCsvFormat(temp23));
@@ -4473,13 +4473,13 @@ namespace DrawingManagementParking.Common
 					SetTextValue(CONTROL.Cmb_AssyCode, record7[0]);
 					SetTextValue(CONTROL.Cmb_KanriCode, record7[1]);
 
-					bool tBool1 = ConversionFlgValue(record7[2]);
-					SetCheck(CONTROL.Rdb_SuetsukeYo, tBool1);
-					SetCheck(CONTROL.Rdb_SuetsukeHi, !tBool1);
+					bool isSuetsukeYo = ConversionFlgValue(record7[2]);
+					SetCheck(CONTROL.Rdb_SuetsukeYo, isSuetsukeYo);
+					SetCheck(CONTROL.Rdb_SuetsukeHi, !isSuetsukeYo);
 
-					bool tBool2 = ConversionFlgValue(record7[3]);
-					SetCheck(CONTROL.Rdb_HoshuYo, tBool2);
-					SetCheck(CONTROL.Rdb_HoshuHi, !tBool2);
+					bool isHoshuYo = ConversionFlgValue(record7[3]);
+					SetCheck(CONTROL.Rdb_HoshuYo, isHoshuYo);
+					SetCheck(CONTROL.Rdb_HoshuHi, !isHoshuYo);
 
 					SetTextValue(CONTROL.Txt_HyomenShori, record7[4]);
 					SetTextValue(CONTROL.Cmb_GenpinShori, record7[5]);
@@ -4624,9 +4624,9 @@ namespace DrawingManagementParking.Common
 					if(isRiChu)
 					{
 						//コピー依頼印刷のチェック処理
-						bool tBool1 = ConversionFlgValue(record[18]);
-						dr[TBW_SHIJISHO_MEISAI.COPY_FLG.ToString()] = tBool1 ? "1" : "0";
-						dr[SHIJISHO_MEISAI.COPY_FLG_VIEW.ToString()] = tBool1;
+						bool isCopyPrint = ConversionFlgValue(record[18]);
+						dr[TBW_SHIJISHO_MEISAI.COPY_FLG.ToString()] = isCopyPrint ? "1" : "0";
+						dr[SHIJISHO_MEISAI.COPY_FLG_VIEW.ToString()] = isCopyPrint;
 					}
 
 

@@ -64,11 +64,11 @@ namespace DrawingManagementParking.Window
                 tempSavePath = tempSavePath + Path.DirectorySeparatorChar + mainFileInfo.Hidden_FileName;
                 // The cached copy is opened with FileShare.ReadWrite so it can be read even while
                 // another process holds it open.
-                using (var crystalStream = File.Open(tempSavePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (var excelStream = File.Open(tempSavePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
-                    using (var crystalReader = ExcelDataReader.ExcelReaderFactory.CreateReader(crystalStream))
+                    using (var excelReader = ExcelDataReader.ExcelReaderFactory.CreateReader(excelStream))
                     {
-                        shijishoData = crystalReader.AsDataSet();
+                        shijishoData = excelReader.AsDataSet();
                     }
 
                 }
