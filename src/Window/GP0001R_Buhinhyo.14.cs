@@ -298,9 +298,9 @@ namespace DrawingManagementParking.Window
                                                 Spr_Result.DataSource = req.DeserializeObject<DataTable>(
                                                     LOAD_RES_PARAMS.Meisai.ToString());
                                             }
-                                            var test = Spr_Result.ActiveSheet;
+                                            var resultSheet = Spr_Result.ActiveSheet;
 
-                                            for (int i = 0; i < test.Rows.Count; i++)
+                                            for (int i = 0; i < resultSheet.Rows.Count; i++)
                                             {
                                                 // Group header rows are skipped, so the three value
                                                 // lists and the change list get one entry per part
@@ -310,7 +310,7 @@ namespace DrawingManagementParking.Window
                                                     // The approval date is rewritten before the change
                                                     // entry below copies it, so the entry holds the
                                                     // re-edited form.
-                                                    test.Cells[i, colIdx_SHONIN_DATE].Text = reEditDate(test.Cells[i, colIdx_SHONIN_DATE].Text, false);
+                                                    resultSheet.Cells[i, colIdx_SHONIN_DATE].Text = reEditDate(resultSheet.Cells[i, colIdx_SHONIN_DATE].Text, false);
 
                                                     // 備考
                                                     RichTextBox rtb = new RichTextBox();
@@ -318,8 +318,8 @@ namespace DrawingManagementParking.Window
                                                     // trimming; the cell limit further down uses the
                                                     // trimmed length, so the stored note can never grow
                                                     // when edited.
-                                                    rtb.MaxLength = test.Cells[i, colIdx_BIKOU].Text.Length;
-                                                    rtb.Text = test.Cells[i, colIdx_BIKOU].Text;
+                                                    rtb.MaxLength = resultSheet.Cells[i, colIdx_BIKOU].Text.Length;
+                                                    rtb.Text = resultSheet.Cells[i, colIdx_BIKOU].Text;
                                                     //スペースが残る問題がまだ少し残っている為、修正　20241108
                                                     rtb.Text = Regex.Replace(rtb.Text, @"^\s+", "");
                                                     rtb.Text = Regex.Replace(rtb.Text, @"\n $", "");
@@ -329,40 +329,40 @@ namespace DrawingManagementParking.Window
                                                     richTextCell.Multiline = true;
                                                     richTextCell.WordWrap = true;
                                                     richTextCell.MaxLength = rtb.Text.Length;
-                                                    test.Cells[i, colIdx_BIKOU].CellType = richTextCell;
-                                                    test.Cells[i, colIdx_BIKOU].Text = rtb.Text;
+                                                    resultSheet.Cells[i, colIdx_BIKOU].CellType = richTextCell;
+                                                    resultSheet.Cells[i, colIdx_BIKOU].Text = rtb.Text;
                                                     // 改行入力されているか
                                                     if (rtb.Text.Contains("\n"))
                                                     {
                                                         // Spread を広げる
-                                                        test.Rows[i].Height = test.Rows[i].GetPreferredHeight();
+                                                        resultSheet.Rows[i].Height = resultSheet.Rows[i].GetPreferredHeight();
                                                     }
 
                                                     // 組図の値をビックマークに変更する
-                                                    if (test.Cells[i, colIdx_KUMIZU].Text.Equals("1"))
+                                                    if (resultSheet.Cells[i, colIdx_KUMIZU].Text.Equals("1"))
                                                     {
-                                                        test.Cells[i, colIdx_KUMIZU].Text = "○";
+                                                        resultSheet.Cells[i, colIdx_KUMIZU].Text = "○";
                                                     }
                                                     else
                                                     {
-                                                        test.Cells[i, colIdx_KUMIZU].Text = "";
+                                                        resultSheet.Cells[i, colIdx_KUMIZU].Text = "";
                                                     }
                                                     // This sets alignment on the whole column, so it is
                                                     // repeated on every row even though one call would
                                                     // do.
-                                                    test.Cells[i, colIdx_KUMIZU].Column.HorizontalAlignment = CellHorizontalAlignment.Center;
+                                                    resultSheet.Cells[i, colIdx_KUMIZU].Column.HorizontalAlignment = CellHorizontalAlignment.Center;
 
                                                     //部品表のDBに登録されている値をセットする
-                                                    hontaiValueList.Add(test.Cells[i, colIdx_HONTAI].Text);
-                                                    kojiValueList.Add(test.Cells[i, colIdx_KOJI].Text);
-                                                    hosyuValueList.Add(test.Cells[i, colIdx_HOSYU].Text);
+                                                    hontaiValueList.Add(resultSheet.Cells[i, colIdx_HONTAI].Text);
+                                                    kojiValueList.Add(resultSheet.Cells[i, colIdx_KOJI].Text);
+                                                    hosyuValueList.Add(resultSheet.Cells[i, colIdx_HOSYU].Text);
 
                                                     //工事連絡書処理
-                                                    string deltaNo = test.Cells[i, colIdx_DELTA_NO].Text == "" ? "0" : test.Cells[i, colIdx_DELTA_NO].Text;
-                                                    string kaiteiNo = test.Cells[i, colIdx_ZOKUSEI_KAITEI_NO].Text == "" ? "0" : test.Cells[i, colIdx_ZOKUSEI_KAITEI_NO].Text;
+                                                    string deltaNo = resultSheet.Cells[i, colIdx_DELTA_NO].Text == "" ? "0" : resultSheet.Cells[i, colIdx_DELTA_NO].Text;
+                                                    string kaiteiNo = resultSheet.Cells[i, colIdx_ZOKUSEI_KAITEI_NO].Text == "" ? "0" : resultSheet.Cells[i, colIdx_ZOKUSEI_KAITEI_NO].Text;
                                                     // Rows with any other status text are never compared
                                                     // or marked, even when their numbers differ.
-                                                    if (test.Cells[i, colIdx_MEISAI_STATUS].Text.Equals("0"))
+                                                    if (resultSheet.Cells[i, colIdx_MEISAI_STATUS].Text.Equals("0"))
                                                     {
                                                         // A part row whose status text is "0" and whose
                                                         // delta number differs from its attribute revision
@@ -374,20 +374,20 @@ namespace DrawingManagementParking.Window
                                                         if (!deltaNo.Equals(kaiteiNo))
                                                         {
                                                             // Delta番号を再セット	
-                                                            test.Cells[i, colIdx_DELTA_NO].Text = kaiteiNo;
-                                                            test.Cells[i, colIdx_DELTA_NO].ForeColor = System.Drawing.Color.Red;
-                                                            test.Cells[i, colIdx_Zuban].ForeColor = System.Drawing.Color.Red;
+                                                            resultSheet.Cells[i, colIdx_DELTA_NO].Text = kaiteiNo;
+                                                            resultSheet.Cells[i, colIdx_DELTA_NO].ForeColor = System.Drawing.Color.Red;
+                                                            resultSheet.Cells[i, colIdx_Zuban].ForeColor = System.Drawing.Color.Red;
                                                             // 改訂情報を保持
                                                             var HensuSet = new Dictionary<string, string>();
                                                             HensuSet.Add(TBW_RECORD.RECORD_ID.ToString(), Lbl_Zuban.Text);
-                                                            HensuSet.Add(LabelId.LB0515.ToString(), test.Cells[i, colIdx_KOBAN].Text);
-                                                            HensuSet.Add(TBW_E_BOM_MEISAI.ZUBAN.ToString() /* "ZUBAN" */, test.Cells[i, colIdx_Zuban].Text);
+                                                            HensuSet.Add(LabelId.LB0515.ToString(), resultSheet.Cells[i, colIdx_KOBAN].Text);
+                                                            HensuSet.Add(TBW_E_BOM_MEISAI.ZUBAN.ToString() /* "ZUBAN" */, resultSheet.Cells[i, colIdx_Zuban].Text);
                                                             // Each entry keeps the drawing number, item number,
                                                             // part drawing number, new revision number and
                                                             // approval date as they stand after the date has
                                                             // been re-edited above.
                                                             HensuSet.Add(CON_COLUMN_ZOKUSEI_KAITEI_NO, kaiteiNo);
-                                                            HensuSet.Add(TBW_RECORD.SHONIN_DATE.ToString(), test.Cells[i, colIdx_SHONIN_DATE].Text);
+                                                            HensuSet.Add(TBW_RECORD.SHONIN_DATE.ToString(), resultSheet.Cells[i, colIdx_SHONIN_DATE].Text);
                                                             kaiteiChangeList.Add(HensuSet);
                                                             HensuSet = null;
                                                         }
@@ -412,7 +412,7 @@ namespace DrawingManagementParking.Window
 
                                             kaiteiDataTable = null;
                                             meisaiDataTable = null;
-                                            test = null;
+                                            resultSheet = null;
                                         }
 
                                         seihinDataTable = null;
