@@ -2705,8 +2705,7 @@ namespace DrawingManagementParking.Common
 						return null;
 					}
 
-					List<LatestKaiteiInfo> latestInfo = req.DeserializeObject<List<LatestKaiteiInfo>>(REQ_SHIJI.LatestKaiteiList);
-					return latestInfo;
+					return req.DeserializeObject<List<LatestKaiteiInfo>>(REQ_SHIJI.LatestKaiteiList);
 				}
 			}
 			return null;

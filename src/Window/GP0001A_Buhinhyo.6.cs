@@ -157,8 +157,7 @@ namespace DrawingManagementParking.Window
         /// <param name="rowIdx">行Idx</param>
         private string GetMeisaiStatus(int rowIdx)
         {
-            string val = this.Spr_Result.ActiveSheet.Cells[rowIdx, colIdx_MEISAI_STATUS].Text;
-            return val;
+            return this.Spr_Result.ActiveSheet.Cells[rowIdx, colIdx_MEISAI_STATUS].Text;
         }
 
         /// <summary>
