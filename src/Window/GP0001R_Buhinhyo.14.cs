@@ -72,12 +72,12 @@ namespace DrawingManagementParking.Window
                                     {
                                         isShow = true;
                                         //製品区分設定
-                                        DataTable seihinDataTable = (DataTable)req.DeserializeObject<DataTable>(LOAD_RES_PARAMS.SeihinList.ToString());
+                                        DataTable seihinDataTable = req.DeserializeObject<DataTable>(LOAD_RES_PARAMS.SeihinList.ToString());
                                         Cmb_Seihin.Items.Clear();
                                         Cmb_Seihin.setDataTable(seihinDataTable, TBM_ZOKUSEI_SELECT.KEY.ToString(), TBM_ZOKUSEI_SELECT.VALUE1.ToString());
 
                                         //文書区分設定
-                                        DataTable docDataTable = (DataTable)req.DeserializeObject<DataTable>(LOAD_RES_PARAMS.DocTypeList.ToString());
+                                        DataTable docDataTable = req.DeserializeObject<DataTable>(LOAD_RES_PARAMS.DocTypeList.ToString());
                                         Cmb_Bunsho.Items.Clear();
                                         Cmb_Bunsho.setDataTable(docDataTable, TBM_ZOKUSEI_SELECT.KEY.ToString(), TBM_ZOKUSEI_SELECT.VALUE1.ToString());
 
@@ -138,12 +138,12 @@ namespace DrawingManagementParking.Window
                                     {
                                         isShow = true;
                                         //製品区分設定
-                                        DataTable seihinDataTable = (DataTable)req.DeserializeObject<DataTable>(LOAD_RES_PARAMS.SeihinList.ToString());
+                                        DataTable seihinDataTable = req.DeserializeObject<DataTable>(LOAD_RES_PARAMS.SeihinList.ToString());
                                         Cmb_Seihin.Items.Clear();
                                         Cmb_Seihin.setDataTable(seihinDataTable, TBM_ZOKUSEI_SELECT.KEY.ToString(), TBM_ZOKUSEI_SELECT.VALUE1.ToString());
 
                                         //文書区分設定
-                                        DataTable docDataTable = (DataTable)req.DeserializeObject<DataTable>(LOAD_RES_PARAMS.DocTypeList.ToString());
+                                        DataTable docDataTable = req.DeserializeObject<DataTable>(LOAD_RES_PARAMS.DocTypeList.ToString());
                                         Cmb_Bunsho.Items.Clear();
                                         Cmb_Bunsho.setDataTable(docDataTable, TBM_ZOKUSEI_SELECT.KEY.ToString(), TBM_ZOKUSEI_SELECT.VALUE1.ToString());
 
@@ -208,7 +208,7 @@ namespace DrawingManagementParking.Window
                                             Btn_Ryuyo.Enabled = isAccessReadOnly() ? false : true;
                                         }
 
-                                        DataTable headerTable = (DataTable)req.DeserializeObject<DataTable>(LOAD_RES_PARAMS.Header.ToString());
+                                        DataTable headerTable = req.DeserializeObject<DataTable>(LOAD_RES_PARAMS.Header.ToString());
                                         // A response with no header row is a logic error; it is
                                         // caught below and reported to the server, and the rest of
                                         // the load is skipped.
@@ -282,7 +282,7 @@ namespace DrawingManagementParking.Window
                                             attachSaveName = headerRow[TBW_E_BOM_HEADER.ATTACH_SAVE_NAME.ToString()].ToString();
 
                                             //改訂情報と明細の表示
-                                            DataTable kaiteiDataTable = (DataTable)req.DeserializeObject<DataTable>(LOAD_RES_PARAMS.Kaitei.ToString());
+                                            DataTable kaiteiDataTable = req.DeserializeObject<DataTable>(LOAD_RES_PARAMS.Kaitei.ToString());
                                             // An empty or missing result leaves the grid's
                                             // existing source in place instead of binding an empty
                                             // table. The data is read a second time for binding,
@@ -292,7 +292,7 @@ namespace DrawingManagementParking.Window
                                             {
                                                 Spr_Kaitei.DataSource = req.DeserializeObject<DataTable>(LOAD_RES_PARAMS.Kaitei.ToString());
                                             }
-                                            DataTable meisaiDataTable = (DataTable)req.DeserializeObject<DataTable>(LOAD_RES_PARAMS.Meisai.ToString());
+                                            DataTable meisaiDataTable = req.DeserializeObject<DataTable>(LOAD_RES_PARAMS.Meisai.ToString());
                                             if (meisaiDataTable != null && meisaiDataTable.Rows.Count > 0)
                                             {
                                                 Spr_Result.DataSource = req.DeserializeObject<DataTable>(

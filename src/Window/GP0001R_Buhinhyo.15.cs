@@ -325,13 +325,13 @@ namespace DrawingManagementParking.Window
                             // The stored record id, name and revision replace whatever the screen
                             // held before, so later saves and imports address the newly numbered
                             // document.
-                            this.receiveRecordId = (String)_reqestSaiban.DeserializeObject<String>(GP0001R_Buhinhyo.SAVE_RES_PARAMS.RecordId.ToString()); // [採番]で発行されたRecordIdを格納
-                            this.recordRecordName = (String)_reqestSaiban.DeserializeObject<String>(GP0001R_Buhinhyo.SAVE_RES_PARAMS.SaibanVal.ToString()); // [採番]で発行された文書番号をセット
+                            this.receiveRecordId = _reqestSaiban.DeserializeObject<String>(GP0001R_Buhinhyo.SAVE_RES_PARAMS.RecordId.ToString()); // [採番]で発行されたRecordIdを格納
+                            this.recordRecordName = _reqestSaiban.DeserializeObject<String>(GP0001R_Buhinhyo.SAVE_RES_PARAMS.SaibanVal.ToString()); // [採番]で発行された文書番号をセット
                             // The stored revision is "1" while the displayed one is "0", so the
                             // label below reads "△0" for a new document.
                             this.recordKaiteiNo = "1";  // [採番]で新規作成された場合は、改訂は１となる
                             this.displayKaiteiNo = "0";
-                            this.Lbl_Zuban.Text = (String)_reqestSaiban.DeserializeObject<String>(GP0001R_Buhinhyo.SAVE_RES_PARAMS.SaibanVal.ToString());
+                            this.Lbl_Zuban.Text = _reqestSaiban.DeserializeObject<String>(GP0001R_Buhinhyo.SAVE_RES_PARAMS.SaibanVal.ToString());
                             this.Lbl_KaiteiNo.Text = "△" + this.displayKaiteiNo;
                             this.Lbl_Status.Text = "【" + DrawingManagementCommon.Lang.DmsLanguage.GetText(DrawingManagementCommon.Lang.LabelId.LABEL_TEMP) + "】"; // [一時] ※一時保存なので、[作成中]にならない。仕様合っている。
 

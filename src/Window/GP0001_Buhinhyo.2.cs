@@ -951,7 +951,7 @@ namespace DrawingManagementParking.Window
             }
 
             // ActiveRowIndex is -1 when no row is active, so nothing is removed in that case.
-            int targetRow = (Spr_Kaitei.ActiveSheet as SheetView).ActiveRowIndex;
+            int targetRow = Spr_Kaitei.ActiveSheet.ActiveRowIndex;
             if (targetRow >= 0)
             {
                 Spr_Kaitei.ActiveSheet.RemoveRows(targetRow, 1);
@@ -969,7 +969,7 @@ namespace DrawingManagementParking.Window
             // IDs are reassigned 1..n in current grid order. For example, deleting row 2 of 4
             // leaves 1, 2, 3.
             int iCnt = 1;
-            SheetView sheetView = Spr_Kaitei.ActiveSheet as SheetView;
+            SheetView sheetView = Spr_Kaitei.ActiveSheet;
             for (int iRow = 0; iRow < sheetView.Rows.Count; iRow++)
             {
                 sheetView.Cells[iRow, colIdx_Kaitei_Meisai_ID].Value = iCnt;
@@ -1087,8 +1087,8 @@ namespace DrawingManagementParking.Window
 
                 GP0004_OutputCSV GP0004 = new GP0004_OutputCSV(
                     Cb_DrawingNo.SelectedValue + "",
-                    Spr_Result.ActiveSheet as SheetView,
-                    Spr_Kaitei.ActiveSheet as SheetView, 
+                    Spr_Result.ActiveSheet,
+                    Spr_Kaitei.ActiveSheet, 
                     Txt_WorkA.Text, Txt_WorkB.Text,
                     Txt_WorkC.Text, Txt_WorkD.Text, Txt_Kiji.Text, Txt_DraftingName.Text,
                     Txt_DraftingDate.Text,
@@ -1118,8 +1118,8 @@ namespace DrawingManagementParking.Window
                 param.Add(TIF_CREATION_PARAMS.PDF_PROJECT_CODE.ToString(), DmsGlobal.PDF_PROJECT_CODE);
                 GP0004_TifPreview GP0004 = new GP0004_TifPreview(
                     Cb_DrawingNo.SelectedValue + "",
-                    Spr_Result.ActiveSheet as SheetView,
-                    Spr_Kaitei.ActiveSheet as SheetView,
+                    Spr_Result.ActiveSheet,
+                    Spr_Kaitei.ActiveSheet,
                     (int)TBW_E_BOM_MEISAI_Column.MEISAI_STATUS,
                     Txt_WorkA.Text, Txt_WorkB.Text,
                     Txt_WorkC.Text, Txt_WorkD.Text, Txt_Kiji.Text, Txt_DraftingName.Text,

@@ -192,7 +192,7 @@ namespace DrawingManagementParking.Window
             // Layout is rebuilt from listConfAry on each call: one grid column per config row, so
             // four rows give four columns.
             Spr_KaiteiChgList.InitializeSpread();
-            SheetView sheetView = (SheetView)Spr_KaiteiChgList.ActiveSheet;
+            SheetView sheetView = Spr_KaiteiChgList.ActiveSheet;
             //現在のシートをクリアして、行数や列数を初期状態に戻す。
             sheetView.ClearRange(0, 0, sheetView.Rows.Count, sheetView.Columns.Count, false);
             //ヘッダーの行見出し(行ヘッダー)表示
