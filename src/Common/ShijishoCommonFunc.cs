@@ -3577,7 +3577,7 @@ namespace DrawingManagementParking.Common
 		public void ToggleControlDisp(PictureBox chkTarget, List<Control> dispExpandList, List<Control> dispCollapseList = null)
 		{
 			//開く図の時は、表示にする
-			bool flg = chkTarget.Image == ImgPlus ? true : false;
+			bool flg = chkTarget.Image == ImgPlus;
 
 			//開く、閉じるボタンの切り替え
 			chkTarget.Image = flg ? ImgMinus : ImgPlus;

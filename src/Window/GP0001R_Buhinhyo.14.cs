@@ -205,7 +205,7 @@ namespace DrawingManagementParking.Window
                                             Btn_PDFPreview.Enabled = false;
 
                                             Btn_OutputCSV.Enabled = true;
-                                            Btn_Ryuyo.Enabled = isAccessReadOnly() ? false : true;
+                                            Btn_Ryuyo.Enabled = !isAccessReadOnly();
                                         }
 
                                         DataTable headerTable = req.DeserializeObject<DataTable>(LOAD_RES_PARAMS.Header.ToString());

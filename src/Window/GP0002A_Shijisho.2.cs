@@ -200,7 +200,7 @@ namespace DrawingManagementParking.Window
                 Txt_Tehaiseqno.Text = string.Empty;
             }
 
-            Chk_MaileHaishin.Checked = CommonConst.ON.Equals(todo["TEHAI_SHIJIMAIL_FLG"].ToString()) ? true : false;
+            Chk_MaileHaishin.Checked = CommonConst.ON.Equals(todo["TEHAI_SHIJIMAIL_FLG"].ToString());
             // When the delivery date does not parse as yyyy/MM/dd, the raw text is put into the
             // control instead of a date value.
             DateTime? kiboNoki = fnc.InspectionDateTimeFormat(todo[Const.TBW_SHIJISHO_HEADER.KIBO_NOKI.ToString()].ToString(), "yyyy/MM/dd");

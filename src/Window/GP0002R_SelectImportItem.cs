@@ -213,7 +213,7 @@ namespace DrawingManagementParking.Window
                 else if (c is Panel)
                 {
                     //ヘッダ情報のスコープだったらヘッダ情報だけフラグを渡す
-                    bool b = (isHeaderInfo || c == Pnl_Header) ? true : false;
+                    bool b = isHeaderInfo || c == Pnl_Header;
                     // Recursion into nested panels: once inside Pnl_Header every descendant,
                     // including the checkboxes in Pnl_Order, is flagged as a header item.
                     InitImportItemList(c, b);

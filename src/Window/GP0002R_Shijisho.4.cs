@@ -460,7 +460,7 @@ public partial class GP0002R_Shijisho : DrawingManagementCommon.FormControl.DmsB
 	/// </summary>
 	public static bool IsAlphabet(char c)
 	{
-		return (c >= 'A' && c <= 'z') ? true : false;
+		return c >= 'A' && c <= 'z';
 	}
 
 	/// <summary>

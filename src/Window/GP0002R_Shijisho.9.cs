@@ -99,12 +99,12 @@ namespace DrawingManagementParking.Window
                         // 手配取消存在チェック
                         var isExistTehaiTorikeshi = fnc.IsTehaiTorikeshiRow(e.Row);
                         // 選択行の編集可否
-                        context.Items[5].Enabled = isSubUpdate ? true : false;
+                        context.Items[5].Enabled = isSubUpdate;
                         // Cancel and undo-cancel are kept mutually exclusive: exactly one of the
                         // two is enabled for a single selected row, depending on whether that row
                         // already has a cancellation.
-                        context.Items[2].Enabled = (isExistTehaiTorikeshi == true) ? false : true;   // 手配取消
-                        context.Items[3].Enabled = (isExistTehaiTorikeshi == true) ? true : false;  // 手配取消解除
+                        context.Items[2].Enabled = !isExistTehaiTorikeshi;   // 手配取消
+                        context.Items[3].Enabled = isExistTehaiTorikeshi;  // 手配取消解除
 
                         // 改訂情報処理
                         // 改訂No.編集メニューの有効可否
