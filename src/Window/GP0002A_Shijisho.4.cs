@@ -290,7 +290,7 @@ namespace DrawingManagementParking.Window
             //登録済かどうかを判断
             bool isTouroku = "2".Equals(tourokuStatusCD);
             //チェックアウトかどうかを判断
-            bool isCheckOuted = "1".Equals(isCheckOut);
+            bool isCheckOuted = CommonConst.ON.Equals(isCheckOut);
 
             // Read-only access is tested first, so it overrides every numbering, registration and
             // approval state below.

@@ -96,12 +96,12 @@ namespace DrawingManagementParking.Window
                 // Lines counts every line break, so a trailing newline adds an empty line.
                 // "a\nb\nc\nd\n" gives 5 lines and fails the limit of 4.
                 int lineCount = Txt_Biko.Lines.Length;
-                if (lineCount > 4)
+                if (lineCount > maxLineBiko)
                 {
                     Txt_Biko.SetErrorColor();
                     // The message arguments are the label, the limit 4, and the actual count, in
                     // that order.
-                    throw new Stec.Common.Exception.LogicException("EP0046", Lbl_BikoTitle.Text, 4.ToString(), lineCount.ToString());
+                    throw new Stec.Common.Exception.LogicException("EP0046", Lbl_BikoTitle.Text, maxLineBiko.ToString(), lineCount.ToString());
                 }
             }
 

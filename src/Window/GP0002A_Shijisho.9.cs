@@ -231,7 +231,7 @@ namespace DrawingManagementParking.Window
                             Con_AddedFiles.SetRecordId();
                             Txt_HakkoName.Text = UserInfo.GetInstance().UserName;
                             isSaiban = true;
-                            isCheckOut = "1";
+                            isCheckOut = CommonConst.ON;
                             
                             // The detail grid is replaced with an empty table that gets its
                             // columns and one blank row, and item numbers are assigned before it
