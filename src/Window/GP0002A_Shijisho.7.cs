@@ -194,7 +194,7 @@ namespace DrawingManagementParking.Window
                 }
 
                 // Copy has already returned above. Cut has put its text on the clipboard, but cut,
-                // delete and paste change only cells whose value is "1".
+                // delete and paste change cells only while the sheet is checked out ("1").
                 if (!"1".Equals(this.isCheckOut))
                 {
                     return;
