@@ -760,7 +760,7 @@ namespace DrawingManagementParking.Common
 		/// <returns></returns>
 		public static bool isChangeEditKaiteiNo(DmsBaseForm frm, string recordId)
 		{
-			bool retList = false;
+			bool isChangeable = false;
 			using (var req = new DmsWebRequest(frm))
 			{
 
@@ -774,11 +774,11 @@ namespace DrawingManagementParking.Common
 					{
 						// ChangeableFlg comes back as an int, and any nonzero value means the
 						// revision number may be edited.
-						retList = Convert.ToBoolean(req.DeserializeObject<int>("ChangeableFlg"));
+						isChangeable = Convert.ToBoolean(req.DeserializeObject<int>("ChangeableFlg"));
 					}
 				}
 			}
-			return retList;
+			return isChangeable;
 		}
 
 		/// <summary>

@@ -169,8 +169,8 @@ namespace DrawingManagementParking.Window
                 web.SetParams(JSON.SearchType.ToString(), "ZOKUSEISETP");
 
                 //送信中は、動作不可
-                Task<bool> HttpWebRequest = web.DoPostAsync(true);
-                if (HttpWebRequest.Result)
+                Task<bool> postTask = web.DoPostAsync(true);
+                if (postTask.Result)
                 {
                     if (DmsMessage.IsCanContinu(web.ResMessageId))
                     {
@@ -548,8 +548,8 @@ namespace DrawingManagementParking.Window
                 web.SetParams(JSON.KaiteiNo.ToString(), revisionDisp.ToString());
                 web.SetParams(JSON.SearchType.ToString(), "TYPE_PROHIBIT");
 
-                Task<bool> HttpWebRequest = web.DoPostAsync(true);
-                if (HttpWebRequest.Result)
+                Task<bool> postTask = web.DoPostAsync(true);
+                if (postTask.Result)
                 {
                     if (!string.IsNullOrWhiteSpace(web.ResMessageId))
                     {
@@ -763,7 +763,7 @@ namespace DrawingManagementParking.Window
                     web.SetParams(JSON.Sysdate.ToString(), this._sysdate);
 
                     // 送信
-                    Task<bool> HttpWebRequest = tmpFiles.Count > 0 ? web.FileuploadAsync(tmpFiles) : web.DoPostAsync(false);
+                    Task<bool> postTask = tmpFiles.Count > 0 ? web.FileuploadAsync(tmpFiles) : web.DoPostAsync(false);
 
                     // 終了判定用フラグ
                     bool isClose = false;
@@ -776,7 +776,7 @@ namespace DrawingManagementParking.Window
                     List<DmsRecordFile> errorRecords = new List<DmsRecordFile>();
 
                     // HTTPリクエストに成功した場合
-                    if (HttpWebRequest.Result)
+                    if (postTask.Result)
                     {
 
                         // With no files to send, file-level success is taken for granted, and only

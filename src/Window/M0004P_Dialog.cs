@@ -431,7 +431,7 @@ namespace DrawingManagementParking.Window {
         // 英文・数字・大文字小文字混在チェック
         private static void ValidateCharNumberUpperLower(object control) {
             String fieldObjVal = String.Empty;
-            bool isValid = false;
+            bool isInvalid = false;
 
             if (control != null) {
 
@@ -440,17 +440,15 @@ namespace DrawingManagementParking.Window {
 
                     //　英文・数字混在チェック
                     if(!System.Text.RegularExpressions.Regex.IsMatch(fieldObjVal, "[a-zA-Z]") || !System.Text.RegularExpressions.Regex.IsMatch(fieldObjVal, "[0-9]")) {
-                        // Despite its name, isValid set to true means the check failed. It is set
-                        // when letters or digits are missing, or when there is no case mix.
-                        isValid = true;
+                        isInvalid = true;
                     }
 
                     // 大文字小文字混在チェック
                     if (fieldObjVal == fieldObjVal.ToUpper() || fieldObjVal == fieldObjVal.ToLower()) {
-                        isValid = true;
+                        isInvalid = true;
                     }
 
-                    if (isValid) {
+                    if (isInvalid) {
                         ((DmsTextBox)control).SetErrorColor();
                         ((DmsTextBox)control).Focus();
                         throw new LogicException(MessageId.EP0026);

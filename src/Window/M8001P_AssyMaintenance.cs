@@ -394,11 +394,11 @@ namespace DrawingManagementParking.Window
                     {
                         isReadOnly = false;
                         // E0060:マスタチェックマスタなしエラー
-                        bool isMaster = ("E0060".Equals(req.ResMessageId));
+                        bool isNoMaster = ("E0060".Equals(req.ResMessageId));
                         // E0060 counts as a successful load so the screen can still open. Later in
                         // this method it also forces read-only mode on an update load. Any other
                         // message id aborts the load.
-                        isSuccess = (string.IsNullOrWhiteSpace(req.ResMessageId) || isMaster) ? true : false;
+                        isSuccess = (string.IsNullOrWhiteSpace(req.ResMessageId) || isNoMaster) ? true : false;
                         //処理失敗の場合
                         if (!isSuccess)
                         {
@@ -437,7 +437,7 @@ namespace DrawingManagementParking.Window
                             }
 
                             //参照画面モードになるかのチェック
-                            if ((isAccessReadOnly() || !this.isHaitaEditable()) || isMaster)
+                            if ((isAccessReadOnly() || !this.isHaitaEditable()) || isNoMaster)
                             {
                                 isReadOnly = true;
                             }

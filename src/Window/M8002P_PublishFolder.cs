@@ -450,10 +450,10 @@ namespace DrawingManagementParking.Window
                     Lst_PublishFolder.LabelEdit = false;
                     // E0101 asks for a reload-only request (RefreshFlg "1"), which leaves the edit
                     // lock list unread.
-                    bool isAddRootFolder = "E0101" == resMessageId;
+                    bool isRefreshOnly = "E0101" == resMessageId;
 
                     // Reload the folder list
-                    if (GetFolderListInfo(isAddRootFolder))
+                    if (GetFolderListInfo(isRefreshOnly))
                     {
                         SetPublishFolderList();
                         SetControl();

@@ -600,19 +600,19 @@ namespace DrawingManagement.Window
                 //デフォルト：String.Empty
                 string customInputType = string.Empty;
                 //カスタム条件かどうか判断する
-                foreach (DataRow index in jokenCustomList.Rows)
+                foreach (DataRow customRow in jokenCustomList.Rows)
                 {
                     // A custom condition row matches this search entry when any of its five
                     // VALUE_SUPPORT columns holds the entry's attribute ID; only the first
                     // matching custom row is used.
-                    if (index["VALUE_SUPPORT1"].ToString().Equals(row["ZOKUSEI_KOMOKU_ID"].ToString())
-                        || index["VALUE_SUPPORT2"].ToString().Equals(row["ZOKUSEI_KOMOKU_ID"].ToString())
-                        || index["VALUE_SUPPORT3"].ToString().Equals(row["ZOKUSEI_KOMOKU_ID"].ToString())
-                        || index["VALUE_SUPPORT4"].ToString().Equals(row["ZOKUSEI_KOMOKU_ID"].ToString())
-                        || index["VALUE_SUPPORT5"].ToString().Equals(row["ZOKUSEI_KOMOKU_ID"].ToString()))
+                    if (customRow["VALUE_SUPPORT1"].ToString().Equals(row["ZOKUSEI_KOMOKU_ID"].ToString())
+                        || customRow["VALUE_SUPPORT2"].ToString().Equals(row["ZOKUSEI_KOMOKU_ID"].ToString())
+                        || customRow["VALUE_SUPPORT3"].ToString().Equals(row["ZOKUSEI_KOMOKU_ID"].ToString())
+                        || customRow["VALUE_SUPPORT4"].ToString().Equals(row["ZOKUSEI_KOMOKU_ID"].ToString())
+                        || customRow["VALUE_SUPPORT5"].ToString().Equals(row["ZOKUSEI_KOMOKU_ID"].ToString()))
                     {
                         //検索タイプ抽出
-                        DataRow[] dataRow = jokenList.Select("VALUE_SUPPORT3='" + index["KOMOKU_ID"].ToString() + "'");
+                        DataRow[] dataRow = jokenList.Select("VALUE_SUPPORT3='" + customRow["KOMOKU_ID"].ToString() + "'");
                         foreach (DataRow j in dataRow)
                         {
                             string[] value_support_Array = j["VALUE_SUPPORT2"].ToString().Split(',');
