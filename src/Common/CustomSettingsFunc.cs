@@ -111,7 +111,7 @@ namespace DrawingManagementParking.Common
         /// "ExcelAddinCustom"の設定値を返す
         /// </summary>
         /// <returns>ExcelAddinCustomの設定値("1"/"2"等)</returns>
-        public static string IsExcelAddinCustom()
+        public static string GetExcelAddinCustom()
         {
             // This returns the raw string without comparing it, so callers get null or any
             // unexpected text unchanged and must match the values themselves.
