@@ -250,14 +250,14 @@ namespace DrawingManagementParking.Window
         {
             if (isUpdated)
             {
-                DmsBaseForm LANACForm;
+                DmsBaseForm ownerForm;
                 if (this.Owner != null)
                 {
-                    LANACForm = (DmsBaseForm)this.Owner;
+                    ownerForm = (DmsBaseForm)this.Owner;
                 }
                 else
                 {
-                    LANACForm = (DmsBaseForm)this.OwnerForm;
+                    ownerForm = (DmsBaseForm)this.OwnerForm;
                 }
 
             }

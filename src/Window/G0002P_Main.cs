@@ -131,11 +131,11 @@ namespace DrawingManagementParking.Window
                 setCustomControls();
                 cad = null;
             }
-            catch (Exception amex)
+            catch (Exception ex)
             {
                 // Exceptions during load are sent to the server with the user id and form name
                 // instead of being shown.
-                await DmsSendException.doAsync(amex, DrawingManagementCommon.Data.UserInfo.GetInstance().UserId, Name);
+                await DmsSendException.doAsync(ex, DrawingManagementCommon.Data.UserInfo.GetInstance().UserId, Name);
             }
 
         }

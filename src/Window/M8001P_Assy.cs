@@ -257,9 +257,9 @@ namespace DrawingManagementParking.Window
 
             //選択部表示
             Spr_AssyMaster.PaintSelectionHeader = false;
-            EnhancedColumnHeaderRenderer klass5 = new EnhancedColumnHeaderRenderer(SystemColors.Control, SystemColors.Control, SystemColors.ControlDark, SystemColors.Control, SystemColors.Control, SystemColors.Control, false);//VS2019対応
-            klass5.VisualStyles = FarPoint.Win.VisualStyles.Off;
-            sheet.ColumnHeader.DefaultStyle.Renderer = klass5;
+            EnhancedColumnHeaderRenderer headerRenderer = new EnhancedColumnHeaderRenderer(SystemColors.Control, SystemColors.Control, SystemColors.ControlDark, SystemColors.Control, SystemColors.Control, SystemColors.Control, false);//VS2019対応
+            headerRenderer.VisualStyles = FarPoint.Win.VisualStyles.Off;
+            sheet.ColumnHeader.DefaultStyle.Renderer = headerRenderer;
 
             //Spreadをシート表示用設定配列に応じて作成
             for (int i = 0; i < listConfAry.GetLength(0); i++)
