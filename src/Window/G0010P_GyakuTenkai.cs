@@ -939,8 +939,7 @@ namespace DrawingManagementParking.Window
                 }
             }
 
-            string[] recordIds = wkIds.ToArray();
-            return recordIds;
+            return wkIds.ToArray();
             //20241127 Update End
         }
 
@@ -1033,7 +1032,6 @@ namespace DrawingManagementParking.Window
             cancelToken = new CancellationTokenSource();
 
             var wkSheet = Spr_Result.ActiveSheet;
-            var test = wkSheet.Rows;
             string selectRecordId = wkSheet.Cells[clickRow, intIdColumn].Text;
             int rowsNum = wkSheet.Rows.Count;
             int pRecordsNum = Convert.ToInt32(wkSheet.Cells[clickRow, intPRecColumn].Value);

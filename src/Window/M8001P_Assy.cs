@@ -587,8 +587,7 @@ namespace DrawingManagementParking.Window
                     }
                 }
             }
-            string[] recordIds = hRecordIds.ToArray();
-            return recordIds;
+            return hRecordIds.ToArray();
         }
 
         /// <summary>

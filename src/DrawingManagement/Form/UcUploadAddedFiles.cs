@@ -129,8 +129,7 @@ namespace DrawingManagement.Form
         {
             get
             {
-                DataTable ret = (DataTable)Spd_FileRelated.DataSource;
-                return ret;
+                return (DataTable)Spd_FileRelated.DataSource;
             }
         }
 
