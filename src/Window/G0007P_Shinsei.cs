@@ -286,7 +286,7 @@ namespace DrawingManagementParking.Window
                         {
                             // A stored "1" ticks the CC box and any other stored value clears it;
                             // with no stored value it stays ticked.
-                            this.Chk_AddCC.Checked = "1".Equals(this.zenkaitiValue) ? true : false;
+                            this.Chk_AddCC.Checked = "1".Equals(this.zenkaitiValue);
                         }
                         else
                         {

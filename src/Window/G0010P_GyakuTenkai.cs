@@ -603,7 +603,7 @@ namespace DrawingManagementParking.Window
                                 break;
                         }
                         // The work-link item is enabled only when the record reports a link ("1").
-                        contextMenuOpen.DropDownItems[originalContextMenuCount + 6].Enabled = has_link ? true : false;//作業更新
+                        contextMenuOpen.DropDownItems[originalContextMenuCount + 6].Enabled = has_link;//作業更新
 
                         // Data division "K" and "R" each gate the instruction item on their own
                         // screen right; any other or blank value disables it outright.

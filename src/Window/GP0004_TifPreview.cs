@@ -599,7 +599,7 @@ namespace DrawingManagementParking.Window
 
             // 画面の表示を変更
             Lbl_ZoomLevelDisp.Text = level.ToString() + "%";
-            Pnl_Thumbnail.AutoScroll = (level > 100) ? true : false;
+            Pnl_Thumbnail.AutoScroll = (level > 100);
         }
 
         /// <summary>

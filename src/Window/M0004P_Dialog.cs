@@ -149,7 +149,7 @@ namespace DrawingManagementParking.Window {
                     this.isSSORelation = false;
                 } else {
                     isNewUser = false;
-                    this.isSSORelation = (receiveUser[TBM_USER.SSO_RELATION.ToString()].ToString().Equals("1")) ? true : false;
+                    this.isSSORelation = (receiveUser[TBM_USER.SSO_RELATION.ToString()].ToString().Equals("1"));
                     setUserData();
                 }
 

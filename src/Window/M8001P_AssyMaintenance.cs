@@ -398,7 +398,7 @@ namespace DrawingManagementParking.Window
                         // E0060 counts as a successful load so the screen can still open. Later in
                         // this method it also forces read-only mode on an update load. Any other
                         // message id aborts the load.
-                        isSuccess = (string.IsNullOrWhiteSpace(req.ResMessageId) || isNoMaster) ? true : false;
+                        isSuccess = (string.IsNullOrWhiteSpace(req.ResMessageId) || isNoMaster);
                         //処理失敗の場合
                         if (!isSuccess)
                         {

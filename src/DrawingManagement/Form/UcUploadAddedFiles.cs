@@ -1064,7 +1064,7 @@ namespace DrawingManagement.Form
             // fileListDisp as saving.
             saveFileData();
             // 更新があるか
-            return fileListUpdate.Rows.Count > 0 || getUploadFileList().Count > 0 ? true : false;
+            return fileListUpdate.Rows.Count > 0 || getUploadFileList().Count > 0;
         }
 
         private void setFileUpdateFlag(DataRow rowOrigin, DataRow rowUpdate)
@@ -1077,7 +1077,7 @@ namespace DrawingManagement.Form
 
             // A row counts as modified when it has a local path (a new or replaced file) or is
             // flagged as deleted, or when its sort key differs.
-            var ret = string.IsNullOrWhiteSpace(localFilePath) && "1" != delFlg ? false : true;
+            var ret = !string.IsNullOrWhiteSpace(localFilePath) || "1" == delFlg;
             ret |= rowUpdateSortKey != rowOriginSortKey; 
             rowUpdate[COLUMNS.MOD_FLG.ToString()] = ret ? "1" : "0";
         }
