@@ -8,7 +8,7 @@ using Xunit;
 
 namespace DrawingManagementParking.Tests
 {
-    /// <summary>P24: users, roles and rights, password policy, own account, attribute master</summary>
+    /// <summary>Users, roles and rights, password policy, own account, attribute master</summary>
     public class AdminTests : IDisposable
     {
         private readonly ApiServer server = TestServer.SignedIn("admin", "admin123");

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace DrawingManagementParking.Tests
 {
-    /// <summary>P14: apply for approval, list, approve, send back, cancel, self-approve</summary>
+    /// <summary>Apply for approval, list, approve, send back, cancel, self-approve</summary>
     public class ApprovalTests : IDisposable
     {
         private readonly ApiServer server = TestServer.SignedIn("admin", "admin123");

@@ -9,7 +9,7 @@ using static DrawingManagementParking.Tests.CopyRequestTests;
 
 namespace DrawingManagementParking.Tests
 {
-    /// <summary>P25: the drawing catalogue (G8008P_Mokuroku) and the Excel add-in (G8010P_ExcelAddin)</summary>
+    /// <summary>The drawing catalogue (G8008P_Mokuroku) and the Excel add-in (G8010P_ExcelAddin)</summary>
     public class CatalogueTests : IDisposable
     {
         private readonly ApiServer server = TestServer.SignedIn();

@@ -18,7 +18,7 @@ using Xunit;
 
 namespace DrawingManagementParking.Tests
 {
-    /// <summary>P10 numbering and check-in (CAD to PDF), P13 check-out with count-up, prohibit, revision number.</summary>
+    /// <summary>Numbering and check-in (CAD to PDF), check-out with count-up, prohibit, revision number.</summary>
     public class CheckInOutTests : IDisposable
     {
         private readonly ApiServer server = TestServer.SignedIn();

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace DrawingManagementParking.Tests
 {
-    /// <summary>P21: copy requests of kinds R (G8002PR_CopyRequest_N) and K (G8002PA_CopyRequest_N)</summary>
+    /// <summary>Copy requests of kinds R (G8002PR_CopyRequest_N) and K (G8002PA_CopyRequest_N)</summary>
     public class CopyRequestTests : IDisposable
     {
         private readonly ApiServer server = TestServer.SignedIn();
@@ -247,7 +247,7 @@ namespace DrawingManagementParking.Tests
             return Application.OpenForms.OfType<GP0003_CopyRequest>().Single();
         }
 
-        /// <summary>P22: an old-kind request (data kind OLD) opens from its record, is edited and saved</summary>
+        /// <summary>An old-kind request (data kind OLD) opens from its record, is edited and saved</summary>
         [Fact]
         public void OldKindRequestIsEditedAndSaved()
         {
@@ -299,7 +299,7 @@ namespace DrawingManagementParking.Tests
             Assert.Equal("新規", Find(OpenOldKind(), "Cmb_ProductKbn").Text);
         }
 
-        /// <summary>P22: a returned copy scanned into the folder the server names is registered to the request's drawing</summary>
+        /// <summary>A returned copy scanned into the folder the server names is registered to the request's drawing</summary>
         [Fact]
         public void ScannedReturnIsRegisteredToTheDrawingOfTheRequest()
         {
@@ -382,7 +382,7 @@ namespace DrawingManagementParking.Tests
             Assert.Equal(new[] { "" }, Shown(form, "ZUBAN"));
         }
 
-        /// <summary>P22: 印刷 of a requested old-kind request downloads its request sheet and sends it to the printer (none here)</summary>
+        /// <summary>印刷 of a requested old-kind request downloads its request sheet and sends it to the printer (none here)</summary>
         [Fact]
         public void OldKindRequestSheetGoesToThePrinter()
         {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace DrawingManagementParking.Tests
 {
-    /// <summary>P15: forward (G0009P_SeiTenkai) and reverse (G0010P_GyakuTenkai) structure expansion, opened as the main window opens them</summary>
+    /// <summary>Forward (G0009P_SeiTenkai) and reverse (G0010P_GyakuTenkai) structure expansion, opened as the main window opens them</summary>
     public class ExpansionTests : IDisposable
     {
         private readonly ApiServer server = TestServer.SignedIn();

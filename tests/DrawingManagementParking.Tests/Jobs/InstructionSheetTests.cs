@@ -10,7 +10,7 @@ using Xunit;
 namespace DrawingManagementParking.Tests
 {
     /// <summary>
-    /// P19/P20: instruction sheets K (GP0002A_Shijisho) and R (GP0002R_Shijisho), opened from the main window's menu.
+    /// Instruction sheets K (GP0002A_Shijisho) and R (GP0002R_Shijisho), opened from the main window's menu.
     /// </summary>
     public class InstructionSheetTests : IDisposable
     {

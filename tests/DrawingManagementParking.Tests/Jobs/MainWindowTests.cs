@@ -16,7 +16,7 @@ using Xunit;
 
 namespace DrawingManagementParking.Tests
 {
-    /// <summary>P09: the main window (trees, list, search, menus, drops, close check) against the stand-in server.</summary>
+    /// <summary>The main window (trees, list, search, menus, drops, close check) against the stand-in server.</summary>
     public class MainWindowTests : IDisposable
     {
         private readonly ApiServer server = TestServer.SignedIn();
@@ -37,7 +37,7 @@ namespace DrawingManagementParking.Tests
         private void Open(string user = null)
         {
             if (user != null) Assert.True(UserInfo.GetInstance().Authenticate(user, user + "23", "JPN", "Test"));
-            // The publish tree is P16's: an empty one where it isn't served yet
+            // The publish tree: an empty one where the server doesn't serve it
             if (!server.Handlers.ContainsKey("PublishTree")) server.Handlers["PublishTree"] = _ => ApiResponse.Ok(new JObject { ["PublishList"] = new JArray() });
             main = new G0002P_Main();
             main.Show();

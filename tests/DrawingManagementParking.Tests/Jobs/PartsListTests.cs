@@ -13,7 +13,7 @@ using Xunit;
 
 namespace DrawingManagementParking.Tests
 {
-    /// <summary>P17/P18: parts lists of kind K (GP0001A_Buhinhyo) and R (GP0001R_Buhinhyo), opened from the main window</summary>
+    /// <summary>Parts lists of kind K (GP0001A_Buhinhyo) and R (GP0001R_Buhinhyo), opened from the main window</summary>
     public class PartsListTests : IDisposable
     {
         private readonly ApiServer server = TestServer.SignedIn();

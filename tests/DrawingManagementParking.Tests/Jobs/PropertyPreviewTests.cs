@@ -14,7 +14,7 @@ using Xunit;
 
 namespace DrawingManagementParking.Tests
 {
-    /// <summary>P11: record properties (G0004P_Property, G0004P_Dialog) and drawing previews (GP0004_TifPreview, G8001P_MultiZumenPreview)</summary>
+    /// <summary>Record properties (G0004P_Property, G0004P_Dialog) and drawing previews (GP0004_TifPreview, G8001P_MultiZumenPreview)</summary>
     public class PropertyPreviewTests : IDisposable
     {
         private readonly ApiServer server = TestServer.SignedIn();

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace DrawingManagementParking.Tests
 {
-    /// <summary>P16: sending records to a publish folder, removing them, and the publish folder settings.</summary>
+    /// <summary>Sending records to a publish folder, removing them, and the publish folder settings.</summary>
     public class PublishTests : IDisposable
     {
         private readonly ApiServer server = TestServer.SignedIn();

@@ -18,7 +18,7 @@ using Xunit;
 
 namespace DrawingManagementParking.Tests
 {
-    /// <summary>P12: the search window (Ctrl+F), its search items and columns, and the direct search (Ctrl+O).</summary>
+    /// <summary>The search window (Ctrl+F), its search items and columns, and the direct search (Ctrl+O).</summary>
     public class SearchTests : IDisposable
     {
         private readonly ApiServer server = TestServer.SignedIn();

@@ -13,7 +13,7 @@ using Xunit;
 namespace DrawingManagementParking.Tests
 {
     /// <summary>
-    /// P08: the start as Program.Main joins it (SystemInit, login window, two-factor, forced password
+    /// The start as Program.Main joins it (SystemInit, login window, two-factor, forced password
     /// change, rights, main window) against the stand-in server in this process.
     /// </summary>
     public class SignInTests : IDisposable

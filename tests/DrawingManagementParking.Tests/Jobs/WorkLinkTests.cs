@@ -11,7 +11,7 @@ using static DrawingManagementParking.Tests.CopyRequestTests;
 
 namespace DrawingManagementParking.Tests
 {
-    /// <summary>P23: work links (GP0008_SagyoLink) and the assembly master (M8001P_Assy, M8001P_AssyMaintenance)</summary>
+    /// <summary>Work links (GP0008_SagyoLink) and the assembly master (M8001P_Assy, M8001P_AssyMaintenance)</summary>
     public class WorkLinkTests : IDisposable
     {
         private readonly ApiServer server = TestServer.SignedIn();
