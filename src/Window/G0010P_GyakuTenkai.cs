@@ -603,7 +603,7 @@ namespace DrawingManagementParking.Window
                                 break;
                         }
                         // The work-link item is enabled only when the record reports a link ("1").
-                        contextMenuOpen.DropDownItems[originalContextMenuCount + 6].Enabled = has_link ? true : false;//作業更新
+                        contextMenuOpen.DropDownItems[originalContextMenuCount + 6].Enabled = has_link;//作業更新
 
                         // Data division "K" and "R" each gate the instruction item on their own
                         // screen right; any other or blank value disables it outright.
@@ -939,8 +939,7 @@ namespace DrawingManagementParking.Window
                 }
             }
 
-            string[] recordIds = wkIds.ToArray();
-            return recordIds;
+            return wkIds.ToArray();
             //20241127 Update End
         }
 
@@ -1033,7 +1032,6 @@ namespace DrawingManagementParking.Window
             cancelToken = new CancellationTokenSource();
 
             var wkSheet = Spr_Result.ActiveSheet;
-            var test = wkSheet.Rows;
             string selectRecordId = wkSheet.Cells[clickRow, intIdColumn].Text;
             int rowsNum = wkSheet.Rows.Count;
             int pRecordsNum = Convert.ToInt32(wkSheet.Cells[clickRow, intPRecColumn].Value);
