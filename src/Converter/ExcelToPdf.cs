@@ -66,12 +66,12 @@ namespace DrawingManagementParking.Converter
                         const Microsoft.Office.Interop.Excel.XlFixedFormatType xlFixedFormatType = Microsoft.Office.Interop.Excel.XlFixedFormatType.xlTypePDF;
                         string filename = dstFilePath;
                         object xlFixedFormatQuality = Microsoft.Office.Interop.Excel.XlFixedFormatQuality.xlQualityStandard;
-                        // This flag asks Excel to open the exported PDF once it is written.
-                        const bool openAfterpublish = true;
+                        // Passed as IncludeDocProperties: the book's document properties go into the PDF.
+                        const bool includeDocProperties = true;
                         const bool ignorePrintAreas = false;
                         object missing = Type.Missing;
-                        object isMonoThin = false;
-                        object skipBlankPage = Type.Missing;
+                        object openAfterPublish = false;
+                        object fixedFormatExtClassPtr = Type.Missing;
 
                         //ＰＤＦ形式保存
                         try
@@ -79,12 +79,12 @@ namespace DrawingManagementParking.Converter
                         workbook.ExportAsFixedFormat(xlFixedFormatType,
                                                          filename,
                                                          xlFixedFormatQuality,
-                                                         openAfterpublish,
+                                                         includeDocProperties,
                                                          ignorePrintAreas,
                                                          missing,
                                                          missing,
-                                                         isMonoThin,
-                                                         skipBlankPage);
+                                                         openAfterPublish,
+                                                         fixedFormatExtClassPtr);
                         }
                         catch (Exception e)
                         {
