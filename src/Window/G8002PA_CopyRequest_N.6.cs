@@ -24,20 +24,19 @@ namespace DrawingManagementParking.Window
         /// <param name="meisaiCount"></param>
         private void addPrintCount(CopyRequestMeisaiInfo item, int meisaiCount)
         {
-            // The names do not match the fields: this variable holds PAPER_SIZE (the target paper
-            // size), and "pages" below holds SIZE_PER_PAGE. Each branch adds to the header totals
-            // and never resets them, so the totals grow with every call.
-            string sizePerPage = item.PAPER_SIZE;
+            // Each branch adds to the header totals and never resets them, so the totals grow with
+            // every call.
+            string paperSize = item.PAPER_SIZE;
             string documentType = item.DOCUMENT_TYPE;
-            string pages = item.SIZE_PER_PAGE;
+            string sizePerPage = item.SIZE_PER_PAGE;
 
             // SIZE_PER_PAGE must not be null here, or Split throws a NullReferenceException before
             // any total is touched.
-            string[] pageArray = pages.Split(new string[] { "," }, StringSplitOptions.None);
+            string[] pageArray = sizePerPage.Split(new string[] { "," }, StringSplitOptions.None);
 
             // A paper size that is neither "原寸" nor A1 to A4 matches no inner case and adds
             // nothing to any total.
-            switch (sizePerPage)
+            switch (paperSize)
             {
                 // "原寸" (original size) keeps each page at its own size, so each per-size page
                 // count goes to the total of the same size. For example, with PAGECOUNT_A1 = 2,
@@ -78,7 +77,7 @@ namespace DrawingManagementParking.Window
                 // and it grows by 20.
                 default:
                     #region
-                    switch (sizePerPage)
+                    switch (paperSize)
                     {
                         case "A1":
                             // 部数全部の枚数を部数印刷枚数へ加算

@@ -522,7 +522,7 @@ namespace DrawingManagementParking.Window
             }
 
             // 表紙出力フラグ
-            bool bShiyoshoOutputFlg = header.HYOSHI_FLG == "1";
+            bool bHyoshiOutputFlg = header.HYOSHI_FLG == "1";
 
             // This decides whether this run advances the issued copy count. It is cleared for
             // completed requests, or when the user accepts leaving some rows unprinted.
@@ -566,7 +566,7 @@ namespace DrawingManagementParking.Window
                 if (isSuetsuke)
                 {
                     // 一時フォルダに表紙・裏表紙PDFを格納
-                    if (bShiyoshoOutputFlg)
+                    if (bHyoshiOutputFlg)
                     {
                         // Cover and back cover PDFs are made only when HYOSHI_FLG is "1". Any
                         // failure ends the output without sending anything.
@@ -577,7 +577,7 @@ namespace DrawingManagementParking.Window
                     if (!getPrintInfo(strOutputFile, "Suetsuke")) return;
 
                     // 末付ブレインテック出力
-                    if (doOutputSuetsuke(header, kigen, strOutputFile, bShiyoshoOutputFlg, isOutputYes))
+                    if (doOutputSuetsuke(header, kigen, strOutputFile, bHyoshiOutputFlg, isOutputYes))
                     {
                         if (isOutputYes)
                         {
@@ -671,7 +671,7 @@ namespace DrawingManagementParking.Window
 
                         }
 
-                        if (bShiyoshoOutputFlg)
+                        if (bHyoshiOutputFlg)
                         {
                             // 一時フォルダに表紙・裏表紙PDFを格納
                             if (!getPrintInfo(strOutputFile, "Hyoshi")) return;

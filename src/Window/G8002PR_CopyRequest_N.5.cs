@@ -599,7 +599,7 @@ namespace DrawingManagementParking.Window
 
             var status = item.STATUS;
 
-            var isConfirmSuccess = ("承認済み" == status);
+            var isApproved = ("承認済み" == status);
 
             var isNotRegistered = ("ファイル未登録" == status);
 
@@ -619,7 +619,7 @@ namespace DrawingManagementParking.Window
                 {
                     shoriKbn = "同一図面未出力";
                 }
-                else if (isConfirmSuccess)
+                else if (isApproved)
                 {
                     shoriKbn = "出力する";
                     // When the output-all-targets flag is not "1", child lines under a parts-list

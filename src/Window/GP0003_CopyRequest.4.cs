@@ -322,27 +322,27 @@ namespace DrawingManagementParking.Window
         private void setShoriKbn(Dictionary<string, object> checker, CopyRequestMeisaiInfo item, bool isCopyRequest)
         {
             // 重複チェック情報
-            bool dup = checkDuplication(checker, item);
+            bool isDuplicate = checkDuplication(checker, item);
             // 備付図面判定
-            bool son = checkMisonae(item);
+            bool isMisonae = checkMisonae(item);
             // 明細毎の状態
             string tmp2 = item.STATUS;
             // Status is compared as exact text, so any status other than these values can never
             // lead to "出力する".
-            bool app = "承認済み" == tmp2;      // 承認済み
-            bool reg = ("ファイル未登録" == tmp2) || ("未登録" == tmp2);    // 未登録状態は登録依頼
+            bool isApproved = "承認済み" == tmp2;      // 承認済み
+            bool isUnregistered = ("ファイル未登録" == tmp2) || ("未登録" == tmp2);    // 未登録状態は登録依頼
 
             // 初期値はエラー
             string ret = "エラー";
             // Unregistered status wins over everything, so such a line is always a registration
             // request even if it is a duplicate or reference drawing.
-            if (reg) { ret = "登録依頼する"; } else
+            if (isUnregistered) { ret = "登録依頼する"; } else
             {
                 // Order decides the label: duplicate first, then reference drawing, then approved;
                 // a line matching none of them stays "エラー".
-                if (dup) { ret = "同一図面未出力"; }
-                else if (son) { ret = "備付図面未出力"; }
-                else if (app) { ret = "出力する"; }
+                if (isDuplicate) { ret = "同一図面未出力"; }
+                else if (isMisonae) { ret = "備付図面未出力"; }
+                else if (isApproved) { ret = "出力する"; }
             }
             item.SHORI_KBN = ret;
         }

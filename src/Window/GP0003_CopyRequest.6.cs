@@ -34,9 +34,8 @@ namespace DrawingManagementParking.Window
 			// in server order, then the order keys of every other row are shifted to make room.
 			SheetView sheetView = Spr_Detail.ActiveSheet as SheetView;
 			var rowIdx = sheetView.ActiveRowIndex;
-			// Despite its name, this holds the index of the expanded row before insertion, and is
-			// passed to setSortKeyBuhyo as the base index.
-			var tenkaiRowCount = rowIdx;
+			// rowIdx moves on as rows are inserted; this keeps the expanded row's own index.
+			var baseRowIdx = rowIdx;
 			// A negative index means no row is active, so nothing is expanded.
 			if (sheetView.ActiveCell != null && rowIdx >= ZERO)
 			{
@@ -99,7 +98,7 @@ namespace DrawingManagementParking.Window
 								}
 								// This must run after all inserts, because it skips exactly the
 								// base row and the infoAdd.Count rows that follow it.
-								setSortKeyBuhyo(tenkaiRowCount, infoAdd.Count);
+								setSortKeyBuhyo(baseRowIdx, infoAdd.Count);
 							}
 						}
 					}

@@ -510,33 +510,33 @@ namespace DrawingManagementParking.Window
                     if (!string.IsNullOrWhiteSpace(zubanAft))
                     {
                         #region 明細情報取得
-                        using (DmsWebRequest fnc = new DmsWebRequest(this))
+                        using (DmsWebRequest req = new DmsWebRequest(this))
                         {
                             // API情報設定
-                            fnc.WebAPI = WebAPIDefine.SEEKADO;
-                            fnc.ProcName = DmsLanguage.GetText(LabelId.CopyDelivSubtn00);
-                            fnc.ProcId = ProcDefine.GP0003;
+                            req.WebAPI = WebAPIDefine.SEEKADO;
+                            req.ProcName = DmsLanguage.GetText(LabelId.CopyDelivSubtn00);
+                            req.ProcId = ProcDefine.GP0003;
 
                             // 送信データ設定
-                            fnc.SetParams(JSON_REQ.SearchType.ToString(), TYPE_SEARCH.RECORD.ToString());
-                            fnc.SetParams(JSON_REQ.Zuban.ToString(), zubanAft);
+                            req.SetParams(JSON_REQ.SearchType.ToString(), TYPE_SEARCH.RECORD.ToString());
+                            req.SetParams(JSON_REQ.Zuban.ToString(), zubanAft);
                             // The new drawing number is sent with the work number from before the
                             // edit.
-                            fnc.SetParams(JSON_REQ.Sagyo.ToString(), sagyoBef);
-                            fnc.SetParams(JSON_REQ.GroupIdList.ToString(), groupIdList);
-                            fnc.SetParams(JSON_REQ.KomokuIdList.ToString(), komokuIdList);
+                            req.SetParams(JSON_REQ.Sagyo.ToString(), sagyoBef);
+                            req.SetParams(JSON_REQ.GroupIdList.ToString(), groupIdList);
+                            req.SetParams(JSON_REQ.KomokuIdList.ToString(), komokuIdList);
 
                             // Reading Result blocks the UI thread until the post completes.
-                            var t1 = fnc.DoPostAsync();
+                            var t1 = req.DoPostAsync();
                             if (t1.Result)
                             {
-                                var resMessageId = fnc.ResMessageId;
+                                var resMessageId = req.ResMessageId;
 
                                 // IDが空白の場合は正常
                                 if (string.IsNullOrWhiteSpace(resMessageId))
                                 {
                                     // DBモデルに変換
-                                    CopyRequestMeisaiInfo addDetailData = fnc.DeserializeObject<CopyRequestMeisaiInfo>(JSON_RES.DocumentInfo.ToString());
+                                    CopyRequestMeisaiInfo addDetailData = req.DeserializeObject<CopyRequestMeisaiInfo>(JSON_RES.DocumentInfo.ToString());
                                     // The shared counter is incremented first, so each looked-up
                                     // row gets a new key; a counter at 5 gives the row key 6.
                                     // Looked-up rows always start at level 1.
@@ -565,7 +565,7 @@ namespace DrawingManagementParking.Window
                                 // A failed post with a message ID also marks the drawing cell and
                                 // returns. A failed post without one falls through to the
                                 // trailing-row check.
-                                if (!string.IsNullOrWhiteSpace(fnc.ResMessageId))
+                                if (!string.IsNullOrWhiteSpace(req.ResMessageId))
                                 {
                                     activeSheet.Cells[row, colIdxList[COLUMNS_MEISAI_INFO.ZUBAN.ToString()]].BackColor = DmsConstColor.ERROR_BACK_COLOR;
                                     return;
@@ -608,32 +608,32 @@ namespace DrawingManagementParking.Window
                             resetBuhinCheckInfo();
 
                             #region 明細情報取得                            
-                            using (DmsWebRequest fnc = new DmsWebRequest(this))
+                            using (DmsWebRequest req = new DmsWebRequest(this))
                             {
                                 // API情報設定
-                                fnc.WebAPI = WebAPIDefine.SEEKADO;
-                                fnc.ProcName = DmsLanguage.GetText(LabelId.CopyDelivSubtn00);
-                                fnc.ProcId = ProcDefine.GP0003;
+                                req.WebAPI = WebAPIDefine.SEEKADO;
+                                req.ProcName = DmsLanguage.GetText(LabelId.CopyDelivSubtn00);
+                                req.ProcId = ProcDefine.GP0003;
 
                                 // 送信データ設定
-                                fnc.SetParams(JSON_REQ.SearchType.ToString(), TYPE_SEARCH.RECORD.ToString());
+                                req.SetParams(JSON_REQ.SearchType.ToString(), TYPE_SEARCH.RECORD.ToString());
                                 // The drawing number from before the edit is paired with the new
                                 // work number.
-                                fnc.SetParams(JSON_REQ.Zuban.ToString(), zubanBef);
-                                fnc.SetParams(JSON_REQ.Sagyo.ToString(), sagyoAft);
-                                fnc.SetParams(JSON_REQ.GroupIdList.ToString(), groupIdList);
-                                fnc.SetParams(JSON_REQ.KomokuIdList.ToString(), komokuIdList);
+                                req.SetParams(JSON_REQ.Zuban.ToString(), zubanBef);
+                                req.SetParams(JSON_REQ.Sagyo.ToString(), sagyoAft);
+                                req.SetParams(JSON_REQ.GroupIdList.ToString(), groupIdList);
+                                req.SetParams(JSON_REQ.KomokuIdList.ToString(), komokuIdList);
 
-                                var t1 = fnc.DoPostAsync();
+                                var t1 = req.DoPostAsync();
                                 if (t1.Result)
                                 {
-                                    var resMessageId = fnc.ResMessageId;
+                                    var resMessageId = req.ResMessageId;
 
                                     // IDが空白の場合は正常
                                     if (string.IsNullOrWhiteSpace(resMessageId))
                                     {
                                         // DBモデルに変換
-                                        CopyRequestMeisaiInfo resDetailData = fnc.DeserializeObject<CopyRequestMeisaiInfo>(JSON_RES.DocumentInfo.ToString());
+                                        CopyRequestMeisaiInfo resDetailData = req.DeserializeObject<CopyRequestMeisaiInfo>(JSON_RES.DocumentInfo.ToString());
                                         // The old row's sort key, level and parent are copied
                                         // over, so the refreshed record keeps its place in the
                                         // hierarchy.
@@ -658,7 +658,7 @@ namespace DrawingManagementParking.Window
                                 }
                                 else
                                 {
-                                    if (!string.IsNullOrWhiteSpace(fnc.ResMessageId))
+                                    if (!string.IsNullOrWhiteSpace(req.ResMessageId))
                                     {
                                         activeSheet.Cells[row, colIdxList[COLUMNS_MEISAI_INFO.ZUBAN.ToString()]].BackColor = DmsConstColor.ERROR_BACK_COLOR;
                                         return;

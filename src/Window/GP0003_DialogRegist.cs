@@ -823,7 +823,7 @@ namespace DrawingManagementParking.Window
                     return;
                 }
 
-                int errorCount = 0;
+                int doneCount = 0;
 
                 for (int i = 0; i < sheet.Rows.Count; i++)
                 {
@@ -913,11 +913,9 @@ namespace DrawingManagementParking.Window
                             }
                             else if (string.IsNullOrWhiteSpace(request.ResMessageId))
                             {
-                                // Marks the row as uploaded so deleteRow removes its file. Despite
-                                // its name, errorCount counts rows that were finished, either
-                                // uploaded or cancelled by the server.
+                                // Marks the row as uploaded so deleteRow removes its file.
                                 sheet.Cells[i, colIdxList[COLUMNS.SUCCESS_FLG.ToString()]].Text = "1";
-                                errorCount = errorCount + 1;
+                                doneCount = doneCount + 1;
                             }
                             else if (request.ResMessageId == "ES0008")
                             {
@@ -925,7 +923,7 @@ namespace DrawingManagementParking.Window
                                 // one, so its file is also deleted. Any other continuable message
                                 // leaves the row unflagged, and it stays for retry.
                                 sheet.Cells[i, colIdxList[COLUMNS.CANCEL_FLG.ToString()]].Value = int.Parse("1");
-                                errorCount = errorCount + 1;
+                                doneCount = doneCount + 1;
                             }
                         }
                         else
@@ -939,7 +937,7 @@ namespace DrawingManagementParking.Window
 
                 // The completion message appears only when at least one row was finished in this
                 // run.
-                if (errorCount != 0)
+                if (doneCount != 0)
                 {
                     DMSMessageBox.ShowMessage("I0001", DmsLanguage.GetText(LabelId.LBL_ID44013));
                 }
