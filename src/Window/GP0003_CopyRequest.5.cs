@@ -696,12 +696,12 @@ namespace DrawingManagementParking.Window
             int nRow = sheet.ActiveRowIndex;
             // The menu uses the active row to index meisai, so meisai is assumed to match the
             // sheet rows one for one.
-            string ytmk = meisai[nRow].DOCUMENT_TYPE;
+            string documentType = meisai[nRow].DOCUMENT_TYPE;
             string sagyo = meisai[nRow].SAGYO;
 
             // "Expand" is enabled only for instruction-sheet or parts-list rows that have a SAGYO
             // value.
-            context.Items[2].Enabled = ("部品表" == ytmk || "指示書" == ytmk) && !string.IsNullOrWhiteSpace(sagyo);
+            context.Items[2].Enabled = ("部品表" == documentType || "指示書" == documentType) && !string.IsNullOrWhiteSpace(sagyo);
         }
 
         /// <summary>
@@ -711,11 +711,11 @@ namespace DrawingManagementParking.Window
         {
             SheetView sheet = Spr_Detail.ActiveSheet;
             int nRow = sheet.ActiveRowIndex;
-            string ytmk = meisai[nRow].DOCUMENT_TYPE;
+            string documentType = meisai[nRow].DOCUMENT_TYPE;
 
-            ((DmsToolStripMenuItem)context.Items[2]).DropDownItems[0].Enabled = ("指示書" == ytmk);
-            ((DmsToolStripMenuItem)context.Items[2]).DropDownItems[1].Enabled = ("部品表" == ytmk);
-            ((DmsToolStripMenuItem)context.Items[2]).DropDownItems[2].Enabled = ("部品表" == ytmk);
+            ((DmsToolStripMenuItem)context.Items[2]).DropDownItems[0].Enabled = ("指示書" == documentType);
+            ((DmsToolStripMenuItem)context.Items[2]).DropDownItems[1].Enabled = ("部品表" == documentType);
+            ((DmsToolStripMenuItem)context.Items[2]).DropDownItems[2].Enabled = ("部品表" == documentType);
 
         }
 

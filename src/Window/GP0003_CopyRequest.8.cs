@@ -394,15 +394,15 @@ namespace DrawingManagementParking.Window
             }
             // Each step moves to the owner's Owner, or its OwnerForm, until the main window is
             // found. A null owner ends the search with null.
-            var savedOwneo = currentOwner.Owner ?? currentOwner.OwnerForm;
-            if (savedOwneo != null)
+            var owner = currentOwner.Owner ?? currentOwner.OwnerForm;
+            if (owner != null)
             {
-                if (savedOwneo is G0002P_Main)
+                if (owner is G0002P_Main)
                 {
-                    return (G0002P_Main)savedOwneo;
+                    return (G0002P_Main)owner;
                 }
             }
-            return getMainForm((DmsBaseForm)savedOwneo);
+            return getMainForm((DmsBaseForm)owner);
         }
 
         //印刷のみ
