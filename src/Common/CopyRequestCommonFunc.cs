@@ -1716,8 +1716,7 @@ namespace DrawingManagementParking.Common
         /// <returns></returns>
         public List<string> getZubanDistinct(BindingList<CopyRequestMeisaiInfo> meisai)
         {
-            var zubanDist = meisai.Select(item => item.ZUBAN).Distinct().ToList();
-            return zubanDist;
+            return meisai.Select(item => item.ZUBAN).Distinct().ToList();
         }
 
         /// <summary>

@@ -27,7 +27,6 @@ namespace DrawingManagementParking.Window
             // Each branch adds to the header totals and never resets them, so the totals grow with
             // every call.
             string paperSize = item.PAPER_SIZE;
-            string documentType = item.DOCUMENT_TYPE;
             string sizePerPage = item.SIZE_PER_PAGE;
 
             // SIZE_PER_PAGE must not be null here, or Split throws a NullReferenceException before

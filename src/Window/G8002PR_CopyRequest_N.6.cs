@@ -30,9 +30,7 @@ namespace DrawingManagementParking.Window
         /// </summary>
         private void addPrintCount(CopyRequestMeisaiInfo item, bool lastFlg)
         {
-            var sizedef = item.PAPER_SIZE_DEF;
             var papersize = item.PAPER_SIZE;
-            var documenttype = item.DOCUMENT_TYPE;
             var sizepp = item.SIZE_PER_PAGE;
             var sizearr = sizepp.Split(',');
 
