@@ -32,7 +32,7 @@ namespace DrawingManagementParking.Window
 		{
 			// Expands the parts under the active row. Fetched rows are inserted directly below it
 			// in server order, then the order keys of every other row are shifted to make room.
-			SheetView sheetView = Spr_Detail.ActiveSheet as SheetView;
+			SheetView sheetView = Spr_Detail.ActiveSheet;
 			var rowIdx = sheetView.ActiveRowIndex;
 			// rowIdx moves on as rows are inserted; this keeps the expanded row's own index.
 			var baseRowIdx = rowIdx;
