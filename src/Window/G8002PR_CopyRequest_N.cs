@@ -73,10 +73,10 @@ namespace DrawingManagementParking.Window
         /// </summary>
         private bool ryuyoFlg;    // 保留使用フラグ true:引き渡し情報がない false:引き渡し情報(null以外)
         /// <summary>
-        /// The meaning is inverted. False means the form may be shown and true means it may not, so
-        /// a check for "can show" has to test for false.
+        /// True once the initial load has succeeded and the form may be shown. While it is false,
+        /// the Shown handler closes the form.
         /// </summary>
-        private bool isShow;    // フォームを表示出来るか falseならできる
+        private bool isShow;    // フォームを表示出来るか trueならできる
 
         private DataTable productKbnList;
         private DataTable statusKbnList;
