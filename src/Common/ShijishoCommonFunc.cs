@@ -4440,10 +4440,10 @@ namespace DrawingManagementParking.Common
 
 				if(isRiChu)
 				{
-					bool tBool = ConversionFlgValue(record3[12]);
+					bool isTehaiShiziKanryo = ConversionFlgValue(record3[12]);
 
-					SetCheck(CONTROL.Rdb_TehaiShiziKanryo, tBool);
-					SetCheck(CONTROL.Rdb_TehaiShiziTotyu, !tBool);
+					SetCheck(CONTROL.Rdb_TehaiShiziKanryo, isTehaiShiziKanryo);
+					SetCheck(CONTROL.Rdb_TehaiShiziTotyu, !isTehaiShiziKanryo);
 				}
 
 
