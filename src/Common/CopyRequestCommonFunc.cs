@@ -1110,7 +1110,6 @@ namespace DrawingManagementParking.Common
         {
             // Rows after the expansion base move down by the number of rows inserted. The base row
             // and the tenkaiRowCount rows after it are the new block and keep their keys.
-            int? baseRowPSortKey = meisai[baseIndex].P_SORT_KEY;
             int baseRowSortKey = meisai[baseIndex].SORT_KEY;
 
             for (int ix = 0; ix < meisai.Count; ix++)
@@ -1131,20 +1130,10 @@ namespace DrawingManagementParking.Common
 
                 // Parent keys are compared with the base's own key, whether or not the base is
                 // top level, so children of later siblings follow their moved parents.
-                if (baseRowPSortKey == null)
+                // A null parent key means the row is top level and is never shifted.
+                if (baseRowSortKey < meisai[ix].P_SORT_KEY && meisai[ix].P_SORT_KEY != null)
                 {
-                    // A null parent key means the row is top level and is never shifted.
-                    if (baseRowSortKey < meisai[ix].P_SORT_KEY && meisai[ix].P_SORT_KEY != null)
-                    {
-                        meisai[ix].P_SORT_KEY += tenkaiRowCount;
-                    }
-                }
-                else
-                {
-                    if (baseRowSortKey < meisai[ix].P_SORT_KEY && meisai[ix].P_SORT_KEY != null)
-                    {
-                        meisai[ix].P_SORT_KEY += tenkaiRowCount;
-                    }
+                    meisai[ix].P_SORT_KEY += tenkaiRowCount;
                 }
             }
             // buhyoNum stays above every key in use, so the next added row gets a fresh key.

@@ -201,7 +201,6 @@ namespace DrawingManagementParking.Window
 		/// </summary>
 		private void setSortKeyBuhyo(int baseIndex, int tenkaiRowCount)
 		{
-			int? orgP = meisai[baseIndex].P_SORT_KEY;
 			int orgSortKey = meisai[baseIndex].SORT_KEY;
 			for (int i = 0; i < meisai.Count; i++)
 			{
@@ -215,19 +214,9 @@ namespace DrawingManagementParking.Window
 				}
 				// Parent keys are compared with the base row's own key, whether or not it has a
 				// parent. Matching parents are shifted by the same count.
-				if (orgP == null)
+				if (orgSortKey < meisai[i].P_SORT_KEY)
 				{
-					if (orgSortKey < meisai[i].P_SORT_KEY)
-					{
-						meisai[i].P_SORT_KEY = meisai[i].P_SORT_KEY + tenkaiRowCount;
-					}
-				}
-				else
-				{
-					if (orgSortKey < meisai[i].P_SORT_KEY)
-					{
-						meisai[i].P_SORT_KEY = meisai[i].P_SORT_KEY + tenkaiRowCount;
-					}
+					meisai[i].P_SORT_KEY = meisai[i].P_SORT_KEY + tenkaiRowCount;
 				}
 			}
 			// buhyoNum grows by the number of inserted rows.
