@@ -2723,7 +2723,6 @@ namespace DrawingManagementParking.Window
                     {
                         // 確認ダイアログ表示するフォルダ
                         DrawingManagementCommon.DMSMessageBox.ShowMessage(request.ResMessageId, request.ResMessageArgs);
-                        result = false;
                     }
                 }
             }
@@ -2777,7 +2776,6 @@ namespace DrawingManagementParking.Window
                     {
                         // 確認ダイアログ表示するフォルダ
                         DrawingManagementCommon.DMSMessageBox.ShowMessage(request.ResMessageId, request.ResMessageArgs);
-                        result = false;
                     }
                 }
             }

@@ -1041,7 +1041,6 @@ namespace DrawingManagement.Window
                     if (!string.IsNullOrWhiteSpace(webRequest.ResMessageId))
                     {
                         DMSMessageBox.ShowMessage(webRequest.ResMessageId, webRequest.ResMessageArgs);
-                        flg = false;
                     }
                 }
             }
@@ -1089,7 +1088,6 @@ namespace DrawingManagement.Window
                     if (!string.IsNullOrWhiteSpace(webRequest.ResMessageId))
                     {
                         DMSMessageBox.ShowMessage(webRequest.ResMessageId, webRequest.ResMessageArgs);
-                        flg = false;
                     }
                 }
             }
