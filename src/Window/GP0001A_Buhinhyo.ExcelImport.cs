@@ -438,7 +438,7 @@ namespace DrawingManagementParking.Window
             var sheet = Spr_Kaitei.ActiveSheet;
             for (int i = 0; i < sheet.Rows.Count; i++)
             {
-                sheet.Cells[i, this.colIdx_MEISAI_ID].Value = meisaiId;
+                sheet.Cells[i, this.colIdx_Kaitei_Meisai_ID].Value = meisaiId;
                 meisaiId++;
             }
         }
