@@ -619,10 +619,10 @@ namespace DrawingManagementParking.Window
             // One checker is shared across all rows, so a duplicate is judged against the rows
             // already processed earlier in the list.
             Dictionary<string, object> checker = new Dictionary<string, object>();
+            int count = 0;
             for (int i = 0; i < meisai.Count; i++)
             {
                 CopyRequestMeisaiInfo item = meisai[i];
-                int count = 0;
                 if (i == 0)
                 {
                     count = meisai.Count;
