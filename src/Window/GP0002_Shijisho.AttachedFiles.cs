@@ -178,6 +178,10 @@ namespace DrawingManagementParking.Window
                     // 該当ファイルのパスの文字数が{1}文字を超えているため、操作を続行することができません。
                     DMSMessageBox.ShowMessage("W0009", Lbl_ExcelFileName.Text, CommonConst.FILE_MAX_LENGTH.ToString());
                 }
+                else
+                {
+                    DownloadSeisakuShijiFile(downloadExcelFileName, null, true, Lbl_ExcelFileName.Text);
+                }
             }
         }
 
