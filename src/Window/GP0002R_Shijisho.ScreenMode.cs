@@ -340,6 +340,7 @@ public partial class GP0002R_Shijisho : DrawingManagementCommon.FormControl.DmsB
             dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.UriageTuki.ToString(), uriagetuki);
             dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.BkName.ToString(), bkname);
             dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.SeqNo.ToString(), seqno);
+            dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.WarningOKFlg.ToString(), warningOKFlg);
             dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.Status.ToString(), tistatus);
             dmsWebRequest.SetParams(DrawingManagementParking.Common.ShijishoCommonFunc.REQ_SHIJI.DATA_KBN, DataKbn);
             if (dmsWebRequest.DoPostAsync().Result)

@@ -247,11 +247,14 @@ namespace WebApiServer
                 ["Security"] = "1", ["ZokuseiKaiteiNo"] = (string)r["KAITEI_NO"], ["ShoninDate"] = (string)r["SHONIN_DATE"] ?? "", ["KatabanFlg"] = "0" }
             : new JObject { ["Zuban"] = z["Zuban"] }));
 
-        /// <summary>SIYO_IMPORT: the lines of an arrangement request (TBW_TEHAI_IRAI_MEISAI by TI_SEQ_NO); the request is marked as taken</summary>
+        /// <summary>SIYO_IMPORT: the lines of an arrangement request (TBW_TEHAI_IRAI_MEISAI by TI_SEQ_NO); the request is marked as taken.
+        /// A request already taken into another sheet is asked about (QS0001, that sheet's number) unless WarningOKFlg is 1</summary>
         private static ApiResponse ImportRequest(Store s, ApiRequest req)
         {
             JObject irai = s.Find("TBW_TEHAI_IRAI", "TI_SEQ_NO", req.P("SeqNo"));
             if (irai == null) return ApiResponse.Message("E0010");
+            string taken = (string)irai["TORIKOMI_SHIJISHONO"];
+            if (!string.IsNullOrEmpty(taken) && taken != req.P("ShijishoNo") && req.P("WarningOKFlg") != "1") return ApiResponse.Message("QS0001", taken);
             irai["TORIKOMI_SHIJISHONO"] = req.P("ShijishoNo");
             return ApiResponse.Ok(new JObject { ["OrderMeisai"] = new JArray(s.Where("TBW_TEHAI_IRAI_MEISAI", "TI_SEQ_NO", req.P("SeqNo"))
                 .Select(r => { var line = (JObject)r.DeepClone(); line.Remove("TI_SEQ_NO"); return line; })) });

@@ -120,6 +120,32 @@ namespace DrawingManagementParking.Tests
             });
         }
 
+        /// <summary>R: a request already taken into another sheet is asked about (QS0001); Yes takes its lines</summary>
+        [Fact]
+        public void RSheetTakesARequestTakenByAnotherSheetOnYes()
+        {
+            server.Store.Find("TBW_TEHAI_IRAI", "TI_SEQ_NO", "T0001")["TORIKOMI_SHIJISHONO"] = "K-W10001-001";
+            MainWindow.Run((main, ui) =>
+            {
+                var form = new GP0002R_Shijisho("SR000001");
+                form.ShowForm(main, false);
+                Ui.Until(() => form.IsShow);
+                ui.WhenOpen<GP0002_RicchuDialog>(d =>
+                {
+                    Ctl<TextBox>(d, "Txt_Sakuban").Text = "W10001";
+                    Click(d, "Btn_Search");
+                    Press(Ctl<FarPoint.Win.Spread.FpSpread>(d, "Spr_SakubanList"), 0, 0);   // 取込
+                });
+                DrawingManagementCommon.DMSMessageBox.GenericEventHandler once = (s, e) => { if (e.Id == "QS0001") ui.Answer = DialogResult.No; };   // Yes to the first QS0001 only
+                DrawingManagementCommon.DMSMessageBox.Generic += once;
+                try { Click(form, "Btn_TehaiIraiImport"); }
+                finally { DrawingManagementCommon.DMSMessageBox.Generic -= once; }
+                Assert.Equal("QS0004,QS0001,I0001", string.Join(",", ui.Shown));
+                var lines = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai").ActiveSheet;
+                Assert.Equal("S-110,S-121", string.Join(",", Enumerable.Range(0, 2).Select(i => lines.Cells[i, Col(lines, "ZUBAN")].Text)));
+            });
+        }
+
         /// <summary>Opens an R sheet SR900001 checked out to admin, with one line M900001</summary>
         private GP0002R_Shijisho OpenRSheetWithALine(G0002P_Main main)
         {
