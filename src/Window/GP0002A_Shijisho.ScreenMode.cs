@@ -380,6 +380,7 @@ namespace DrawingManagementParking.Window
                 req.SetParams(REQ_SHIJI.UriageTuki.ToString(), uriagetuki);
                 req.SetParams(REQ_SHIJI.BkName.ToString(), bkname);
                 req.SetParams(REQ_SHIJI.SeqNo.ToString(), seqno);
+                req.SetParams(REQ_SHIJI.WarningOKFlg.ToString(), warningOKFlg);
                 req.SetParams(REQ_SHIJI.Status.ToString(), tistatus);//手配依頼 discardrevise 
                 req.SetParams(REQ_SHIJI.DATA_KBN, DataKbn);
                 // The call blocks on .Result on the UI thread, so the window does not respond
