@@ -649,6 +649,7 @@ namespace DrawingManagementParking.Window
                 request.SetParams(GP0002_Shijisho.SIYO_IMPORT_REQUEST_PARAMETERS.Uriagetuki.ToString(), uriagetuki);
                 request.SetParams(GP0002_Shijisho.SIYO_IMPORT_REQUEST_PARAMETERS.Bkname.ToString(), bkname);
                 request.SetParams(GP0002_Shijisho.SIYO_IMPORT_REQUEST_PARAMETERS.Seqno.ToString(), seqno);
+                request.SetParams(GP0002_Shijisho.SIYO_IMPORT_REQUEST_PARAMETERS.WarningOKFlg.ToString(), warningOKFlg);
                 request.SetParams(GP0002_Shijisho.SIYO_IMPORT_REQUEST_PARAMETERS.Status.ToString(), tistatus);
 
                 // 送信
