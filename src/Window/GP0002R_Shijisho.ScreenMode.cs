@@ -268,7 +268,8 @@ public partial class GP0002R_Shijisho : DrawingManagementCommon.FormControl.DmsB
 			return;
 		}
 		// For registered documents, approval status "2" means approved and "1" means in approval.
-		// Any other value falls back to the checked-out test.
+		// Any other value falls back to the checked-out test: editable while checked out,
+		// otherwise locked as registered.
 		switch (shoninStatusCD) {
 		case "2":
 			gamenMode = DrawingManagementParking.Common.ShijishoCommonFunc.GAMEN_MODE.SHOUNIN_ZUMI;
@@ -277,7 +278,7 @@ public partial class GP0002R_Shijisho : DrawingManagementCommon.FormControl.DmsB
 			gamenMode = DrawingManagementParking.Common.ShijishoCommonFunc.GAMEN_MODE.SHOUNIN_CHU;
 			break;
 		default: {
-			gamenMode = (isCheckedOut ? DrawingManagementParking.Common.ShijishoCommonFunc.GAMEN_MODE.SAIBANJO_CHU : DrawingManagementParking.Common.ShijishoCommonFunc.GAMEN_MODE.SAIBAN_ZUMI);
+			gamenMode = (isCheckedOut ? DrawingManagementParking.Common.ShijishoCommonFunc.GAMEN_MODE.SAIBANJO_CHU : DrawingManagementParking.Common.ShijishoCommonFunc.GAMEN_MODE.TOUROKU_ZUMI);
 			break;
 		}
 		}

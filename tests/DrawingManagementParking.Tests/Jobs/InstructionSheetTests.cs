@@ -438,6 +438,21 @@ namespace DrawingManagementParking.Tests
             });
         }
 
+        /// <summary>R: a registered sheet opened without checking it out is locked</summary>
+        [Fact]
+        public void RegisteredRSheetNotCheckedOutIsLocked()
+        {
+            server.Store.Find("TBW_SHIJISHO_HEADER", "RECORD_ID", "SR000001")["TOUROKU_KBN"] = "2";
+            server.Store.Find("TBW_RECORD", "RECORD_ID", "SR000001")["CHECKOUT_USER"] = null;
+            MainWindow.Run((main, ui) =>
+            {
+                var form = new GP0002R_Shijisho("SR000001");
+                form.ShowForm(main, false);
+                Ui.Until(() => form.IsShow);
+                Assert.False(Ctl<Button>(form, "Btn_Regist").Enabled || Ctl<Button>(form, "Btn_TempSave").Enabled);
+            });
+        }
+
         [Fact]
         public void RSheetTakesAWorkNumberIsNumberedSavedAndLoadedAgain()
         {
