@@ -121,8 +121,9 @@ namespace DrawingManagementParking.Window
                     // 指図改訂情報取得
                     //---------------------------
                     var mnu_SubmitMenu = new ToolStripMenuItem(DmsLanguage.GetText(LabelId.KAITEIJOHO_SHUTOKU));
-                    // Both submenu entries are wired to the same handler, so picking the selected
-                    // revision or the latest revision runs identical code here.
+                    // Both submenu entries are wired to the same handler, which tells them apart by
+                    // their text: the second entry's label has the text of ZENGYO_KIIN, so it
+                    // refreshes all rows, and the first refreshes the selected rows.
                     mnu_SubmitMenu.DropDownItems.Add(DmsLanguage.GetText(LabelId.SENTAKU_KAITEI), null, new EventHandler(fnc.GetLatestKaitei));
                     mnu_SubmitMenu.DropDownItems.Add(DmsLanguage.GetText(LabelId.SAISHIN_KAITEI), null, new EventHandler(fnc.GetLatestKaitei));
                     context.Items.Add(mnu_SubmitMenu);

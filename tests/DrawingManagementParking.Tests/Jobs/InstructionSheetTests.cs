@@ -453,6 +453,29 @@ namespace DrawingManagementParking.Tests
             });
         }
 
+        /// <summary>K: the second entry of the line menu's revision fetch, picked on one line, brings every line's drawing to its latest revision</summary>
+        [Fact]
+        public void KRevisionFetchForAllLinesRefreshesEveryLine()
+        {
+            SeedSheet("SK900010", "1", "admin");
+            for (int i = 1; i <= 2; i++)                                          // both written against revision 1 of A-001 (now at 2)
+                server.Store.Table("TBW_SHIJISHO_MEISAI").Add(new Newtonsoft.Json.Linq.JObject { ["HEADER_RECORD_ID"] = "SK900010", ["KOUBAN"] = i.ToString(), ["ZUBAN"] = "A-001", ["ZOKUSEI_KAITEI_NO"] = "1", ["SORT_NO_GAMEN"] = i });
+            MainWindow.Run((main, ui) =>
+            {
+                var form = new GP0002A_Shijisho("SK900010");
+                form.ShowForm(main, false);
+                Ui.Until(() => form.IsShow);
+                Application.OpenForms.OfType<GP0002_Sub>().Single().Close();         // the revision changes shown on opening
+                var spread = Ctl<FarPoint.Win.Spread.FpSpread>(form, "Spr_ShijishoMeisai");
+                Raise(spread, "CellClick", new FarPoint.Win.Spread.CellClickEventArgs(spread, 0, 2, 1, 1, MouseButtons.Right, false, false));
+                var menu = (ContextMenuStrip)typeof(GP0002A_Shijisho).GetField("context", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                menu.Close();
+                ((ToolStripMenuItem)menu.Items[8]).DropDownItems[1].PerformClick();   // 指図改訂情報取得, its second entry
+                var lines = spread.ActiveSheet;
+                Assert.Equal("2,2", string.Join(",", Enumerable.Range(0, 2).Select(i => lines.Cells[i, Col(lines, "ZOKUSEI_KAITEI_NO")].Text)));
+            });
+        }
+
         [Fact]
         public void RSheetTakesAWorkNumberIsNumberedSavedAndLoadedAgain()
         {
