@@ -115,18 +115,17 @@ namespace DrawingManagement.Window
         {
             try
             {
-                // jokenHeight doubles as the open flag: zero means collapsed.
-                if (jokenHeight != 0) // 開いている場合は閉じる
+                // The row's own height is the open flag: zero means collapsed.
+                if (Lay_SearchItem.RowStyles[Lay_SearchItem.GetPositionFromControl(Lay_Item1).Row].Height != 0) // 開いている場合は閉じる
                 {
                     Lay_SearchItem.RowStyles[Lay_SearchItem.GetPositionFromControl(Lay_Item1).Row].Height = 0;
                     Lay_SearchItem.RowStyles[Lay_SearchItem.GetPositionFromControl(Lay_Btn).Row].Height = buttonHeight;
                     this.ImgJoken.Image = DrawingManagementParking.Properties.Resources._19;
-                    jokenHeight = 0;
                 }
                 else // 閉じている場合は開く
                 {
-                    // Reopening uses jokenHeight, which the close branch has set to zero, so the
-                    // row stays at height zero.
+                    // Reopening restores jokenHeight, the height the row had when the window was
+                    // set up; closing leaves it as it is.
                     Lay_SearchItem.RowStyles[Lay_SearchItem.GetPositionFromControl(Lay_Item1).Row].Height = jokenHeight;
                     Lay_SearchItem.RowStyles[Lay_SearchItem.GetPositionFromControl(Lay_Btn).Row].Height = buttonHeight;
                     this.ImgJoken.Image = ImgMinus;
