@@ -24,7 +24,7 @@ namespace WebApiServer
             server.Handlers["InitDisplaySimpleSearch"] = req => InitDisplay(s, req);
             server.Handlers["COMMON_API/GET_JOKEN"] = req => ApiResponse.Ok(new JObject { ["SearchEntryList"] = Entries(s, req) });
             server.Handlers["COMMON_API/GET_SEARCH_RANGE"] = req => ApiResponse.Ok(new JObject { ["SearchRange"] = string.Join(",",
-                s.Table("TBW_RECORD").Select(r => (string)r["DATA_KBN"]).Where(k => k != null && k != req.P("Datakbn")).Distinct().OrderBy(k => k)) });
+                s.Table("TBW_RECORD").Select(r => (string)r["DATA_KBN"]).Where(k => k != null && k == req.P("Datakbn")).Distinct().OrderBy(k => k)) });
             server.Handlers["COMMON_API/SAVE_JOKEN"] = req => SaveJoken(s, req);
             server.Handlers["SEARCH_JOKEN/SAVE_JOKEN"] = req => SaveJoken(s, req);
             server.Handlers["COMMON_API/SAVE_PRODUCT_KBN"] = req => { UserRow(s, "TBW_SEARCH_USER", req)["PRODUCT_KBN"] = req.P("Datakbn"); return ApiResponse.Ok(); };

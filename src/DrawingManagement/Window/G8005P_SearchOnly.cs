@@ -217,12 +217,12 @@ namespace DrawingManagement.Window
                     {
                         if (Rdb_Kuko.Checked)
                         {
-                            kensaku_kbn = "R";
+                            kensaku_kbn = "K";
                             sheetDataKbnList[sheetName] = "K";
                         }
                         else if (Rdb_Ritchu.Checked)
                         {
-                            kensaku_kbn = "K";
+                            kensaku_kbn = "R";
                             sheetDataKbnList[sheetName] = "R";
                         }
 

@@ -378,5 +378,17 @@ namespace DrawingManagementParking.Tests
             Assert.Equal(height, row.Height);
             Assert.NotEqual(0f, height);
         }
+
+        [Fact]
+        public void KukoChosenFindsOnlyKukoRecords()
+        {
+            var f = Open<G8005P_SearchOnly>(Keys.Control | Keys.F);
+            Get<DmsRadioButton>(f, "Rdb_Kuko").Checked = true;
+            Get<DmsTextBox>(f, "Txt_Item1").Text = "C";   // CK000001 (K), CR000001 (R), CO000001 and CO000002 (old kind)
+            Get<DmsComboBox>(f, "Cmb_Item1").SelectedValue = "007";
+            Click(f, "Btn_Search");
+            Assert.Equal(new[] { "R000312" }, Hits(f).Rows.Cast<DataRow>().Select(r => (string)r["RECORD_ID"]));
+            Assert.Empty(ui.Shown);
+        }
     }
 }
