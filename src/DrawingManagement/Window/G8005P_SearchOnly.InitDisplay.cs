@@ -655,11 +655,11 @@ namespace DrawingManagement.Window
                 label.Text = row["ZOKUSEI_KOMOKU_NAME"].ToString();
                 // Byte count rather than character count, so full-width text shrinks sooner: over
                 // 30 bytes takes 2 points off the font, over 21 bytes takes 1 point off.
+                // The font is reset to the inherited one first, so a rebuild does not shrink it again.
+                label.ResetFont();
                 int cnt = StringUtility.GetByteCount(label.Text);
                 if (cnt > 30)
                 {
-                    // The size is taken from the label's current font, so repeated calls on the
-                    // same label keep shrinking it.
                     label.Font = new Font("メイリオ", label.Font.Size - 2);
                 }
                 else if (cnt > 21)

@@ -390,5 +390,17 @@ namespace DrawingManagementParking.Tests
             Assert.Equal(new[] { "R000312" }, Hits(f).Rows.Cast<DataRow>().Select(r => (string)r["RECORD_ID"]));
             Assert.Empty(ui.Shown);
         }
+
+        [Fact]
+        public void LongSearchItemNameKeepsItsFontWhenTheItemsAreSavedAgain()
+        {
+            server.Store.Find("TBM_SEARCH_COLUMN", "ZOKUSEI_KOMOKU_ID", "KANRI_NO")["ZOKUSEI_KOMOKU_NAME"] = "管理番号（旧図面から引き継いだ番号）";
+            var f = Open<G8005P_SearchOnly>(Keys.Control | Keys.F);
+            float size = Get<DmsLabel>(f, "Lbl_Item1").Font.Size;
+            ui.WhenOpen<G8006P_EditSearchItem>(e => Click(e, "Btn_Save"));
+            Click(f, "Btn_EditSearchItem");
+            Assert.Equal(size, Get<DmsLabel>(f, "Lbl_Item1").Font.Size);
+            Assert.Empty(ui.Shown);
+        }
     }
 }
