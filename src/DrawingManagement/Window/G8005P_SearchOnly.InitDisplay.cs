@@ -115,18 +115,17 @@ namespace DrawingManagement.Window
         {
             try
             {
-                // jokenHeight doubles as the open flag: zero means collapsed.
-                if (jokenHeight != 0) // 開いている場合は閉じる
+                // The row's own height is the open flag: zero means collapsed.
+                if (Lay_SearchItem.RowStyles[Lay_SearchItem.GetPositionFromControl(Lay_Item1).Row].Height != 0) // 開いている場合は閉じる
                 {
                     Lay_SearchItem.RowStyles[Lay_SearchItem.GetPositionFromControl(Lay_Item1).Row].Height = 0;
                     Lay_SearchItem.RowStyles[Lay_SearchItem.GetPositionFromControl(Lay_Btn).Row].Height = buttonHeight;
                     this.ImgJoken.Image = DrawingManagementParking.Properties.Resources._19;
-                    jokenHeight = 0;
                 }
                 else // 閉じている場合は開く
                 {
-                    // Reopening uses jokenHeight, which the close branch has set to zero, so the
-                    // row stays at height zero.
+                    // Reopening restores jokenHeight, the height the row had when the window was
+                    // set up; closing leaves it as it is.
                     Lay_SearchItem.RowStyles[Lay_SearchItem.GetPositionFromControl(Lay_Item1).Row].Height = jokenHeight;
                     Lay_SearchItem.RowStyles[Lay_SearchItem.GetPositionFromControl(Lay_Btn).Row].Height = buttonHeight;
                     this.ImgJoken.Image = ImgMinus;
@@ -656,11 +655,11 @@ namespace DrawingManagement.Window
                 label.Text = row["ZOKUSEI_KOMOKU_NAME"].ToString();
                 // Byte count rather than character count, so full-width text shrinks sooner: over
                 // 30 bytes takes 2 points off the font, over 21 bytes takes 1 point off.
+                // The font is reset to the inherited one first, so a rebuild does not shrink it again.
+                label.ResetFont();
                 int cnt = StringUtility.GetByteCount(label.Text);
                 if (cnt > 30)
                 {
-                    // The size is taken from the label's current font, so repeated calls on the
-                    // same label keep shrinking it.
                     label.Font = new Font("メイリオ", label.Font.Size - 2);
                 }
                 else if (cnt > 21)

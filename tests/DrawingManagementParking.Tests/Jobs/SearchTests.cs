@@ -366,5 +366,41 @@ namespace DrawingManagementParking.Tests
             Assert.Equal(2, Hits(f).Rows.Count);
             Assert.Empty(ui.Shown);
         }
+
+        [Fact]
+        public void ConditionPanelClosedAndOpenedAgainGetsItsHeightBack()
+        {
+            var f = Open<G8005P_SearchOnly>(Keys.Control | Keys.F);
+            var lay = Get<TableLayoutPanel>(f, "Lay_SearchItem");
+            var row = lay.RowStyles[lay.GetPositionFromControl(Get<FlowLayoutPanel>(f, "Lay_Item1")).Row];
+            float height = row.Height;
+            for (int i = 0; i < 2; i++) Call(f, "ImgJoken_Click", null, EventArgs.Empty);
+            Assert.Equal(height, row.Height);
+            Assert.NotEqual(0f, height);
+        }
+
+        [Fact]
+        public void KukoChosenFindsOnlyKukoRecords()
+        {
+            var f = Open<G8005P_SearchOnly>(Keys.Control | Keys.F);
+            Get<DmsRadioButton>(f, "Rdb_Kuko").Checked = true;
+            Get<DmsTextBox>(f, "Txt_Item1").Text = "C";   // CK000001 (K), CR000001 (R), CO000001 and CO000002 (old kind)
+            Get<DmsComboBox>(f, "Cmb_Item1").SelectedValue = "007";
+            Click(f, "Btn_Search");
+            Assert.Equal(new[] { "R000312" }, Hits(f).Rows.Cast<DataRow>().Select(r => (string)r["RECORD_ID"]));
+            Assert.Empty(ui.Shown);
+        }
+
+        [Fact]
+        public void LongSearchItemNameKeepsItsFontWhenTheItemsAreSavedAgain()
+        {
+            server.Store.Find("TBM_SEARCH_COLUMN", "ZOKUSEI_KOMOKU_ID", "KANRI_NO")["ZOKUSEI_KOMOKU_NAME"] = "管理番号（旧図面から引き継いだ番号）";
+            var f = Open<G8005P_SearchOnly>(Keys.Control | Keys.F);
+            float size = Get<DmsLabel>(f, "Lbl_Item1").Font.Size;
+            ui.WhenOpen<G8006P_EditSearchItem>(e => Click(e, "Btn_Save"));
+            Click(f, "Btn_EditSearchItem");
+            Assert.Equal(size, Get<DmsLabel>(f, "Lbl_Item1").Font.Size);
+            Assert.Empty(ui.Shown);
+        }
     }
 }
