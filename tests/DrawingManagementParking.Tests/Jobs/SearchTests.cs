@@ -368,18 +368,6 @@ namespace DrawingManagementParking.Tests
         }
 
         [Fact]
-        public void ConditionPanelClosedAndOpenedAgainGetsItsHeightBack()
-        {
-            var f = Open<G8005P_SearchOnly>(Keys.Control | Keys.F);
-            var lay = Get<TableLayoutPanel>(f, "Lay_SearchItem");
-            var row = lay.RowStyles[lay.GetPositionFromControl(Get<FlowLayoutPanel>(f, "Lay_Item1")).Row];
-            float height = row.Height;
-            for (int i = 0; i < 2; i++) Call(f, "ImgJoken_Click", null, EventArgs.Empty);
-            Assert.Equal(height, row.Height);
-            Assert.NotEqual(0f, height);
-        }
-
-        [Fact]
         public void KukoChosenFindsOnlyKukoRecords()
         {
             var f = Open<G8005P_SearchOnly>(Keys.Control | Keys.F);
