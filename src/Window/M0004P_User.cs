@@ -1100,8 +1100,7 @@ namespace DrawingManagementParking.Window
             foreach (DataRow row in ((DataTable)Spr_User.DataSource).Rows)
             {
                 // When filtering by role, rows with a blank ROLL_ID are hidden only while the box
-                // is checked. Unchecking it shows every row again, including rows the base class
-                // hid.
+                // is checked. Unchecked, each row keeps the visibility the base class decided.
                 if (isRollSort)
                 {
                     if (Chk_roleConfiguredOnly.Checked)
@@ -1110,10 +1109,6 @@ namespace DrawingManagementParking.Window
                         {
                             Spr_User.ActiveSheet.Rows[cnt].Visible = false;
                         }
-                    }
-                    else
-                    {
-                        Spr_User.ActiveSheet.Rows[cnt].Visible = true;
                     }
                 }
 

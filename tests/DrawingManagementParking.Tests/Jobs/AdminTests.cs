@@ -289,5 +289,21 @@ namespace DrawingManagementParking.Tests
             Assert.Equal("R", (string)server.Store.Find("TBM_ZOKUSEI_GROUP", "ZOKUSEI_GROUP_NAME", "部品2")["DATA_KBN"]);
             Assert.Empty(ui.Shown);
         }
+
+        /// <summary>The role-only box ticked and unticked: a deleted user stays hidden, as 削除ユーザーを表示 is off</summary>
+        [Fact]
+        public void DeletedUserStaysHiddenAfterTheRoleOnlyBoxIsUnticked()
+        {
+            server.Store.Find("TBM_USER", "USER_ID", "user1")["DEL_FLG"] = "1";
+            Show(new M0004P_User(), ui, f =>
+            {
+                var spread = Find<DmsSpread>(f, "Spr_User");
+                var click = typeof(CheckBox).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                for (int i = 0; i < 2; i++) click.Invoke(Find<CheckBox>(f, "Chk_roleConfiguredOnly"), new object[] { EventArgs.Empty });
+                int row = ((System.Data.DataTable)spread.DataSource).Rows.Cast<System.Data.DataRow>().ToList().FindIndex(r => (string)r["USER_ID"] == "user1");
+                Assert.False(spread.ActiveSheet.Rows[row].Visible);
+                f.Close();
+            });
+        }
     }
 }
