@@ -47,11 +47,12 @@ namespace DrawingManagementParking.Window
                 Txt_DraftingDate.Text = parseVal.ToString("yyyy/MM/dd");
             }
 
-            // An empty product name is only coloured and does not throw, so validation carries on.
-            // The length check runs only when there is text.
+            // The product name is required: an empty one is coloured and throws E0001. The length
+            // check runs only when there is text.
             if (string.IsNullOrWhiteSpace(Txt_Hinmei.Text))
             {
                 Txt_Hinmei.BackColor = DmsConstColor.ERROR_BACK_COLOR;
+                throw new LogicException("E0001", DmsLanguage.GetText(LabelId.LBL436));
             }
             else
             { 

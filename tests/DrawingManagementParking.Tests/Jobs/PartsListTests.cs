@@ -558,5 +558,20 @@ namespace DrawingManagementParking.Tests
                 Assert.Equal(spread.ActiveSheet.RowCount - 1, spread.ActiveSheet.ActiveRowIndex);
             });
         }
+
+        /// <summary>R: saved with the product name emptied, E0001 is shown and nothing is saved (the lines read stay unstored)</summary>
+        [Fact]
+        public void RemotePartsListIsNotSavedWithoutAProductName()
+        {
+            MainWindow.Run((main, ui) =>
+            {
+                var frm = NewRemote(main, ui, new List<Dictionary<string, string>>());
+                C<TextBox>(frm, "Txt_Hinmei").Text = " ";
+                ui.Shown.Clear();
+                Click(frm, "Btn_SaveTemp");
+                Assert.Equal(new[] { "E0001" }, ui.Shown);
+                Assert.Empty(server.Store.Where("TBW_E_BOM_MEISAI", "BOM_ID", (string)F(frm, "receiveRecordId")));
+            });
+        }
     }
 }
