@@ -1004,9 +1004,9 @@ namespace DrawingManagement.Form
             // still on the sheet are then matched by FILE_ID below, which overwrites the deleted
             // flag and the sort key from the sheet.
             DataRow[] delRowsDisp = fileListDisp.Select(" DEL_FLG = '0'");
-            // fileList is the same table as fileListDisp, not a copy, so rowOrigin and rowUpdate
-            // below are the same row.
-            DataTable fileList = fileListDisp;
+            // fileList is a copy of fileListDisp taken before this step, so rowOrigin below keeps
+            // the row as loaded while rowUpdate takes the sheet's values.
+            DataTable fileList = fileListDisp.Copy();
             foreach (DataRow dispRow in delRowsDisp)
             {
                 if (!string.IsNullOrEmpty(dispRow["FILE_ID"].ToString()))
@@ -1030,10 +1030,10 @@ namespace DrawingManagement.Form
                 {
 
                     //登録、更新されたものの処理
-                    DataRow[] rowOrigin = fileListDisp.Select(" FILE_ID = '" + FILE_ID + "'");
-                    DataRow[] rowUpdate = fileList.Select(" FILE_ID = '" + FILE_ID + "'");
-                    // Because rowOrigin and rowUpdate are the same row, the original sort key is
-                    // already overwritten when setFileUpdateFlag compares them.
+                    DataRow[] rowOrigin = fileList.Select(" FILE_ID = '" + FILE_ID + "'");
+                    DataRow[] rowUpdate = fileListDisp.Select(" FILE_ID = '" + FILE_ID + "'");
+                    // setFileUpdateFlag compares the sheet's sort key with the one loaded, so a
+                    // moved row is marked as modified.
                     rowUpdate[0].ItemArray = sheetRow.ItemArray;
                     setFileUpdateFlag(rowOrigin[0], rowUpdate[0]);
                     continue;
@@ -1061,10 +1061,11 @@ namespace DrawingManagement.Form
         public bool HasUpdateData()
         {
             // This calls saveFileData, so checking for updates has the same side effects on
-            // fileListDisp as saving.
+            // fileListDisp as saving. Only rows marked modified (added, replaced, moved or
+            // deleted) or files to upload count as updates.
             saveFileData();
             // 更新があるか
-            return fileListUpdate.Rows.Count > 0 || getUploadFileList().Count > 0;
+            return fileListDisp.Select(COLUMNS.MOD_FLG.ToString() + " = '1'").Length > 0 || getUploadFileList().Count > 0;
         }
 
         private void setFileUpdateFlag(DataRow rowOrigin, DataRow rowUpdate)

@@ -705,5 +705,30 @@ namespace DrawingManagementParking.Tests
             Assert.Equal("F900012", string.Join(",", deleted));
             Assert.Empty(server.Store.Where("TBW_FILE", "RECORD_ID", "SK900012"));
         }
+
+        /// <summary>K: a sheet with a saved attachment saved (仮登録) without touching its files posts no attachment update</summary>
+        [Fact]
+        public void KUnchangedAttachmentIsNotSentAgain()
+        {
+            SeedSheet("SK900013", "1", "admin");
+            server.Store.Table("TBW_RECORD").Add(new Newtonsoft.Json.Linq.JObject { ["RECORD_ID"] = "SK900013", ["ZUBAN"] = "K-W10001-900", ["RECORD_NAME"] = "K-W10001-900", ["KAITEI_NO"] = 1, ["DOC_TYPE"] = "2", ["DATA_KBN"] = "K" });
+            server.Store.Table("TBW_FILE").Add(new Newtonsoft.Json.Linq.JObject { ["FILE_ID"] = "F900013", ["RECORD_ID"] = "SK900013", ["KAITEI_NO"] = 1, ["FILE_NAME"] = "spec", ["DOC_KIND_KBN"] = ".pdf", ["ATTACH_FLG"] = "1", ["SORT_KEY"] = 1 });
+            int posts = 0;
+            var register = server.Handlers["IOfilereg"];
+            server.Handlers["IOfilereg"] = req => { posts++; return register(req); };
+            MainWindow.Run((main, ui) =>
+            {
+                var form = new GP0002A_Shijisho("SK900013");
+                form.ShowForm(main, false);
+                Ui.Until(() => form.IsShow);
+                Ctl<TextBox>(form, "Txt_HakkoRiyu").Text = "添付そのまま";
+                Ctl<CheckBox>(form, "Chk_MaileHaishin").Checked = true;
+                Click(form, "Btn_TempSave");
+                Ui.Pump();
+                Assert.Equal("I0001", string.Join(",", ui.Shown));
+                Assert.Equal(1, form.Con_AddedFiles.AllRows.Rows.Count);
+            });
+            Assert.Equal(0, posts);
+        }
     }
 }
